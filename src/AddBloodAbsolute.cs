@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Heals by a fixed amount, not a percentage.
+/// </summary>
+public class AddBloodAbsolute : ActiveSkill {
+	private float addValue;
+	
+	public AddBloodAbsolute (float addValue) {
+	}
+
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Delays the cooldown of enemies whose element is in the given list, by the given number of
+/// rounds.
+/// </summary>
+public class AddEnemyCDbyElement : EnemyStatusActiveSkill {
+	private int _round;
+	private int[] _element;
+	
+	public AddEnemyCDbyElement (int round, int[] element, int id) {
+	}
+
+	public override void Activate (PlayerMonsterInstance playerMonster) {
+	}
+}

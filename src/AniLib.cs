@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty holder type.
+/// </summary>
+public class AniLib {
+}

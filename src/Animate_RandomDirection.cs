@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Rises, then after the turning point also moves sideways, with both speeds slowing down.
+/// </summary>
+public class Animate_RandomDirection : AnimateEffect {
+
+    public float overHowMuchTime;
+    public float yVelocity;
+    public float xVelocity;
+    public float xAcceleration;
+    public float yAcceleration;
+    public float timeUntilTurningPoint;
+
+    private float distance;
+    private float velocity;
+    private CurveMode curveMode;
+    private float timePassed;
+    private Transform myT;
+
+    private void Awake() {
+        myT = transform;
+    }
+
+    private void Update(){
+        Vector3 position = new Vector3(0, yVelocity*Time.deltaTime, 0);
+        // Sideways motion starts only after timeUntilTurningPoint.
+        if (timePassed >= timeUntilTurningPoint) {
+            position = new Vector3(xVelocity * Time.deltaTime, yVelocity * Time.deltaTime, 0);
+        }
+        else timePassed += Time.deltaTime;
+        // velocity is never set, so distance only grows if something else sets it.
+        distance += velocity * Time.deltaTime;
+        myT.localPosition += position;
+        xVelocity -= xAcceleration * Time.deltaTime;
+        yVelocity -= yAcceleration * Time.deltaTime;
+
+        // Despite its name, overHowMuchTime is compared with distance.
+        if (distance >= overHowMuchTime)
+        {
+            end();
+        }
+    }
+}

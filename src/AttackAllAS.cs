@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes the team's attacks hit all enemies for a number of turns.
+/// </summary>
+public class AttackAllAS : PlayerStatusActiveSkill {
+	public AttackAllAS (int numOfTurn, int id) {
+	}
+
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

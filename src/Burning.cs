@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Burns enemies for a number of turns; each enemy round deals damage based on the given
+/// percentage.
+/// </summary>
+public class Burning : EnemyStatusActiveSkill {
+	private float _damagePercent;
+	public Burning (int numOfTurn, float damagePercent, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster) {
+	}
+}

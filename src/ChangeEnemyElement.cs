@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Changes the enemy's element to the given one for numofTurn turns.
+/// </summary>
+public class ChangeEnemyElement : EnemyStatusActiveSkill {
+	private int _element;
+	/// <summary>
+	/// Separate from the base _numOfTurn; make sure the one that is read is the one that was set.
+	/// </summary>
+	private int _numofTurn;
+	
+	public ChangeEnemyElement (int id, int element, int numofTurn) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonsterInstance)
+	{
+	}
+}

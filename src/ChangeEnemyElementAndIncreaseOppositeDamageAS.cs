@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Changes enemy element and raises damage from the element that counters the new one.
+/// </summary>
+public class ChangeEnemyElementAndIncreaseOppositeDamageAS : EnemyStatusActiveSkill {
+	private float damagePercent;
+	private int element;
+	
+	/// <summary>
+	/// Argument order differs from the base: damagePercent and element come before numOfTurn.
+	/// </summary>
+	public ChangeEnemyElementAndIncreaseOppositeDamageAS (float damagePercent, int element, int numOfTurn, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}	
+}

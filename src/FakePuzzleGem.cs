@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class FakePuzzleGem : JO
+{
+	public Transform myT;
+	public Renderer myR;
+	public Mesh mesh;
+	public RotateAround rotateAround;
+	
+	float xDifference;
+	float yDifference;
+	
+	public void init()
+	{
+	}
+	
+	public void moveToPos(int oriPos, int targetPos, bool isClockwise, PuzzleGem nextGem = null)
+	{
+		// Column is pos%6, so positions form rows of six; e.g. ori 2 to target 4 gives two column
+		// widths.
+		xDifference = JUGridArray.xDifferenceBetweenElement * (targetPos%6 - oriPos%6);
+
+		// 3x1
+		if (oriPos <= 5 && targetPos <= 5)
+			yDifference = JUGridArray.yDifferenceBetweenElement* (-1);
+		
+		// 1x3
+		else if (oriPos <= 5 && 5 < targetPos)
+			yDifference = JUGridArray.yDifferenceBetweenElement* ((targetPos/6) + (-1));
+		
+		// 3x3
+		else if (5 < oriPos && 5 < targetPos)
+			yDifference = JUGridArray.yDifferenceBetweenElement* (targetPos/6 - oriPos/6);
+		
+		// 3x1
+		else if (5 < oriPos && targetPos <= 5)
+			yDifference = JUGridArray.yDifferenceBetweenElement* (-1 + (-(oriPos/6)));
+		
+		// Pivot is the midpoint between the two cells, so a half turn of 180 degrees swaps the gem
+		// onto the target cell.
+		rotateAround.init(360, isClockwise? 180: -180, new Vector3(0-xDifference/2, 0-yDifference/2, 0));
+		rotateAround.nextGem = nextGem;
+	}
+}

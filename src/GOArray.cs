@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GOArray : DataItem
+{
+	public GameObject[] x;
+	public int counter;
+	
+	public GOArray ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GUI_ColorTKText
+{
+	public GUI_ColorTKText ()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises attack each turn the combo continues; it takes only an id, so the amount comes from the
+/// status.
+/// </summary>
+public class IncreaseAttackIfContinueCombo : PlayerStatusActiveSkill {
+	public IncreaseAttackIfContinueCombo (int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonserInstance)
+	{
+	}
+}

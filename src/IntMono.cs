@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class IntMono : MonoBehaviour{
+	public int x = 0;
+}

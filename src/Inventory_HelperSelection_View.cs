@@ -1,0 +1,131 @@
+using P31RestKit;
+using System.Collections.Generic;
+
+/// <summary>
+/// Helper picker: single selection only, with a scroll position kept across battles.
+/// </summary>
+public class Inventory_HelperSelection_View : Inventory_Selection_View
+{
+	private List<SortType> _availableSortType;
+
+	/// <summary>
+	/// Static, so it survives leaving for battle, which drops the view data.
+	/// </summary>
+	private static float _storedPosition = 0;
+	public override void SetStoredPosition (float i){
+		_storedPosition = i;
+	}
+
+	//전투로 들어갔다 오면 뷰 데이터도 다 사라지기 때문에 튜토리얼용 스크롤 위치는 static으로 일단 해결했습니다.
+	public static void ResetStoredPosition ()
+	{
+		_storedPosition = 0;
+	}
+
+	private SortType _sortType{
+		set {
+			inventoryController.currentSortType = value;
+		}
+	}
+	
+	/// <summary>
+	/// Leaves only the one sort type given.
+	/// </summary>
+	protected override void _SetAvailableSortType (SortType sortType)
+	{
+		inventoryController.availableSortTypeList.Clear();
+		inventoryController.availableSortTypeList.Add( sortType );
+	}
+	
+	public override void Setup (ViewData data = null)
+	{
+		base.Setup (data);
+		
+		Managers.LobbyScene = new GameStateEx
+		(
+			(card_t) => {
+				// Selecting could move the step; it is saved here and restored afterwards.
+				Card.Monster.Steps previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
+				selectSingleCard( (tk2dUIItem)card_t );
+				((GameStateEx)Managers.LobbyScene).changeStateByStep( previousStep );
+			}
+			, (tk2dUIItem card) => {
+				Card.Monster.Steps previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
+				selectSingleCard( (tk2dUIItem)card );
+				((GameStateEx)Managers.LobbyScene).changeStateByStep( previousStep );
+
+						
+						// The tapped item must carry a GridViewDataCardIcon.
+						var selectedCard = card.GetControl<GridViewDataCardIcon>();
+
+				selectedCard.cardIcon.SetSelectHelper();
+			}
+		);
+
+		((GameStateEx)Managers.LobbyScene).mySelectedState(ControlCardSelectHelper.dictHelperSelectState);
+
+		Managers.LobbyScene.started();	
+
+		((GameStateEx)Managers.LobbyScene).previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
+
+	}
+
+	public override void WillEnter ()
+	{
+		// Stops server helper updates before the base enter runs.
+		HelperController.Instance.DisableGSFromServer ();
+		base.WillEnter ();
+	}
+
+	public override void OnItemInit (DataCardIcon data, GridViewDataCardIcon prefab)
+	{
+		prefab.cardIcon.OnReload();
+		prefab.cardID 		= data.itemUid;
+		prefab.prefabList 	= gridView;
+		
+		// Every reused cell starts deselected.
+		prefab.IsSelected	= false;
+	}
+
+	protected override void _MultiSelected (DataCardIcon data, GridViewDataCardIcon prefab)
+	{
+		
+	}
+
+	protected override void _SingleSelected (DataCardIcon data, GridViewDataCardIcon prefab)
+	{
+		//우선적으로 storedPosition을 갱신한다.
+		_storedPosition = data.itemIndex;
+		// Pushes the current state so a back press can return to it.
+		previousState.Stack( _currentState );
+		selectSingleCard(prefab.card_GO.transform);
+
+			((GameStateEx)Managers.LobbyScene).switchStateByStep(Card.Monster.Steps.STEP2_SELECT_HELPER);
+			
+		prefab.cardIcon.SetSelectHelper();
+	}
+	
+	public override void SetupTutorial ()
+	{
+		base.SetupTutorial ();
+		
+		// The tutorial hides the buttons and the multi-select controls.
+		_HideButton ();
+		_HideMultiSelectUIComponents ();
+	}
+
+	public override void BackPressed()
+	{
+		base.BackPressed();
+	}
+
+	public void	SetUpSubTitle()
+	{
+		_subTitle = _l("IDS_WK13_CLOG_MSG_SELECT_HELPER").FormatWithList( SelectHelperButtonTitle() );
+	}
+
+	public	void UpdateSubTitle()
+	{
+		_heraderAdapter.refreshSubTitle( _l("IDS_WK13_CLOG_MSG_SELECT_HELPER").FormatWithList( SelectHelperButtonTitle() ) );
+	}
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Holds the selection rules for a grid: single or multi select, an upper bound, and preset ids.
+/// </summary>
+public class SelectionGridView
+{
+	private int[] _selectedIds;
+	private int _max;
+	private bool _isMultiSelect;
+	private bool _isShiftItems;
+	public bool isSelectedAll;
+
+	/// <summary>
+	/// With max left at 0 and selectedIds at null, no bound and no preset ids are passed in.
+	/// </summary>
+	public SelectionGridView( bool isMultiSelect, int max = 0, bool isShiftItems = false, int[] selectedIds = null)
+	{
+		// Must run before the isShiftItems assignment: this setter also sets isShiftItems to the
+		// opposite value, and the later line then applies the argument on top of it.
+		this.isMultiSelect = 	isMultiSelect;
+		this.max = 				max;
+		this.isShiftItems = 	isShiftItems;
+		// Kept as the same array reference, with no copy, so later changes by the caller are seen
+		// here.
+		this.selectedIds = 		selectedIds;
+	}
+
+	public int[]	selectedIds	{ set { _selectedIds = value; } }
+	public int 		max			{ set { _max = value; } }
+	/// <summary>
+	/// Also sets isShiftItems to the opposite, so multi select switches shifting off unless it is
+	/// set again afterwards.
+	/// </summary>
+	public bool 	isMultiSelect 	{ set {
+		_isMultiSelect = value;
+		isShiftItems = !value;
+	} 
+	}
+	public bool 	isShiftItems 	{ set { _isShiftItems = value; } }
+}
+		
+
+/// <summary>
+/// Base class for selection grids; subclasses choose single or multi selection and supply the card
+/// list and sort types.
+/// </summary>
+public abstract class Inventory_Selection_View : Inventory_BaseGrid_View
+{
+	#region Abstract
+	
+	protected abstract List<SortType> _GetAvailableSortType();
+
+	protected abstract SortType _GetCurrentSortType();
+
+	protected abstract void _SetAvailableSortType( SortType sortType );
+
+	protected abstract void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab );
+
+	protected abstract void _MultiSelected(DataCardIcon data, GridViewDataCardIcon prefab );
+
+	/// <summary>
+	/// Supplies the cards shown in the grid for the concrete selection screen.
+	/// </summary>
+	protected abstract List<DataCardIcon> _CreateDataCardList();
+	
+	#endregion
+
+	
+	#region Overrides
+	
+	public override void OnItemInit( DataCardIcon data, GridViewDataCardIcon prefab )
+	{
+		
+	}
+	
+	public override void OnIconTapped( DataCardIcon data, GridViewDataCardIcon prefab )
+	{
+		
+	}
+		#endregion
+
+	
+	public void PopUpOverlay(Card card, DataCardIcon data, GridViewDataCardIcon prefab)
+	{
+		
+	}
+	
+} // End Class

@@ -1,0 +1,186 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+
+
+/// <summary>
+/// Landing screen; it also receives notifications through MH.IMNotificationObserver.
+/// </summary>
+public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
+{
+	public static bool landingLoadComplete;
+	/// <summary>
+	/// Set either to the login path or to the register path, so a touch runs whichever one was last
+	/// assigned.
+	/// </summary>
+	private System.Action startAction;			//	Touch behaviour to execute on touch - Different for login and register
+
+	public TextContent copyRight_TC;
+	public tk2dSprite logo_Sprite;
+
+	public Button background_GO;
+
+	public tk2dSlicedSprite littleDialog_Sprite;
+
+	public Landing_TouchScreenToStartButton touchScreenToStartText_GO;
+
+	public ParticleSystem[] particales_PSs;
+
+	public TextContent loading_TC;
+	public Renderer mask_Renderer;
+	public Material mask_Material;
+
+	public TextContent version_TC;
+
+	/// <summary>
+	/// The new keyword hides the base member of the same name; a call through a View reference
+	/// reaches the base member instead.
+	/// </summary>
+	public new static System.Action onStandBy;
+
+	private string versionText;
+	
+	/// <summary>
+	/// Static and public, so the count lasts for the whole session and any code can change it.
+	/// </summary>
+	public static int _awakeTimes = 0;
+	
+	private DialogBuilder db;
+	public tk2dSprite touchToStart_qq_Sprite;
+	public tk2dSprite touchToStart_wechat_Sprite;
+	public Button touchToStart_qq_Btn;
+	public Button touchToStart_wechat_Btn;
+
+	public Transform cardViewContainer_T;
+	
+	/// <summary>
+	/// One static reference, so the static Start methods can only reach one live landing view.
+	/// </summary>
+	private static Landing_TouchScreenToStartView _instance = null;
+	
+	
+	#region Delegates
+	public void OnDisable()
+	{
+		
+	}
+
+	
+	#endregion
+	
+	public void Awake()
+	{
+		
+	}
+	
+	
+	
+	#region View
+	public override void Setup(View.ViewData data = null)
+	{
+		
+	}
+	
+	
+	/// <summary>
+	/// Static entry point for callers with no reference to the view.
+	/// </summary>
+	public static void StartWithLoginUser( System.Action onComplete )
+	{
+		
+	}
+	
+	
+	public static void StartWithRegister( System.Action onComplete )
+	{
+		
+	}
+		
+	private void _StartWithLoginUser( System.Action onComplete )
+	{
+		
+	}
+
+	private void _StartWithRegister( System.Action onComplete )
+	{
+		
+	}
+
+	private void DoIfWechatNotAvailable()
+	{
+		
+	}
+
+	/// <summary>
+	/// The isLogin flag picks the login or register variant of the prompt.
+	/// </summary>
+	private void _EnableTouchToStart(System.Action touchAction, bool isLogin)
+	{
+		
+	}
+
+	private void _EnableTouchToStart( System.Action touchAction )
+	{
+		
+	}
+
+	private void touchToStartClicked(System.Action touchAction)
+	{
+		
+	}
+
+	#region Custom Event
+
+	public override void OnEnterDidFinish()
+	{
+		
+	}
+
+	public override void BackPressed()
+	{
+		
+	}
+
+
+	#endregion
+	#endregion
+
+	#region MNotificationObserver
+	public void HandleNotification( MH.MNotificationIndex notificationID, object sender = null, object userInfo = null)
+	{
+		
+	}
+	#endregion
+
+
+	// Check to see if we can register with SHIELD, otherwise we're logging in.
+	void SetupSocial()
+	{
+		
+	}
+
+
+	private void Registration()
+	{
+		
+	}
+
+	
+	private void SocialAuthSuccess(String method, Dictionary<String, String> param)
+	{
+		
+	}
+
+	
+	private void SocialAuthFailed()
+	{
+		
+	}
+	
+	
+	private void ProceedPatcherAndLoginExistingAccount()
+	{
+		
+	}
+} // End Class

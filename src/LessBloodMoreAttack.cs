@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises attack more as HP gets lower, up to maxIncreasePercent.
+/// </summary>
+public class LessBloodMoreAttack : PlayerStatusActiveSkill {
+	float _maxIncreasePercent;
+	
+	public LessBloodMoreAttack (float maxIncreasePercent, int numOfTurn, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

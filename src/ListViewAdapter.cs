@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Item data paired with its tap action.
+/// </summary>
+public class ListViewAdapter {
+    public class DataWithAction {
+        public object data;
+        public System.Action tapAction;
+
+        public DataWithAction(object data, System.Action tapAction) {
+            this.data = data;
+            this.tapAction = tapAction;
+        }
+    };
+
+    public List<DataWithAction> dataList = new List<DataWithAction>();
+
+    /// <summary>
+    /// Does the same as Add; headers are not treated differently.
+    /// </summary>
+    public void AddHeader(object data, System.Action tapAction) {
+        dataList.Add(new DataWithAction(data, tapAction));
+    }
+
+    public void Add(object data, System.Action tapAction) {
+        dataList.Add(new DataWithAction(data, tapAction));
+    }
+
+    /// <summary>
+    /// With no action given, an empty one is used so that invoking the tap never hits null.
+    /// </summary>
+    public void Add(object data) {
+        dataList.Add(new DataWithAction(data, () => { }));
+    }
+
+    public void Reverse()
+    {
+        dataList.Reverse();
+    }
+}

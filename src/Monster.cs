@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using GameDataEditor;
+using GameJSON;
+
+public class Monster
+{
+    public int monsterId;
+    public int seriesId;
+    public int levelType;
+    public enum Flag
+    {
+        NONE, SKILL_LEVEL_UP, PERFECT_MERGE, BONUS_INC_1, BONUS_INC_2, BONUS_INC_3
+    };
+    public enum RacialType
+    {
+        NONE, HUMAN, MONSTER, FAIRY, DRAGON, GOD, EVOLVE, UPGRADE, DEVIL, BONUS
+    };
+    public RacialType type;
+    public int attribute;
+    public int star;
+    public enum RareType
+    {
+        NONE, NORMAL, BRONZE, SILVER, GOLD, PLATINUM
+    };
+    public RareType rare;
+    public int size;
+    public float width;
+    public float height;
+    public int maxLevel;
+    public int expType;
+    public int attackDuration;
+
+    public LeaderSkill leaderSkill;
+    public NormalSkill normalSkill;
+
+    protected int baseMergeExp;
+    protected int incMergeExp;
+    protected int baseSellCoin;
+    protected int incSellCoin;
+    protected int baseKillCoin;
+    protected int incKillCoin;
+    public int baseEvolveCoin;
+
+    public int minCardHP;
+    public int maxCardHP;
+    public int minCardAttack;
+    public int maxCardAttack;
+    public int minCardRecover;
+    public int maxCardRecover;
+
+    public int minEnemyHP;
+    public int incEnemyHP;
+    public int minEnemyAttack;
+    public int incEnemyAttack;
+    public int minEnemyDefense;
+    public int incEnemyDefense;
+
+    public int evolveMonsterId;
+    public List<int> evolutionRule;
+
+    private int _shadowOffsetX;
+    private int _shadowOffsetY;
+    private int _shadowType;
+    // Pixel Size of Texture
+    public int shadowOffsetX;
+    public int shadowOffsetY;
+
+    public int groupId;
+
+    // Flags
+    public Flag flags;
+
+    public bool isUltimateEvolvable;
+
+    public string appearFloor;
+
+    public Monster(int id)
+    {
+    }
+
+    public Monster(GameJSON.Monster monsterData)
+    {
+    }
+
+    public Monster(string[] monsterData)
+    {
+    }
+
+    public int shadowType
+    {
+        set {}
+    }
+}

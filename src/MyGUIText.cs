@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MyGUIText : MonoBehaviour
+{
+	public void changeText(string text)
+	{
+		
+	}
+}

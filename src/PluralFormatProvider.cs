@@ -1,0 +1,5 @@
+using System;
+
+public partial class PluralFormatProvider : IFormatProvider, ICustomFormatter
+{
+}

@@ -1,0 +1,354 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Setup stores the object as the static instance, so the statics here describe only the most
+/// recently set up dialog.
+/// </summary>
+public class PopUpDialog : MonoBehaviour {
+	
+	public static PopUpDialog instance = null;
+	public static PopUpDialog readyDialog = null;
+	protected static bool lastDialogAlive = false;
+	protected static bool isHiding = false;
+	public DialogBuilder  db;
+
+	protected bool 			_alignCenter;
+	
+	protected DialogType 	dialog_Type;
+	protected bool 			noAnimation;
+	
+	public static BoxCollider boxCollider;
+	protected float _textureHeight;
+	
+	/// <summary>
+	/// Z position given to the dialog in _BuildDialog. It is static, so a change affects every
+	/// later dialog.
+	/// </summary>
+	public static float depth = PrefabManager.CONST_DISTANCE;
+	
+	/// <summary>
+	/// Starting value of _textureHeight before the box is rescaled.
+	/// </summary>
+	public static readonly float TEXHEIGHT = 505f;
+	public static readonly float BUTTONHEIGHT = 66;
+	public static readonly float PADDING_TOP = 35;
+	public static readonly float PADDING_BOTTOM = 34;
+	public static readonly float PADDING_AVG = 26;
+	public static readonly float LINESPACE = 35;
+	public static readonly float BUTTONSCALEX = 0.90f;
+	
+	/// <summary>
+	/// Fixed positions for layouts of one, two or three buttons.
+	/// </summary>
+	public static readonly float ONEBUTTONPOS = -165;
+	public static readonly float TWOBUTTONPOS1 = -248;
+	public static readonly float TWOBUTTONPOS2 = -82;
+	public static readonly float THREEBUTTONPOS1 = -272;
+	public static readonly float THREEBUTTONPOS2 = -164;
+	public static readonly float THREEBUTTONPOS3 = -56;
+	public static readonly int MAX_ICON_IN_ROW = 4;
+	public static readonly float PREFAB_SPACING = 10;
+
+	protected Transform _transform;
+	public GameObject base_GO;
+	protected Transform _base_T;
+	protected Renderer _base_Renderer;
+	protected tk2dSlicedSprite sprite;
+	public TextMesh title_TM;
+	public TextMesh message_TM;
+	public TextMesh indicator_TM;
+	public string title;
+	public string message;
+	public int btnNumber;
+	protected List <SingleButton_Prefab> buttons = new List<SingleButton_Prefab>();
+	protected List <GameObject> objs = new List<GameObject>();
+	protected List <LinearSubView> linearPrefabs = new List<LinearSubView>();
+	private static LinearSubView selectedLinearSubview = null;
+	private static LinearSubView selectedLinearSubviewIndex = null;
+	protected List <GameObject> checkboxObjs = new List<GameObject>();
+	
+	protected ScrollMessage scrollMessage;
+	
+	protected GameObject loadingImage;
+	
+	public SingleButton_Prefab replacedButton;
+	protected ProgressPart progressPart;
+	
+	protected CardIcon cardIcon;
+	protected int counter = 0;
+	protected SingleButton_Prefab btn_counter;
+	protected string btn_counter_label;
+
+	/// <summary>
+	/// Must run before _BuildDialog, which uses the _transform cached here.
+	/// </summary>
+	public virtual void Setup()
+	{
+		instance = this;
+		_transform = transform;
+	}
+	
+	
+	/// <summary>
+	/// Needs base_GO to be assigned. title_TM and message_TM may be null, and each step using them
+	/// checks for that first.
+	/// </summary>
+	protected virtual void _BuildDialog(){
+		
+		//set base and texture
+		_base_T = base_GO.transform;
+		_base_Renderer = _base_T.GetComponent<Renderer>();
+		sprite = base_GO.GetComponent<tk2dSlicedSprite>();
+		_textureHeight = TEXHEIGHT;
+		// Height is 340 plus 35 per message line, e.g. "a\nb\nc" gives 3 lines and 340 + 105 =
+		// 445. A trailing newline counts as one more, empty line. With no message_TM the height is
+		// 340.
+		_RescaleDialogBox(340 + (message_TM != null ? message_TM.text.Split(new char[]{'\n'},int.MaxValue).Length * LINESPACE : 0));
+		// Centres the dialog at its parent's origin on x and y, at the shared depth.
+		_transform.localPosition = new Vector3(0, 0, depth);
+		
+		if (title_TM != null) 
+		{
+			// Copies the text from the mesh, so whatever title held before is replaced.
+			title = title_TM.text;
+			
+			// Alignment follows _alignCenter: centre when set, left otherwise. The message gets
+			// the same rule below.
+			if(_alignCenter) title_TM.alignment = TextAlignment.Center;
+			else title_TM.alignment = TextAlignment.Left;
+		}
+		
+		if (message_TM != null) 
+		{
+			message = message_TM.text;
+			
+			if(_alignCenter) message_TM.alignment = TextAlignment.Center;
+			else message_TM.alignment = TextAlignment.Left;
+		}
+	}
+	
+	protected void _RescaleDialogBox(float height)
+	{
+
+	}
+	
+	public virtual void Show(bool owl = false, int depthOffset_Z = 0)
+	{
+	}
+	
+	public virtual void Hide()
+	{
+	}
+	
+	public virtual void Hide(System.Action completeAction)
+	{
+	}
+
+	static void SetUpLinearSubViewTapAction(LinearSubView subView, int i) {
+	}
+	static void CreateArrow(LinearSubView subView){
+	}
+	
+	public static void ReplaceSubView(int index, GameObject go){
+	}
+	
+	
+	public static void ReplaceLoadingImage(string btn_title, System.Action action = null) {
+	}
+	
+	public static void ModifyButton(int index, bool isBlocked){
+	}
+	
+	public static void ModifyButton(int index, bool isBlocked, string title = ""){
+	}
+	
+	public virtual void Prompt()
+	{
+	}
+	
+	public virtual void Dismiss(System.Action in_completeAction)
+	{
+	}
+}
+
+public class PresetProgressDialog : iMonoBehaviour
+{
+	public TextContent title_TM;
+	public TextContent message_TM;
+	
+	public ProgressPart progressPart;
+	
+	public void Setup(){
+		
+	}
+	
+	public void Set(string progressTitle, string progressMessage, string progressDescription, int progressMax, int progressMin){
+		
+	}
+}
+
+public class ProgressDialog: PopUpDialog{
+	
+	/// <summary>
+	/// These "new" statics hide the PopUpDialog ones. PopUpDialog.instance and
+	/// ProgressDialog.instance are separate fields.
+	/// </summary>
+	public new static ProgressDialog instance = null;
+	public new static ProgressDialog readyDialog = null;
+	protected new static bool lastDialogAlive = false;
+	protected new static bool isHiding = false;
+	public new static BoxCollider boxCollider;
+	public new static float depth = PrefabManager.CONST_DISTANCE;
+	
+	/// <summary>
+	/// Does not call base.Setup, so PopUpDialog.instance and _transform are not set by a
+	/// ProgressDialog.
+	/// </summary>
+	public override void Setup()
+	{
+		instance = this;
+	}
+	protected override void _BuildDialog () {
+	}
+	
+	/// <summary>
+	/// A separate overload with no parameters. Calls that pass arguments still go to
+	/// PopUpDialog.Show(bool, int).
+	/// </summary>
+	public virtual void Show()
+	{
+	}
+	
+	public override void Hide()
+	{
+	}
+	
+	public override void Hide(System.Action completeAction)
+	{
+	}
+	
+	public override void Prompt()
+	{
+	}
+	
+	public override void Dismiss(System.Action in_completeAction)
+	{
+	}
+	
+	public void SetProgress (string progressDescription, int progressMax, int progressMin){
+		
+		// Logs the old text before it is overwritten. message_TM must not be null here.
+		LogManager.Log("ProgressDialog" + message_TM.text + ":" + progressDescription);
+		message_TM.text = progressDescription;		
+	}
+
+
+}
+
+public class ProgressPart : MonoBehaviour {
+	
+	public TextContent packageName_TC;
+	public TextContent packageProgress_TC;
+	public ProgressBar progressBar;
+	
+	public void Setup(){
+	}
+	
+	/// <summary>
+	/// A null description is shown as an empty string.
+	/// </summary>
+	public void Setup(string progressDescription, int progressMax, int progressMin){
+		
+		packageProgress_TC.text = progressDescription == null ? "" : progressDescription;
+	}
+}
+
+public class ScrollMessage : MonoBehaviour 
+{ 
+	public TextMesh text_TM;
+	public float lineLenght;
+
+	public Camera scrollCamera;
+	public iScroll scroll;
+	private Button _button;
+	public Transform textRoot;
+	public ContainerObject container;
+	public tk2dSlicedSprite sprite;
+
+	public Material text_mat;
+	
+	public float textMargin = 0.019f;
+	
+	public ScrollBarDialog scrollBar;
+	public float ScrollBarX = 15.0f;
+	
+	public void Setup(TextContent tc, float height, bool alignCenter = false, bool alwaysShow = true)
+	{
+	}
+	
+	public void OnEnter(float delay = 0f)
+	{
+	}
+
+	public void OnExit(float delay = 0f)
+	{
+	}
+
+	public void OnDestroy()
+	{
+	}
+	
+	private void Update ()
+	{
+	}
+
+	void _OnFingerDown (Vector2 fingerPos)
+	{
+	}
+	
+	void _OnFingerMove (Vector2 fingerPos)
+	{
+	}
+
+	void _OnFingerUp ()
+	{
+	}
+}
+
+public	class SimplePopUpDialog : MonoBehaviour	{
+	
+	protected Transform _transform;
+	public GameObject base_GO;
+	public Transform root;
+	private Transform 	_base_T;
+	private Renderer _base_Renderer;
+	
+	public BoxCollider boxCollider_WholeScreen;
+	
+	public TextContent title_TC;
+	public TextContent content_TC;
+	public tk2dSlicedSprite sprite;
+	
+	private readonly float GAP = 10.0f;
+	
+	private float baseHeight = 0;
+	
+	private void Setup(string in_title, string in_content, Transform parentTo){
+		
+	}
+	
+	public void Show(string in_title, string in_content, Transform parentTo){
+		
+	}
+	
+	public void Kill(){
+	}
+	
+	void _Prompt(){
+	}
+	
+	void _Dismiss(System.Action in_completeAction = null){
+		
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Preferences_ContactContent_View : View 
+{
+	private ScrollMessage _scrollMessage;
+	
+	public override void Setup(View.ViewData data = null)
+	{
+		base.Setup (data);
+		_CalculateMessageCamera();
+	}
+	
+	private void _CalculateMessageCamera()
+	{
+		// The ScrollMessage component is optional; without it the view shows no scrolling text.
+		_scrollMessage = transform.GetComponent<ScrollMessage>();
+		if(_scrollMessage)
+		{
+			_scrollMessage.Setup();
+		}
+	}
+	
+	public override void RightPressed()
+	{
+		BackPressed();
+	}
+	
+	public override void BackPressed()
+	{
+		base.BackPressed();
+	}
+}

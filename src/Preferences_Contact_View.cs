@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class Preferences_Contact_View : ListView
+{
+	private static float _storedPosition = 0; // @hack: Keeps track of scroll position without the need of a global persistent object.
+	public static void ResetStoredPosition()
+	{
+		_storedPosition = 0;
+	}
+	
+	public override void Setup(View.ViewData data = null)
+	{
+		base.Setup(data);
+		Tracking.Tag.ViewTracking.TrackPath (Tracking.Tag.page.preference_ContactUs);
+	}
+	
+	public override void BackPressed()
+	{
+		base.BackPressed();
+	}
+	
+	public override void OnItemTapped(object data, ScrollMenuOption listOption)
+	{
+		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
+		if(l!=null)
+		{
+			Email email = (Email)l.data;
+			// OTHERS entries do nothing when tapped; the other types are tracked and open the
+			// contact site.
+			if(email.type != Email.Type.OTHERS){
+				OpenURL(email.type);
+			}
+		}
+	}
+
+	static void OpenURL(Email.Type type)
+	{
+		if(type == Email.Type.GAME_ISSUE)
+		{
+			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contact1);
+		}
+		else if(type == Email.Type.ACCOUNT_ISSUE)
+		{
+			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contact2);
+		}
+		// Every type reaching here opens a URL; only the game and account issue types are tracked.
+		Application.OpenURL(AppInfo.contactSiteByType(type));
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Preferences_GameManualContent_View : View 
+{
+	private ScrollMessage _scrollMessage;
+
+	public override void Setup(View.ViewData data = null)
+	{
+		base.Setup (data);
+		_CalculateMessageCamera();
+	}
+	
+	private void _CalculateMessageCamera()
+	{
+		_scrollMessage = transform.GetComponent<ScrollMessage>();
+		if(_scrollMessage)
+		{
+			_scrollMessage.Setup();
+		}
+	}
+
+	public override void BackPressed()
+	{
+		base.BackPressed();
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder component.
+/// </summary>
+public class PrivateAnimate_ObjectThrowIn : MonoBehaviour {
+}

@@ -1,0 +1,24 @@
+using System;
+using GameDataEditor;
+
+public class PurchaseOption
+{
+    public int itemId;
+    public int diamonds;
+    public string title;
+    public string description;
+    public string productIdentifier;
+    public string currencySymbol;
+    public string currencyCode;
+    public string formattedPrice;
+    public int bonus = 0;
+    public String bonusTitle;
+
+    public PurchaseOption()
+    {
+    }
+
+    public PurchaseOption(GameJSON.PurchaseOption option)
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class RandLib
+{
+	/// <summary>
+	/// Sequence ids 0 to 4, one for each kind of random event.
+	/// </summary>
+	public const int parrySequence = 0;
+	public const int bossSqeuence = 1;
+	public const int criticalHitPSSequence = 2;
+	public const int enemyCDSequence = 3;
+	public const int activeSkillSequence = 4;
+
+	public static int[] _additionalSeed ;
+	public static float[] _randomArray = null;
+
+	/// <summary>
+	/// _additionalSeed must be assigned before this call, or reading Length throws.
+	/// </summary>
+	public static void SetSeedForAll(int seed)
+	{
+		for(int i=0; i<_additionalSeed.Length; i++)
+		{
+		}
+	}
+}

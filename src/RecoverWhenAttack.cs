@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Heals based on a percentage of damage dealt, for a number of turns.
+/// </summary>
+public class RecoverWhenAttack : PlayerStatusActiveSkill {
+	private float _damagePercent;
+	
+	public RecoverWhenAttack (int numOfTurn, float damagePercent, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System;
+using TOSLibrary;
+using TOSLibrary.Utilities;
+using Ionic.Zip;
+using Ionic.Zlib;
+using P31RestKit;
+
+namespace ResourcesManager {
+	/// <summary>
+	/// Manages downloading and unpacking game resource bundles
+	/// </summary>
+	public class BundleManager {
+		
+		/// <summary>
+		/// Downloads are always zip files, checked against the given hash. On failure, onError
+		/// receives an Error and the URLRequest. Timeout is in seconds and defaults to 60.
+		/// </summary>
+		public class BundleDownloader {
+			
+			/// <summary>
+			/// NONE comes first, so default(Error) is NONE.
+			/// </summary>
+			public enum Error {
+				NONE,			      // No error
+				USER_CANCELLED,		   // Reserved
+				HASH_ERROR,            // Hash mismatch
+				DOWNLOAD_ERROR,        // Cannot download resource at any retry
+				DISK_FULL,             // Storage exhausted
+				UNKNOWN                // Unknwon error
+			};
+			
+			/// <summary>
+			/// Download a bundle from url. Downloaded bundle will always be a zip file.
+			/// </summary>
+			/// <param name='hash'>
+			/// Hash.
+			/// </param>
+			/// <param name='onSuccess'>
+			/// On success.
+			/// </param>
+			/// <param name='onError'>
+			/// On error.
+			/// </param>
+			/// <param name='slient'>
+			/// Disable any loading bar / progress seen by users.
+			/// </param>
+			/// <param name='timeout'>
+			/// Timeout in second(s).
+			/// </param>
+			public static void DownloadBundle(string url, string encryptedName, string hash, Action onSuccess, Action<Error, URLRequest> onError, bool slient = false, int timeout = 60) {
+				
+				
+			}
+		}
+		
+		public class BundleDatabase {
+			
+			/// <summary>
+			/// Holds the encrypted name to hash entries. It starts null, so it must be loaded
+			/// before any lookup.
+			/// </summary>
+			static Dictionary<string, string> localBundleHash = null;
+			
+			public static void Init() {
+				
+			}
+			
+			/// <summary>
+			/// Sets the bundle hash identified by name
+			/// </summary>
+			/// <param name='encryptedName'>
+			/// Encrypted name of the bundle
+			/// </param>
+			/// <param name='hash'>
+			/// Hash of the bundle which the data is expected to be compared with
+			/// </param>
+			public static void SetBundleHash(string encryptedName, string hash) {
+				
+			}
+
+			/// <summary>
+			/// Counterpart of SetBundleHash, keyed by the same encrypted name.
+			/// </summary>
+			public static void RemoveBundleHash(string encryptedName) {
+				
+			}
+			
+			/// <summary>
+			/// Loads the database from filesystem into memory
+			/// </summary>
+			static void _LoadDatabase() {
+				
+			}
+			
+			static void _CommitDatabase() {
+				
+			}
+		}
+		
+		/// <summary>
+		/// Extracts zip files from OS storage
+		/// </summary>
+		class ZipUtility {
+
+			public static void UnzipFile(string path, string destination, string password = "") {
+			}
+		}
+		
+		/// <summary>
+		/// Read/Write a bundle from/to Runtime files
+		/// </summary>
+		class StorageUtility {
+				
+				public static void EnsureStoragePath() {
+					
+				}
+
+				public static void RemoveStoragePath() {
+				}
+		}
+		
+		public static void Init() {
+		}
+
+		/// <summary>
+		/// Save bundle file / bundle hash information into filesystem
+		/// </summary>
+		/// <param name='encryptedName'>
+		/// Encrypted name.
+		/// </param>
+		/// <param name='content'>
+		/// Content.
+		/// </param>
+		public static void Save(string encryptedName, string hash, byte[] content = null) {
+			
+		}
+		
+		/// <summary>
+		/// Preload an unpacked bundle into memory
+		/// </summary>
+		/// <param name='name'>
+		/// Name of the bundle to be preloaded
+		/// </param>
+		public static void Preload(string name) {
+		}
+		
+		/// <summary>
+		/// Preload unpacked bundles into memory
+		/// </summary>
+		/// <param name='names'>
+		/// Name of the bundles to be preloaded
+		/// </param>
+		public static void Preload(List<string> names) {
+			
+		}
+
+		public static void WipeData () {
+		}
+		
+		static void _UnzipBundle(string name) {
+			
+		}
+		
+		static void _RemoveZip(string name){
+			
+		}
+		
+		static void _RemoveBundle(string name){
+			
+		}
+
+		public static void UnzipMonsterTextures(List<int> ids)
+		{
+			
+		}
+
+	}
+}

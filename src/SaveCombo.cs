@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the combo count across turns for the given number of turns.
+/// </summary>
+public class SaveCombo : PlayerStatusActiveSkill {
+	public SaveCombo (int numOfTurn, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Raises damage by a percentage for a number of turns through SaverPowerStatus.
+/// </summary>
+public class SaverPower : PlayerStatusActiveSkill {
+	private float _damgeUpPercent;
+	
+	public SaverPower (int numOfTurn, float damgeUpPercent, int id) {
+	}
+	
+	public override void Activate (PlayerMonsterInstance playerMonster)
+	{
+	}
+}

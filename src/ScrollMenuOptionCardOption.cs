@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves exactly like ScrollMenuOptionBasic.
+/// </summary>
+public class ScrollMenuOptionCardOption : ScrollMenuOptionBasic
+{
+}

@@ -1,0 +1,5 @@
+using System.Collections;
+
+public partial class SevenDayRewardSortByDay : IComparer
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SplitedItem : MonoBehaviour
+{
+	Transform[] t;
+
+	Material[] mat;
+}

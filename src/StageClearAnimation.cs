@@ -1,0 +1,143 @@
+using UnityEngine;
+
+/// <summary>
+/// Stage-clear popup; its timing matches LevelupAnimation step for step.
+/// </summary>
+public class StageClearAnimation : MonoBehaviour
+{
+	private System.Action onComplete;
+
+	public GameObject background_GO;
+	public GameObject lightOverlay_GO;
+
+	public tk2dSprite shield_Sprite;
+	public tk2dSprite shieldOverlay_Sprite;
+	public tk2dSlicedSprite littleDialog_Sprite;
+	public tk2dSprite flare01_Sprite;
+	public tk2dSprite flare02_Sprite;
+	public tk2dSprite	stageClear_Sprite;
+
+	public TextMesh title_TM;
+	public TextMesh message_TM;
+	public Button tapDetection_Btn;
+
+	/// <summary>
+	/// The onComplete parameter is used only when the scale in ends, 0.8 s after the call.
+	/// </summary>
+	public void PlayStep1(System.Action onComplete, string title, string message)
+	{
+		LeanTween
+			.scale(gameObject, new Vector3(1f, 1f, 1f), 0.3f)
+			.setDelay(0.5f)
+			.setOnComplete(() => _OnScaleInComplete(onComplete));
+
+		LeanTween
+			.value(gameObject, 0f, 1f, 0.3f)
+			.setDelay(0.65f)
+			.setOnUpdate(_OnFadeInUpdate)
+			.setOnComplete(_OnFadeInComplete);
+
+		// Overlay dims from 1 to 0.4 over the first second, with no delay.
+		LeanTween
+			.value(gameObject, 1f, 0.4f, 1f)
+			.setOnUpdate(_OnLightOverlayUpdate);
+
+		LeanTween
+			.value(gameObject, 0f, 1f, 0.3f)
+			.setDelay(0.65f)
+			.setOnUpdate(_OnFlareUpdate)
+			.setOnComplete(_OnFlareComplete);
+		LeanTween
+			.value(gameObject, 0.3f, 1f, 0.5f)
+			.setDelay(1.3f)
+			.setOnUpdate(_OnGlowUpdate);
+
+		// The texts are written before any tween becomes visible.
+		title_TM.text = title;
+		message_TM.text = message;
+	}
+
+	public void PlayStep2()
+	{
+		// Squash-out: height 0 while width grows to 1.2.
+		LeanTween
+			.scale(gameObject, new Vector3(1.2f, 0f, 1f), 0.35f)
+			.setOnComplete(_OnScaleOutComplete);
+	}
+
+	public void PlayStep3()
+	{
+		// The flatten and the 0.3 s delay start together; PlayStep4 follows the delay.
+		LeanTween
+			.scale(gameObject, new Vector3(2.5f, 0.1f, 1f), 0.35f);
+		LeanTween
+			.delayedCall(gameObject, .3f, _OnCloseDelay)
+			.setOnComplete(PlayStep4);
+
+		// The main fade runs from 0.15 s to 0.6 s; the light fade runs from 0 to 0.7 s.
+		LeanTween
+			.value(gameObject, 0.5f, 0, .45f)
+			.setDelay(0.15f)
+			.setOnUpdate(_OnFadeOutUpdate);
+ 		
+		LeanTween
+			.value(gameObject, 0.3f, 0, .7f)
+			.setOnUpdate(_OnLightFadeOutUpdate);
+	}
+	
+	public void PlayStep4()
+	{
+		// Collapses the remaining 0.1 height to 0 over 0.35 s.
+		LeanTween
+			.scale(gameObject, new Vector3(2.5f, 0f, 1f), 0.35f)
+			.setOnComplete(_OnCloseComplete);
+	}
+
+	private void _OnScaleInComplete(object newVal)
+	{
+	}
+
+	private void _OnFadeInUpdate(float newVal)
+	{
+	}
+
+	private void _OnFadeInComplete(object newVal)
+	{
+	}
+
+	private void _OnLightOverlayUpdate(float newVal)
+	{
+	}
+
+	private void _OnFlareUpdate(float newVal)
+	{
+	}
+
+	private void _OnFlareComplete(object newVal)
+	{
+	}
+
+	private void _OnGlowUpdate(float newVal)
+	{
+	}
+
+	private void _OnFadeOutUpdate(float newVal)
+	{
+	}
+
+	private void _OnLightFadeOutUpdate(float newVal)
+	{
+	}
+
+	private void _OnScaleOutComplete()
+	{
+	}
+
+	private void _OnCloseDelay(object newVal)
+	{
+	}
+
+	private void _OnCloseComplete(object newVal)
+	{
+	}
+}

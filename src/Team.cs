@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+public class Team
+{
+    public int index;
+    public Dictionary<int, Card> cards;
+
+    public Team()
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System;
+using GameDataEditor;
+
+public class TeamSkill
+{
+    public enum Type
+    {
+        NONE, SERIES, SERIES_UNIQUE_ATTRIBUTE, TYPE, TYPE_UNIQUE_ATTRIBUTE, SPECIFIC_MONSTER_ID,
+        SPECIFIC_LEADER_MONSTER, SPECIFIC_LEADER_AND_TEAM, SAME_LEADER, DOUBLE_LEADER, ALL_LEADER_IN_ARRAY,
+        LEADER_SAME_SERIES, ODIN_ATTRIBUTE, SPECIFIC_LEADER_OR_HELPER_AND_TEAM, SPECIFIC_LEADER_AND_SERIES,
+        SPECIFIC_LEADER_AND_RACE
+    };
+
+    public enum SkillType
+    {
+        NONE, REC_BONUS, ATK_BONUS, HP_BONUS, CRITICAL_ATK, ATK_1000_PERCENT
+    };
+
+    public int skillId;
+    public Type type;
+    public SkillType skillType;
+    public int validCount;
+    public List<int> cardIds;
+    private string typeValue;
+
+    public TeamSkill(int skill_id)
+    {
+    }
+
+    public TeamSkill(string[] data)
+    {
+    }
+}

@@ -1,0 +1,120 @@
+using UnityEngine;
+
+/// <summary>
+/// The base class does nothing. Platform subclasses override the virtual members, and the
+/// non-virtual share methods stay no-ops.
+/// </summary>
+public class TencentWrapper : MonoBehaviour {
+
+	static TencentWrapper _instance = null;
+
+	public virtual void Setup()
+	{
+	}
+
+	public virtual void Login(TencentManager.TC_LoginType type)
+	{
+	}
+	
+	public virtual void Logout()
+	{
+	}
+
+	public virtual void ShareToQQ(string title, string description, string url, string iconUrl)
+	{
+	}
+
+	public virtual void ShareToWeChat(string title, string description, string url, string iconUrl)
+	{
+	}
+
+	public virtual void ShareToQZone(string title, string description, string url, string iconUrl)
+	{
+	}
+
+	public virtual void ShareToWeChatTimeline(string title, string description, string url, string iconUrl)
+	{
+	}
+
+	public virtual void ShareToWeChatTimelineWithPhoto(string title, string description, string url, byte[] imageData)
+	{
+	}
+
+	public void ShareToPlatform(string title, string description, string url, string iconUrl, string loginType, TencentManager.ShareType shareType)
+	{
+	}
+	
+	public void ShareImageToPlatform(string title, string description, string url, byte[] imageData, string loginType, TencentManager.ShareType shareType)
+	{
+	}
+	
+	public virtual void RefreshToken(string key)
+	{
+	}
+	
+	public virtual void PurchaseProduct(string productId, int userLevel)
+	{
+	}
+
+	public virtual void TersafeSetUserInfo(string platform)
+	{
+	}
+
+	public virtual void SaveGifAsPngToFile(string filepath, byte[] imageData)
+	{
+	}
+
+	//downloads images from url, and returns filepath of downloaded image
+	public virtual void BatchDownloadImages(string[] urls, string[] filepaths)
+	{
+	}
+
+	//// Objective-C Callbacks
+	public virtual void Unity_GetLoginDataSuccess(string serializedData)
+	{
+	}
+
+	public virtual void Unity_GetLoginDataFailWithError(string serializedData)
+	{
+	}
+
+	//If Success, variable will contain account expire time
+	public virtual void Unity_LoginSuccess(string serializedLoginData)
+	{
+	}
+
+	public virtual void Unity_LoginFailWithError(string errorCode)
+	{
+	}
+	
+	public virtual void Unity_ShareSuccess(string key)
+	{
+	}
+	
+	public virtual void Unity_ShareFailWithError(string keyAndErrorCode)
+	{
+	}
+
+	// Log Message
+	public virtual void Unity_SendTLogMessage(string message)
+	{
+	}
+	
+	public virtual void Unity_PurchaseSuccess()
+	{
+	}
+	
+	public virtual void Unity_PurchaseFailWithError(string errorCode)
+	{
+	}
+
+	// returns file path of image saved
+	public virtual void Unity_DownloadImageCompleted(string filepath)
+	{
+	}
+
+	// Notifies of wake up from an AWAKE_NOTIFY_TIME
+	public virtual void Unity_WakeupWithError(string errorCode)
+	{
+	}
+}

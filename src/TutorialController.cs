@@ -1,0 +1,180 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Static tutorial state: one step index shared by every screen, moved forward or back by counts.
+/// </summary>
+public class TutorialController
+{
+	public enum Step
+	{
+		PHASE1_SELECT_TOWER,
+		PHASE1_PLAY_CONFIRM,
+		PHASE1_GAMEPLAY,
+		PHASE1_PLAY_RESULT,
+		
+		PHASE2_STORY,
+		PHASE2_REGISTER,
+		PHASE2_SELECT_TOWER,
+		PHASE2_SELECT_STAGE,
+		PHASE2_SELECT_FLOOR,
+		PHASE2_SELECT_HELPER,
+		PHASE2_CONFIRM_HELPER,
+		PHASE2_PLAY_CONFIRM,
+		PHASE2_GAMEPLAY,
+		PHASE2_PLAY_RESULT,
+		PHASE2_PLAY_FRIEND_POINT,
+		
+		PHASE3_SELECT_INVENTORY,
+		PHASE3_INVENTORY,
+		PHASE3_SELECT_BASE_MONSTER,
+		PHASE3_UPGRADE_MULTI_BUTTON,
+		PHASE3_UPGRADE_SELECTION_MULTI,
+		PHASE3_CONFIRM_ADD_MULTI_MONSTER,
+		PHASE3_UPGRADE_AFTER_SELECTION,
+		PHASE3_UPGRADE_BEFORE_SERVER,
+		
+		PHASE3_UPGRADE_RESULT,
+		PHASE3_UPGRADE_AFTER_RESULT,
+		
+		PHASE3_EVOLVE,
+		PHASE3_EVOLVE_BEFORE_SERVER,
+		PHASE3_INVENTORY_AFTER_ANIM,
+		
+		PHASE4_SELECT_SHOP,
+		PHASE4_SHOP,
+		PHASE4_LUCKYDRAW_MENU,
+		PHASE4_BEFORE_SERVER,
+		PHASE4_LUCKYDRAW_MENU_AFTER_ANIM,
+		
+		PHASE4_1_SELECT_HELPER,
+		PHASE4_1_SELECT_HELPER_BOX,
+		PHASE4_1_CHOOSE_HELPER,
+		PHASE4_1_CONFIRM_HELPER,
+		
+		PHASE4_1_SELECT_WORLDMAP,
+
+		PHASE5_SELECT_BOX,
+		PHASE5_SELECT_REWARD_TAB,
+		PHASE5_REWARD,
+
+		PHASE5_SELECT_WORLDMAP,
+
+		PHASE6_SELECT_TOWER,
+		PHASE6_SELECT_STAGE,
+		PHASE6_SELECT_FLOOR,
+		PHASE6_SELECT_HELPER,
+		PHASE6_CONFIRM_HELPER,
+		PHASE6_CONFIRM_FLOOR,
+		PHASE6_GAMEPLAY,
+		PHASE6_PLAY_RESULT,
+		PHASE6_WORLDMAP_ANNOUNCEMENT,
+		PHASE6_END,
+
+		PHASE_SPECIAL_BOSS1,
+		PHASE_SPECIAL_BOSS2,
+		PHASE_SPECIAL_BOSS3,
+		PHASE_SPECIAL_BOSS4,
+		PHASE_SPECIAL_BOSS5,
+		PHASE_SPECIAL_BOSS6,
+		PHASE_SPECIAL_BOSS7,
+		PHASE_SPECIAL_BOSS8,
+		PHASE_SPECIAL_BOSS9,
+		PHASE_SPECIAL_BOSS10,
+		PHASE_SPECIAL_BOSS11,
+		PHASE_SPECIAL_BOSS12,
+		PHASE_SPECIAL_BOSS13,
+		PHASE_SPECIAL_BOSS14,
+		PHASE_SPECIAL_BOSS15,
+		PHASE_SPECIAL_BOSS16,
+		PHASE_SPECIAL_BOSS17,
+		PHASE_SPECIAL_BOSS18,
+		PHASE_SPECIAL_BOSS19,
+		PHASE_SPECIAL_BOSS20,
+		PHASE_SPECIAL_BOSS21,
+		PHASE_SPECIAL_BOSS22,
+		PHASE_SPECIAL_BOSS23,
+		PHASE_SPECIAL_BOSS24,
+		PHASE_SPECIAL_BOSS25,
+		PHASE_SPECIAL_BOSS26,
+		PHASE_SPECIAL_BOSS27,
+		PHASE_SPECIAL_BOSS28,
+		PHASE_SPECIAL_BOSS29,
+		PHASE_SPECIAL_BOSS30,
+		PHASE_SPECIAL_BOSS31,
+		PHASE_SPECIAL_BOSS32,
+		PHASE_SPECIAL_BOSS33,
+		PHASE_SPECIAL_BOSS34,
+		PHASE_SPECIAL_BOSS35,
+		PHASE_SPECIAL_BOSS36,
+		PHASE_SPECIAL_BOSS37,
+		PHASE_SPECIAL_BOSS38,
+
+		PHASE_OVER
+	}
+
+	/// <summary>
+	/// Static, so it survives scene changes until reset elsewhere.
+	/// </summary>
+	public static bool isShownAnnouncement = false;
+
+	private static bool _tutorialMode;
+	private static int _currentStepIndex;
+	public static List<Step> steps;
+
+	/// <summary>
+	/// Only switches tutorial mode on; the step index is left as it was, so calling this again does
+	/// not restart the steps.
+	/// </summary>
+	public static void Init()
+	{
+		_tutorialMode  = true;
+	}
+
+
+	/// <summary>
+	/// Write-only hook: every Continue and StepBack variant pushes the new index through this
+	/// setter after changing it.
+	/// </summary>
+	public static int currentStepIndex 
+	{
+		set
+		{
+		}
+	}
+
+	public static void Continue ()
+	{
+		// No upper bound: the index can run past PHASE_OVER, so callers must stop advancing at the
+		// end.
+		_currentStepIndex++ ;
+		TutorialController.currentStepIndex = _currentStepIndex;
+	}
+
+	public static void StepBack ()
+	{
+		// No lower bound: stepping back from 0 gives a negative index.
+		_currentStepIndex-- ;
+
+		TutorialController.currentStepIndex = _currentStepIndex;
+	}
+
+	/// <summary>
+	/// Moves several steps at once, e.g. index 3 plus 2 lands on 5 (PHASE1_PLAY_CONFIRM to
+	/// PHASE2_STORY would be 1 plus 3).
+	/// </summary>
+	public static void Continue (int stepCount)
+	{
+		_currentStepIndex += stepCount ;
+		TutorialController.currentStepIndex = _currentStepIndex;
+	}
+
+	/// <summary>
+	/// Same as StepBack but by a count; the result is not clamped either.
+	/// </summary>
+	public static void StepBack (int stepCount)
+	{
+		_currentStepIndex -= stepCount ;
+		TutorialController.currentStepIndex = _currentStepIndex;
+	}
+}

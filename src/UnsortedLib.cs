@@ -1,0 +1,9 @@
+using UnityEngine;
+
+#region unsorted lib
+
+public class UnsortedLib
+{
+	
+}
+#endregion

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class V2Array : DataItem
+{
+	public V2Array ()
+	{
+	}
+	
+	public V2Array (int length)
+	{
+	}
+	
+	public V2Array (Vector2[] inValue)
+	{
+	}
+	
+	public Vector2 this[int pos] {
+		set {
+		}
+	}
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class View : iMonoBehaviour {
+	public Action onSwitchingView;
+	
+	public ViewIndex viewIndex;
+	public ViewIndex viewIdentifier;
+
+	public bool haveTitleBar;
+	public bool haveBackButton;
+	public bool haveLeftButton;
+	public bool haveRightButton;
+
+	public bool blockFooter;
+	
+	protected string _titleName;
+	
+	public bool isRequireUI = false;
+	
+	public MenuTitleBar titleBar;
+	
+	public MenuTitleBarBackButton backBtn;
+	
+	public MenuButton_Prefab menuBtn_L;
+	
+	public MenuButton_Prefab menuBtn_R;
+
+	public Texture2D[] texturesUnloadWhenDestory;
+
+	protected View.ViewData _viewData;
+	
+
+#region initial setup
+	public virtual void SetupBasicComponents() {
+		Setup_BackBtn();
+		SetupTitleBar();
+		Setup_MenuBtn_L();
+		Setup_MenuBtn_R();
+	}
+	
+	public virtual void Setup_BackBtn() {
+	}
+	
+	public virtual void SetupTitleBar() {}
+	
+	public virtual void Setup_MenuBtn_L() {
+	}
+	
+	public virtual void Setup_MenuBtn_R() {
+	}
+	
+	public virtual void Setup(View.ViewData data) {
+		viewData = data;
+	}
+#endregion
+
+#region Entering the view
+	public virtual void WillEnter() {
+	}
+
+	public virtual void OnEnterDidFinish() {
+	}
+#endregion
+
+#region Leaving the view
+	public virtual void WillExit() {
+		SwitchingView();
+	}
+
+	public void SwitchingView() {
+		if (onSwitchingView != null)
+			onSwitchingView();
+	}
+
+	public virtual void OnExitDidFinish() {
+		CancelInvoke();
+		StopAllCoroutines();
+	}
+#endregion
+
+#region Core
+
+	protected string _rightBtnName { set { if (menuBtn_R != null) menuBtn_R._name = value; } }
+
+	protected string _leftBtnName { set { if (menuBtn_L != null) menuBtn_L._name = value; } }
+
+#region button pressed
+	public virtual void BackPressed() {
+		ViewController.Back();
+	}
+
+	public virtual void RightPressed() {
+		ViewController.RightPressed();
+	}
+
+	public virtual void LeftPressed() {
+		ViewController.LeftPressed();
+	}
+#endregion
+
+#region buuton touches
+	public virtual void OnItemTapped(GameObject in_go) {
+	}
+#endregion
+
+	/*
+	 * this is for tutorial
+	 * some view have child scroll view that make setup tutorial more complicated
+	 * if a view is causing this problem, it would handle it do so in the sub-class
+	 */
+	public virtual void SetupTutorial() {
+		XftWeightIndicator.Instance.setupTutorial();
+	}
+
+	protected View.ViewData viewData { set { _viewData = value; } }
+	
+#endregion
+	
+	public class ViewData {
+		Dictionary<string, object> _objDictionary;
+
+		Dictionary<string, int> _intDictionary;
+
+		public ViewData() {
+		}
+
+		void _lazyAllocIntDictionary() {
+			if (_intDictionary == null)
+				_intDictionary = new Dictionary<string, int>();
+		}
+		
+		void _lazyAllocObjDictionary() {
+			if (_objDictionary == null)
+				_objDictionary = new Dictionary<string, object>();
+		}
+
+		public void setParamInt(string key, int value) {
+			_lazyAllocIntDictionary();
+			_intDictionary.Add(key, value);
+		}
+
+		public void setParamObject(string key, object value) {
+			_lazyAllocObjDictionary();
+			_objDictionary.Add(key, value);
+		}
+
+		public int customInt { set { setParamInt("customInt", value); }}
+		public object customObject { set { setParamObject("customObject", value); }}
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using GameDataEditor;
+
+[Serializable]
+public class Zone
+{
+    public enum Type
+    {
+        NONE, WATER, FIRE, EARTH, LIGHT, DARK, TOWER, SPECIAL, STORY, GUILD
+    };
+
+    public int zoneId;
+    public string name;
+    public Dictionary<int, Stage> stages;
+    public Dictionary<int, Story> stories;
+
+    public Zone(int id)
+    {
+    }
+}
