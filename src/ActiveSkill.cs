@@ -14,6 +14,14 @@ public abstract class ActiveSkill : SkillInstance
 	
 	public static ActiveSkillDelegate[] initActiveSkill = null;
 
+	protected ActiveSkill()
+	{
+	}
+
+	protected ActiveSkill(int activeSkillID)
+	{
+	}
+
 	public abstract void Activate(PlayerMonsterInstance playerMonster);
 
 	public virtual void ResetSkill()

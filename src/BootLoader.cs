@@ -1,5 +1,6 @@
 using UnityEngine;
 using TOS;
+using UnityEngine.SceneManagement;
 
 public class BootLoader : MonoBehaviour {
     /// Ensures consistent targetFPS across all platforms
@@ -43,23 +44,61 @@ public class BootLoader : MonoBehaviour {
 	public static Camera bootCam = null;
 
 	public void Awake() {
+		_debugTargetFPSForLowEnd = debugTargetFPSForLowEnd;
+		_debugTargetFPSForHighEnd = debugTargetFPSForHighEnd;
+		_productionTargetFPS = productionTargetFPS;
+		bootCam = GetComponent<Camera>();
+		startTime = (int)Time.realtimeSinceStartup;
+		DontDestroyOnLoad(gameObject);
 	}
 	
 	public void Start() {
+		ApplicationStart.Fire();
+		Application.targetFrameRate = _productionTargetFPS;
+		if (Core.Config.enableRestoreGamePlay && !gaveUpRestore)
+			RestoreFlow();
+		else
+			NormalFlow();
 	}
 	
 	private void RestoreFlow() {
+		SceneManager.LoadScene(Core.Config.SceneName.CORE);
+		Invoke("AskRestore", 0f);
 	}
 	
 	private void AskRestore() {
+		var db = new DialogBuilder("Restore", "Continue the battle that was left?");
+		db.AddButton("Continue", () => { gameEntered = true; Core.GamePlayEnter(); });
+		db.AddButton("Give up", () => { gaveUpRestore = true; waitStandyBy = true; });
+		db.Show();
 	}
 	
 	private void NormalFlow() {
+		waitStandyBy = true;
+		GameServer.GetConfig(Core.Config.API_Config_Base_URL, config => {
+			Core.Config.API_Base_URL = (string)config["API_Base_URL"];
+			Core.Config.Patch_Server_URL = (string)config["Patch_Server_URL"];
+			tcMinVersion = (float)config["tcMinVersion"];
+			OnSuccessGetConfig();
+		});
 	}
 	
 	private void OnSuccessGetConfig() {
+		SceneManager.LoadScene(Core.Config.SceneName.CORE);
 	}
 	
+	/// Waits for the Core (and an answer to the restore question), brings up the company landing
+	/// that leads to the landing, and ends the boot once the landing stands by.
 	public void FixedUpdate() {
+		if (missionCompleted || gameEntered || !coreLoaded || (Core.Config.enableRestoreGamePlay && !gaveUpRestore))
+			return;
+		if (!landingLoaded) {
+			landingLoaded = true;
+			Landing_TouchScreenToStartView.onStandBy = () => waitStandyBy = false;
+			SceneManager.LoadScene("CompanyLanding");
+			return;
+		}
+		if (!waitStandyBy)
+			missionCompleted = true;
 	}
 }

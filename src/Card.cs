@@ -1,8 +1,6 @@
-using GameDataEditor;
-using GameJSON;
 using ICSharpCode.SharpZipLib.BZip2;
 
-public class Card : Monster
+public partial class Card : Monster
 {
     public bool showBookmark;
     public int cardId;
@@ -31,7 +29,8 @@ public class Card : Monster
 
     public int exp
     {
-        set {}
+        get { return _exp; }
+        set { _exp = value; }
     }
 
     public int skillLevel
@@ -46,7 +45,8 @@ public class Card : Monster
 
     public int level
     {
-        set {}
+        get { return _level; }
+        set { _level = value; }
     }
 
     public bool viewed

@@ -5,7 +5,7 @@ using System.Collections;
 /// Icon view for one card: handles darkening, the transparent lighten layer, the rarity glow border
 /// and the shine and scale animations.
 /// </summary>
-public class CardIcon : Button
+public partial class CardIcon : Button
 {
     const float ICON_TEXT_WIDTH  = 128f;
     const float ICON_TEXT_HEIGHT = 128f;

@@ -3,6 +3,7 @@ using System.Collections;
 using TOS;
 using System.Collections.Generic;
 using P31;
+using UnityEngine.SceneManagement;
 
 public partial class Core : MonoBehaviour {
 	#region Config
@@ -259,6 +260,10 @@ public partial class Core : MonoBehaviour {
 	public Game.RuntimeData runtimeData;
 	
 	private void Awake() {
+		_instance = this;
+		DontDestroyOnLoad(gameObject);
+		coreLoadComplete = true;
+		BootLoader.coreLoaded = true;
 	}
 	
 	void Start() {
@@ -297,7 +302,7 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	private void _GamePlayEnter(){
-		viewController.transitionTo(ViewIndex.POPEYE_INDEX, _GamePlayEnterUIUpdated);
+		ViewController.SwitchView(ViewIndex.POPEYE_INDEX, _GamePlayEnterUIUpdated);
 	}
 	
 	private void _GamePlayEnterUIUpdated(){
@@ -356,7 +361,7 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	public static void ShowPersonalMessage(System.Action onComplete, bool triggerByPreferenceView) {
-		instance.viewController.transitionTo(ViewIndex.PERSONAL_MESSAGE, onComplete);
+		ViewController.SwitchView(ViewIndex.PERSONAL_MESSAGE, onComplete);
 	}
 	
 	public static void ShowFullScreenAdsIfAvailable(System.Action onComplete, bool triggerByPreferenceView = false) {
@@ -364,27 +369,27 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	public static void ShowDailyMessage( System.Action onComplete ) {
-		instance.viewController.transitionTo( ViewIndex.DAILY_MESSAGE, onComplete );
+		ViewController.SwitchView(ViewIndex.DAILY_MESSAGE, onComplete);
 	}
 	
 	public static void ShowLuckyDrawAndStageMessage(System.Action onComplete) {
-		instance.viewController.transitionTo(ViewIndex.NIGHT_MESSAGE, onComplete);
+		ViewController.SwitchView(ViewIndex.NIGHT_MESSAGE, onComplete);
 	}
 	
 	public static void ShowLuckyDrawMessage(System.Action onComplete) {
-		instance.viewController.transitionTo(ViewIndex.LUCKY_DRAW, onComplete, false);
+		ViewController.SwitchView(ViewIndex.LUCKY_DRAW, onComplete);
 	}
 	
 	public static void ShowStageMessage(System.Action onComplete) {
-		instance.viewController.transitionTo(ViewIndex.STAGE_MESSAGE, onComplete, false);
+		ViewController.SwitchView(ViewIndex.STAGE_MESSAGE, onComplete);
 	}
 	
 	public static void ShowFriendRequest( System.Action onComplete ) {
-		instance.viewController.transitionTo( ViewIndex.FRIEND_REQUEST, onComplete );
+		ViewController.SwitchView(ViewIndex.FRIEND_REQUEST, onComplete);
 	}
 	
 	public static void ShowReward( System.Action onComplete ) {
-		instance.viewController.transitionTo( ViewIndex.REWARD, onComplete );
+		ViewController.SwitchView(ViewIndex.REWARD, onComplete);
 	}
 	
 	#endregion

@@ -237,7 +237,7 @@ public class DialogBuilder
             }
             else
             {
-                linearView.center = in_isCenter;
+                linearView.isCenter = in_isCenter;
                 if(in_action != null)
                 {
                     // The wrapper delegate is added every call; adding the same object twice

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Base for enemy special abilities; only Activate must be overridden, and the other hooks default
 /// to doing nothing.
 /// </summary>
-public abstract class EnemyAttribute
+public abstract partial class EnemyAttribute
 {
 	public static EnemyAttributeDelegate[] initEnemyAttribute;
 

@@ -139,7 +139,7 @@ public class GridViewDataCardIcon : GridOption
     {
         // Needs a card icon to exist; for ADD, REMOVE, UNSEEN and NONE cells it may not have been
         // created.
-        _cardIcon.Transparent(isTransparent);
+        _cardIcon.SetTransparent(isTransparent);
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ public class GridViewDataCardIcon : GridOption
     /// <param name="isDim">If set to <c>true</c> Dim.</param>
     public void Dim(bool isDim)
     {
-        _cardIcon.Dim(isDim);
+        _cardIcon.SetDarken(isDim);
     }
 
     public void ShowRace(bool show = true)
@@ -218,7 +218,7 @@ public class GridViewDataCardIcon : GridOption
     /// <summary>
     /// A white list holding only NONE.
     /// </summary>
-    ViewIndex[] _viewsWhiteList = new ViewIndex[] { ViewIndex.NONE };
+    ViewIndex[] _viewsWhiteList = new ViewIndex[] { ViewIndex.None };
 
     // Include initialize and update ribbontext function. Only card type will call this function.
     void _SetupCardIcon(int monsterId)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDataEditor;
 using GameJSON;
 
 public class Landing : MonoBehaviour
@@ -14,6 +13,7 @@ public class Landing : MonoBehaviour
 
     void Start()
     {
+        ViewController.SwitchView(ViewIndex.LANDING_START);
     }
 
     void Update()

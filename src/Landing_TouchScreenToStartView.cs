@@ -71,7 +71,8 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	
 	public void Awake()
 	{
-		
+		_instance = this;
+		_awakeTimes++;
 	}
 	
 	
@@ -79,7 +80,10 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	#region View
 	public override void Setup(View.ViewData data = null)
 	{
-		
+		base.Setup(data);
+		versionText = "v" + Core.Config.VERSION + "." + Core.Config.REVISION;
+		version_TC.text = versionText;
+		touchScreenToStartText_GO.gameObject.SetActive(false);
 	}
 	
 	
@@ -88,23 +92,23 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	/// </summary>
 	public static void StartWithLoginUser( System.Action onComplete )
 	{
-		
+		_instance._StartWithLoginUser(onComplete);
 	}
 	
 	
 	public static void StartWithRegister( System.Action onComplete )
 	{
-		
+		_instance._StartWithRegister(onComplete);
 	}
 		
 	private void _StartWithLoginUser( System.Action onComplete )
 	{
-		
+		_EnableTouchToStart(onComplete, true);
 	}
 
 	private void _StartWithRegister( System.Action onComplete )
 	{
-		
+		_EnableTouchToStart(onComplete, false);
 	}
 
 	private void DoIfWechatNotAvailable()
@@ -117,24 +121,35 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	/// </summary>
 	private void _EnableTouchToStart(System.Action touchAction, bool isLogin)
 	{
-		
+		startAction = touchAction;
+		touchScreenToStartText_GO.gameObject.SetActive(true);
+		touchScreenToStartText_GO.StartAnimation(0f);
+		touchToStart_qq_Btn.gameObject.SetActive(!isLogin);
+		touchToStart_wechat_Btn.gameObject.SetActive(!isLogin);
+		background_GO.onClick = button => touchToStartClicked(startAction);
 	}
 
 	private void _EnableTouchToStart( System.Action touchAction )
 	{
-		
+		_EnableTouchToStart(touchAction, true);
 	}
 
 	private void touchToStartClicked(System.Action touchAction)
 	{
-		
+		background_GO.onClick = null;
+		touchScreenToStartText_GO.StopAnimation();
+		if (touchAction != null)
+			touchAction();
 	}
 
 	#region Custom Event
 
 	public override void OnEnterDidFinish()
 	{
-		
+		landingLoadComplete = true;
+		SetupSocial();
+		if (onStandBy != null)
+			onStandBy();
 	}
 
 	public override void BackPressed()
@@ -157,7 +172,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	// Check to see if we can register with SHIELD, otherwise we're logging in.
 	void SetupSocial()
 	{
-		
+		StartWithRegister(Registration);
 	}
 
 

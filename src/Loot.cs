@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GameJSON;
-using GameDataEditor;
 
 public class Loot
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MenuIcon : Button {
+public partial class MenuIcon : Button {
 	
 	/// <summary>
 	/// Values are fixed explicitly. Unity stores serialized enum fields as their integer, so
@@ -69,6 +69,9 @@ public class MenuIcon : Button {
 		STORY_HOROSCOPE_12 = 59,
 		TENCENT_LUCKYDRAW = 60,
 		MAGIC_DRAW = 61,
+		CARD_NOT_SEEN = 62,
+		MENU_REMOVE = 63,
+		MENU_ADD = 64,
 	}
 	
 	public GameObject iconObject;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDataEditor;
-using GameJSON;
 
 public class Monster
 {
@@ -75,6 +73,10 @@ public class Monster
 
     public string appearFloor;
 
+    protected Monster()
+    {
+    }
+
     public Monster(int id)
     {
     }
@@ -85,6 +87,11 @@ public class Monster
 
     public Monster(string[] monsterData)
     {
+    }
+
+    public Monster(MonsterTable.Monster tableMonster)
+    {
+        monsterId = tableMonster.monsterId;
     }
 
     public int shadowType

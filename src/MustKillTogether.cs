@@ -4,7 +4,7 @@ using UnityEngine;
 /// Enemy attribute that blocks the enemy's regular attack and instead hurts the player one second
 /// later.
 /// </summary>
-public class MustKillTogether : EnemyAttribute
+public partial class MustKillTogether : EnemyAttribute
 {
 	/// <summary>
 	/// Static, so the most recently activated instance is shared by every MustKillTogether;

@@ -1,5 +1,3 @@
-using GameDataEditor;
-using GameJSON;
 
 public class NormalSkill
 {
@@ -19,5 +17,11 @@ public class NormalSkill
 
     public NormalSkill(string[] data)
     {
+    }
+
+    /// The cool down at the skill's level: one turn less a level, down to the least.
+    public string active_CD
+    {
+        get { return System.Math.Max(minCoolDown, maxCoolDown - (level - 1)).ToString(); }
     }
 }

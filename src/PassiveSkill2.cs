@@ -39,4 +39,9 @@ public abstract class PassiveSkill2 : SkillInstance
     protected PassiveSkill2()
     {
     }
+
+    protected PassiveSkill2(int groupId)
+    {
+        this.groupId = groupId;
+    }
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class PuzzleGem : JO
+public partial class PuzzleGem : JO
 {
 	public bool isHided = false;
 	

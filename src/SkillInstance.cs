@@ -250,7 +250,7 @@ public abstract class SkillInstance
     {
         if (alterToPlayerDamageEvent != null)
         {
-            alterToPlayerDamageEvent(ref damage);
+            alterToPlayerDamageEvent(ref damage, enemyInstance, element, directAttack, 0, false, false, isTesting);
         }
     }
 

@@ -13,7 +13,8 @@ public enum AniEndAction
     disableGO,
     disableScript,
     disableR,
-    doNothing
+    doNothing,
+    deleteObject
 }
 public enum AnimateType
 {
@@ -50,6 +51,12 @@ public struct DialogBuilderButton
     public bool isOneShot;
 
     public string alternativeButtonName;
+
+    public DialogBuilderButton(string label, Action action, bool isLighten, bool shouldHide, float CD, bool isCounting, int counter, string alternativeButtonName, bool isBlocked, bool isOneShot)
+    {
+        this.label = label; this.action = action; this.isLighten = isLighten; this.shouldHide = shouldHide; this.CD = CD;
+        this.isCounting = isCounting; this.counter = counter; this.alternativeButtonName = alternativeButtonName; this.isBlocked = isBlocked; this.isOneShot = isOneShot;
+    }
 }
 public enum DialogType
 {
@@ -130,7 +137,7 @@ public class Enemy : Monster
     }
 }
 public delegate EnemyAttribute EnemyAttributeDelegate();
-public delegate EnemyTrait EnemyTraitDelegate();
+public delegate void EnemyTraitDelegate(EnemyTrait newTrait, int[] saveArray, ref int saveArrayCounter);
 public delegate float FloatDelegateFloat(float a);
 public delegate FloorAttribute FloorAttributeDelegate(int arg);
 public enum GUIDepthLayer
@@ -409,9 +416,9 @@ public enum IconPresetScaleType
 public delegate bool IntDelegate();
 public delegate bool IntDelegateT(UnityEngine.Transform t);
 /// <summary>
-/// Also a struct, so the same copy rule applies.
+/// A sub view that a dialog lays out in a line; a component on the sub view's object.
 /// </summary>
-public struct LinearSubView
+public class LinearSubView : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject go;
 
@@ -424,6 +431,12 @@ public struct LinearSubView
     public bool isBlocked;
 
     public Action blockAction;
+
+    public Button button;
+
+    public void SetTouchHighlight(bool highlight) { isPreSelected = highlight; }
+
+    public void Block(Action onBlocked) { isBlocked = true; blockAction = onBlocked; }
 }
 public delegate void OnWaveClearEvent();
 public delegate PartySkill PartySkillDelegate();
@@ -573,6 +586,9 @@ public enum ViewIndex
     OVERLAY_GAMEPLAY_SETTING = 150013,
     OVERLAY_GAMEPLAY_DIAMOND_MENU = 150014,
     OVERLAY_GAMEPLAY_TEAM_INFO = 150015,
+    Overlay_Optimize_Result,
+    Overlay_Card_Detail_Info_Normal,
+    Overlay_Card_Detail_Info_For_Option,
     //General
     GENERAL_BOXFULL = 170001,
     GENERAL_DOWNLOADCONTENT = 170002,
@@ -586,6 +602,20 @@ public enum ViewIndex
     //社交
     SOCIAL_MENU_TC = 210001,
     SOCIAL_MENU_TC_FRIEND = 210002,
+    //Messages shown over the current view
+    POPEYE_INDEX = 220001,
+    PERSONAL_MESSAGE,
+    DAILY_MESSAGE,
+    NIGHT_MESSAGE,
+    LUCKY_DRAW,
+    STAGE_MESSAGE,
+    FRIEND_REQUEST,
+    REWARD,
+
+    /// <summary>
+    /// The view on screen now; switching to it changes nothing.
+    /// </summary>
+    Current = -1,
 
     /// <summary>
     /// None is 0 though it is listed last; declaration order is not numeric order.
@@ -616,4 +646,4 @@ public delegate void VoidDelegateRefFloatS(PlayerMonsterInstance attacker, ref f
 public delegate void VoidDelegateRefFloatS1(PlayerMonsterInstance attacker, float oriDamage, ref float damage, int elemet, EnemyInstance enemyInstance, ref bool ignoreElement, bool isTesting, int attackType);
 public delegate void VoidDelegateRefFloatSS(PlayerMonsterInstance attacker, ref float damage, ref float oDamage, int elemet, EnemyInstance enemyInstance, bool isTesting, int attackType);
 public delegate void VoidDelegateRefInt(ref int a);
-public delegate void VoidDelegateT(UnityEngine.Transform t);
+public delegate void VoidDelegateT();

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDataEditor;
-using BrabevoPlatform;
 
 [Serializable]
 public class Stage

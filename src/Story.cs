@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDataEditor;
 
 [Serializable]
 public class Story
@@ -15,5 +14,11 @@ public class Story
 
     public Story(string[] data)
     {
+    }
+
+    /// The monster of the monster table that the story shows at the given stage.
+    public static MonsterTable.Monster GetStoryMonster(int storyId, int stage)
+    {
+        return MonsterTable.monsters.Find(m => m.storyId == storyId && m.stage == stage);
     }
 }

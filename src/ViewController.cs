@@ -10,11 +10,11 @@ public partial class ViewController : MonoBehaviour
 	bool _waitingSwitchAction;
 	bool _waitingLeaveAction;
 
-	List<ViewIndex> loadedView;
+	List<ViewIndex> loadedView = new List<ViewIndex>();
 	int _stacks;
 	List<ViewIndex> dailyUpdateWhiteList;
 	public static int waitingCounter;
-	Dictionary<ViewIndex, string> _viewDictionary;
+	Dictionary<ViewIndex, string> _viewDictionary = new Dictionary<ViewIndex, string>();
 	public PreloadedView preloadedView;
 	private static ViewController _instance;
 
@@ -290,7 +290,7 @@ public partial class ViewController : MonoBehaviour
 
 						default:
 							XftWeightIndicator.Instance.isPopBack = true;
-							ViewController.SwitchView(vi, null);
+							ViewController.SwitchView(vi);
 							if (XftWeightIndicator.Instance.fset[XftWeightIndicator.Instance.currentTutorIdx].clearAtBackPressed)
                                 XftWeightIndicator.Instance.currentNode = XftWeightIndicator.Instance.eW.tailNode;  // initialize the current node
 							XftWeightIndicator.Instance.fset[XftWeightIndicator.Instance.currentTutorIdx].doNext(vi);	// this is for the "Submit or give up" dialog and return "Submit"

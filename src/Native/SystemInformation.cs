@@ -109,6 +109,7 @@ namespace Native {
         
         private static bool _IsLowEndDeviceSaved = false;
         private static bool _IsLowEndDevice = false; // deprecated
+        public static bool IsLowEndDevice { get { return _IsLowEndDevice; } }
         
         private static bool _IsRetinaDisplaySaved = false;
         private static bool _IsRetinaDisplay = false;

@@ -1,0 +1,80 @@
+using UnityEngine;
+
+/// <summary>
+/// The other half of AudioController: the channel constructors and sources, and the static calls
+/// by category name. "BGM" is the music channel; every other category plays on the sound-effect
+/// channel.
+/// </summary>
+public partial class AudioController
+{
+    public partial class BGM
+    {
+        public BGM(AudioController audioController) : base(audioController)
+        {
+        }
+
+        protected override AudioSource _GetSource()
+        {
+            return _audioSource;
+        }
+    }
+
+    public partial class SFX
+    {
+        public SFX(AudioController audioController) : base(audioController)
+        {
+        }
+
+        protected override AudioSource _GetSource()
+        {
+            return _audioSource;
+        }
+    }
+
+    /// <summary>
+    /// The channel of the category, or null before the controller exists.
+    /// </summary>
+    static Channel _ChannelOf(string category)
+    {
+        if (_instance == null)
+            return null;
+        return category == "BGM" ? (Channel)_instance._bgm : _instance._sfx;
+    }
+
+    /// <summary>
+    /// Stops the music playlist.
+    /// </summary>
+    public static void StopPlaylist()
+    {
+        Channel channel = _ChannelOf("BGM");
+        if (channel != null)
+            channel.Stop();
+    }
+
+    /// <summary>
+    /// Stops everything playing in the category, at once.
+    /// </summary>
+    public static void StopAll(string category, bool immediately)
+    {
+        Channel channel = _ChannelOf(category);
+        if (channel != null)
+            channel.Stop();
+    }
+
+    /// <summary>
+    /// Stops the sound; it plays on the channel of its category.
+    /// </summary>
+    public static void Stop(string audioId)
+    {
+        Channel channel = _ChannelOf(audioId);
+        if (channel != null)
+            channel.Stop();
+    }
+
+    public static void setVolume(string category, float volume)
+    {
+        Channel channel = _ChannelOf(category);
+        if (channel != null)
+            channel.volume = volume;
+    }
+}

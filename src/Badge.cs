@@ -1,0 +1,5 @@
+/// <summary>
+/// A small badge shown on an icon.
+/// </summary>
+public class Badge : iMonoBehaviour {
+}

@@ -1,0 +1,4 @@
+public class CardData
+{
+    public int cardMstID;
+}

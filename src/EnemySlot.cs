@@ -1,0 +1,7 @@
+/// <summary>
+/// A place in a team holding the enemy that stands there.
+/// </summary>
+public class EnemySlot
+{
+	public EnemyInstance enemyInstance;
+}

@@ -1,0 +1,19 @@
+/// The player's data that changes while the game runs.
+public class GameDynamicData {
+	public static GameDynamicData data = new GameDynamicData();
+
+	public UserInfo userInfo = new UserInfo();
+
+	public class UserInfo {
+		public int stamina;
+		public int maxStamina;
+		public float staminaRechargeTime;
+		public float staminaRechargeCountdown;
+		public int currDungeon;
+		public int deadline;
+
+		public bool StaminaIsFull() {
+			return stamina >= maxStamina;
+		}
+	}
+}

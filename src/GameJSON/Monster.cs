@@ -1,0 +1,6 @@
+namespace GameJSON
+{
+    public class Monster
+    {
+    }
+}

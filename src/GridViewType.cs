@@ -1,0 +1,6 @@
+/// <summary>
+/// Which kind of list an icon is made for.
+/// </summary>
+public enum GridViewType {
+	GRIDVIEW
+}

@@ -1,0 +1,7 @@
+namespace MH {
+	/// <summary>
+	/// Notification names.
+	/// </summary>
+	public enum MNotificationIndex {
+	}
+}

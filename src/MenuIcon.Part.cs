@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The other half of MenuIcon: making an icon from the shared prefab.
+/// </summary>
+public partial class MenuIcon
+{
+    /// <summary>
+    /// Makes a menu icon of the type under parent.
+    /// </summary>
+    public static MenuIcon Create(GridViewType gridViewType, IconType iconType, GameObject parent)
+    {
+        GameObject menuIcon_GO = (GameObject)Instantiate(Core.instance.importGlobalPrefab.MenuIcon);
+        menuIcon_GO.transform.parent = parent.transform;
+        menuIcon_GO.transform.localPosition = Vector3.zero;
+        menuIcon_GO.transform.localScale = Vector3.one;
+
+        MenuIcon menuIcon = menuIcon_GO.GetComponent<MenuIcon>();
+        menuIcon.Init(iconType);
+        return menuIcon;
+    }
+}

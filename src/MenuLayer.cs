@@ -1,0 +1,5 @@
+using UnityEngine;
+
+/// The layer the menus are put on.
+public class MenuLayer : MonoBehaviour {
+}

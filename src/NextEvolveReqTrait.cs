@@ -1,0 +1,22 @@
+/// <summary>
+/// Trait holding the requirement for the enemy's next evolution; the value is saved as one int and
+/// read back through Init.
+/// </summary>
+public class NextEvolveReqTrait : EnemyTrait
+{
+	int _requirement;
+
+	public void Init(int requirement)
+	{
+		_requirement = requirement;
+	}
+
+	public override void Save(int[] saveArray, ref int saveArrayCounter)
+	{
+		saveArray[saveArrayCounter++] = _requirement;
+	}
+
+	public override void Load(int[] saveArray, EnemyInstance enemyInstance)
+	{
+	}
+}

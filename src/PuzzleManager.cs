@@ -1,0 +1,6 @@
+public class PuzzleManager
+{
+	public static void _resetState()
+	{
+	}
+}

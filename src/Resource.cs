@@ -1,0 +1,4 @@
+/// The resources that recharge with time.
+public enum Resource {
+	STAMINA
+}

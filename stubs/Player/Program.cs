@@ -1,0 +1,141 @@
+// The start program: does the engine's part and no more. It builds the boot scene, runs the
+// frame loop at a fixed step, reads the player's commands from standard input and prints the
+// screen listing (nothing is drawn: every active object, indented by hierarchy, with its text).
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public static class Program {
+	public const float Step = 1f / 30f;
+	public const float SettleSeconds = 1f;
+	public const float BootSeconds = 3f;
+
+	public static int Main(string[] args) {
+		Application.persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH")
+			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
+		Directory.CreateDirectory(Application.persistentDataPath);
+		Boot();
+		string line;
+		while ((line = Console.ReadLine()) != null) {
+			if (!Execute(line.Trim()))
+				break;
+		}
+		return 0;
+	}
+
+	/// The boot scene: the BootLoader with the camera and the device-key listener beside it.
+	public static void Boot() {
+		var boot = new GameObject("BootLoader");
+		boot.AddComponent<Camera>();
+		boot.AddComponent<InputListener>();
+		boot.AddComponent<BootLoader>();
+		Run(BootSeconds);
+	}
+
+	public static void Run(float seconds) {
+		for (float t = 0; t < seconds; t += Step)
+			EngineHost.Frame(Step);
+	}
+
+	/// Runs one command; false when the program is to end.
+	public static bool Execute(string line) {
+		int space = line.IndexOf(' ');
+		string verb = space < 0 ? line : line.Substring(0, space);
+		string arg = space < 0 ? "" : line.Substring(space + 1).Trim();
+		switch (verb) {
+			case "":
+				return true;
+			case "quit":
+				return false;
+			case "screen":
+				Console.Write(Screen());
+				return true;
+			case "wait":
+				Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+				return true;
+			case "tap":
+				GameObject target = FindActive(arg);
+				if (target == null) {
+					Console.WriteLine("nothing named " + arg + " on the screen");
+					return true;
+				}
+				target.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+				target.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+				target.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
+				break;
+			case "back":
+				var listener = UnityEngine.Object.FindObjectOfType<InputListener>();
+				if (listener != null)
+					listener.SendMessage("BackPressed");
+				break;
+			case "type":
+				if (TouchScreenKeyboard.current == null) {
+					Console.WriteLine("no keyboard is open");
+					return true;
+				}
+				TouchScreenKeyboard.current.text = arg;
+				TouchScreenKeyboard.current.active = false;
+				break;
+			default:
+				Console.WriteLine("commands: tap NAME, back, type TEXT, wait SECONDS, screen, quit");
+				return true;
+		}
+		Run(SettleSeconds);
+		return true;
+	}
+
+	public static GameObject FindActive(string name) {
+		foreach (var root in EngineHost.Roots) {
+			var found = FindActive(root.transform, name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	static GameObject FindActive(Transform t, string name) {
+		if (!t.gameObject.activeSelf)
+			return null;
+		if (t.gameObject.name == name)
+			return t.gameObject;
+		for (int i = 0; i < t.childCount; i++) {
+			var found = FindActive(t.GetChild(i), name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	/// The screen listing: every active object, indented by hierarchy, with the text it shows.
+	public static string Screen() {
+		var sb = new StringBuilder();
+		foreach (var root in EngineHost.Roots)
+			List(root.transform, 0, sb);
+		return sb.ToString();
+	}
+
+	static void List(Transform t, int depth, StringBuilder sb) {
+		if (!t.gameObject.activeSelf)
+			return;
+		sb.Append(' ', depth * 2).Append(t.gameObject.name);
+		foreach (var c in t.gameObject.GetComponents<Component>()) {
+			string text = TextOf(c);
+			if (!string.IsNullOrEmpty(text))
+				sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+		}
+		sb.Append('\n');
+		for (int i = 0; i < t.childCount; i++)
+			List(t.GetChild(i), depth + 1, sb);
+	}
+
+	/// The text a text mesh (the engine's or the 2D Toolkit's) shows.
+	static string TextOf(Component c) {
+		if (c is TextMesh tm)
+			return tm.text;
+		if (c is tk2dTextMesh tk)
+			return tk.text;
+		return null;
+	}
+}

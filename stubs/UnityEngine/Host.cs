@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine (UnityEngine): the host API that drives frames from a console program or tests.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        public static void Frame(float deltaTime) => Engine.Frame(deltaTime);
+        public static void Reset() => Engine.Reset();
+        public static IReadOnlyList<GameObject> Roots =>
+            Engine.objects.FindAll(g => !g.destroyed && !g.template && g.transform.parent == null);
+        public static bool QuitRequested => Engine.quitRequested;
+        public static void Broadcast(string message, object arg = null) => Engine.BroadcastAll(message, arg);
+    }
+}

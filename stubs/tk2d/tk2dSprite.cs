@@ -1,0 +1,33 @@
+// Stand-in for the 2D Toolkit plugin (tk2d): sprites and text meshes, nothing drawn.
+using UnityEngine;
+
+public class tk2dSprite : MonoBehaviour
+{
+    public tk2dSpriteCollectionData Collection;
+
+    public int spriteId;
+
+    public Color color = Color.white;
+
+    public Texture2D overlayTexture;
+    public bool overlayKeepRatio;
+
+    /// <summary>The collection instance the sprite draws from; the stand-in shares one collection object.</summary>
+    public tk2dSpriteCollectionData collectionInst { get { return Collection; } }
+
+    /// <summary>Switches to the named sprite of the current collection; false when there is no such sprite.</summary>
+    public bool SetSprite(string spriteName)
+    {
+        if (Collection == null) return false;
+        int id = Collection.GetSpriteIdByName(spriteName);
+        if (id < 0) return false;
+        spriteId = id;
+        return true;
+    }
+
+    public void SetOverlayTexture(Texture2D texture, bool keepRatio)
+    {
+        overlayTexture = texture;
+        overlayKeepRatio = keepRatio;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class BootTests {
+	[Fact]
+	public void BootLoaderReachesTheLandingScreenWithItsTouchToStartButton() {
+		EngineHost.Reset();
+		Program.Boot();
+
+		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
+		Assert.NotNull(landing);
+		Assert.True(landing.touchScreenToStartText_GO.gameObject.activeInHierarchy);
+		Assert.True(BootLoader.missionCompleted);
+		Assert.Contains("touchScreenToStartText_GO", Program.Screen());
+	}
+}
