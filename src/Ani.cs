@@ -40,8 +40,11 @@ public abstract partial class Ani {
         _aniEndAction = finishBehavior;
         _functionCalledWhenFinish = functionCalledWhenFinish;
     }
-    public virtual void Pause() { }
-    public virtual void Resume() { }
+    /// <summary>
+    /// Stops the step until Resume; the end timer, if any, keeps running.
+    /// </summary>
+    public virtual void Pause() { UpdateControl.myEvent -= updateFunction; }
+    public virtual void Resume() { UpdateControl.myEvent += updateFunction; }
 }
 
 /// <summary>

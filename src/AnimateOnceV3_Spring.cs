@@ -63,9 +63,7 @@ public partial class AnimateOnceV3_Spring : AniOne {
             oldIsLargerThanOrigin = isLargerThanOrigin;
             if (numOfTimePassOriginBeforeEnd <= numOfTimePassOrigin) {
                 myT.localPosition = any.targetValue;
-                // Here the threshold is below 1 rather than non-zero; values from 1 keep the
-                // object.
-                if(destroyTime <1)
+                if(destroyTime != 0)
                     CreateDestroy.Destroy(myT.gameObject);
                 else
                     UpdateControl.myEvent -= updateFunction;

@@ -21,6 +21,40 @@ public class AnimateOnce_Alpha : AnimateEffect {
         this.myMaterial.color -=new Color(0, 0, 0, alphaChangePerSecond * Time.deltaTime);
     }
 
+    /// <summary>
+    /// Shows the renderer at full alpha and holds it there until a phase out.
+    /// </summary>
+    public void phaseIn() {
+        renderer.enabled = true;
+        Color c = renderer.material.color;
+        renderer.material.color = new Color(c.r, c.g, c.b, 1);
+        this.enabled = false;
+    }
+
+    /// <summary>
+    /// Fades from the current alpha toward endAlpha over time seconds (overHowMuchTime when not
+    /// given); a time of 0 hides it at once.
+    /// </summary>
+    public void phaseOut(float time = -1) {
+        if (time == 0) {
+            forcePhaseOut();
+            return;
+        }
+        myMaterial = renderer.material;
+        alphaChangePerSecond = (myMaterial.color.a - endAlpha) / (time < 0 ? overHowMuchTime : time);
+        this.enabled = true;
+    }
+
+    /// <summary>
+    /// Ends any fade now: alpha at endAlpha and the renderer hidden.
+    /// </summary>
+    public void forcePhaseOut() {
+        Color c = renderer.material.color;
+        renderer.material.color = new Color(c.r, c.g, c.b, endAlpha);
+        this.enabled = false;
+        renderer.enabled = false;
+    }
+
     public override void end() {
         base.end();
         // Hides the renderer even when end keeps the object.

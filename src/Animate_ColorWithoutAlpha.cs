@@ -46,17 +46,16 @@ public class Animate_ColorWithoutAlpha : AnimateEffect
         // Reads myMaterial even for text, so myMaterial must also be set in that mode.
         C3B c = C3B.Lerp(
                 new C3B(myMaterial.color.r, myMaterial.color.g, myMaterial.color.b),
-                new C3B(255,255,255),
+                new C3B(1,1,1),
 
                 timePassed / timeInBetween);
 
 
         if(istkText == true){
-            // The lerped value is multiplied by 255 before going into Color, which is scaled 0..1.
             tk2dTextMeshScript.color = new Color(
-                c.r * 255,
-                c.g * 255,
-                c.b * 255,
+                c.r,
+                c.g,
+                c.b,
                 tk2dTextMeshScript.color.a);
 
             tk2dTextMeshScript.Commit();

@@ -15,8 +15,7 @@ public class Animate_GO : AnimateEffect {
         int length = myRs.Length;
         // Delays start at zero, so without later values each renderer shows on the next frame.
         timeInBetweens = new float[length];
-        // One below the count, so the last renderer is never switched on here.
-        maxCounter = length - 1;
+        maxCounter = length;
     }
 
     void Update() {
@@ -42,9 +41,9 @@ public class Animate_GO : AnimateEffect {
         }
     }
     public void Pause() {
-        
+        pause();
     }
     public void UnPause() {
-        
+        unPause();
     }
 }

@@ -29,7 +29,8 @@ public class Animate_RandomDirection : AnimateEffect {
             position = new Vector3(xVelocity * Time.deltaTime, yVelocity * Time.deltaTime, 0);
         }
         else timePassed += Time.deltaTime;
-        // velocity is never set, so distance only grows if something else sets it.
+        // velocity is this frame's speed, so distance is the path travelled.
+        velocity = position.magnitude / Time.deltaTime;
         distance += velocity * Time.deltaTime;
         myT.localPosition += position;
         xVelocity -= xAcceleration * Time.deltaTime;

@@ -26,10 +26,9 @@ public class Animate_ThrowIn : AnimateEffect {
             // Rate divided by firstPartTime; with scalePerSecond 1 the object roughly reaches e
             // times its size over the phase.
             myT.localScale *= 1 + (scalePerSecond * Time.deltaTime / firstPartTime);
-            // The vertical value moves X and the horizontal value moves Y.
             myT.localPosition -= new Vector3(
-                verticalDistancePerSecond * Time.deltaTime / firstPartTime,
                 horizontalDistancePerSecond * Time.deltaTime / firstPartTime,
+                verticalDistancePerSecond * Time.deltaTime / firstPartTime,
                 0);
         }
         if (timePassed >= timeLeft) {

@@ -39,10 +39,10 @@ public partial class Animate_Transform : AnimateEffect
     }
 
     public void Pause() {
-            
+        pause();
     }
 
     public void UnPause() {
-        
+        unPause();
     }
 }

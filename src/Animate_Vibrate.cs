@@ -60,9 +60,10 @@ public partial class Animate_Vibrate : AnimateEffect
             = Vector3.Lerp(
             edgeTransformV3s[velocityCounter],
             maxTransformV3s[velocityCounter],
-            timePassed / timePerPeriod);
-        // The slot cycles through 8 pairs, so both arrays need 8 entries.
-        velocityCounter = (int)(timePassed / timePerPeriod + Time.deltaTime) % 8;
+            (timePassed % timePerPeriod) / timePerPeriod);
+        // The slot for the next frame's period; it cycles through 8 pairs, so both arrays need 8
+        // entries.
+        velocityCounter = (int)((timePassed + Time.deltaTime) / timePerPeriod) % 8;
 	}
 
     /// <summary>

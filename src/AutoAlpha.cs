@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -11,5 +12,20 @@ public class AutoAlpha : MonoBehaviour
 
     void Start()
     {
+        StartCoroutine(Fade());
+    }
+
+    /// <summary>
+    /// Sets the material alpha from alpha_from to alpha_to, evenly over time seconds.
+    /// </summary>
+    IEnumerator Fade()
+    {
+        Material mat = renderer.material;
+        for (float t = 0; t < time; t += Time.deltaTime)
+        {
+            mat.color = new Color(mat.color.r, mat.color.g, mat.color.b, Mathf.Lerp(alpha_from, alpha_to, t / time));
+            yield return null;
+        }
+        mat.color = new Color(mat.color.r, mat.color.g, mat.color.b, alpha_to);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -9,5 +10,18 @@ public class AutoPingPongRotation : iMonoBehaviour
 
     public void Start()
     {
+        StartCoroutine(PingPong());
+    }
+
+    /// <summary>
+    /// Turns a whole turn about Z and back again, once each oneCycleTime, for as long as it lives.
+    /// </summary>
+    IEnumerator PingPong()
+    {
+        for (float t = 0; ; t += Time.deltaTime)
+        {
+            transform.localRotation = Quaternion.Euler(0, 0, Mathf.PingPong(t * 720f / oneCycleTime, 360f));
+            yield return null;
+        }
     }
 }

@@ -8,7 +8,16 @@ public class AutoRotation : iMonoBehaviour
     public int updatePerSecond;
     private int updateCursor;
 
+    /// <summary>
+    /// Turns a whole turn a second in updatePerSecond steps, a step each time the cursor moves on.
+    /// </summary>
     void Update()
     {
+        int cursor = (int)(Time.time * updatePerSecond);
+        if (cursor != updateCursor)
+        {
+            updateCursor = cursor;
+            transform.Rotate(0, 0, -360f / updatePerSecond);
+        }
     }
 }

@@ -11,6 +11,14 @@ public class MathLib
 	
 	}
 	
+	/// <summary>
+	/// A rotation turned by first about X and by second about Z.
+	/// </summary>
+	public static Quaternion UpdateTwoAxesRotation(float first, float second)
+	{
+		return Quaternion.Euler(first, 0, second);
+	}
+	
 	public static void FindUVInsideUV(V2Array[] uvInsideUV, Float4 insideThisUV){
 	}
 }

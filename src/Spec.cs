@@ -24,7 +24,7 @@ public delegate bool BoolDelegate();
 public delegate bool BoolDelegateT(UnityEngine.Transform t);
 public enum CurveMode
 {
-    vertical, linear, normalCurve, smoothDampY, pulse
+    vertical, linear, normalCurve, smoothDampY, pulse, once
 }
 /// <summary>
 /// This is a struct, so items read from a list or array are copies and changes must be written

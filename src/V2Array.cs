@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class V2Array : DataItem
 {
+	public Vector2[] value;
+	
 	public V2Array ()
 	{
 	}
@@ -12,6 +14,7 @@ public class V2Array : DataItem
 	
 	public V2Array (Vector2[] inValue)
 	{
+		value = inValue;
 	}
 	
 	public Vector2 this[int pos] {

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Spawns the bounce prefab under the UI root and shrinks it each frame until the scale check ends
 /// it.
 /// </summary>
-public class _CreateBounce {
+public class _CreateBounce : MonoBehaviour {
 
     private Transform myT;
     

@@ -25,11 +25,13 @@ public static class Program {
 		return 0;
 	}
 
-	/// The boot scene: the BootLoader with the camera and the device-key listener beside it.
+	/// The boot scene: the BootLoader with the camera, the device-key listener and the per-frame hub
+	/// of the animations (UpdateControl) beside it.
 	public static void Boot() {
 		var boot = new GameObject("BootLoader");
 		boot.AddComponent<Camera>();
 		boot.AddComponent<InputListener>();
+		boot.AddComponent<UpdateControl>();
 		boot.AddComponent<BootLoader>();
 		Run(BootSeconds);
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the 2D Toolkit plugin (tk2d): the nine-sliced sprite, nothing drawn.
 using UnityEngine;
 
-public class tk2dSlicedSprite : MonoBehaviour
+public class tk2dSlicedSprite : tk2dBaseSprite
 {
 }

@@ -1,13 +1,11 @@
 // Stand-in for the 2D Toolkit plugin (tk2d): sprites and text meshes, nothing drawn.
 using UnityEngine;
 
-public class tk2dSprite : MonoBehaviour
+public class tk2dSprite : tk2dBaseSprite
 {
     public tk2dSpriteCollectionData Collection;
 
     public int spriteId;
-
-    public Color color = Color.white;
 
     public Texture2D overlayTexture;
     public bool overlayKeepRatio;
