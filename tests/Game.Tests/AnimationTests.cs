@@ -120,7 +120,11 @@ public class AnimationTests {
 			Start(springs[i], springs[i].UpdateLocalPosition);
 		}
 
+		var pop = Add<AnimateScaleOnce_Spring>("pop");
+		pop.Init(pop.transform, 2, 0.1f, 0.8f, 2.5f);
+
 		Program.Run(3f);
+		Assert.Equal(2f, pop.transform.localScale.x, 2);
 		Assert.Equal(Vector3.one, scale.transform.localScale);
 		Assert.Equal(new Vector3(2, 0, 0), springs[0].transform.localPosition);
 		Assert.True(springs[1] == null);
@@ -213,5 +217,66 @@ public class AnimationTests {
 		Assert.InRange(whiten.renderer.material.color.r, 0.99f, 1f);
 		Assert.Equal(0.5f, whiten.renderer.material.color.a);
 		Assert.False(whiten.enabled);
+	}
+
+	[Fact]
+	public void EffectsTurnFollowBounceStepKeyedValuesAndDestroyOnTime() {
+		EngineHost.Reset();
+		Program.Boot();
+		Camera.main.transform.rotation = Quaternion.Euler(0, 30, 0);
+
+		var face = Add<AnimateOnce_Rotation_Target>("face");
+		face.aniEndAction = AniEndAction.disableScript;
+		var swing = Add<Animate_PeriodicRotation>("swing");
+		swing.curveZ = new AnimationCurve(new Keyframe(0, 45), new Keyframe(10, 45));
+
+		Add<GBhackSkill>("hack").timeToShow = 0.5f;
+		UICamera.currentTouch = new UICamera.MouseOrTouch { pos = new Vector2(10, 20) };
+		var follow = Add<Animate_MoveToward>("follow");
+		follow.Init(new Vector3(50, 0, 0));
+
+		var shoot = Add<Animate_ShootIn>("shoot");
+		var holder = new GameObject("holder");
+		holder.transform.parent = shoot.transform;
+		for (int i = 0; i < 2; i++) new GameObject("g" + i).transform.parent = holder.transform;
+		var letter = Add<AnimateLetter_Scale>("letter");
+		letter.EnableScriptS = letter.gameObject;
+		letter.time = 1;
+
+		var jump = Add<PrivateAnimate_ObjectJump>("jump");
+		jump.transform.localPosition = new Vector3(0, 1, 0);
+		jump.Init(0.1f, 0.01f, 1);
+
+		var tinted = new GameObject("tinted");
+		new GameObject("sprite").AddComponent<tk2dSprite>().transform.parent = tinted.transform;
+		var tint = tinted.AddComponent<Animate_TKSpriteColor>();
+		tint.c3BArray = new[] { new C3B(255, 0, 0), new C3B(0, 255, 0), new C3B(0, 0, 255) };
+		tint.timeInBetween = 0.2f;
+		tint.maxCounter = 2;
+		tint.curveMode = CurveMode.once;
+		tint.aniEndAction = AniEndAction.disableScript;
+
+		var appear = Add<AutoAlpha>("appear", true);
+		appear.time = 0.5f;
+		appear.alpha_from = 0;
+		appear.alpha_to = 1;
+
+		Program.Run(0.3f);
+		Color mid = tinted.GetComponentInChildren<tk2dSprite>().color;
+		Assert.InRange(mid.b, 0.3f, 0.7f);
+		Assert.InRange(appear.renderer.material.color.a, 0.3f, 0.9f);
+		Program.Run(7.5f);
+
+		Assert.Equal(Camera.main.transform.rotation, face.transform.rotation);
+		Assert.False(face.enabled);
+		Assert.Equal(Quaternion.Euler(-90, 0, 45), swing.transform.rotation);
+		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector2(10, 20)), follow.transform.position);
+		Assert.True(shoot == null && letter == null);
+		Assert.Equal(0f, jump.transform.localPosition.y);
+		Assert.False(jump.enabled);
+		Assert.Equal(Color.red, tinted.GetComponentInChildren<tk2dSprite>().color);
+		Assert.False(tint.enabled);
+		Assert.Equal(1f, appear.renderer.material.color.a);
+		UICamera.currentTouch = null;
 	}
 }
