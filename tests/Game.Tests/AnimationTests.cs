@@ -267,9 +267,9 @@ public class AnimationTests {
 		Assert.InRange(appear.renderer.material.color.a, 0.3f, 0.9f);
 		Program.Run(7.5f);
 
-		Assert.Equal(Camera.main.transform.rotation, face.transform.rotation);
+		Assert.True(Camera.main.transform.rotation == face.transform.rotation);
 		Assert.False(face.enabled);
-		Assert.Equal(Quaternion.Euler(-90, 0, 45), swing.transform.rotation);
+		Assert.True(Quaternion.Euler(-90, 0, 45) == swing.transform.rotation);
 		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector2(10, 20)), follow.transform.position);
 		Assert.True(shoot == null && letter == null);
 		Assert.Equal(0f, jump.transform.localPosition.y);
