@@ -24,13 +24,14 @@ public class Animate_RandomDirection : AnimateEffect {
 
     private void Update(){
         Vector3 position = new Vector3(0, yVelocity*Time.deltaTime, 0);
+        // velocity is the speed of this frame's move, so distance is the path travelled.
+        velocity = Mathf.Abs(yVelocity);
         // Sideways motion starts only after timeUntilTurningPoint.
         if (timePassed >= timeUntilTurningPoint) {
             position = new Vector3(xVelocity * Time.deltaTime, yVelocity * Time.deltaTime, 0);
+            velocity = new Vector2(xVelocity, yVelocity).magnitude;
         }
         else timePassed += Time.deltaTime;
-        // velocity is this frame's speed, so distance is the path travelled.
-        velocity = position.magnitude / Time.deltaTime;
         distance += velocity * Time.deltaTime;
         myT.localPosition += position;
         xVelocity -= xAcceleration * Time.deltaTime;
