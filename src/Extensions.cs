@@ -23,4 +23,27 @@ public static class Extensions {
 	public static T Default<T>(this T? value, T fallback) where T : struct {
 		return value.HasValue ? value.Value : fallback;
 	}
+
+	/// <summary>
+	/// Calls the listeners now; no listener does nothing.
+	/// </summary>
+	public static void fire<T1, T2>(this Action<T1, T2> action, T1 arg1, T2 arg2) {
+		if (action != null)
+			action(arg1, arg2);
+	}
+
+	public static void fireInMainThread<T>(this Action<T> action, T arg) {
+		if (action != null)
+			Loom.DispatchToMainThread(() => action(arg));
+	}
+
+	public static void fireInMainThread<T1, T2>(this Action<T1, T2> action, T1 arg1, T2 arg2) {
+		if (action != null)
+			Loom.DispatchToMainThread(() => action(arg1, arg2));
+	}
+
+	public static void fireInMainThread<T1, T2, T3>(this Action<T1, T2, T3> action, T1 arg1, T2 arg2, T3 arg3) {
+		if (action != null)
+			Loom.DispatchToMainThread(() => action(arg1, arg2, arg3));
+	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using UnityEngine;
 
 /// <summary>
@@ -14,13 +15,32 @@ public class Loom : MonoBehaviour {
 	/// because it creates the object that runs the queue.
 	/// </summary>
 	public static void DispatchToMainThread(Action action) {
-		if (_instance == null) {
-			_instance = new GameObject("Loom").AddComponent<Loom>();
-			DontDestroyOnLoad(_instance.gameObject);
-		}
+		_Init();
 
 		lock (_queue) {
 			_queue.Add(action);
+		}
+	}
+
+	/// <summary>
+	/// Runs the action on a worker thread. An exception it throws is logged, not rethrown.
+	/// Like DispatchToMainThread, the first call must come from the main thread.
+	/// </summary>
+	public static void RunAsync(Action action) {
+		_Init();
+		ThreadPool.QueueUserWorkItem(_ => {
+			try {
+				action();
+			} catch (Exception e) {
+				Debug.LogException(e);
+			}
+		});
+	}
+
+	static void _Init() {
+		if (_instance == null) {
+			_instance = new GameObject("Loom").AddComponent<Loom>();
+			DontDestroyOnLoad(_instance.gameObject);
 		}
 	}
 

@@ -7,7 +7,7 @@ namespace Native {
     public class Notification {
 
         /// <summary>
-        /// Notification options; nothing shown here changes them.
+        /// Notification options, as the device granted them at registration.
         /// </summary>
         public static bool alert = false;
         public static bool badge = false;
@@ -18,25 +18,45 @@ namespace Native {
         /// </summary>
         public static event Action<string, bool, bool, bool> onReceivedRemoteNotificationToken;
         
-        public static void Register () { }
+        public static void Register () {
+            Device.RegisterForRemoteNotifications();
+        }
         
-        public static void Unregister () { }
+        public static void Unregister () {
+            Device.UnregisterForRemoteNotifications();
+        }
 
-        public static void Listen () {}
+        public static void Listen () {
+            Device.onRemoteNotificationRegistered += _OnRegistered;
+        }
+
+        private static void _OnRegistered (string token, bool alert, bool badge, bool sound) {
+            Notification.alert = alert;
+            Notification.badge = badge;
+            Notification.sound = sound;
+            if (onReceivedRemoteNotificationToken != null)
+                onReceivedRemoteNotificationToken(token, alert, badge, sound);
+        }
         
         /// <summary>
-        /// This method and the others in this class have empty bodies.
+        /// Shows the message at timeToShow.
         /// </summary>
         public static void ScheduleLocalNotification (
             string message,
-            DateTime timeToShow) {}
+            DateTime timeToShow) {
+            Device.ScheduleLocalNotification(message, timeToShow);
+        }
 
         public static void CancelLocalNotification (
-            string message) {}
+            string message) {
+            Device.CancelLocalNotification(message);
+        }
         
         /// <summary>
         /// Cancels all of the displayed notifications
         /// </summary>
-        public static void CancelAllLocalNotifications () {}
+        public static void CancelAllLocalNotifications () {
+            Device.CancelAllLocalNotifications();
+        }
     }
 }

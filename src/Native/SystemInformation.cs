@@ -109,7 +109,15 @@ namespace Native {
         
         private static bool _IsLowEndDeviceSaved = false;
         private static bool _IsLowEndDevice = false; // deprecated
-        public static bool IsLowEndDevice { get { return _IsLowEndDevice; } }
+        public static bool IsLowEndDevice {
+            get {
+                if (!_IsLowEndDeviceSaved) {
+                    _IsLowEndDevice = Device.isLowEndDevice;
+                    _IsLowEndDeviceSaved = true;
+                }
+                return _IsLowEndDevice;
+            }
+        }
         
         private static bool _IsRetinaDisplaySaved = false;
         private static bool _IsRetinaDisplay = false;

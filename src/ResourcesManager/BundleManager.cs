@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using TOSLibrary;
-using TOSLibrary.Utilities;
+using System.IO;
 using Ionic.Zip;
 using Ionic.Zlib;
-using P31RestKit;
 
 namespace ResourcesManager {
 	/// <summary>
@@ -28,7 +26,8 @@ namespace ResourcesManager {
 				HASH_ERROR,            // Hash mismatch
 				DOWNLOAD_ERROR,        // Cannot download resource at any retry
 				DISK_FULL,             // Storage exhausted
-				UNKNOWN                // Unknwon error
+				UNKNOWN,               // Unknwon error
+				LIST_NOT_AVAILABLE     // The patch list or a patch could not be had
 			};
 			
 			/// <summary>
@@ -105,6 +104,11 @@ namespace ResourcesManager {
 		class ZipUtility {
 
 			public static void UnzipFile(string path, string destination, string password = "") {
+				using (var zip = ZipFile.Read(path)) {
+					if (!string.IsNullOrEmpty(password))
+						zip.Password = password;
+					zip.ExtractAll(destination, ExtractExistingFileAction.OverwriteSilently);
+				}
 			}
 		}
 		
@@ -113,6 +117,11 @@ namespace ResourcesManager {
 		/// </summary>
 		class StorageUtility {
 				
+				/// <summary>
+				/// Where unpacked bundles are kept, one folder each.
+				/// </summary>
+				public static string path { get { return Path.Combine(Application.persistentDataPath, "Bundles"); } }
+
 				public static void EnsureStoragePath() {
 					
 				}
@@ -144,6 +153,7 @@ namespace ResourcesManager {
 		/// Name of the bundle to be preloaded
 		/// </param>
 		public static void Preload(string name) {
+			_UnzipBundle(name);
 		}
 		
 		/// <summary>
@@ -153,14 +163,15 @@ namespace ResourcesManager {
 		/// Name of the bundles to be preloaded
 		/// </param>
 		public static void Preload(List<string> names) {
-			
+			foreach (var name in names)
+				Preload(name);
 		}
 
 		public static void WipeData () {
 		}
 		
 		static void _UnzipBundle(string name) {
-			
+			ZipUtility.UnzipFile(_ZipPath(name), GetBundlePath(name));
 		}
 		
 		static void _RemoveZip(string name){
@@ -169,6 +180,20 @@ namespace ResourcesManager {
 		
 		static void _RemoveBundle(string name){
 			
+		}
+
+		/// <summary>
+		/// Where a downloaded bundle's zip is (where the patcher writes it).
+		/// </summary>
+		static string _ZipPath(string name) {
+			return Application.persistentDataPath + "/" + name;
+		}
+
+		/// <summary>
+		/// The folder a bundle is unpacked into.
+		/// </summary>
+		public static string GetBundlePath(string name) {
+			return Path.Combine(StorageUtility.path, Path.GetFileNameWithoutExtension(name));
 		}
 
 		public static void UnzipMonsterTextures(List<int> ids)

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using TOSLibrary;
-using TOSLibrary.Utilities;
-using P31RestKit;
 
 namespace ResourcesManager {
 	public class DLCManager : MonoBehaviour {

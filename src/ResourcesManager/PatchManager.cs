@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
-using BundleManager;
+using static ResourcesManager.BundleManager;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
-using URPostProcessingIOS;
 
 namespace ResourcesManager
 {
@@ -258,14 +257,14 @@ public partial class PatchManager : MonoBehaviour {
 					Debug.LogFormat("[PatchManager | _GetServerFilesInfo] error - {0}", error);
 					#endif
 
-					if (error == BundleDownloader.Error.USER_CANCELED)
+					if (error == BundleDownloader.Error.USER_CANCELLED)
 					{
 						_CleanUp();
 						status = Status.FAILED;
 						_End();
-						onError.fireInMainThread(BundleDownloader.Error.USER_CANCELED, crashRequest);
+						onError.fireInMainThread(BundleDownloader.Error.USER_CANCELLED, crashRequest);
 					}
-					else if (error != BundleDownloader.Error.NO_ERROR)
+					else if (error != BundleDownloader.Error.NONE)
 					{
 						_Failed(crashRequest);
 					}
@@ -325,10 +324,10 @@ public partial class PatchManager : MonoBehaviour {
 				#if UNITY_EDITOR
 					Debug.LogFormat("download {0} {1} {2}", name, error.ToString(), crashRequest);
 				#endif
-					if (error == BundleDownloader.Error.USER_CANCELED) {
+					if (error == BundleDownloader.Error.USER_CANCELLED) {
 						Debug.LogWarning("[LoadBundle] - [USER_CANCELED]");
 						_Failed(crashRequest);
-					} else if (error != BundleDownloader.Error.NO_ERROR) {
+					} else if (error != BundleDownloader.Error.NONE) {
 						Debug.LogWarning("[LoadBundle] - [DOWNLOAD_ERROR]");
 						_Failed(crashRequest);
 					} else {

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography;
+using ResourcesManager;
+using UnityEngine;
+using Xunit;
+using static ResourcesManager.BundleManager;
+
+[Collection("engine")]
+public class PatchTests {
+	readonly List<BundleDownloader.Error> errors = new List<BundleDownloader.Error>();
+	bool finished, failed;
+
+	/// A fresh data folder and a served folder holding the zips (name, content), listed in the
+	/// patch list with the given hashes (null: the zip's own MD5).
+	void Serve(params (string name, string text, string hash)[] bundles) {
+		EngineHost.Reset();
+		string root = Path.Combine(Path.GetTempPath(), "PatchTests", Guid.NewGuid().ToString("N"));
+		Application.persistentDataPath = Path.Combine(root, "data");
+		PatchServer.folder = Path.Combine(root, "server");
+		Directory.CreateDirectory(PatchServer.folder);
+		Core.Config.Patch_Server_URL = PatchServer.url;
+		var items = new List<string>();
+		foreach (var b in bundles) {
+			string zip = Path.Combine(PatchServer.folder, b.name);
+			using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+			using (var writer = new StreamWriter(archive.CreateEntry(Path.GetFileNameWithoutExtension(b.name) + ".txt").Open()))
+				writer.Write(b.text);
+			string md5 = Convert.ToHexString(MD5.HashData(File.ReadAllBytes(zip))).ToLowerInvariant();
+			items.Add("{\"name\":\"" + b.name + "\",\"hash\":\"" + (b.hash ?? md5) + "\"}");
+		}
+		if (bundles.Length > 0)
+			File.WriteAllText(Path.Combine(PatchServer.folder, ResourcesManager.Resources.latest_patch + ".json"), "{\"items\":[" + string.Join(",", items) + "]}");
+
+		PatchManager.ResetEvents();
+		PatchManager.onError += (error, request) => errors.Add(error);
+		PatchManager.onFailed += () => failed = true;
+	}
+
+	void RunUntilFinished() {
+		var clock = Stopwatch.StartNew();
+		while (!finished && clock.Elapsed < TimeSpan.FromSeconds(10)) {
+			EngineHost.Frame(1 / 30f);
+			System.Threading.Thread.Sleep(5);
+		}
+		Assert.True(finished);
+	}
+
+	[Fact]
+	public void PatchManagerDownloadsTheChangedBundlesChecksThemAndBundleManagerUnzipsThem() {
+		Serve(("patch_a.zip", "alpha", null), ("patch_b.zip", "beta", null));
+
+		PatchManager.Start(() => finished = true);
+		RunUntilFinished();
+		BundleManager.Preload(new List<string> { "patch_a.zip", "patch_b.zip" });
+
+		Assert.Empty(errors);
+		Assert.False(failed);
+		Assert.Equal("alpha", File.ReadAllText(Path.Combine(BundleManager.GetBundlePath("patch_a.zip"), "patch_a.txt")));
+		Assert.Equal("beta", File.ReadAllText(Path.Combine(BundleManager.GetBundlePath("patch_b.zip"), "patch_b.txt")));
+	}
+
+	[Fact]
+	public void ABundleWithTheWrongMd5IsReportedAsAFailure() {
+		Serve(("patch_c.zip", "gamma", "0123456789abcdef0123456789abcdef"));
+
+		PatchManager.Start(() => finished = true);
+		RunUntilFinished();
+
+		Assert.True(failed);
+		Assert.Equal(BundleDownloader.Error.LIST_NOT_AVAILABLE, errors.First());
+		Assert.Equal(PatchManager.Status.IDLE, PatchManager.status);
+	}
+
+	[Fact]
+	public void AMissingPatchListFailsTheSameWayAndTheNextStartRuns() {
+		Serve();
+
+		PatchManager.Start(() => finished = true);
+		RunUntilFinished();
+		Assert.True(failed);
+		Assert.Equal(new[] { BundleDownloader.Error.LIST_NOT_AVAILABLE }, errors);
+
+		// the failure put the patcher back to idle, so a new start runs again
+		finished = false;
+		PatchManager.Start(() => finished = true);
+		RunUntilFinished();
+		Assert.Equal(2, errors.Count);
+	}
+}
