@@ -29,8 +29,9 @@ public static class managedDownloader {
 		try {
 			// written beside and then moved in, so a reader of the old file never sees half of the new
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			File.WriteAllBytes(path + ".part", data);
-			File.Move(path + ".part", path, true);
+			string part = path + "." + Guid.NewGuid().ToString("N") + ".part";
+			File.WriteAllBytes(part, data);
+			File.Move(part, path, true);
 		} catch (IOException) {
 			onDone(BundleManager.BundleDownloader.Error.DISK_FULL, request, null);
 			return;
