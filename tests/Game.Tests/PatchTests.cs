@@ -18,7 +18,6 @@ public class PatchTests {
 	/// A fresh data folder and a served folder holding the zips (name, content), listed in the
 	/// patch list with the given hashes (null: the zip's own MD5).
 	void Serve(params (string name, string text, string hash)[] bundles) {
-		EngineHost.Reset();
 		string root = Path.Combine(Path.GetTempPath(), "PatchTests", Guid.NewGuid().ToString("N"));
 		Application.persistentDataPath = Path.Combine(root, "data");
 		PatchServer.folder = Path.Combine(root, "server");
@@ -51,10 +50,14 @@ public class PatchTests {
 	}
 
 	[Fact]
-	public void PatchManagerDownloadsTheChangedBundlesChecksThemAndBundleManagerUnzipsThem() {
+	public void TheDownloadViewPatchesTheChangedBundlesCheckedByMd5AndBundleManagerUnzipsThem() {
+		EngineHost.Reset();
 		Serve(("patch_a.zip", "alpha", null), ("patch_b.zip", "beta", null));
+		DownloadManager.instance.OnLoadFinished += () => finished = true;
 
-		PatchManager.Start(() => finished = true);
+		// the view as the view controller enters it
+		var view = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<GameObject>("Views/Prefabs/" + ViewIndex.GENERAL_DOWNLOADCONTENT.FilePath()));
+		view.GetComponent<General_DownloadContent_View>().OnEnterDidFinish();
 		RunUntilFinished();
 		BundleManager.Preload(new List<string> { "patch_a.zip", "patch_b.zip" });
 
@@ -66,6 +69,7 @@ public class PatchTests {
 
 	[Fact]
 	public void ABundleWithTheWrongMd5IsReportedAsAFailure() {
+		EngineHost.Reset();
 		Serve(("patch_c.zip", "gamma", "0123456789abcdef0123456789abcdef"));
 
 		PatchManager.Start(() => finished = true);
@@ -78,6 +82,7 @@ public class PatchTests {
 
 	[Fact]
 	public void AMissingPatchListFailsTheSameWayAndTheNextStartRuns() {
+		EngineHost.Reset();
 		Serve();
 
 		PatchManager.Start(() => finished = true);
