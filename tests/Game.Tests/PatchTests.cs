@@ -96,4 +96,19 @@ public class PatchTests {
 		RunUntilFinished();
 		Assert.Equal(2, errors.Count);
 	}
+
+	[Fact]
+	public void ABundleHeldWithTheListedHashIsNotDownloadedAgain() {
+		EngineHost.Reset();
+		Serve(("patch_d.zip", "delta", null));
+		string zip = Path.Combine(PatchServer.folder, "patch_d.zip");
+		BundleInfoManager.instance.Add(new BundleInfo("patch_d.zip", Convert.ToHexString(MD5.HashData(File.ReadAllBytes(zip))).ToLowerInvariant()));
+		File.Delete(zip);	// a download would now fail
+
+		PatchManager.Start(() => finished = true);
+		RunUntilFinished();
+
+		Assert.Empty(errors);
+		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "patch_d.zip")));
+	}
 }
