@@ -7,4 +7,12 @@ public static class CityMap {
 	/// </summary>
 	public static void GoTop() {
 	}
+
+	/// <summary>
+	/// Scrolls the map's container to its top; false when the container is not the map's, as in
+	/// this build, which has no map view.
+	/// </summary>
+	public static bool ForceTop(UnityEngine.GameObject container) {
+		return false;
+	}
 }

@@ -7,10 +7,15 @@ public class CutsceneAnimationController : MonoBehaviour
 
     private CutsceneAnimation _cutsceneAnimation;
 
+    void Awake()
+    {
+        __instance = this;
+    }
+
     public static void CreateDiamond(int pruchasedDiamondCount, Action onComplete = null)
     {
         if (pruchasedDiamondCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_DIAMOND,
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Diamond_Prefab,
                 pruchasedDiamondCount + " Diamond(s)", "", onComplete);
         else if (onComplete != null)
             onComplete();
@@ -18,13 +23,13 @@ public class CutsceneAnimationController : MonoBehaviour
 
     public static void CreateDiamond(Action onComplete = null)
     {
-        __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_DIAMOND, "Diamond(s)", "", onComplete);
+        __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Diamond_Prefab, "Diamond(s)", "", onComplete);
     }
 
     public static void CreateDiamondReward(int rewardDiamondCount, Action onComplete = null)
     {
         if (rewardDiamondCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_DIAMOND,
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Diamond_Prefab,
                 rewardDiamondCount + " Diamond(s)", "Login Bonus", onComplete);
         else if (onComplete != null)
             onComplete();
@@ -33,7 +38,7 @@ public class CutsceneAnimationController : MonoBehaviour
     public static void CreateDiamondCompensation(int rewardDiamondCount, Action onComplete = null)
     {
         if (rewardDiamondCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_DIAMOND,
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Diamond_Prefab,
                 rewardDiamondCount + " Diamond(s)", "Compensation", onComplete);
         else if (onComplete != null)
             onComplete();
@@ -42,13 +47,13 @@ public class CutsceneAnimationController : MonoBehaviour
     public static void CreateStamina(bool isReward = false, Action onComplete = null)
     {
         var title = (!isReward ? "Stamina Recovered" : "Stamina Restored");
-        __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_STAMINA, title, "", onComplete);
+        __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Stamina_Prefab, title, "", onComplete);
     }
 
     public static void CreateGold(int goldGetCount, Action onComplete = null)
     {
         if (goldGetCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_GOLD, goldGetCount + " Gold", "", onComplete);
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Gold_Prefab, goldGetCount + " Gold", "", onComplete);
         else if (onComplete != null)
             onComplete();
     }
@@ -56,7 +61,7 @@ public class CutsceneAnimationController : MonoBehaviour
     public static void CreateLuckyDrawGold(int goldGetCount, Action onComplete = null)
     {
         if (goldGetCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_GOLD, goldGetCount + " Gold", "Lucky Draw",
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Gold_Prefab, goldGetCount + " Gold", "Lucky Draw",
                 onComplete);
         else if (onComplete != null)
             onComplete();
@@ -64,19 +69,19 @@ public class CutsceneAnimationController : MonoBehaviour
 
     public static void CreateInventory(Action onComplete = null)
     {
-        __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_INVENTORY, "Inventory Space Increased", "",
+        __instance._Create(ResourcesManager.PrefabLoader.ID.CA_Inventory_Prefab, "Inventory Space Increased", "",
             onComplete);
     }
 
     public static void CreateFriendSlot(Action onComplete = null)
     {
-        __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_FRIENDSLOT, "Friends Space Increased", "", onComplete);
+        __instance._Create(ResourcesManager.PrefabLoader.ID.CA_FriendSlot_Prefab, "Friends Space Increased", "", onComplete);
     }
 
     public static void CreateFriendPoint(int friendPointGetCount, Action onComplete = null)
     {
         if (friendPointGetCount != 0)
-            __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_FRIENDPOINT,
+            __instance._Create(ResourcesManager.PrefabLoader.ID.CA_FriendPoint_Prefab,
                 friendPointGetCount + " Friend Point", "", onComplete);
         else if (onComplete != null)
             onComplete();
@@ -88,7 +93,7 @@ public class CutsceneAnimationController : MonoBehaviour
         var title = CataloguePtr.instance.zones[(int) zoneType].name + " Opened";
         var message = "New monsters are waiting to be caught in " + CataloguePtr.instance.zones[(int) zoneType].name + "!";
         
-        __instance._Create(ResourcesManager.PrefabLoader.ID.ANIM_NEWZONE,
+        __instance._Create(ResourcesManager.PrefabLoader.ID.CA_NewZone_Prefab,
             title,
             message,
             onComplete);
@@ -96,7 +101,7 @@ public class CutsceneAnimationController : MonoBehaviour
 
     private void _Create(ResourcesManager.PrefabLoader.ID prefabId, string title, string message, Action onComplete)
     {
-        ResourcesManager.getInstance().createPrefab(prefabId, delegate(GameObject inst)
+        ResourcesManager.PrefabLoader.getInstance().createPrefab(prefabId, delegate(GameObject inst)
             {
                 inst.transform.parent = transform;
                 var t = inst.transform;

@@ -23,4 +23,38 @@ public static class Extensions {
 	public static T Default<T>(this T? value, T fallback) where T : struct {
 		return value.HasValue ? value.Value : fallback;
 	}
+	/// <summary>
+	/// The component T on the object, added first when it has none.
+	/// </summary>
+	public static T GetOrAddComponent<T>(this GameObject gameObject) where T : Component {
+		T component = gameObject.GetComponent<T>();
+		return component != null ? component : gameObject.AddComponent<T>();
+	}
+
+	public static void SetLocalPosition(this Transform transform, Vector3 localPosition) {
+		transform.localPosition = localPosition;
+	}
+
+	/// <summary>
+	/// Back to the parent's origin: local position 0, no rotation, scale 1.
+	/// </summary>
+	public static void Reset(this Transform transform) {
+		transform.localPosition = Vector3.zero;
+		transform.localRotation = Quaternion.identity;
+		transform.localScale = Vector3.one;
+	}
+
+	/// <summary>
+	/// Stops the iTweens running on the object.
+	/// </summary>
+	public static void iTweenStop(this GameObject gameObject) {
+		iTween.Stop(gameObject);
+	}
+
+	/// <summary>
+	/// Calls action after delay seconds, on this behaviour.
+	/// </summary>
+	public static void RunDelayed(this MonoBehaviour behaviour, Action action, float delay) {
+		behaviour.StartCoroutine(Util.CallWithDelay(action, delay));
+	}
 }

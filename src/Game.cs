@@ -18,6 +18,11 @@ public static class Game {
 		public SortBy SortBy;
 	}
 
+	/// A bonus on offer, with its text.
+	public class Bonus {
+		public string bonusText;
+	}
+
 	[System.Serializable]
 	public class RuntimeData {
 	}

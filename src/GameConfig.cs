@@ -7,12 +7,12 @@ public static class GameConfig {
 	static Dictionary<string, object> _entries = new Dictionary<string, object>();
 
 	/// <summary>
-	/// The entry stored under key, or null when there is none of that type.
+	/// The entry stored under key, or the type's default when there is none of that type.
 	/// </summary>
-	public static T Get<T>(string key) where T : class {
+	public static T Get<T>(string key) {
 		object entry;
-		if (_entries.TryGetValue(key, out entry))
-			return entry as T;
-		return null;
+		if (_entries.TryGetValue(key, out entry) && entry is T)
+			return (T)entry;
+		return default(T);
 	}
 }

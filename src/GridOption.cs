@@ -28,6 +28,14 @@ public abstract class GridOption : Button
     public object data;
     public bool isSetup;
     /// <summary>
+    /// Where the cell stands in the grid, and the grid area it covers; set by GridPrefab.
+    /// </summary>
+    public bool isFirstRow;
+    public bool isLastRow;
+    public bool isFirstColumn;
+    public bool isLastColumn;
+    public Bounds bounds;
+    /// <summary>
     /// Local x saved by StorePosition so the cell can later be put back where it was.
     /// </summary>
     public float targetPositionX;

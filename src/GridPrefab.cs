@@ -42,10 +42,7 @@ public class GridPrefab : ListPrefab {
         base.Setup(adapter, itemTemplate, restoredPosition);
     }
 
-    /// <summary>
-    /// Not called in the shown code.
-    /// </summary>
-    private void _CheckScrolling(float restoredPosition) {
+    protected override void _CheckScrolling(float restoredPosition) {
         _OnPositionChange = (pos) => {
             // find the set of items to show
             int newlastRowIndex = Mathf.Min((int)((_scrollAreaRect.height-pos)/_itemHeight)+3, _itemRows-1);
@@ -81,7 +78,7 @@ public class GridPrefab : ListPrefab {
     /// Item i shows data index firstRow·perRow + i, wrapped when it runs past the end. With 10
     /// items, 3 per row and firstRow 3, i = 2 gives 11, which wraps to 1.
     /// </summary>
-    private void _SetupAllData(int startIndex) {
+    protected override void _SetupAllData(int startIndex) {
         int dataList_Count = _adapter.dataList.Count;
         for (int i = 0; i < _itemList.Count; ++i) {
             int index = _firstRowIndex*_itemsPerRow+i;
@@ -101,7 +98,7 @@ public class GridPrefab : ListPrefab {
     /// Clamps the container to the scroll bounds and shifts it by one row height at the edges.
     /// tmpPos is worked out but not used.
     /// </summary>
-    protected void _PositionChange(bool checkMoveDown = true, bool checkMoveUp = true) {
+    protected override void _PositionChange(bool checkMoveDown = true, bool checkMoveUp = true) {
         // do connect position
         var tmpPos = itemsContainer.transform.localPosition;
         tmpPos.z = -GameConfig.Get<float>("prefab_grid_z");
@@ -164,7 +161,7 @@ public class GridPrefab : ListPrefab {
     /// <summary>
     /// Works the first row back from the last row and the number of rows shown.
     /// </summary>
-    protected void _AdjustIndex() {
+    protected override void _AdjustIndex() {
         _firstRowIndex = Mathf.FloorToInt(_lastRowIndex-_rowsShowCount+1);
     }
 
@@ -172,13 +169,13 @@ public class GridPrefab : ListPrefab {
     /// Records each item's grid edges and world bounds, keyed by its data object, before the base
     /// class wires up the tap.
     /// </summary>
-    protected void _SetupItem(GameObject go, int index) {
+    protected override void _SetupItem(GameObject go, int index) {
         GridPrefab _this = (this as GridPrefab);
         int colIndex = index%_itemsPerRow;
 
         go.transform.localPosition = new Vector3(colIndex*_itemWidth,go.transform.localPosition.y,go.transform.localPosition.z);
 
-        GridOption gridOption = new GridOption();
+        GridOption gridOption = go.GetComponent<GridOption>();
         gridOption.isFirstRow = index < _itemsPerRow;
         gridOption.isLastRow = (index/_itemsPerRow) == _itemRows-1;
         gridOption.isFirstColumn =  colIndex == 0;

@@ -2,5 +2,6 @@
 /// Which kind of list an icon is made for.
 /// </summary>
 public enum GridViewType {
+	NONE,
 	GRIDVIEW
 }

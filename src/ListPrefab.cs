@@ -134,7 +134,7 @@ public class ListPrefab : iMonoBehaviour {
     /// Installs the visible-range handler, applies it once, then steps the container down one item
     /// height at a time until it is within one item of restoredPosition.
     /// </summary>
-    private void _CheckScrolling(float restoredPosition) {
+    protected virtual void _CheckScrolling(float restoredPosition) {
         _OnPositionChange = (pos) => {
             // find the set of items to show
             int newlastItemIndex = Mathf.Min((int)((_scrollAreaRect.height-pos)/_itemHeight)+3, _adapter.dataList.Count-1);
@@ -183,7 +183,7 @@ public class ListPrefab : iMonoBehaviour {
     /// Index wraps around the data count, so the list loops. An empty list would cause a division
     /// by zero here.
     /// </summary>
-    private void _SetupAllData(int startIndex) {
+    protected virtual void _SetupAllData(int startIndex) {
         for (int i = 0; i < _itemList.Count; ++i) {
             int index = _firstItemIndex+i;
             index %= _adapter.dataList.Count;
@@ -209,7 +209,7 @@ public class ListPrefab : iMonoBehaviour {
     /// Clamps and recycles the list by one item at each edge, and wraps the first index so
     /// scrolling never runs past the data.
     /// </summary>
-    protected void _PositionChange(bool checkMoveDown = true, bool checkMoveUp = true) {
+    protected virtual void _PositionChange(bool checkMoveDown = true, bool checkMoveUp = true) {
         var tmpPos = itemsContainer.transform.localPosition;
         tmpPos.z = -GameConfig.Get<float>("prefab_scroll_z");
 
@@ -277,14 +277,15 @@ public class ListPrefab : iMonoBehaviour {
     }
 
     /// <summary>
-    /// Adds a new ScrollMenuEntry each time an item is set up, so a reused object collects several
-    /// of them.
+    /// Points the item's one ScrollMenuEntry at the data index; a reused object keeps its entry.
     /// </summary>
-    protected void _SetupItem(GameObject go, int index) {
-        ScrollMenuOption smo = new ScrollMenuOption();
-        smo.start = index == 0;
-        smo.end = index == _adapter.dataList.Count-1;
-        go.AddComponent<ScrollMenuEntry>().Setup(() => {
+    protected virtual void _SetupItem(GameObject go, int index) {
+        ScrollMenuOption smo = go.GetComponent<ScrollMenuOption>();
+        if (smo != null) {
+            smo.start = index == 0;
+            smo.end = index == _adapter.dataList.Count-1;
+        }
+        go.GetOrAddComponent<ScrollMenuEntry>().Setup(() => {
             // The adapter's own tap action runs before the list-level callback.
             _adapter.dataList[index].tapAction();
             if (onItemTapped != null)
@@ -292,7 +293,7 @@ public class ListPrefab : iMonoBehaviour {
         }, _adapter.dataList[index].data, smo);
     }
 
-    protected void _AdjustIndex() {
+    protected virtual void _AdjustIndex() {
         _firstItemIndex = Mathf.FloorToInt(_lastItemIndex-_itemShowCount+1);
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ScrollPanel;
 
 public abstract class ScrollGridView : View {
 	private iScroll _iScroll;

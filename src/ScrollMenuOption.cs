@@ -24,6 +24,11 @@ public abstract class ScrollMenuOption : Button
 
     #region public
     public System.Object data;
+    /// <summary>
+    /// Whether the row shows the first or the last data of its list; set by ListPrefab.
+    /// </summary>
+    public bool start;
+    public bool end;
     public float startPositionX;
     public float targetPositionX;
     public GameObject myTextureGameObject;

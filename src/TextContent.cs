@@ -17,6 +17,14 @@ public class TextContent : MonoBehaviour {
 		}
 	}
 
+	/// <summary>Whether the text is part of the fixed UI layer.</summary>
+	public bool isUI;
+
+	/// <summary>Shows text in place of the current one.</summary>
+	public void Refresh(string text) {
+		this.text = text;
+	}
+
 	public string Text {
 		get { return text; }
 		set { text = value; }

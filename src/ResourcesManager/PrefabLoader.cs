@@ -1,10 +1,12 @@
+using System;
+using System.Collections;
 using UnityEngine;
 
 namespace ResourcesManager
 {
     /// <summary>
-    /// Loader that names the game's reusable interface and animation templates. Only the ID list
-    /// and a static instance field are declared here.
+    /// Loader of the game's reusable interface and animation templates, named by ID; the template of
+    /// X_Prefab is loaded from Resources "Prefabs/X".
     /// </summary>
     public class PrefabLoader : iMonoBehaviour
     {
@@ -62,8 +64,43 @@ namespace ResourcesManager
             DialogMessageConfirm_Prefab = 44,
         }
         /// <summary>
-        /// Single shared instance, null until assigned; code reading it must handle that null case.
+        /// Single shared instance, made on first use.
         /// </summary>
         private static PrefabLoader _instance = null;
+
+        public static PrefabLoader getInstance()
+        {
+            if (_instance == null)
+                _instance = new GameObject("PrefabLoader").AddComponent<PrefabLoader>();
+            return _instance;
+        }
+
+        /// <summary>
+        /// Makes an instance of the template id and hands it to onLoaded, or the template's path to
+        /// onError when there is no such template. isAsync hands it over on the next frame.
+        /// </summary>
+        public void createPrefab(ID id, Action<GameObject> onLoaded, Action<string> onError, bool isAsync)
+        {
+            if (isAsync)
+                StartCoroutine(_CreatePrefabNextFrame(id, onLoaded, onError));
+            else
+                _CreatePrefab(id, onLoaded, onError);
+        }
+
+        IEnumerator _CreatePrefabNextFrame(ID id, Action<GameObject> onLoaded, Action<string> onError)
+        {
+            yield return null;
+            _CreatePrefab(id, onLoaded, onError);
+        }
+
+        void _CreatePrefab(ID id, Action<GameObject> onLoaded, Action<string> onError)
+        {
+            string path = "Prefabs/" + id.ToString().Replace("_Prefab", "");
+            GameObject template = Resources.Load(path) as GameObject;
+            if (template == null)
+                onError(path);
+            else
+                onLoaded((GameObject)Instantiate(template));
+        }
     }
 }

@@ -9,6 +9,13 @@ public class tk2dSprite : MonoBehaviour
 
     public Color color = Color.white;
 
+    /// <summary>The current sprite's name; setting it switches sprites like SetSprite.</summary>
+    public string spriteName
+    {
+        get { return Collection == null || spriteId >= Collection.spriteNames.Length ? null : Collection.spriteNames[spriteId]; }
+        set { SetSprite(value); }
+    }
+
     public Texture2D overlayTexture;
     public bool overlayKeepRatio;
 

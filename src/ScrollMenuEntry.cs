@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Binds a list row to its data: fills the row's option with the data and makes a tap on the row
+/// run the row's action. Set up again when the row is reused for other data.
+/// </summary>
+public class ScrollMenuEntry : MonoBehaviour
+{
+    public object data;
+    public ScrollMenuOption option;
+    Action _onTap;
+
+    public void Setup(Action onTap, object data, ScrollMenuOption option)
+    {
+        _onTap = onTap;
+        this.data = data;
+        this.option = option;
+        if (option != null)
+        {
+            option.Init(data);
+            option.onClick = button => _onTap();
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Small helpers: delayed calls, bounds and the touch position.
+/// </summary>
+public class Util
+{
+    public static Util main = new Util();
+
+    /// <summary>Where the finger or mouse touches, in world space.</summary>
+    public Vector3 wPos
+    {
+        get
+        {
+            Vector3 screenPos = OtherUtil.firstPosFingerOrMouse;
+            return Camera.main != null ? Camera.main.ScreenToWorldPoint(screenPos) : screenPos;
+        }
+    }
+
+    /// <summary>A coroutine that calls action after delay seconds.</summary>
+    public static IEnumerator CallWithDelay(Action action, float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        action();
+    }
+
+    /// <summary>The bounds enclosing the renderers of go and its children.</summary>
+    public static Bounds GetMaxBounds(GameObject go)
+    {
+        Renderer[] renderers = go.GetComponentsInChildren<Renderer>();
+        if (renderers.Length == 0)
+            return new Bounds(go.transform.position, Vector3.zero);
+        Bounds bounds = renderers[0].bounds;
+        foreach (Renderer renderer in renderers)
+            bounds.Encapsulate(renderer.bounds);
+        return bounds;
+    }
+}
