@@ -25,11 +25,11 @@ public class BreakRecordAnimation : iMonoBehaviour
 	public GameObject container;
 
 	/// <summary>
-	/// The onComplete argument shadows the field and is never handed to any tween here, so this
-	/// method never calls it back.
+	/// onComplete is kept for the end of the close.
 	/// </summary>
 	public void PlayStep1(System.Action onComplete)
 	{
+		this.onComplete = onComplete;
 		// Scale in starts at 0.5 s; the fade and flare start at 0.65 s, halfway through it, and
 		// the glow waits until 1.3 s, after both end.
 		LeanTween
@@ -77,26 +77,37 @@ public class BreakRecordAnimation : iMonoBehaviour
 
 	private void _OnFadeInUpdate(float newVal)
 	{
+		title_Sprite.gameObject.SetAlpha(newVal);
+		dialogSprite.gameObject.SetAlpha(newVal);
+		dialogMessage.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnLightOverlayUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnFlareUpdate(float newVal)
 	{
+		flare01_Sprite.gameObject.SetAlpha(newVal);
+		flare02_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFlareComplete(object newVal)
 	{
+		flare01_Sprite.gameObject.SetActive(false);
+		flare02_Sprite.gameObject.SetActive(false);
+		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
 	private void _OnGlowUpdate(float newVal)
 	{
+		top_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnScaleOutComplete(object newVal)
 	{
+		PlayStep4();
 	}
 
 	private void _OnCloseDelay(object newVal)
@@ -105,5 +116,8 @@ public class BreakRecordAnimation : iMonoBehaviour
 
 	private void _OnCloseComplete(object newVal)
 	{
+		Destroy(gameObject);
+		if (onComplete != null)
+			onComplete();
 	}
 }

@@ -66,7 +66,7 @@ public class CA_Diamond : CutsceneAnimation
                         mainDiamond_Sprite.color = Color.Lerp(new Color(1f, 1f, 1f, 0f), new Color(1f, 1f, 1f, 1f),
                             (float) j);
                         mainDiamond_Sprite.transform.localPosition = new Vector3(0f, 30f, 0f);
-                        transform.localScale = new Vector3(0.8f + (float) j - 1f, 0.8f + (float) j - 1f, 1f);
+                        transform.localScale = new Vector3(0.8f + 0.2f * (float) j, 0.8f + 0.2f * (float) j, 1f);
                     })));
             }),
             "onupdatetarget", gameObject,

@@ -38,7 +38,7 @@ public class CA_FriendPoint : CutsceneAnimation
                                     "onupdatetarget", gameObject,
                                     "onupdate", (Action<object>) (j =>
                                     {
-                                        bookOverlay_Sprite.color = Color.Lerp(new Color(1f, 1f, 1f, 1f), new Color(1, 0, 0, 0), (float) j);
+                                        bookOverlay_Sprite.color = Color.Lerp(new Color(1f, 1f, 1f, 1f), new Color(1f, 1f, 1f, 0f), (float) j);
                                         book_Sprite.color = Color.Lerp(new Color(1f, 1f, 1f, 0f), new Color(1f, 1f, 1f, 1f), (float) j);
                                     })));
                         },

@@ -22,8 +22,8 @@ public class CardLvUpAnimation : iMonoBehaviour
 
 	public void PlayStep1(System.Action onComplete, Card card)
 	{
-		// onComplete reaches only _OnScaleInComplete, so it belongs to the end of the scale in,
-		// about 0.8 s after the call.
+		// onComplete is kept when the scale in ends (0.8 s after the call); a tap then closes the
+		// popup, and onComplete is called when the close ends.
 		LeanTween
 			.scale(gameObject, new Vector3(1f, 1f, 1f), 0.3f)
 			.setDelay(0.5f)
@@ -85,34 +85,46 @@ public class CardLvUpAnimation : iMonoBehaviour
 
 	private void _OnScaleInComplete(object newVal)
 	{
+		onComplete = (System.Action)newVal;
+		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
 	private void _OnFadeInUpdate(float newVal)
 	{
+		skillLvUp_Sprite.gameObject.SetAlpha(newVal);
+		shield_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeInComplete(object newVal)
 	{
+		_OnFadeInUpdate(1f);
 	}
 
 	private void _OnLightOverlayUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnFlareUpdate(float newVal)
 	{
+		flare01_Sprite.gameObject.SetAlpha(newVal);
+		flare02_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFlareComplete(object newVal)
 	{
+		flare01_Sprite.gameObject.SetActive(false);
+		flare02_Sprite.gameObject.SetActive(false);
 	}
 
 	private void _OnGlowUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnScaleOutComplete()
 	{
+		PlayStep4();
 	}
 
 	private void _OnCloseDelay(object newVal)
@@ -121,5 +133,8 @@ public class CardLvUpAnimation : iMonoBehaviour
 
 	private void _OnCloseComplete(object newVal)
 	{
+		Destroy(gameObject);
+		if (onComplete != null)
+			onComplete();
 	}
 }

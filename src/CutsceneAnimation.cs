@@ -19,6 +19,8 @@ public abstract class CutsceneAnimation : MonoBehaviour {
 
     public void Show(string title, string message, Action onComplete)
     {
+        title_TC.text = title;
+        message_TC.text = message;
         iTween.ValueTo(gameObject,
             iTween.Hash(
                 "from", 0f,

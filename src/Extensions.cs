@@ -57,4 +57,15 @@ public static class Extensions {
 	public static void RunDelayed(this MonoBehaviour behaviour, Action action, float delay) {
 		behaviour.StartCoroutine(Util.CallWithDelay(action, delay));
 	}
+	/// <summary>
+	/// Sets the alpha of every sprite and text mesh on the object and its children.
+	/// </summary>
+	public static void SetAlpha(this GameObject gameObject, float alpha) {
+		foreach (tk2dSprite sprite in gameObject.GetComponentsInChildren<tk2dSprite>(true))
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alpha);
+		foreach (tk2dSlicedSprite sprite in gameObject.GetComponentsInChildren<tk2dSlicedSprite>(true))
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alpha);
+		foreach (TextMesh textMesh in gameObject.GetComponentsInChildren<TextMesh>(true))
+			textMesh.color = new Color(textMesh.color.r, textMesh.color.g, textMesh.color.b, alpha);
+	}
 }

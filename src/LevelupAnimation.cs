@@ -23,7 +23,8 @@ public class LevelupAnimation : MonoBehaviour
 
 	public void PlayStep1(System.Action onComplete, string title, string message)
 	{
-		// onComplete fires when the 0.3 s scale in ends, which is 0.8 s after the call.
+		// onComplete is kept when the scale in ends (0.8 s after the call); a tap then closes the
+		// popup, and onComplete is called when the close ends.
 		LeanTween
 			.scale(gameObject, new Vector3(1f, 1f, 1f), 0.3f)
 			.setDelay(0.5f)
@@ -94,34 +95,48 @@ public class LevelupAnimation : MonoBehaviour
 
 	private void _OnScaleInComplete(object newVal)
 	{
+		onComplete = (System.Action)newVal;
+		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
 	private void _OnFadeInUpdate(float newVal)
 	{
+		levelUp_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_9Sprite.gameObject.SetAlpha(newVal);
+		title_TM.gameObject.SetAlpha(newVal);
+		message_TM.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeInComplete(object newVal)
 	{
+		_OnFadeInUpdate(1f);
 	}
 
 	private void _OnLightOverlayUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnFlareUpdate(float newVal)
 	{
+		flare01_Sprite.gameObject.SetAlpha(newVal);
+		flare02_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFlareComplete(object newVal)
 	{
+		flare01_Sprite.gameObject.SetActive(false);
+		flare02_Sprite.gameObject.SetActive(false);
 	}
 
 	private void _OnGlowUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnScaleOutComplete(object newVal)
 	{
+		PlayStep3();
 	}
 
 	private void _OnCloseDelay(object newVal)
@@ -130,13 +145,19 @@ public class LevelupAnimation : MonoBehaviour
 
 	private void _OnFadeOutUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_9Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnLightFadeOutUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnCloseComplete()
 	{
+		Destroy(gameObject);
+		if (onComplete != null)
+			onComplete();
 	}
 }

@@ -29,8 +29,8 @@ public class SkillLvUpAnimation : iMonoBehaviour
 	/// </summary>
 	public void PlayStep1(System.Action onComplete, Card card, string title, string message)
 	{
-		// onComplete is tied to the scale in, 0.8 s after the call, not to the end of the whole
-		// animation.
+		// onComplete is kept when the scale in ends (0.8 s after the call); a tap then closes the
+		// popup, and onComplete is called when the close ends.
 		LeanTween
 			.scale(gameObject, new Vector3(1f, 1f, 1f), 0.3f)
 			.setDelay(0.5f)
@@ -117,46 +117,65 @@ public class SkillLvUpAnimation : iMonoBehaviour
 
 	private void _OnScaleInComplete(object newVal)
 	{
+		onComplete = (System.Action)newVal;
+		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
 	private void _OnFadeInUpdate(float newVal)
 	{
+		skillLvUp_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_Sprite.gameObject.SetAlpha(newVal);
+		title_TM.gameObject.SetAlpha(newVal);
+		message_TM.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeInComplete(object newVal)
 	{
+		_OnFadeInUpdate(1f);
 	}
 
 	private void _OnLightOverlayUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnFlareUpdate(float newVal)
 	{
+		flare01_Sprite.gameObject.SetAlpha(newVal);
+		flare02_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFlareComplete(object newVal)
 	{
+		flare01_Sprite.gameObject.SetActive(false);
+		flare02_Sprite.gameObject.SetActive(false);
 	}
 
 	private void _OnGlowUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeOutUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnLightFadeOutUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnTextFadeOutUpdate(float newVal)
 	{
+		title_TM.gameObject.SetAlpha(newVal);
+		message_TM.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnScaleOutComplete()
 	{
+		PlayStep3();
 	}
 
 	private void _OnCloseDelay(object newVal)
@@ -165,5 +184,8 @@ public class SkillLvUpAnimation : iMonoBehaviour
 
 	private void _OnCloseComplete(object newVal)
 	{
+		Destroy(gameObject);
+		if (onComplete != null)
+			onComplete();
 	}
 }

@@ -22,7 +22,8 @@ public class StageClearAnimation : MonoBehaviour
 	public Button tapDetection_Btn;
 
 	/// <summary>
-	/// The onComplete parameter is used only when the scale in ends, 0.8 s after the call.
+	/// onComplete is kept when the scale in ends, 0.8 s after the call; a tap then closes the popup,
+	/// and onComplete is called when the close ends.
 	/// </summary>
 	public void PlayStep1(System.Action onComplete, string title, string message)
 	{
@@ -95,42 +96,59 @@ public class StageClearAnimation : MonoBehaviour
 
 	private void _OnScaleInComplete(object newVal)
 	{
+		onComplete = (System.Action)newVal;
+		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
 	private void _OnFadeInUpdate(float newVal)
 	{
+		stageClear_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_Sprite.gameObject.SetAlpha(newVal);
+		title_TM.gameObject.SetAlpha(newVal);
+		message_TM.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeInComplete(object newVal)
 	{
+		_OnFadeInUpdate(1f);
 	}
 
 	private void _OnLightOverlayUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnFlareUpdate(float newVal)
 	{
+		flare01_Sprite.gameObject.SetAlpha(newVal);
+		flare02_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFlareComplete(object newVal)
 	{
+		flare01_Sprite.gameObject.SetActive(false);
+		flare02_Sprite.gameObject.SetActive(false);
 	}
 
 	private void _OnGlowUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnFadeOutUpdate(float newVal)
 	{
+		shieldOverlay_Sprite.gameObject.SetAlpha(newVal);
+		littleDialog_Sprite.gameObject.SetAlpha(newVal);
 	}
 
 	private void _OnLightFadeOutUpdate(float newVal)
 	{
+		lightOverlay_GO.SetAlpha(newVal);
 	}
 
 	private void _OnScaleOutComplete()
 	{
+		PlayStep3();
 	}
 
 	private void _OnCloseDelay(object newVal)
@@ -139,5 +157,8 @@ public class StageClearAnimation : MonoBehaviour
 
 	private void _OnCloseComplete(object newVal)
 	{
+		Destroy(gameObject);
+		if (onComplete != null)
+			onComplete();
 	}
 }
