@@ -25,6 +25,7 @@ public class GridPrefab : ListPrefab {
     /// </summary>
     public void Setup(ListViewAdapter adapter, GameObject itemTemplate, int itemsPerRow, float restoredPosition, List<GameObject> flushedTempletes = null) {
         _itemsPerRow = itemsPerRow;
+        base.onItemTapped = (data, smo) => onItemTapped(data, _seenItemDict[data]);
         if (_seenItemList != null) {
             foreach (GameObject go in _seenItemList) {
                 _itemList.Add(go);

@@ -32,6 +32,7 @@ public abstract class GridView : View {
         if (_lastTopTime != 0)
             UnityUtil.AssertDisplayGood(_lastTopTime, GameTimer.currentTime, "GridView WillEnter");
         gridPrefab.gameObject.SetActive(false);
+        gridPrefab.onItemTapped = OnItemTapped;
         _RefreshList();
     }
 

@@ -52,6 +52,7 @@ public class ListPrefab : iMonoBehaviour {
     public Rect canvasAreaRect {
         set {
             _canvasAreaRect = value;
+            _canvasAreaHeight = _canvasAreaRect.height;
             canvasArea.transform.localScale = new Vector3(_canvasAreaRect.width, _canvasAreaRect.height, 1.0f);
         }
     }
@@ -76,6 +77,8 @@ public class ListPrefab : iMonoBehaviour {
             }
         } else _adapter = adapter;
         _itemTemplatePrefab = itemTemplate;
+        _itemHeight = itemTemplate.renderer.bounds.size.y;
+        _itemShowCount = Mathf.FloorToInt(_scrollAreaRect.height/_itemHeight);
 
         // clean up the old ones if hidden
         if (_itemList != null) {
@@ -98,6 +101,7 @@ public class ListPrefab : iMonoBehaviour {
             while (_itemList.Count < Mathf.Min(Mathf.FloorToInt(_canvasAreaHeight/_itemHeight)+3, _adapter.dataList.Count)) {
                 var prefab = (GameObject)Instantiate(itemTemplate);
                 prefab.name = "ListView[Item " + _itemList.Count + "]";
+                prefab.transform.parent = itemsContainer.transform;
 
                 // Avoid disable by *after change scene be applied*
                 if (prefab.activeSelf == false) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base for list screens; it hides the list on entry.
+/// Base for list screens; on entry it hides the list and points its taps at OnItemTapped.
 /// </summary>
 public abstract class ListView : View {
     protected ListPrefab listPrefab;
@@ -12,6 +12,7 @@ public abstract class ListView : View {
         if (_lastTopTime != 0)
             UnityUtil.AssertDisplayGood(_lastTopTime, GameTimer.currentTime, "ListView WillEnter");
         listPrefab.gameObject.SetActive(false);
+        listPrefab.onItemTapped = OnItemTapped;
     }
 
     public abstract void OnItemTapped(object data, ScrollMenuOption listOption) ;

@@ -10,7 +10,7 @@ public class ScrollBar : iMonoBehaviour
 
     #region private
     /// <summary>
-    /// Static calls go to this one instance, so a call before it exists fails.
+    /// Static calls go to this one instance, the last one woken; a call before it exists fails.
     /// </summary>
     private static ScrollBar _instance;
 	float _canvasHeight;
@@ -22,6 +22,11 @@ public class ScrollBar : iMonoBehaviour
     private float lastPos;
     private bool isSeen = false;
     #endregion
+
+    protected override void Awake()
+    {
+        _instance = this;
+    }
 
     #region contructor
     /// <summary>

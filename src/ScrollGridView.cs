@@ -28,6 +28,8 @@ public abstract class ScrollGridView : View {
 #region Setup
 	public override void Setup(View.ViewData data = null) {
 		Debug.LogFormat("asd : {0}", data);
+		base.Setup(data);
+		_cachedScrollMenuContainer_T = scrollMenuContainer_GO.transform;
 		_iScroll = scrollMenuContainer_GO.AddComponent<iScroll>();
 		_iScroll.AddFragment( draggableDetection_Btn.gameObject );
 		buildView();
@@ -68,7 +70,7 @@ public abstract class ScrollGridView : View {
 			}
 		}
 		
-		_listHeight = _items.Count/itemsPerRow * (_itemHeight + _itemMargin);
+		_listHeight = items.Count/itemsPerRow * (_itemHeight + _itemMargin);
 		
 		/* iScroll data update */
 		_iScroll.scrollContent_T.localPosition = new Vector3(

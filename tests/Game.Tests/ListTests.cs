@@ -1,0 +1,64 @@
+using UnityEngine;
+using Xunit;
+
+/// A list screen as the game's list views make one: it sets its list up in Setup.
+public class FruitListView : ListView {
+	public object tapped;
+	public ScrollMenuOption tappedOption;
+	public ListPrefab List { set { listPrefab = value; } }
+
+	public override void OnItemTapped(object data, ScrollMenuOption listOption) {
+		tapped = data;
+		tappedOption = listOption;
+	}
+}
+
+[Collection("engine")]
+public class ListTests {
+	/// The list prefab as built: its areas are children of the list; rows are one unit high.
+	internal static ListPrefab MakeList(string name) {
+		var list = new GameObject(name).AddComponent<ListPrefab>();
+		foreach (var area in new[] { "dragDetectionLayer", "scrollArea", "canvasArea", "itemsContainer" }) {
+			var go = new GameObject(area);
+			go.transform.parent = list.transform;
+			typeof(ListPrefab).GetField(area).SetValue(list, go);
+		}
+		list.scrollAreaRect = new Rect(0, 0, 10, 4);
+		list.canvasAreaRect = new Rect(0, 0, 10, 4);
+		var row = (GameObject)Resources.Load("ScrollMenuOptionBasic");
+		if (row.GetComponent<MeshRenderer>() == null)
+			row.AddComponent<MeshRenderer>();
+		return list;
+	}
+
+	internal static ListViewAdapter Fruits(int count) {
+		var adapter = new ListViewAdapter();
+		for (int i = 0; i < count; i++)
+			adapter.Add(new ScrollMenuOptionBasic.Content("fruit " + i));
+		return adapter;
+	}
+
+	[Fact]
+	public void ListLaysOutRowsFromItsDataAndATapOnARowReachesTheView() {
+		EngineHost.Reset();
+		var view = new GameObject("view").AddComponent<FruitListView>();
+		var list = MakeList("list");
+		view.List = list;
+		view.WillEnter();
+		list.gameObject.SetActive(true);
+
+		list.Setup(Fruits(10), (GameObject)Resources.Load("ScrollMenuOptionBasic"), 0);
+		string screen = Program.Screen();
+		Assert.Contains("\"fruit 0\"", screen);
+		Assert.Contains("\"fruit 6\"", screen);
+		Assert.DoesNotContain("\"fruit 7\"", screen);
+
+		Program.Execute("tap ListView[Item 2]");
+		Assert.Equal("fruit 2", ((ScrollMenuOptionBasic.Content)view.tapped).title);
+		Assert.Same(GameObject.Find("ListView[Item 2]").GetComponent<ScrollMenuOption>(), view.tappedOption);
+
+		list.goBot();
+		Program.Run(1f);
+		Assert.Equal("fruit 6", GameObject.Find("ListView[Item 0]").GetComponent<ScrollMenuOptionBasic>().title_TM.text);
+	}
+}
