@@ -26,6 +26,9 @@ public class GridPrefab : ListPrefab {
     public void Setup(ListViewAdapter adapter, GameObject itemTemplate, int itemsPerRow, float restoredPosition, List<GameObject> flushedTempletes = null) {
         _itemsPerRow = itemsPerRow;
         base.onItemTapped = (data, smo) => onItemTapped(data, _seenItemDict[data]);
+        _itemRows = Mathf.CeilToInt((float)adapter.dataList.Count/_itemsPerRow);
+        _firstRowIndex = 0;
+        _lastRowIndex = _rowsShowCount-1;
         if (_seenItemList != null) {
             foreach (GameObject go in _seenItemList) {
                 _itemList.Add(go);
@@ -124,10 +127,9 @@ public class GridPrefab : ListPrefab {
 
             if (currentMoveDown) {
                 if (checkMoveDown) {
-                    // Moves the row index back by _itemsPerRow rather than by one row.
-                    _firstRowIndex -= _itemsPerRow;
+                    _firstRowIndex--;
                     posY += _itemHeight;
-                    _lastRowIndex -= _itemsPerRow;
+                    _lastRowIndex--;
                 } else {
                     posY -= _itemHeight;
                 }
@@ -139,9 +141,9 @@ public class GridPrefab : ListPrefab {
                 if (distToFirst < _itemHeight/2+_itemHeight-(Mathf.FloorToInt((_itemShowCount-1)/_itemsPerRow)/2+1)*_itemHeight) {
                     currentMoveUp = true;
                     if (checkMoveUp) {
-                        _firstRowIndex += _itemsPerRow;
+                        _firstRowIndex++;
                         posY -= _itemHeight;
-                        _lastRowIndex += _itemsPerRow;
+                        _lastRowIndex++;
                     } else {
                         posY -= _itemHeight;
                     }
@@ -167,8 +169,8 @@ public class GridPrefab : ListPrefab {
     }
 
     /// <summary>
-    /// Records each item's grid edges and world bounds, keyed by its data object, before the base
-    /// class wires up the tap.
+    /// Records each item's grid edges and world bounds, keyed by its data object, and fills the
+    /// cell with its data before the base class wires up the tap.
     /// </summary>
     protected override void _SetupItem(GameObject go, int index) {
         GridPrefab _this = (this as GridPrefab);
@@ -195,6 +197,9 @@ public class GridPrefab : ListPrefab {
             );
         // Duplicate data objects overwrite each other in this map.
         _this._seenItemDict[_adapter.dataList[index].data] = gridOption;
+        if (!gridOption.isSetup)
+            gridOption.RunSetup();
+        gridOption.Init(_adapter.dataList[index].data);
 
         if (index == 0)
             firstItem = go;

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Binds a list row to its data: fills the row's option with the data and makes a tap on the row
-/// run the row's action. Set up again when the row is reused for other data.
+/// Binds a list row to its data: fills the row's option (if a list row) with the data and makes a
+/// tap on the row's Button run the row's action. Set up again when the row is reused for other data.
 /// </summary>
 public class ScrollMenuEntry : MonoBehaviour
 {
@@ -17,9 +17,7 @@ public class ScrollMenuEntry : MonoBehaviour
         this.data = data;
         this.option = option;
         if (option != null)
-        {
             option.Init(data);
-            option.onClick = button => _onTap();
-        }
+        GetComponent<Button>().onClick = button => _onTap();
     }
 }

@@ -62,3 +62,56 @@ public class ListTests {
 		Assert.Equal("fruit 6", GameObject.Find("ListView[Item 0]").GetComponent<ScrollMenuOptionBasic>().title_TM.text);
 	}
 }
+
+/// A grid cell as the game's grid cells are: Init shows its data.
+public class FruitCell : GridOption {
+	public override void Setup() { }
+	public override void Init(object data) { this.data = data; }
+	public override void Show() { }
+	public override void Hide() { }
+}
+
+public class FruitGridView : GridView {
+	public object tapped;
+	public GridOption tappedOption;
+	public GridPrefab Grid { set { gridPrefab = value; } }
+	public override void OnItemTapped(object data, GridOption gridOption) { tapped = data; tappedOption = gridOption; }
+	protected override void _RefreshList() { }
+	protected override bool _ShowFilter() { return false; }
+}
+
+[Collection("engine")]
+public class GridTests {
+	[Fact]
+	public void GridLaysOutCellsInRowsAndATapOnACellReachesTheView() {
+		EngineHost.Reset();
+		var view = new GameObject("view").AddComponent<FruitGridView>();
+		var grid = new GameObject("grid").AddComponent<GridPrefab>();
+		foreach (var area in new[] { "dragDetectionLayer", "scrollArea", "canvasArea", "itemsContainer" }) {
+			var go = new GameObject(area);
+			go.transform.parent = grid.transform;
+			typeof(ListPrefab).GetField(area).SetValue(grid, go);
+		}
+		grid.scrollAreaRect = new Rect(0, 0, 10, 4);
+		grid.canvasAreaRect = new Rect(0, 0, 10, 4);
+		grid._itemWidth = 2;
+		grid._rowsShowCount = 2;
+		var cell = new GameObject("cell");
+		cell.AddComponent<MeshRenderer>();
+		cell.AddComponent<BoxCollider>();
+		cell.AddComponent<FruitCell>();
+		view.Grid = grid;
+		view.WillEnter();
+		grid.gameObject.SetActive(true);
+
+		grid.Setup(ListTests.Fruits(6), cell, 3, 0);
+		var fifth = GameObject.Find("ListView[Item 4]");
+		Assert.Equal(new Vector3(2, -1, 0), fifth.transform.localPosition);
+		Assert.Equal("fruit 4", ((ScrollMenuOptionBasic.Content)fifth.GetComponent<FruitCell>().data).title);
+
+		Program.Execute("tap ListView[Item 4]");
+		Assert.Equal("fruit 4", ((ScrollMenuOptionBasic.Content)view.tapped).title);
+		Assert.True(view.tappedOption.isLastRow);
+		Assert.False(view.tappedOption.isFirstColumn);
+	}
+}
