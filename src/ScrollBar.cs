@@ -108,11 +108,10 @@ public class ScrollBar : iMonoBehaviour
 
             lastPos = yPos;
 
-            // Hides the bar after a delay of 1 only if nothing marked it seen since; _FadeOut
-            // clears the flag.
+            // Hides the bar after a delay of 1 if it is still shown; _FadeOut clears the flag.
             this.RunDelayed(() =>
             {
-                if (isSeen == false)
+                if (isSeen)
                     _FadeOut();
             }, 1);
 		}

@@ -79,10 +79,10 @@ public class ScrollBarDialog : iMonoBehaviour
             // Position follows yPos exactly, with no direction nudge.
             SetScrollPosition(yPos);
             
-            // Hides the bar after a delay of 1 unless it was marked seen again in the meantime.
+            // Hides the bar after a delay of 1 if it is still shown.
             this.RunDelayed(() =>
             {
-                if(isSeen == false)
+                if(isSeen)
                     _FadeOut();
             }, 1);
         }

@@ -61,6 +61,46 @@ public class ListTests {
 		Program.Run(1f);
 		Assert.Equal("fruit 6", GameObject.Find("ListView[Item 0]").GetComponent<ScrollMenuOptionBasic>().title_TM.text);
 	}
+
+	[Fact]
+	public void ARowReusedForNewDataTapsOnceWithTheNewData() {
+		EngineHost.Reset();
+		var list = MakeList("list");
+		object tapped = null;
+		list.onItemTapped = (data, option) => tapped = data;
+		list.Setup(Fruits(10), (GameObject)Resources.Load("ScrollMenuOptionBasic"), 0);
+		int taps = 0;
+		var vegetables = new ListViewAdapter();
+		for (int i = 0; i < 10; i++)
+			vegetables.Add(new ScrollMenuOptionBasic.Content("vegetable " + i), () => taps++);
+
+		list.Refresh(vegetables);
+		Program.Execute("tap ListView[Item 3]");
+
+		Assert.Equal(1, taps);
+		Assert.Equal("vegetable 3", ((ScrollMenuOptionBasic.Content)tapped).title);
+		Assert.Contains("\"vegetable 3\"", Program.Screen());
+	}
+
+	[Fact]
+	public void ScrollBarSizesItsThumbToTheShownShareAndFadesAfterTheListMoves() {
+		EngineHost.Reset();
+		var bar = ((GameObject)Object.Instantiate(Resources.Load("ScrollBar"))).GetComponent<ScrollBar>();
+		var canvas = new GameObject("canvas");
+		canvas.AddComponent<iCanvas>().height = 400;
+
+		ScrollBar.Setup(canvas, 1000);
+		Assert.Equal(160, bar.scrollBarScroll_9Sprite.dimensions.y, 3);
+		Program.Run(0.5f);
+		Assert.Equal(0, bar.scrollBarScroll_9Sprite.color.a, 3);
+
+		ScrollBar.MoveY(300);
+		Program.Run(0.3f);
+		Assert.Equal(1, bar.scrollBarScroll_9Sprite.color.a, 3);
+		Assert.True(bar.scrollBarScroll_9Sprite.transform.localPosition.y > 200);
+		Program.Run(1.5f);
+		Assert.Equal(0, bar.scrollBarScroll_9Sprite.color.a, 3);
+	}
 }
 
 /// A grid cell as the game's grid cells are: Init shows its data.
