@@ -50,7 +50,7 @@ public class iTween : MonoBehaviour
     public static void StopByName(string name)
     {
         foreach (iTween tween in running.ToArray())
-            if (tween.tweenName == name)
+            if (tween != null && tween.tweenName == name)
                 tween.Kill();
     }
 
