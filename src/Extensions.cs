@@ -46,4 +46,50 @@ public static class Extensions {
 		if (action != null)
 			Loom.DispatchToMainThread(() => action(arg1, arg2, arg3));
 	}
+
+	/// <summary>
+	/// The component T on the object, added first when it has none.
+	/// </summary>
+	public static T GetOrAddComponent<T>(this GameObject gameObject) where T : Component {
+		T component = gameObject.GetComponent<T>();
+		return component != null ? component : gameObject.AddComponent<T>();
+	}
+
+	public static void SetLocalPosition(this Transform transform, Vector3 localPosition) {
+		transform.localPosition = localPosition;
+	}
+
+	/// <summary>
+	/// Back to the parent's origin: local position 0, no rotation, scale 1.
+	/// </summary>
+	public static void Reset(this Transform transform) {
+		transform.localPosition = Vector3.zero;
+		transform.localRotation = Quaternion.identity;
+		transform.localScale = Vector3.one;
+	}
+
+	/// <summary>
+	/// Stops the iTweens running on the object.
+	/// </summary>
+	public static void iTweenStop(this GameObject gameObject) {
+		iTween.Stop(gameObject);
+	}
+
+	/// <summary>
+	/// Calls action after delay seconds, on this behaviour.
+	/// </summary>
+	public static void RunDelayed(this MonoBehaviour behaviour, Action action, float delay) {
+		behaviour.StartCoroutine(Util.CallWithDelay(action, delay));
+	}
+	/// <summary>
+	/// Sets the alpha of every sprite and text mesh on the object and its children.
+	/// </summary>
+	public static void SetAlpha(this GameObject gameObject, float alpha) {
+		foreach (tk2dSprite sprite in gameObject.GetComponentsInChildren<tk2dSprite>(true))
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alpha);
+		foreach (tk2dSlicedSprite sprite in gameObject.GetComponentsInChildren<tk2dSlicedSprite>(true))
+			sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alpha);
+		foreach (TextMesh textMesh in gameObject.GetComponentsInChildren<TextMesh>(true))
+			textMesh.color = new Color(textMesh.color.r, textMesh.color.g, textMesh.color.b, alpha);
+	}
 }

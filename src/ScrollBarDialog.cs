@@ -17,6 +17,14 @@ public class ScrollBarDialog : iMonoBehaviour
     float lastPos;
     bool isSeen;
 
+    /// <summary>
+    /// Sets the bar up for a menu of menuHeight shown in canvasHeight.
+    /// </summary>
+    public void Setup(GameObject scrollMenuCanvas_GO, float canvasHeight, float menuHeight)
+    {
+        _Setup(scrollMenuCanvas_GO, canvasHeight, menuHeight);
+    }
+
     void _Setup(GameObject scrollMenuCanvas_GO, float canvasHeight, float menuHeight)
     {
         _canvasHeight = canvasHeight;
@@ -71,10 +79,10 @@ public class ScrollBarDialog : iMonoBehaviour
             // Position follows yPos exactly, with no direction nudge.
             SetScrollPosition(yPos);
             
-            // Hides the bar after a delay of 1 unless it was marked seen again in the meantime.
+            // Hides the bar after a delay of 1 if it is still shown.
             this.RunDelayed(() =>
             {
-                if(isSeen == false)
+                if(isSeen)
                     _FadeOut();
             }, 1);
         }
