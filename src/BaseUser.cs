@@ -27,15 +27,36 @@ public class BaseUser
 
     public BaseUser()
     {
+        inventory = new Inventory(0);
     }
 
     public int level
     {
-        set {}
+        get { return _level; }
+        set { _level = value; }
+    }
+
+    public Card helperCard
+    {
+        get { return _helperCard; }
     }
 
     public void SetInfo(GameJSON.BaseUser user)
     {
+        uid = user.uid;
+        name = user.name;
+        locale = user.locale;
+        level = user.level;
+        if (user.attribute != null)
+            ATTRIBUTE_DICT.TryGetValue(user.attribute, out attribute);
+        if (user.helperCard != null)
+        {
+            _helperCard = new Card(user.helperCard);
+            helperCardId = _helperCard.cardId;
+        }
+        lastlogin = DateTimeOffset.FromUnixTimeSeconds(user.lastlogin).UtcDateTime;
+        totalFriends = user.totalFriends;
+        friendsCapacity = user.friendsCapacity;
     }
 
     public void SetInfo(string[] user)
@@ -44,13 +65,23 @@ public class BaseUser
 
     public void SetCards(GameJSON.Card[] _cards)
     {
+        inventory.cards.Clear();
+        foreach (GameJSON.Card card in _cards)
+            inventory.cards[card.cardId] = new Card(card);
     }
 
     public void SetCards(string[] _cards)
     {
     }
 
+    /// Each item is "id,amount".
     public void SetItems(string[] _items)
     {
+        inventory.items.Clear();
+        foreach (string item in _items)
+        {
+            string[] pair = item.Split(',');
+            inventory.items[pair[0]] = int.Parse(pair[1]);
+        }
     }
 }

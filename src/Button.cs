@@ -17,6 +17,8 @@ public class Button : MonoBehaviour {
 
 	protected List<ActionManager.Action> onClickActions_ = new List<ActionManager.Action>();
 
+	void OnMouseUpAsButton() { On_TapDown(); }
+
 	public void On_TapDown() {
 		foreach (var tapAction in _OnTapActions.ToArray())
 			tapAction();

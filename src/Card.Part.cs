@@ -19,6 +19,25 @@ public partial class Card
     }
 
     /// <summary>
+    /// One of the player's cards from the server: its monster, then the card's own state.
+    /// </summary>
+    public Card(GameJSON.Card json) : base(json)
+    {
+        cardId = json.cardId;
+        leaderSkill = base.leaderSkill;
+        normalSkill = base.normalSkill;
+        exp = json.exp;
+        level = json.level;
+        skillLevel = json.skillLevel;
+        bonus = json.bonus;
+        bookmark = json.bookmark;
+        viewed = json.viewed;
+        created = json.created;
+        expireTimeStampInSec = json.expireTimeStampInSec;
+        monsterMaster = MonsterMaster.GetMaster(monsterId);
+    }
+
+    /// <summary>
     /// A card with no data, for a caller to fill in.
     /// </summary>
     public static Card tempCard

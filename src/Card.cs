@@ -35,22 +35,38 @@ public partial class Card : Monster
 
     public int skillLevel
     {
-        set {}
+        get { return normalSkill != null ? normalSkill.level : 0; }
+        set { if (normalSkill != null) normalSkill.level = value; }
     }
 
     public bool bookmark
     {
-        set {}
+        get { return showBookmark; }
+        set { showBookmark = value; }
     }
 
+    /// Setting the level sets the card's values at that level: from the least at level 1 to the
+    /// most at the monster's top level.
     public int level
     {
         get { return _level; }
-        set { _level = value; }
+        set
+        {
+            _level = value;
+            _ratio = maxLevel > 1 ? (float)(_level - 1) / (maxLevel - 1) : 1f;
+            _HP = minCardHP + (int)((maxCardHP - minCardHP) * _ratio);
+            _attack = minCardAttack + (int)((maxCardAttack - minCardAttack) * _ratio);
+            _recover = minCardRecover + (int)((maxCardRecover - minCardRecover) * _ratio);
+            _mergeExp = baseMergeExp + incMergeExp * (_level - 1);
+            _sellCoin = baseSellCoin + incSellCoin * (_level - 1);
+            _evolveCoin = baseEvolveCoin;
+        }
     }
 
+    private bool _viewed;
     public bool viewed
     {
-        set {}
+        get { return _viewed; }
+        set { _viewed = value; }
     }
 }

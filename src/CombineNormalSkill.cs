@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameJSON;
-using GameDataEditor;
 using System;
 
 public class CombineNormalSkill

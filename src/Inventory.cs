@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameJSON;
-using GameDataEditor;
 using ICSharpCode.SharpZipLib.BZip2;
 
 public class Inventory
@@ -11,9 +10,13 @@ public class Inventory
 
     public Inventory(int maxCapacity)
     {
+        cards = new Dictionary<int, Card>();
+        items = new Dictionary<string, int>();
+        this.maxCapacity = maxCapacity;
     }
 
     public void SetCapacity(int _maxCapacity)
     {
+        maxCapacity = _maxCapacity;
     }
 }

@@ -79,10 +79,49 @@ public class Monster
 
     public Monster(int id)
     {
+        monsterId = id;
     }
 
     public Monster(GameJSON.Monster monsterData)
     {
+        monsterId = monsterData.monsterId;
+        seriesId = monsterData.seriesId;
+        levelType = monsterData.levelType;
+        type = (RacialType)monsterData.type;
+        attribute = monsterData.attribute;
+        star = monsterData.star;
+        rare = (RareType)monsterData.rare;
+        size = monsterData.size;
+        width = (float)monsterData.width;
+        height = (float)monsterData.height;
+        maxLevel = monsterData.maxLevel;
+        expType = monsterData.expType;
+        attackDuration = monsterData.attackDuration;
+        leaderSkill = new LeaderSkill(monsterData.leaderSkillId);
+        if (monsterData.normalSkill != null)
+            normalSkill = new NormalSkill(monsterData.normalSkill);
+        baseMergeExp = monsterData.baseMergeExp;
+        incMergeExp = monsterData.incMergeExp;
+        baseSellCoin = monsterData.baseSellCoin;
+        incSellCoin = monsterData.incSellCoin;
+        baseKillCoin = monsterData.baseKillCoin;
+        incKillCoin = monsterData.incKillCoin;
+        baseEvolveCoin = monsterData.baseEvolveCoin;
+        minCardHP = monsterData.minCardHP;
+        maxCardHP = monsterData.maxCardHP;
+        minCardAttack = monsterData.minCardAttack;
+        maxCardAttack = monsterData.maxCardAttack;
+        minCardRecover = monsterData.minCardRecover;
+        maxCardRecover = monsterData.maxCardRecover;
+        evolveMonsterId = monsterData.evolveMonsterId;
+        evolutionRule = new List<int>(monsterData.evolutionRule ?? new int[0]);
+        shadowOffsetX = monsterData.shadowOffsetX;
+        shadowOffsetY = monsterData.shadowOffsetY;
+        shadowType = monsterData.shadowType;
+        groupId = monsterData.groupId;
+        flags = (Flag)monsterData.flags;
+        isUltimateEvolvable = monsterData.isUltimateEvolvable;
+        appearFloor = monsterData.appearFloor;
     }
 
     public Monster(string[] monsterData)
@@ -96,6 +135,7 @@ public class Monster
 
     public int shadowType
     {
-        set {}
+        get { return _shadowType; }
+        set { _shadowType = value; }
     }
 }

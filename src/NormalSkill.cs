@@ -9,10 +9,16 @@ public class NormalSkill
 
     public NormalSkill(int skill_id)
     {
+        skillId = skill_id;
     }
 
     public NormalSkill(GameJSON.NormalSkill data)
     {
+        skillId = data.skillId;
+        maxLevel = data.maxLevel;
+        minCoolDown = data.minCoolDown;
+        maxCoolDown = data.maxCoolDown;
+        level = data.level;
     }
 
     public NormalSkill(string[] data)

@@ -1,5 +1,4 @@
 using System;
-using GameDataEditor;
 
 public class PurchaseOption
 {
@@ -13,6 +12,11 @@ public class PurchaseOption
     public string formattedPrice;
     public int bonus = 0;
     public String bonusTitle;
+    public string productID;
+    public string payTime;
+    public int userLevel;
+    public string loginType;
+    public string payCode;
 
     public PurchaseOption()
     {
@@ -20,5 +24,15 @@ public class PurchaseOption
 
     public PurchaseOption(GameJSON.PurchaseOption option)
     {
+        itemId = option.itemId;
+        diamonds = option.diamonds;
+        title = option.title;
+        description = option.description;
+        productIdentifier = option.productIdentifier;
+        currencySymbol = option.currencySymbol;
+        currencyCode = option.currencyCode;
+        formattedPrice = option.formattedPrice;
+        bonus = option.bonus;
+        bonusTitle = option.bonusTitle;
     }
 }

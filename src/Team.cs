@@ -7,5 +7,6 @@ public class Team
 
     public Team()
     {
+        cards = new Dictionary<int, Card>();
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using TOSLibrary;
 
 /// <summary>
 /// Static hub for login, share and purchase results. Subscribers attach to the static events, so
@@ -97,6 +96,20 @@ public class TencentManager : MonoBehaviour
 
 	public static PurchaseOption option = null;
 
+	public static TencentManager Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject go = new GameObject("TencentManager");
+				DontDestroyOnLoad(go);
+				_instance = go.AddComponent<TencentManager>();
+			}
+			return _instance;
+		}
+	}
+
 	public void OnApplicationPause(bool pause)
 	{
 	}
@@ -113,12 +126,18 @@ public class TencentManager : MonoBehaviour
 	// which type of action is taking place.
 	public void TC_Login(TC_LoginType type, string state)
     {
-		
+		loginType = type;
+		TC_CurrentState = state;
+		TencentWrapper.Instance.Login(type);
 	}
 	
 	public void TC_Logout()
     {
-		
+		TencentWrapper.Instance.Logout();
+		TC_OpenID = "";
+		TC_AccessToken = "";
+		TC_PayToken = "";
+		loginType = TC_LoginType.NONE;
 	}
 
 	public void TC_ShareToTencent(string getTitle, string getDesc, string url, string imgPath, int imgLength, string loginType, ShareType getType, string state)
@@ -196,17 +215,52 @@ public class TencentManager : MonoBehaviour
 	}
 	
 	// TC login callback
+	// A success without the login fields (the login itself) fetches them; with them, it is the
+	// signed-in account.
 	public void HandleGetLoginData(string state, string openID, string openKey, string pf, string pfkey, string payToken, string sessionType, string sessionID, string channelID, string eflag)
 	{
-		
+		if (eflag != "0")
+		{
+			if (TC_LoginFailEvent != null)
+				TC_LoginFailEvent(state, int.Parse(eflag));
+			return;
+		}
+
+		if (openID == null)
+		{
+			TencentWrapper.Instance.RefreshToken(state);
+			return;
+		}
+
+		TC_OpenID = openID;
+		TC_AccessToken = openKey;
+		TC_PayToken = payToken;
+		TC_CurrentState = state;
+
+		if (TC_LoginSuccessEvent != null)
+		{
+			TC_LoginSuccessEvent(loginType, new Dictionary<string, string> {
+				{ "openId", openID }, { "openKey", openKey }, { "pf", pf }, { "pfKey", pfkey },
+				{ "payToken", payToken }, { "sessionType", sessionType }, { "sessionId", sessionID }, { "channelId", channelID }
+			});
+		}
 	}
 
-	// GetLoginData callback
+	// GetLoginData callback: no open id is no login (1000, no access token).
 	public void GetLoginDataCallBack(string LoginData)
 	{
-		
+		TencentLoginData data = LitJson.JsonMapper.ToObject<TencentLoginData>(LoginData);
+		HandleGetLoginData(TC_CurrentState, data.openId, data.openKey, data.pf, data.pfKey, data.payToken, data.sessionType, data.sessionId, data.channelId, string.IsNullOrEmpty(data.openId) ? "1000" : "0");
 	}
 	
+	// Takes the pending payment off: the purchase's option, or null when none is pending.
+	public PurchaseOption TC_RemovePayment()
+	{
+		PurchaseOption pending = option;
+		option = null;
+		return pending;
+	}
+
 	// HANDLE LOGIN CALLBACK
 	public void PurchaseLoginCallBack(string LoginData)
 	{

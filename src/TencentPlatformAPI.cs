@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using TOSLibrary;
 
 public class TencentPlatformAPI : MonoBehaviour {
 	static TencentPlatformAPI _instance = null;

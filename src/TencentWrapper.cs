@@ -8,6 +8,26 @@ public class TencentWrapper : MonoBehaviour {
 
 	static TencentWrapper _instance = null;
 
+	/// The platform's wrapper: the native one on iOS, elsewhere the sign-in stand-in's.
+	public static TencentWrapper Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject go = new GameObject("TencentWrapper");
+				DontDestroyOnLoad(go);
+#if UNITY_IPHONE && !UNITY_EDITOR
+				_instance = go.AddComponent<TencentWrapperIOS>();
+#else
+				_instance = go.AddComponent<SignInTencentWrapper>();
+#endif
+				_instance.Setup();
+			}
+			return _instance;
+		}
+	}
+
 	public virtual void Setup()
 	{
 	}

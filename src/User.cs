@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using GameJSON;
 using ICSharpCode.SharpZipLib.BZip2;
 using System;
-using GameDataEditor;
 
 public class User : BaseUser
 {
     public User(BaseJson json)
     {
+        SetInfo(json.user);
     }
 
     private int exp;
@@ -40,29 +40,44 @@ public class User : BaseUser
     public int newReward;
     public int dailyUpdateExpire;
 
+    /// The exp gathered towards the next level.
     public int accumulativeLevelExp
     {
-        set {}
+        get { return exp; }
+        set { exp = value; }
     }
 
+    /// The stamina the game recharges (GameDynamicData's) is the player's.
     public int currentStamina
     {
-        set {}
+        get { return GameDynamicData.data.userInfo.stamina; }
+        set
+        {
+            _currentStamina = value;
+            GameDynamicData.data.userInfo.stamina = value;
+        }
     }
 
     public int diamond
     {
-        set {}
+        get { return _diamond; }
+        set { _diamond = value; }
     }
 
     public int inventoryCapacity
     {
-        set {}
+        get { return _inventoryCapacity; }
+        set
+        {
+            _inventoryCapacity = value;
+            inventory.SetCapacity(value);
+        }
     }
 
     public String session
     {
-        set {}
+        get { return _session; }
+        set { _session = value; }
     }
 
     public int newSlot
@@ -72,7 +87,8 @@ public class User : BaseUser
 
     private int totalDraw
     {
-        set {}
+        get { return _totalDraw; }
+        set { _totalDraw = value; }
     }
 
     public void ResetTeam()
@@ -81,5 +97,54 @@ public class User : BaseUser
 
     public void SetInfo(GameJSON.User user)
     {
+        base.SetInfo(user);
+        accumulativeLevelExp = user.exp;
+        maxStamina = user.maxStamina;
+        GameDynamicData.data.userInfo.maxStamina = user.maxStamina;
+        currentStamina = user.currentStamina;
+        lastStaminaRecharge = DateTimeOffset.FromUnixTimeSeconds(user.lastStaminaRecharge).UtcDateTime;
+        coin = user.coin;
+        diamond = user.diamond;
+        friendPoint = user.friendPoint;
+        inventoryCapacity = user.inventoryCapacity;
+        teamSize = user.teamSize;
+        teamRoom = user.teamRoom;
+        timeZone = user.timeZone;
+        totalDraw = user.totalDraw;
+        session = user.session;
+        SetCards(user.cards ?? new GameJSON.Card[0]);
+        SetItems(user.items ?? new string[0]);
+        items = inventory.items;
+
+        // Each team lists card ids by position; 0 leaves the position empty.
+        int[][] teamCardIds = user.teams ?? new int[0][];
+        teams = new Team[teamCardIds.Length];
+        for (int i = 0; i < teamCardIds.Length; i++)
+        {
+            teams[i] = new Team();
+            teams[i].index = i;
+            for (int pos = 0; pos < teamCardIds[i].Length; pos++)
+            {
+                if (teamCardIds[i][pos] != 0)
+                    teams[i].cards[pos] = inventory.cards[teamCardIds[i][pos]];
+            }
+        }
+
+        friends = new List<Helper>();
+        foreach (GameJSON.Helper friend in user.friends ?? new GameJSON.Helper[0])
+            friends.Add(new Helper(friend));
+        friendRequests = new List<Helper>();
+        foreach (GameJSON.Helper request in user.friendRequests ?? new GameJSON.Helper[0])
+            friendRequests.Add(new Helper(request));
+
+        banned = user.banned;
+        newRewardIcon = user.newRewardIcon;
+        newMissionIcon = user.newMissionIcon;
+        newShopIcon = user.newShopIcon;
+        firstRewardClaimed = user.firstRewardClaimed;
+        newFriend = user.newFriend;
+        newFriendRequest = user.newFriendRequest;
+        newReward = user.newReward;
+        dailyUpdateExpire = user.dailyUpdateExpire;
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for the game's server, run in process: answers the client's calls from the state it keeps.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using LitJson;
 
 public static class GameServer {
 	/// The config the server hands to a booting client: where its services are (empty: this
@@ -13,5 +15,100 @@ public static class GameServer {
 
 	public static void GetConfig(string url, Action<Dictionary<string, object>> onSuccess) {
 		onSuccess(new Dictionary<string, object>(config));
+	}
+
+	/// The one player's state, seeded from the data file shipped with the game (player.json):
+	/// the monster book, the user with cards, items, teams and friends, the inbox and the ranking.
+	static JsonData _state;
+
+	/// The sign-in account (social type and open id) bound to the player by its first login.
+	static string _boundAccount;
+
+	public static JsonData state {
+		get {
+			if (_state == null) {
+				using (Stream stream = typeof(GameServer).Assembly.GetManifestResourceStream("GameServer.player.json"))
+				using (StreamReader reader = new StreamReader(stream))
+					_state = JsonMapper.ToObject(reader.ReadToEnd());
+			}
+			return _state;
+		}
+	}
+
+	/// Starts the server afresh from its data file.
+	public static void Reset() {
+		_state = null;
+		_boundAccount = null;
+	}
+
+	/// Answers a call: the call is the url's last part, the fields are what the client posts.
+	/// The answer is JSON: code 0 and the data, or an error code and its message.
+	public static void Request(string url, Dictionary<string, string> fields, Action<string> onAnswer) {
+		string call = url.Substring(url.LastIndexOf('/') + 1);
+		switch (call) {
+			case "login":
+				onAnswer(Login(fields));
+				break;
+			default:
+				onAnswer(Error(404, "unknown call " + call));
+				break;
+		}
+	}
+
+	/// Signs the account in: its token must be the sign-in service's; the first account to log
+	/// in owns the player, and a new session is handed out.
+	static string Login(Dictionary<string, string> fields) {
+		string account = fields["socialType"] + ":" + fields["openId"];
+		if (!SignInService.Verify(fields["socialType"], fields["openId"], fields["openKey"]))
+			return Error(401, "sign-in refused");
+		if (_boundAccount != null && _boundAccount != account)
+			return Error(403, "account not bound to this player");
+		_boundAccount = account;
+
+		JsonData user = state["user"];
+		user["session"] = Guid.NewGuid().ToString("N");
+		user["lastlogin"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+		JsonData answer = new JsonData();
+		answer["code"] = 0;
+		answer["message"] = "";
+		answer["user"] = UserWithCards(user);
+		return answer.ToJson();
+	}
+
+	/// The user as the client reads it: each card (and the helper cards) with its monster's data.
+	static JsonData UserWithCards(JsonData user) {
+		JsonData result = JsonMapper.ToObject(user.ToJson());
+		JsonData cards = result["cards"];
+		for (int i = 0; i < cards.Count; i++) {
+			cards[i] = CardWithMonster(cards[i]);
+			if ((int)cards[i]["cardId"] == (int)result["helperCardId"])
+				result["helperCard"] = cards[i];
+		}
+		JsonData friends = result["friends"];
+		for (int i = 0; i < friends.Count; i++)
+			friends[i]["helperCard"] = CardWithMonster(friends[i]["helperCard"]);
+		return result;
+	}
+
+	static JsonData CardWithMonster(JsonData card) {
+		JsonData merged = new JsonData();
+		JsonData monsters = state["monsters"];
+		for (int i = 0; i < monsters.Count; i++) {
+			if ((int)monsters[i]["monsterId"] == (int)card["monsterId"]) {
+				foreach (string key in monsters[i].Keys)
+					merged[key] = monsters[i][key];
+			}
+		}
+		foreach (string key in card.Keys)
+			merged[key] = card[key];
+		return merged;
+	}
+
+	static string Error(int code, string message) {
+		JsonData answer = new JsonData();
+		answer["code"] = code;
+		answer["message"] = message;
+		return answer.ToJson();
 	}
 }

@@ -15,6 +15,9 @@ public class tk2dSprite : MonoBehaviour
     /// <summary>The collection instance the sprite draws from; the stand-in shares one collection object.</summary>
     public tk2dSpriteCollectionData collectionInst { get { return Collection; } }
 
+    /// <summary>The sprite's collection, under its older name.</summary>
+    public tk2dSpriteCollectionData spriteCollection { get { return Collection; } set { Collection = value; } }
+
     /// <summary>Switches to the named sprite of the current collection; false when there is no such sprite.</summary>
     public bool SetSprite(string spriteName)
     {
