@@ -23,11 +23,15 @@ public partial class Core {
 		return instance.gameObject;
 	}
 
-	/// How many units recharge in the span, one per costMolecule seconds, at most the limit.
+	/// How many units recharge: spanToTime is the time to the recharge point, negative once it
+	/// has passed; one unit for each costMolecule seconds past it, at most the limit and, for
+	/// stamina, at most what fills it up.
 	public static int GetRechargableAmount(int costMolecule, float spanToTime, int limit, int resourceId) {
-		if (costMolecule <= 0 || spanToTime <= 0)
+		if (costMolecule <= 0 || spanToTime >= 0)
 			return 0;
-		return Mathf.Min((int)(spanToTime / costMolecule), limit);
+		if ((Resource)resourceId == Resource.STAMINA)
+			limit = Mathf.Min(limit, GameDynamicData.data.userInfo.maxStamina - GameDynamicData.data.userInfo.stamina);
+		return Mathf.Max(0, Mathf.Min((int)(-spanToTime / costMolecule), limit));
 	}
 
 	public static void ShowMessageFromStory(System.Action onComplete) {

@@ -201,7 +201,7 @@ public partial class Core : MonoBehaviour {
 		float resourceRechargeTime;
 		float resourceRechargeCountdown;
 		
-		resourceId = GameDynamicData.data.userInfo.stamina;
+		resourceId = (int)Resource.STAMINA;
 		resourceRechargeTime = GameDynamicData.data.userInfo.staminaRechargeTime;
 		resourceRechargeCountdown = GameDynamicData.data.userInfo.staminaRechargeCountdown;
 		
@@ -277,6 +277,7 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	void Update() {
+		_AutoRechargeStaminia();
 	}
 	
 	public static void Restart(){
@@ -334,7 +335,7 @@ public partial class Core : MonoBehaviour {
 		
 		GameDynamicData.data.userInfo.deadline = 120;
 
-		SceneManager.LoadScene(Config.SceneName.GAMEPLAY_SCENE);
+		gamePlayDataReady = true;
 	}
 	#endregion
 	

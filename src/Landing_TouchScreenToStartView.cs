@@ -63,7 +63,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	#region Delegates
 	public void OnDisable()
 	{
-		
+		TencentManager.TC_ResetLoginEvent();
 	}
 
 	
@@ -113,7 +113,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 
 	private void DoIfWechatNotAvailable()
 	{
-		
+		touchToStart_wechat_Btn.gameObject.SetActive(false);
 	}
 
 	/// <summary>
@@ -172,30 +172,55 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	// Check to see if we can register with SHIELD, otherwise we're logging in.
 	void SetupSocial()
 	{
-		StartWithRegister(Registration);
+		TencentManager.TC_LoginSuccessEvent += (type, param) => SocialAuthSuccess(type.ToString(), param);
+		TencentManager.TC_LoginFailEvent += (state, errorCode) => {
+			// 2000: WeChat is not installed.
+			if (errorCode == 2000)
+				DoIfWechatNotAvailable();
+			SocialAuthFailed();
+		};
+		touchToStart_qq_Btn.onClick = button => TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
+		touchToStart_wechat_Btn.onClick = button => TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.WeChat, TencentManager.STATE_LOGIN);
+
+		if (AccountManager.GetSocialType() != "")
+			StartWithLoginUser(ProceedPatcherAndLoginExistingAccount);
+		else
+			StartWithRegister(Registration);
 	}
 
 
+	// A new player signs in with QQ (or with the QQ/WeChat buttons beside).
 	private void Registration()
 	{
-		
+		TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
 	}
 
 	
+	// Signed in: the game's server loads the player, whose account the device keeps; then the
+	// main city.
 	private void SocialAuthSuccess(String method, Dictionary<String, String> param)
 	{
-		
+		ServerCom.Login(method, param, user => {
+			AccountManager.SaveAccount(user.uid, method, param["openId"]);
+			ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
+		}, error => SocialAuthFailed());
 	}
 
 	
 	private void SocialAuthFailed()
 	{
-		
+		StartWithRegister(Registration);
 	}
 	
 	
+	// Signs the saved account in again: the email account through AccountManager, QQ or WeChat
+	// through the platform.
 	private void ProceedPatcherAndLoginExistingAccount()
 	{
-		
+		string socialType = AccountManager.GetSocialType();
+		if (socialType == AccountManager.EMAIL_SOCIAL_TYPE)
+			AccountManager.LoginEmailAccount(SocialAuthSuccess, SocialAuthFailed);
+		else
+			TencentManager.Instance.TC_Login((TencentManager.TC_LoginType)Enum.Parse(typeof(TencentManager.TC_LoginType), socialType), TencentManager.STATE_LOGIN);
 	}
 } // End Class

@@ -199,7 +199,8 @@ public class TencentManager : MonoBehaviour
 	// event resetter
 	public static void TC_ResetLoginEvent()
 	{
-		
+		TC_LoginSuccessEvent = null;
+		TC_LoginFailEvent = null;
 	}
 	
 	// SHARE TO TENCENT CALLBACK

@@ -10,6 +10,7 @@ public static class ViewIndexExtension {
 	/// </summary>
 	static readonly Dictionary<ViewIndex, string> _filePaths = new Dictionary<ViewIndex, string> {
 		{ ViewIndex.LANDING_START, "Landing/Landing_TouchScreenToStartView" },
+		{ ViewIndex.WORLDMAP_WORLD_MAP, "WorldMap/WorldMap_WorldMap_View" },
 		{ ViewIndex.PREFERENCES_GALLERY, "Preferences/Preferences_Gallery_View" },
 		{ ViewIndex.PREFERENCES_CHANGE_NAME, "Preferences/Preferences_ChangeName_View" },
 		{ ViewIndex.PREFERENCES_GAME_MANUAL, "Preferences/Preferences_GameManual_View" },
@@ -41,6 +42,7 @@ public static class ViewIndexExtension {
 		{ ViewIndex.SOCIAL_MENU, "Social/Social_Menu_View" },
 		{ ViewIndex.SOCIAL_REWARD, "Social/Social_Reward_View" },
 		{ ViewIndex.EMPTY_VIEW, "Empty/Empty_View" },
+		{ ViewIndex.POPEYE_INDEX, "Empty/Empty_View" },
 		{ ViewIndex.ANNOUNCEMENT_VIEW, "Empty/Announcement_View" },
 		{ ViewIndex.MESSAGE_VIEW, "Empty/Message_View" },
 		{ ViewIndex.OVERLAY_GAMEPLAY_MAINMENU, "Overlay/Overlay_GamePlay_MainMenu_View" },
@@ -63,10 +65,11 @@ public static class ViewIndexExtension {
 	}
 
 	/// <summary>
-	/// The main-city (world map) views.
+	/// The views inside the main city's blocks (stage, floor ... story list); the world map
+	/// itself is the home (e_PlayerBehavior.HOME), loaded like any view.
 	/// </summary>
 	public static bool viewBelongToTownBLock(this ViewIndex vi) {
-		return vi >= ViewIndex.WORLDMAP_WORLD_MAP && vi <= ViewIndex.WORLDMAP_STORYLIST;
+		return vi > ViewIndex.WORLDMAP_WORLD_MAP && vi <= ViewIndex.WORLDMAP_STORYLIST;
 	}
 
 	/// <summary>

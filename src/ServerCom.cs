@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using GameJSON;
+using LitJson;
+
+/// The game's calls to its server: the fields are posted to Core.Config.API_Base_URL and the
+/// call's name; the answer is JSON (GameJSON.BaseJson).
+public static class ServerCom
+{
+	/// The player signed in.
+	public static User user;
+
+	/// Logs the signed-in social account into the game: the player comes back with a session.
+	public static void Login(string socialType, Dictionary<string, string> param, Action<User> onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>(param);
+		fields["socialType"] = socialType;
+		GameServer.Request(Core.Config.API_Base_URL + "/login", fields, answer => {
+			BaseJson json = JsonMapper.ToObject<BaseJson>(answer);
+			if (json.code != 0)
+			{
+				onError(json.message);
+				return;
+			}
+			user = new User(json);
+			onSuccess(user);
+		});
+	}
+}
