@@ -50,9 +50,9 @@ public partial class Core : MonoBehaviour {
 		
 		public static string communityUrl = "";
 		
-		public static string heartbeatUrl = "";
-		public static string heartbeatWXUrl = "";
-		public static string heartbeatQQUrl = "";
+		public static string heartbeatUrl = "http://localhost/heartbeat";
+		public static string heartbeatWXUrl = "http://localhost/wx/heartbeat";
+		public static string heartbeatQQUrl = "http://localhost/qq/heartbeat";
 
 		public static string weChatServerUrl = "";
 		public static string qqServerUrl = "";

@@ -12,7 +12,8 @@ public static class Language {
 	/// </summary>
 	public static string Get(string key, params object[] args) {
 		string text;
-		if (!_texts.TryGetValue(key, out text))
+		Dictionary<string, string> texts = SimpleLocale.dict ?? _texts;
+		if (!texts.TryGetValue(key, out text))
 			text = key;
 
 		for (int i = args.Length; i >= 1; --i)

@@ -36,5 +36,17 @@ public class Reward
 
     public Reward(GameJSON.Reward json)
     {
+        rewardId = json.rewardId;
+        category = json.category;
+        rewardType = (Type)json.rewardType;
+        title = json.title;
+        message = json.message;
+        isNew = json.isNew;
+        claimed = json.claimed;
+        rewardValue = json.rewardValue;
+        extraValue = json.extraValue;
+        isLocked = json.isLocked;
+        lockedCurrent = json.lockedCurrent;
+        lockedTarget = json.lockedTarget;
     }
 }

@@ -8,9 +8,12 @@ public class SimpleLocale {
 	private static Dictionary<string, string> _localeDictionary = null;
 	
 	/// <summary>
-	/// The dictionary is write-only here; nothing in this class reads it back.
+	/// The texts of the locale by key; Language.Get reads them.
 	/// </summary>
 	public static Dictionary<string, string> dict {
+		get {
+			return _localeDictionary;
+		}
 		set {
 			_localeDictionary = value;
 		}

@@ -53,11 +53,34 @@ public class Stage
 
     private bool _isRankingAvailable;
 
-    public Scene scene          { set {} }
+    public Scene scene
+    {
+        get { return _scene; }
+        set { _scene = value; }
+    }
 
-    public bool isChallengeFloorAppeared { set {} }
+    private bool _isChallengeFloorAppeared;
+    public bool isChallengeFloorAppeared
+    {
+        get { return _isChallengeFloorAppeared; }
+        set { _isChallengeFloorAppeared = value; }
+    }
 
+    /// A row: stage id, zone id, previous and next stage ids, type, attribute, name, scene,
+    /// story id, required item id and its collect limit.
     public Stage(string[] data)
     {
+        stageId = int.Parse(data[0]);
+        zoneId = int.Parse(data[1]);
+        previousStageId = int.Parse(data[2]);
+        nextStageId = int.Parse(data[3]);
+        type = (Type)int.Parse(data[4]);
+        attribute = int.Parse(data[5]);
+        name = data[6];
+        scene = (Scene)int.Parse(data[7]);
+        storyId = int.Parse(data[8]);
+        requiredItemId = int.Parse(data[9]);
+        requiredItemCollectLimit = int.Parse(data[10]);
+        floors = new Dictionary<int, Floor>();
     }
 }

@@ -25,9 +25,20 @@ public class TeamSkill
 
     public TeamSkill(int skill_id)
     {
+        skillId = skill_id;
+        cardIds = new List<int>();
     }
 
+    /// A row: skill id, type, skill type, valid count, card ids ("1;2;3"), type value.
     public TeamSkill(string[] data)
     {
+        skillId = int.Parse(data[0]);
+        type = (Type)int.Parse(data[1]);
+        skillType = (SkillType)int.Parse(data[2]);
+        validCount = int.Parse(data[3]);
+        cardIds = new List<int>();
+        foreach (string id in data[4].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            cardIds.Add(int.Parse(id));
+        typeValue = data[5];
     }
 }

@@ -110,12 +110,20 @@ public class TencentManager : MonoBehaviour
 		}
 	}
 
+	// The heartbeat pauses with the application and comes back with it.
 	public void OnApplicationPause(bool pause)
 	{
+		if (pause)
+			CancelInvoke("Heartbeat");
+		else if (StartHeartBeat)
+			CallStartHeartBeat();
 	}
 
 	public void CallStartHeartBeat()
 	{
+		StartHeartBeat = true;
+		CancelInvoke("Heartbeat");
+		InvokeRepeating("Heartbeat", 0f, Core.Config.heartBeatInterval);
 	}
 
 	//******************
@@ -134,6 +142,7 @@ public class TencentManager : MonoBehaviour
 	public void TC_Logout()
     {
 		TencentWrapper.Instance.Logout();
+		StopHeartBeat();
 		TC_OpenID = "";
 		TC_AccessToken = "";
 		TC_PayToken = "";
@@ -142,12 +151,18 @@ public class TencentManager : MonoBehaviour
 
 	public void TC_ShareToTencent(string getTitle, string getDesc, string url, string imgPath, int imgLength, string loginType, ShareType getType, string state)
 	{
-			
+		TC_CurrentState = state;
+		tcShareType = getType;
+		TencentWrapper.Instance.ShareToPlatform(getTitle, getDesc, url, imgPath, loginType, getType);
 	}
 
+	// Shares a screenshot of the screen as it is now.
 	public void TC_ShareImageToTencent(string getTitle, string getDesc, string url, int imgLength, string loginType, ShareType getType, string state, GameObject QZoneObject = null)
 	{
-
+		TC_CurrentState = state;
+		tcShareType = getType;
+		qZoneShareObject = QZoneObject;
+		TakeScreenShotToByteArray(() => TencentWrapper.Instance.ShareImageToPlatform(getTitle, getDesc, url, getImgByte, loginType, getType));
 	}
 
 	public void TC_RefreshToken(string LoginType, string state)
@@ -238,6 +253,8 @@ public class TencentManager : MonoBehaviour
 		TC_PayToken = payToken;
 		TC_CurrentState = state;
 
+		CallStartHeartBeat();
+
 		if (TC_LoginSuccessEvent != null)
 		{
 			TC_LoginSuccessEvent(loginType, new Dictionary<string, string> {
@@ -278,20 +295,29 @@ public class TencentManager : MonoBehaviour
 
 	public void SendHeartbeat(string heartbeatUrl, Dictionary<string, object> getParam, Dictionary<string, object> postParam)
 	{
-	
+		string query = "";
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		foreach (KeyValuePair<string, object> param in getParam)
+			query += (query == "" ? "?" : "&") + param.Key + "=" + param.Value;
+		foreach (KeyValuePair<string, object> param in postParam)
+			fields[param.Key] = param.Value.ToString();
+		SignInService.Request(heartbeatUrl + query, fields, answer => {});
 	}
 
 	public void StopHeartBeat()
 	{
-
+		StartHeartBeat = false;
+		CancelInvoke("Heartbeat");
 	}
 
 	//******************
 	// Log
 	//******************
 
+	// The platform's log messages go to the game's log.
 	public void SendTLogMessage(string logMessage)
 	{
+		Debug.Log("[TLog] " + logMessage);
 	}
 
 	//******************
@@ -381,9 +407,9 @@ public class TencentManager : MonoBehaviour
 		screenShot.ReadPixels (region, 0, 0);
 		screenShot.Apply ();
 
-		// nextAction is never invoked here, so callers must read getImgByte themselves after the
-		// coroutine has run.
 		getImgByte = screenShot.EncodeToPNG();
+		if (nextAction != null)
+			nextAction();
 	}
 
 	// Add in for downloading images for floor backgrounds
@@ -411,14 +437,33 @@ public class TencentManager : MonoBehaviour
 	// Unloads the privacy policy text file
 	public void UnloadPrivacyPolicy()
 	{
+		privacyDict = null;
 	}
 
+	// The page's text, fetched from filePath once and kept until unloaded.
 	public void GetPrivacyPolicy(int page, Action<string> onSuccess)
 	{
+		if (privacyDict == null)
+			privacyDict = new Dictionary<string, string>();
+
+		string text;
+		if (privacyDict.TryGetValue(page.ToString(), out text))
+		{
+			onSuccess(text);
+			return;
+		}
+
+		SignInService.Request("https://" + filePath + page + ".txt", new Dictionary<string, string>(), answer => {
+			privacyDict[page.ToString()] = answer;
+			onSuccess(answer);
+		});
 	}
 
+	// Tells the platform's server the player is still on, on the login's platform.
 	private void Heartbeat()
 	{
+		string url = loginType == TC_LoginType.QQ ? Core.Config.heartbeatQQUrl : loginType == TC_LoginType.WeChat ? Core.Config.heartbeatWXUrl : Core.Config.heartbeatUrl;
+		SendHeartbeat(url, new Dictionary<string, object> { { "openid", TC_OpenID } }, new Dictionary<string, object> { { "accessToken", TC_AccessToken } });
 	}
 	
 }

@@ -60,12 +60,37 @@ public class TencentWrapper : MonoBehaviour {
 	{
 	}
 
+	// A normal share goes to a friend, a friend-zone share to QZone or the WeChat timeline.
 	public void ShareToPlatform(string title, string description, string url, string iconUrl, string loginType, TencentManager.ShareType shareType)
 	{
+		bool friendZone = shareType == TencentManager.ShareType.TC_FRIEND_ZONE_SHARE;
+		if (loginType == TencentManager.TC_LoginType.WeChat.ToString())
+		{
+			if (friendZone)
+				ShareToWeChatTimeline(title, description, url, iconUrl);
+			else
+				ShareToWeChat(title, description, url, iconUrl);
+		}
+		else
+		{
+			if (friendZone)
+				ShareToQZone(title, description, url, iconUrl);
+			else
+				ShareToQQ(title, description, url, iconUrl);
+		}
 	}
 	
+	// WeChat takes the image itself; QQ takes it as a file, saved first.
 	public void ShareImageToPlatform(string title, string description, string url, byte[] imageData, string loginType, TencentManager.ShareType shareType)
 	{
+		if (loginType == TencentManager.TC_LoginType.WeChat.ToString())
+		{
+			ShareToWeChatTimelineWithPhoto(title, description, url, imageData);
+			return;
+		}
+		string imagePath = Application.persistentDataPath + "/share.png";
+		SaveGifAsPngToFile(imagePath, imageData);
+		ShareToPlatform(title, description, url, imagePath, loginType, shareType);
 	}
 	
 	public virtual void RefreshToken(string key)

@@ -7,13 +7,26 @@ public class Wave
 
     public Wave()
     {
+        enemies = new List<Enemy>();
     }
 
     public Wave(GameJSON.Wave data)
     {
+        alert = data.alert;
+        enemies = new List<Enemy>();
+        foreach (GameJSON.Wave.Enemy enemyData in data.enemies ?? new GameJSON.Wave.Enemy[0])
+        {
+            Enemy enemy = new Enemy();
+            enemy.monsterId = enemyData.monsterId;
+            enemy.level = enemyData.level;
+            if (enemyData.loot != null)
+                enemy.lootItem = new Loot(enemyData.loot);
+            enemies.Add(enemy);
+        }
     }
 
     public Wave(List<Enemy> enemies)
     {
+        this.enemies = enemies;
     }
 }

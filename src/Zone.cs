@@ -16,5 +16,8 @@ public class Zone
 
     public Zone(int id)
     {
+        zoneId = id;
+        stages = new Dictionary<int, Stage>();
+        stories = new Dictionary<int, Story>();
     }
 }

@@ -59,7 +59,7 @@ public static class GameServer {
 	/// in owns the player, and a new session is handed out.
 	static string Login(Dictionary<string, string> fields) {
 		string account = fields["socialType"] + ":" + fields["openId"];
-		if (!SignInService.Verify(fields["socialType"], fields["openId"], fields["openKey"]))
+		if (!SignInService.Verify(fields["openId"], fields["openKey"]))
 			return Error(401, "sign-in refused");
 		if (_boundAccount != null && _boundAccount != account)
 			return Error(403, "account not bound to this player");
