@@ -174,10 +174,10 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	{
 		TencentManager.TC_LoginSuccessEvent += (type, param) => SocialAuthSuccess(type.ToString(), param);
 		TencentManager.TC_LoginFailEvent += (state, errorCode) => {
+			SocialAuthFailed();
 			// 2000: WeChat is not installed.
 			if (errorCode == 2000)
 				DoIfWechatNotAvailable();
-			SocialAuthFailed();
 		};
 		touchToStart_qq_Btn.onClick = button => TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
 		touchToStart_wechat_Btn.onClick = button => TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.WeChat, TencentManager.STATE_LOGIN);

@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class LoginTests : System.IDisposable {
+	public void Dispose() {
+		PlayerDataTests.Reboot();
+	}
+
+	[Fact]
+	public void TouchToStartSignsInAndOpensTheWorldMap() {
+		PlayerDataTests.ResetGame();
+		Program.Boot();
+		Program.Execute("tap background_GO");
+
+		string screen = Program.Screen();
+		Assert.Contains("WorldMap_WorldMap_View", screen);
+		Assert.Contains("\"Hero  Lv.12  18/30\"", screen);
+		Assert.DoesNotContain("Landing_TouchScreenToStartView", screen);
+		Assert.Equal("QQ", AccountManager.GetSocialType());
+		Assert.Equal(100001, AccountManager.GetUid());
+	}
+
+	[Fact]
+	public void SavedAccountsSignInAgainOnTheNextStartWithoutRegistering() {
+		PlayerDataTests.ResetGame();
+		Program.Boot();
+		Program.Execute("tap touchToStart_wechat_Btn");
+		Assert.Equal("WeChat", AccountManager.GetSocialType());
+
+		PlayerDataTests.Reboot();
+		Program.Boot();
+		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
+		Assert.False(landing.touchToStart_qq_Btn.gameObject.activeSelf);
+		Program.Execute("tap background_GO");
+		Assert.Contains("WorldMap_WorldMap_View", Program.Screen());
+		Assert.Equal("WeChat", TencentManager.loginType.ToString());
+
+		PlayerDataTests.ResetGame();
+		AccountManager.AddNewEmailAccount("hero@example.com", "secret", () => { }, () => Assert.Fail("refused"));
+		AccountManager.SaveAccount(0, AccountManager.EMAIL_SOCIAL_TYPE, "hero@example.com");
+		Program.Boot();
+		Program.Execute("tap background_GO");
+		Assert.Contains("WorldMap_WorldMap_View", Program.Screen());
+	}
+
+	[Fact]
+	public void FailedSignInStaysOnTheLandingAndHidesAMissingWeChat() {
+		PlayerDataTests.ResetGame();
+		SignInService.available.Remove("WeChat");
+		SignInService.available.Remove("QQ");
+		try {
+			Program.Boot();
+			Program.Execute("tap touchToStart_wechat_Btn");
+			var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
+			Assert.False(landing.touchToStart_wechat_Btn.gameObject.activeSelf);
+
+			Program.Execute("tap background_GO");
+			Assert.DoesNotContain("WorldMap_WorldMap_View", Program.Screen());
+			Assert.NotNull(landing.background_GO.onClick);
+			Assert.Equal("", AccountManager.GetSocialType());
+		} finally {
+			SignInService.available.Add("QQ");
+			SignInService.available.Add("WeChat");
+		}
+	}
+}
