@@ -1,10 +1,8 @@
 /// The platform's waiting dialog shown while the sign-in runs.
 public static class Dialog
 {
-	public static bool shown;
-
+	/// Hides the waiting dialog; this build shows none, so there is nothing to hide.
 	public static void Hide()
 	{
-		shown = false;
 	}
 }

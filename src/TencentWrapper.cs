@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The base class does nothing. Platform subclasses override the virtual members, and the
-/// non-virtual share methods stay no-ops.
+/// The base class does nothing but pick the share for the platform. Platform subclasses override
+/// the virtual members.
 /// </summary>
 public class TencentWrapper : MonoBehaviour {
 
