@@ -50,9 +50,9 @@ public partial class Core : MonoBehaviour {
 		
 		public static string communityUrl = "";
 		
-		public static string heartbeatUrl = "";
-		public static string heartbeatWXUrl = "";
-		public static string heartbeatQQUrl = "";
+		public static string heartbeatUrl = "http://localhost/heartbeat";
+		public static string heartbeatWXUrl = "http://localhost/wx/heartbeat";
+		public static string heartbeatQQUrl = "http://localhost/qq/heartbeat";
 
 		public static string weChatServerUrl = "";
 		public static string qqServerUrl = "";
@@ -201,7 +201,7 @@ public partial class Core : MonoBehaviour {
 		float resourceRechargeTime;
 		float resourceRechargeCountdown;
 		
-		resourceId = GameDynamicData.data.userInfo.stamina;
+		resourceId = (int)Resource.STAMINA;
 		resourceRechargeTime = GameDynamicData.data.userInfo.staminaRechargeTime;
 		resourceRechargeCountdown = GameDynamicData.data.userInfo.staminaRechargeCountdown;
 		
@@ -277,6 +277,7 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	void Update() {
+		_AutoRechargeStaminia();
 	}
 	
 	public static void Restart(){
@@ -334,7 +335,7 @@ public partial class Core : MonoBehaviour {
 		
 		GameDynamicData.data.userInfo.deadline = 120;
 
-		SceneManager.LoadScene(Config.SceneName.GAMEPLAY_SCENE);
+		gamePlayDataReady = true;
 	}
 	#endregion
 	

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using TOSLibrary;
 
 /// <summary>
 /// Static hub for login, share and purchase results. Subscribers attach to the static events, so
@@ -97,12 +96,34 @@ public class TencentManager : MonoBehaviour
 
 	public static PurchaseOption option = null;
 
+	public static TencentManager Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject go = new GameObject("TencentManager");
+				DontDestroyOnLoad(go);
+				_instance = go.AddComponent<TencentManager>();
+			}
+			return _instance;
+		}
+	}
+
+	// The heartbeat pauses with the application and comes back with it.
 	public void OnApplicationPause(bool pause)
 	{
+		if (pause)
+			CancelInvoke("Heartbeat");
+		else if (StartHeartBeat)
+			CallStartHeartBeat();
 	}
 
 	public void CallStartHeartBeat()
 	{
+		StartHeartBeat = true;
+		CancelInvoke("Heartbeat");
+		InvokeRepeating("Heartbeat", 0f, Core.Config.heartBeatInterval);
 	}
 
 	//******************
@@ -113,22 +134,35 @@ public class TencentManager : MonoBehaviour
 	// which type of action is taking place.
 	public void TC_Login(TC_LoginType type, string state)
     {
-		
+		loginType = type;
+		TC_CurrentState = state;
+		TencentWrapper.Instance.Login(type);
 	}
 	
 	public void TC_Logout()
     {
-		
+		TencentWrapper.Instance.Logout();
+		StopHeartBeat();
+		TC_OpenID = "";
+		TC_AccessToken = "";
+		TC_PayToken = "";
+		loginType = TC_LoginType.NONE;
 	}
 
 	public void TC_ShareToTencent(string getTitle, string getDesc, string url, string imgPath, int imgLength, string loginType, ShareType getType, string state)
 	{
-			
+		TC_CurrentState = state;
+		tcShareType = getType;
+		TencentWrapper.Instance.ShareToPlatform(getTitle, getDesc, url, imgPath, loginType, getType);
 	}
 
+	// Shares a screenshot of the screen as it is now.
 	public void TC_ShareImageToTencent(string getTitle, string getDesc, string url, int imgLength, string loginType, ShareType getType, string state, GameObject QZoneObject = null)
 	{
-
+		TC_CurrentState = state;
+		tcShareType = getType;
+		qZoneShareObject = QZoneObject;
+		TakeScreenShotToByteArray(() => TencentWrapper.Instance.ShareImageToPlatform(getTitle, getDesc, url, getImgByte, loginType, getType));
 	}
 
 	public void TC_RefreshToken(string LoginType, string state)
@@ -180,7 +214,8 @@ public class TencentManager : MonoBehaviour
 	// event resetter
 	public static void TC_ResetLoginEvent()
 	{
-		
+		TC_LoginSuccessEvent = null;
+		TC_LoginFailEvent = null;
 	}
 	
 	// SHARE TO TENCENT CALLBACK
@@ -196,17 +231,54 @@ public class TencentManager : MonoBehaviour
 	}
 	
 	// TC login callback
+	// A success without the login fields (the login itself) fetches them; with them, it is the
+	// signed-in account.
 	public void HandleGetLoginData(string state, string openID, string openKey, string pf, string pfkey, string payToken, string sessionType, string sessionID, string channelID, string eflag)
 	{
-		
+		if (eflag != "0")
+		{
+			if (TC_LoginFailEvent != null)
+				TC_LoginFailEvent(state, int.Parse(eflag));
+			return;
+		}
+
+		if (openID == null)
+		{
+			TencentWrapper.Instance.RefreshToken(state);
+			return;
+		}
+
+		TC_OpenID = openID;
+		TC_AccessToken = openKey;
+		TC_PayToken = payToken;
+		TC_CurrentState = state;
+
+		CallStartHeartBeat();
+
+		if (TC_LoginSuccessEvent != null)
+		{
+			TC_LoginSuccessEvent(loginType, new Dictionary<string, string> {
+				{ "openId", openID }, { "openKey", openKey }, { "pf", pf }, { "pfKey", pfkey },
+				{ "payToken", payToken }, { "sessionType", sessionType }, { "sessionId", sessionID }, { "channelId", channelID }
+			});
+		}
 	}
 
-	// GetLoginData callback
+	// GetLoginData callback: no open id is no login (1000, no access token).
 	public void GetLoginDataCallBack(string LoginData)
 	{
-		
+		TencentLoginData data = LitJson.JsonMapper.ToObject<TencentLoginData>(LoginData);
+		HandleGetLoginData(TC_CurrentState, data.openId, data.openKey, data.pf, data.pfKey, data.payToken, data.sessionType, data.sessionId, data.channelId, string.IsNullOrEmpty(data.openId) ? "1000" : "0");
 	}
 	
+	// Takes the pending payment off: the purchase's option, or null when none is pending.
+	public PurchaseOption TC_RemovePayment()
+	{
+		PurchaseOption pending = option;
+		option = null;
+		return pending;
+	}
+
 	// HANDLE LOGIN CALLBACK
 	public void PurchaseLoginCallBack(string LoginData)
 	{
@@ -223,20 +295,29 @@ public class TencentManager : MonoBehaviour
 
 	public void SendHeartbeat(string heartbeatUrl, Dictionary<string, object> getParam, Dictionary<string, object> postParam)
 	{
-	
+		string query = "";
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		foreach (KeyValuePair<string, object> param in getParam)
+			query += (query == "" ? "?" : "&") + param.Key + "=" + param.Value;
+		foreach (KeyValuePair<string, object> param in postParam)
+			fields[param.Key] = param.Value.ToString();
+		SignInService.Request(heartbeatUrl + query, fields, answer => {});
 	}
 
 	public void StopHeartBeat()
 	{
-
+		StartHeartBeat = false;
+		CancelInvoke("Heartbeat");
 	}
 
 	//******************
 	// Log
 	//******************
 
+	// The platform's log messages go to the game's log.
 	public void SendTLogMessage(string logMessage)
 	{
+		Debug.Log("[TLog] " + logMessage);
 	}
 
 	//******************
@@ -326,9 +407,9 @@ public class TencentManager : MonoBehaviour
 		screenShot.ReadPixels (region, 0, 0);
 		screenShot.Apply ();
 
-		// nextAction is never invoked here, so callers must read getImgByte themselves after the
-		// coroutine has run.
 		getImgByte = screenShot.EncodeToPNG();
+		if (nextAction != null)
+			nextAction();
 	}
 
 	// Add in for downloading images for floor backgrounds
@@ -356,14 +437,33 @@ public class TencentManager : MonoBehaviour
 	// Unloads the privacy policy text file
 	public void UnloadPrivacyPolicy()
 	{
+		privacyDict = null;
 	}
 
+	// The page's text, fetched from filePath once and kept until unloaded.
 	public void GetPrivacyPolicy(int page, Action<string> onSuccess)
 	{
+		if (privacyDict == null)
+			privacyDict = new Dictionary<string, string>();
+
+		string text;
+		if (privacyDict.TryGetValue(page.ToString(), out text))
+		{
+			onSuccess(text);
+			return;
+		}
+
+		SignInService.Request("https://" + filePath + page + ".txt", new Dictionary<string, string>(), answer => {
+			privacyDict[page.ToString()] = answer;
+			onSuccess(answer);
+		});
 	}
 
+	// Tells the platform's server the player is still on, on the login's platform.
 	private void Heartbeat()
 	{
+		string url = loginType == TC_LoginType.QQ ? Core.Config.heartbeatQQUrl : loginType == TC_LoginType.WeChat ? Core.Config.heartbeatWXUrl : Core.Config.heartbeatUrl;
+		SendHeartbeat(url, new Dictionary<string, object> { { "openid", TC_OpenID } }, new Dictionary<string, object> { { "accessToken", TC_AccessToken } });
 	}
 	
 }

@@ -1,12 +1,32 @@
 using UnityEngine;
 
 /// <summary>
-/// The base class does nothing. Platform subclasses override the virtual members, and the
-/// non-virtual share methods stay no-ops.
+/// The base class does nothing but pick the share for the platform. Platform subclasses override
+/// the virtual members.
 /// </summary>
 public class TencentWrapper : MonoBehaviour {
 
 	static TencentWrapper _instance = null;
+
+	/// The platform's wrapper: the native one on iOS, elsewhere the sign-in stand-in's.
+	public static TencentWrapper Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				GameObject go = new GameObject("TencentWrapper");
+				DontDestroyOnLoad(go);
+#if UNITY_IPHONE && !UNITY_EDITOR
+				_instance = go.AddComponent<TencentWrapperIOS>();
+#else
+				_instance = go.AddComponent<SignInTencentWrapper>();
+#endif
+				_instance.Setup();
+			}
+			return _instance;
+		}
+	}
 
 	public virtual void Setup()
 	{
@@ -40,12 +60,37 @@ public class TencentWrapper : MonoBehaviour {
 	{
 	}
 
+	// A normal share goes to a friend, a friend-zone share to QZone or the WeChat timeline.
 	public void ShareToPlatform(string title, string description, string url, string iconUrl, string loginType, TencentManager.ShareType shareType)
 	{
+		bool friendZone = shareType == TencentManager.ShareType.TC_FRIEND_ZONE_SHARE;
+		if (loginType == TencentManager.TC_LoginType.WeChat.ToString())
+		{
+			if (friendZone)
+				ShareToWeChatTimeline(title, description, url, iconUrl);
+			else
+				ShareToWeChat(title, description, url, iconUrl);
+		}
+		else
+		{
+			if (friendZone)
+				ShareToQZone(title, description, url, iconUrl);
+			else
+				ShareToQQ(title, description, url, iconUrl);
+		}
 	}
 	
+	// WeChat takes the image itself; QQ takes it as a file, saved first.
 	public void ShareImageToPlatform(string title, string description, string url, byte[] imageData, string loginType, TencentManager.ShareType shareType)
 	{
+		if (loginType == TencentManager.TC_LoginType.WeChat.ToString())
+		{
+			ShareToWeChatTimelineWithPhoto(title, description, url, imageData);
+			return;
+		}
+		string imagePath = Application.persistentDataPath + "/share.png";
+		SaveGifAsPngToFile(imagePath, imageData);
+		ShareToPlatform(title, description, url, imagePath, loginType, shareType);
 	}
 	
 	public virtual void RefreshToken(string key)
