@@ -5,7 +5,7 @@ using Xunit;
 public class BootTests {
 	[Fact]
 	public void BootLoaderReachesTheLandingScreenWithItsTouchToStartButton() {
-		EngineHost.Reset();
+		PlayerDataTests.Reboot();
 		Program.Boot();
 
 		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
