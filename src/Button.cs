@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A tappable UI element. A tap runs the tap actions, then onClick; a sent click performs the
-/// click actions.
+/// A tappable UI element. A touch brings Hover, its release Leave, and a tap (OnMouseUpAsButton)
+/// runs On_TapDown: the tap actions, then onClick; a sent click performs the click actions.
 /// </summary>
 public class Button : MonoBehaviour {
 	public Action<Button> onClick;
@@ -16,6 +16,33 @@ public class Button : MonoBehaviour {
 	protected List<Action> _OnTapActions = new List<Action>();
 
 	protected List<ActionManager.Action> onClickActions_ = new List<ActionManager.Action>();
+
+	/// <summary>
+	/// The finger comes onto the button; subclasses show it pressed.
+	/// </summary>
+	public virtual void Hover() {
+	}
+
+	/// <summary>
+	/// The finger leaves the button; subclasses show it released.
+	/// </summary>
+	public virtual void Leave() {
+	}
+
+	void OnMouseDown() {
+		Hover();
+	}
+
+	void OnMouseUp() {
+		Leave();
+	}
+
+	/// <summary>
+	/// A touch that went down and up on the button is a tap.
+	/// </summary>
+	void OnMouseUpAsButton() {
+		On_TapDown();
+	}
 
 	public void On_TapDown() {
 		foreach (var tapAction in _OnTapActions.ToArray())

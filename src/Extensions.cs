@@ -23,4 +23,16 @@ public static class Extensions {
 	public static T Default<T>(this T? value, T fallback) where T : struct {
 		return value.HasValue ? value.Value : fallback;
 	}
+
+	/// <summary>
+	/// Runs the action after delay seconds.
+	/// </summary>
+	public static void RunDelayed(this MonoBehaviour mb, Action action, float delay) {
+		mb.StartCoroutine(_RunDelayed(action, delay));
+	}
+
+	static System.Collections.IEnumerator _RunDelayed(Action action, float delay) {
+		yield return new WaitForSeconds(delay);
+		action();
+	}
 }

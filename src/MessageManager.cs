@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CodeStage.AntiCheat.ObscuredTypes;
 using GameJSON;
 
 /// <summary>
@@ -40,6 +39,16 @@ public class MessageManager : MonoBehaviour, IManager
         public int startTime;
         public int endTime;
         public string message;
+    }
+
+    public MainController.Flag GetFlag()
+    {
+        return MainController.Flag.kFlag_None;
+    }
+
+    public System.Type ClassType()
+    {
+        return typeof(MessageManager);
     }
 
     public static void ReleaseInstance()

@@ -30,5 +30,19 @@ public class OverlayStackManager {
 			for (int i = _elements.Count - 1; i >= 0; --i)
 				yield return _elements[i];
 		}
+
+		public int Count {
+			get { return _elements.Count; }
+		}
+
+		public void Push(ViewIndex vi) {
+			_elements.Add(vi);
+		}
+
+		public ViewIndex Pop() {
+			ViewIndex vi = _elements[_elements.Count - 1];
+			_elements.RemoveAt(_elements.Count - 1);
+			return vi;
+		}
 	}
 }

@@ -2,16 +2,31 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The other half of ViewController: the instance, and the switch itself.
+/// The other half of ViewController: the instance, the switch itself and the pushed views.
 /// </summary>
 public partial class ViewController
 {
+	public const ViewIndex OVERLAY_CARD = ViewIndex.OVERLAY_CARD_INFO;
+	public const ViewIndex OVERLAY_SCROLLMESSAGE_MANUAL = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
+	public const ViewIndex OVERLAY_SCROLLMESSAGE_PREFERENCE = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
+
 	public static ViewController Instance {
 		get { return _instance; }
 	}
 
+	public static ViewController instance {
+		get { return _instance; }
+	}
+
+	/// <summary>
+	/// The back key goes to the view on screen.
+	/// </summary>
 	void Awake() {
 		_instance = this;
+		Native.Input.onBackPressed += () => {
+			if (currentView != null)
+				currentView.BackPressed();
+		};
 	}
 
 	/// <summary>
@@ -22,16 +37,17 @@ public partial class ViewController
 	}
 
 	/// <summary>
-	/// Leaves the current view, brings the view in_ViewIndex to the camera and enters it; the
-	/// switch action runs between the two.
+	/// Loads the view in_ViewIndex if need be, sets it up and starts the switch; Update then
+	/// leaves the current view, runs the switch action, passes the daily-update gate and enters
+	/// the new view, one step a frame.
 	/// </summary>
 	void _SwitchViewImplement(ViewIndex in_ViewIndex, Action switchAction) {
-		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 		_switchAction = switchAction;
 
 		if (!_IsViewExist(in_ViewIndex)) {
 			GameObject loadViewObj = Resources.Load<GameObject>("Views/Prefabs/" + in_ViewIndex.FilePath());
 			loadViewObj = (GameObject)Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
+			loadViewObj.name = in_ViewIndex.ToString();
 			MoveViewToStandByViewsArea(loadViewObj);
 			_viewDictionary.Add(in_ViewIndex, loadViewObj.name);
 			loadedView.Add(in_ViewIndex);
@@ -39,25 +55,35 @@ public partial class ViewController
 
 		lastView = currentView;
 		nextView = standByViewsArea_T.Find(_viewDictionary[in_ViewIndex]).GetComponent<View>();
-
-		if (lastView != null) {
-			lastView.WillExit();
-			MoveViewToStandByViewsArea(lastView);
-			lastView.OnExitDidFinish();
-		}
-
-		MoveViewToCamera(nextView);
+		nextView.viewIdentifier = in_ViewIndex;
 		nextView.Setup(null);
-		nextView.WillEnter();
-		currentView = nextView;
 
-		if (_switchAction != null) {
-			_switchAction();
-			_switchAction = null;
-		}
+		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
+	}
 
-		nextView.OnEnterDidFinish();
-		switchFlowStep = SwitchFlowStep.STAND_BY;
+	/// <summary>
+	/// Opens the view vi over the current one; the back key (or PopView) returns to the current one.
+	/// </summary>
+	public void PushView(ViewIndex vi, View.ViewData data = null) {
+		if (currentView != null)
+			OverlayStackManager.instance.getStack().Push(currentView.viewIdentifier);
+		SetBackPress(PopView);
+		if (data == null)
+			SwitchView(vi);
+		else
+			SwitchView(vi, data);
+	}
+
+	/// <summary>
+	/// Returns to the view under the one on screen.
+	/// </summary>
+	public void PopView() {
+		var stack = OverlayStackManager.instance.getStack();
+		if (stack.Count == 0)
+			return;
+		ViewIndex vi = stack.Pop();
+		SetBackPress(stack.Count > 0 ? (Action)PopView : null);
+		SwitchView(vi);
 	}
 
 	/// <summary>

@@ -127,21 +127,33 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.STAND_BY:
 				break;
 			case SwitchFlowStep.TRIGGER_SWITCH_VIEW:
+				switchFlowStep = lastView != null ? SwitchFlowStep.SWITCH_NORMAL : SwitchFlowStep.SWITCH_SKIPCURRENT;
 				break;
 			case SwitchFlowStep.SWITCH_NORMAL:
+				lastView.WillExit();
+				switchFlowStep = SwitchFlowStep.EXECUTE_ON_EXIT;
 				break;
 			case SwitchFlowStep.SWITCH_SKIPCURRENT:
+				switchFlowStep = SwitchFlowStep.LEAVE_ACTION;
 				break;
 			case SwitchFlowStep.ON_EXIT_CANCELLED:
 				switchFlowStep = SwitchFlowStep.STAND_BY;
 				break;
 			case SwitchFlowStep.EXECUTE_ON_EXIT:
 				if(_waitingLeaveAction == false)
-					switchFlowStep = SwitchFlowStep.LEAVE_ACTION;
+					switchFlowStep = SwitchFlowStep.ON_EXIT_DID_FINISH;
 				break;
 			case SwitchFlowStep.ON_EXIT_DID_FINISH:
+				MoveViewToStandByViewsArea(lastView);
+				lastView.OnExitDidFinish();
+				switchFlowStep = SwitchFlowStep.LEAVE_ACTION;
 				break;
 			case SwitchFlowStep.LEAVE_ACTION:
+				Action switchAction = _switchAction;
+				_switchAction = null;
+				waiting = false;
+				if (switchAction != null)
+					switchAction();
 				break;
 			case SwitchFlowStep.DAILY_UPDATE:
 				switchFlowStep = SwitchFlowStep.EXECUTE_ON_ENTER;
@@ -151,10 +163,16 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.ON_ENTER_CANCELLED:
 				break;
 			case SwitchFlowStep.EXECUTE_ON_ENTER:
-				if(_waitingSwitchAction == false)
-					switchFlowStep = SwitchFlowStep.EXECUTE_ON_ENTER;
+				if(_waitingSwitchAction == false) {
+					MoveViewToCamera(nextView);
+					nextView.WillEnter();
+					currentView = nextView;
+					switchFlowStep = SwitchFlowStep.ON_ENTER_DID_FINISH;
+				}
 				break;
 			case SwitchFlowStep.ON_ENTER_DID_FINISH:
+				switchFlowStep = SwitchFlowStep.STAND_BY;
+				nextView.OnEnterDidFinish();
 				Loom.Post<EventNames.OnSwitchView>(nextView.viewIdentifier);
 				break;
 			case SwitchFlowStep.WAITING_SWITCH_ACTION:
@@ -173,9 +191,10 @@ public partial class ViewController : MonoBehaviour
 			if (value == false) { // normal closing flow
 				if (CPlayerData.IsDailyAlreadyUpdateTime()) {
 					switchFlowStep = SwitchFlowStep.WAITING_SWITCH_ACTION;
-					Instance._waitingSwitchAction = value;
+					Instance._waitingSwitchAction = true;
 					CPlayerData.GetCloudDailyUpdate((integrate_data) => {
 						CPlayerData.ApplyCloudDailyUpdate(integrate_data);
+						Instance._waitingSwitchAction = false;
 						switchFlowStep = SwitchFlowStep.DAILY_UPDATE;
 						waitingCounter = Instance.loadedView.Count;
 					});

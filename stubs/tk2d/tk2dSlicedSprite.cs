@@ -3,4 +3,9 @@ using UnityEngine;
 
 public class tk2dSlicedSprite : MonoBehaviour
 {
+    public string spriteName;
+
+    public Vector2 dimensions;
+
+    public Color color = Color.white;
 }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A tick box.
+/// </summary>
+public class Checkbox : MonoBehaviour {
+}
