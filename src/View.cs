@@ -31,6 +31,11 @@ public class View : iMonoBehaviour {
 	public Texture2D[] texturesUnloadWhenDestory;
 
 	protected View.ViewData _viewData;
+
+	/// <summary>
+	/// What the view hands on when it exits.
+	/// </summary>
+	public object _functionParam;
 	
 
 #region initial setup
@@ -41,15 +46,27 @@ public class View : iMonoBehaviour {
 		Setup_MenuBtn_R();
 	}
 	
+	/// <summary>
+	/// The back button shows when the view has one; its tap is the back key.
+	/// </summary>
 	public virtual void Setup_BackBtn() {
+		backBtn.gameObject.SetActive(haveBackButton);
 	}
 	
-	public virtual void SetupTitleBar() {}
+	public virtual void SetupTitleBar() {
+		titleBar.gameObject.SetActive(haveTitleBar);
+		if (haveTitleBar)
+			titleBar.Setup(_titleName);
+	}
 	
 	public virtual void Setup_MenuBtn_L() {
+		menuBtn_L.gameObject.SetActive(haveLeftButton);
+		menuBtn_L.onClick = (btn) => LeftPressed();
 	}
 	
 	public virtual void Setup_MenuBtn_R() {
+		menuBtn_R.gameObject.SetActive(haveRightButton);
+		menuBtn_R.onClick = (btn) => RightPressed();
 	}
 	
 	public virtual void Setup(View.ViewData data) {
@@ -92,6 +109,13 @@ public class View : iMonoBehaviour {
 		ViewController.Back();
 	}
 
+	/// <summary>
+	/// Leaves the view the way the back key does.
+	/// </summary>
+	public virtual void Exit() {
+		BackPressed();
+	}
+
 	public virtual void RightPressed() {
 		ViewController.RightPressed();
 	}
@@ -124,7 +148,21 @@ public class View : iMonoBehaviour {
 
 		Dictionary<string, int> _intDictionary;
 
+		public string title;
+		public string subtitle;
+		public string subtitle2;
+		public object objects;
+		public object object0;
+		public object object1;
+		public object object2;
+
 		public ViewData() {
+		}
+
+		public ViewData(object object0 = null, object object1 = null, object object2 = null) {
+			this.object0 = object0;
+			this.object1 = object1;
+			this.object2 = object2;
 		}
 
 		void _lazyAllocIntDictionary() {

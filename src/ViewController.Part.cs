@@ -56,18 +56,27 @@ public partial class ViewController
 		lastView = currentView;
 		nextView = standByViewsArea_T.Find(_viewDictionary[in_ViewIndex]).GetComponent<View>();
 		nextView.viewIdentifier = in_ViewIndex;
+
+		// Going forward keeps the view left on the stack; going back takes it off.
+		var stack = OverlayStackManager.instance.getStack();
+		if (XftWeightIndicator.Instance.isPopBack) {
+			XftWeightIndicator.Instance.isPopBack = false;
+			if (stack.Count > 0)
+				stack.Pop();
+		} else if (lastView != null) {
+			stack.Push(lastView.viewIdentifier);
+		}
+		onBackPressed = PopView;
+
 		nextView.Setup(null);
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}
 
 	/// <summary>
-	/// Opens the view vi over the current one; the back key (or PopView) returns to the current one.
+	/// Opens the view vi over the current one, which the back key (or PopView) returns to.
 	/// </summary>
 	public void PushView(ViewIndex vi, View.ViewData data = null) {
-		if (currentView != null)
-			OverlayStackManager.instance.getStack().Push(currentView.viewIdentifier);
-		SetBackPress(PopView);
 		if (data == null)
 			SwitchView(vi);
 		else
@@ -75,15 +84,17 @@ public partial class ViewController
 	}
 
 	/// <summary>
-	/// Returns to the view under the one on screen.
+	/// Returns to the view the current one was opened from; with none, stays.
 	/// </summary>
 	public void PopView() {
 		var stack = OverlayStackManager.instance.getStack();
 		if (stack.Count == 0)
 			return;
-		ViewIndex vi = stack.Pop();
-		SetBackPress(stack.Count > 0 ? (Action)PopView : null);
-		SwitchView(vi);
+		foreach (var vi in stack.getElements()) {
+			XftWeightIndicator.Instance.isPopBack = true;
+			SwitchView(vi);
+			break;
+		}
 	}
 
 	/// <summary>

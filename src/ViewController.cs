@@ -165,6 +165,7 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.EXECUTE_ON_ENTER:
 				if(_waitingSwitchAction == false) {
 					MoveViewToCamera(nextView);
+					nextView.SetupBasicComponents();
 					nextView.WillEnter();
 					currentView = nextView;
 					switchFlowStep = SwitchFlowStep.ON_ENTER_DID_FINISH;
