@@ -24,11 +24,11 @@ public class DialogBuilder
     /// <summary>
     /// Title and Message setters turn null into an empty string; ScrollText keeps null as given.
     /// </summary>
-    private string _title;
-    private string _message;
+    internal string _title;
+    internal string _message;
     private string _scrollText;
 
-    private bool _alignCenter = false,
+    internal bool _alignCenter = false,
                  _forceBreakByWord = false,
                  _scrollMessageLinebreak = true;
 
@@ -36,10 +36,10 @@ public class DialogBuilder
     /// Lists fill in call order, so the order of AddSubView and AddLinearSubView_V calls is the
     /// order they are added.
     /// </summary>
-    private List<GameObject> _prefabs = new List<GameObject>();
-    private List<LinearSubView> _linearPrefabs = new List<LinearSubView>();
-    private List<GameObject> _checkBoxGo = new List<GameObject>();
-    private List<DialogBuilderButton> _buttons = new List<DialogBuilderButton>();
+    internal List<GameObject> _prefabs = new List<GameObject>();
+    internal List<LinearSubView> _linearPrefabs = new List<LinearSubView>();
+    internal List<GameObject> _checkBoxGo = new List<GameObject>();
+    internal List<DialogBuilderButton> _buttons = new List<DialogBuilderButton>();
 
     /// <summary>
     /// These only mark that a progress bar or loading image is wanted; Show reads them when the
@@ -280,6 +280,7 @@ public class DialogBuilder
         /// </summary>
         public static void SetProgress(int currentValue,int maxValue,string caption)
 		{
+			ProgressDialog.instance.SetProgress(caption, maxValue, currentValue);
 		}
 		
 		/// <summary>
@@ -307,18 +308,48 @@ public class DialogBuilder
         /// </summary>
         public void Show(bool owl = false)
         {
+            currentDialog = this;
+
+            if(haveProgress)
+            {
+                ProgressDialog progressDialog = _Create<ProgressDialog>();
+                progressDialog.db = this;
+                progressDialog.Setup();
+                progressDialog.Show();
+                return;
+            }
+
+            PopUpDialog dialog = _Create<PopUpDialog>();
+            dialog.db = this;
+            dialog.Setup();
+            dialog.Show(owl);
+        }
+
+        /// <summary>
+        /// A new dialog object made from the prefab named after the dialog's class.
+        /// </summary>
+        static T _Create<T>() where T : PopUpDialog
+        {
+            GameObject dialog_GO = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name));
+            dialog_GO.name = typeof(T).Name;
+            return dialog_GO.GetComponent<T>();
         }
         
         public void Show(DialogType dialogType)
         {
+            Show(dialogType == DialogType.OWL);
         }
         
         public static void Hide()
         {
+            if(PopUpDialog.instance != null)
+                PopUpDialog.instance.Hide();
         }
         
         public static void HideProgressDialog()
         {
+            if(ProgressDialog.instance != null)
+                ProgressDialog.instance.Hide();
         }
     #endregion
 

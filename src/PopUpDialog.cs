@@ -130,22 +130,92 @@ public class PopUpDialog : MonoBehaviour {
 	
 	protected void _RescaleDialogBox(float height)
 	{
-
+		_textureHeight = height;
+		if (sprite != null)
+			sprite.dimensions = new Vector2(sprite.dimensions.x, height);
 	}
 	
+	/// <summary>
+	/// Builds the dialog from its DialogBuilder: title, message, sub views, progress and the
+	/// buttons laid out by their count; then prompts it.
+	/// </summary>
 	public virtual void Show(bool owl = false, int depthOffset_Z = 0)
 	{
+		dialog_Type = owl ? DialogType.OWL : DialogType.NORMAL;
+		_alignCenter = db._alignCenter;
+		if (title_TM != null) title_TM.text = db._title;
+		if (message_TM != null) message_TM.text = db._message;
+		_BuildDialog();
+		_transform.localPosition = new Vector3(0, 0, depth + depthOffset_Z);
+
+		foreach (GameObject go in db._prefabs) {
+			go.transform.parent = _transform;
+			go.SetActive(true);
+			objs.Add(go);
+		}
+		for (int i = 0; i < db._linearPrefabs.Count; i++) {
+			LinearSubView subView = db._linearPrefabs[i];
+			subView.transform.parent = _transform;
+			subView.gameObject.SetActive(true);
+			SetUpLinearSubViewTapAction(subView, i);
+			linearPrefabs.Add(subView);
+		}
+		foreach (GameObject go in db._checkBoxGo) {
+			go.transform.parent = _transform;
+			checkboxObjs.Add(go);
+		}
+
+		btnNumber = db._buttons.Count;
+		float[] positions = btnNumber == 1 ? new float[] { ONEBUTTONPOS }
+			: btnNumber == 2 ? new float[] { TWOBUTTONPOS1, TWOBUTTONPOS2 }
+			: new float[] { THREEBUTTONPOS1, THREEBUTTONPOS2, THREEBUTTONPOS3 };
+		for (int i = 0; i < btnNumber; i++) {
+			DialogBuilderButton dbButton = db._buttons[i];
+			GameObject button_GO = (GameObject)Instantiate(Resources.Load<GameObject>("SingleButton_Prefab"));
+			button_GO.name = dbButton.alternativeButtonName;
+			button_GO.transform.parent = _transform;
+			button_GO.transform.localPosition = new Vector3(positions[i], -_textureHeight / 2, 0);
+			SingleButton_Prefab button = button_GO.GetComponent<SingleButton_Prefab>();
+			button.SetInfo(dbButton.label, () => {
+				if (dbButton.isOneShot)
+					button.Disable();
+				if (dbButton.shouldHide)
+					Hide(dbButton.action);
+				else if (dbButton.action != null)
+					dbButton.action();
+			}, dbButton.isLighten, dbButton.shouldHide);
+			if (dbButton.isBlocked)
+				button.Disable();
+			buttons.Add(button);
+		}
+
+		Prompt();
 	}
 	
 	public virtual void Hide()
 	{
+		Hide(null);
 	}
 	
+	/// <summary>
+	/// Dismisses the dialog, then runs completeAction.
+	/// </summary>
 	public virtual void Hide(System.Action completeAction)
 	{
+		isHiding = true;
+		Dismiss(completeAction);
 	}
 
+	/// <summary>
+	/// A tap on the sub view selects it.
+	/// </summary>
 	static void SetUpLinearSubViewTapAction(LinearSubView subView, int i) {
+		subView.button.AddCallback(() => {
+			if (selectedLinearSubview != null)
+				selectedLinearSubview.SetTouchHighlight(false);
+			selectedLinearSubview = subView;
+			subView.SetTouchHighlight(true);
+		});
 	}
 	static void CreateArrow(LinearSubView subView){
 	}
@@ -163,12 +233,29 @@ public class PopUpDialog : MonoBehaviour {
 	public static void ModifyButton(int index, bool isBlocked, string title = ""){
 	}
 	
+	/// <summary>
+	/// Brings the dialog up; while it is up the menu buttons are blocked.
+	/// </summary>
 	public virtual void Prompt()
 	{
+		gameObject.SetActive(true);
+		lastDialogAlive = true;
+		ViewController.dialogBlock = true;
 	}
 	
+	/// <summary>
+	/// Takes the dialog away, then runs in_completeAction.
+	/// </summary>
 	public virtual void Dismiss(System.Action in_completeAction)
 	{
+		lastDialogAlive = false;
+		isHiding = false;
+		ViewController.dialogBlock = false;
+		if (instance == this)
+			instance = null;
+		Destroy(gameObject);
+		if (in_completeAction != null)
+			in_completeAction();
 	}
 }
 
@@ -180,11 +267,13 @@ public class PresetProgressDialog : iMonoBehaviour
 	public ProgressPart progressPart;
 	
 	public void Setup(){
-		
+		progressPart.Setup();
 	}
 	
 	public void Set(string progressTitle, string progressMessage, string progressDescription, int progressMax, int progressMin){
-		
+		title_TM.Text = progressTitle;
+		message_TM.Text = progressMessage;
+		progressPart.Setup(progressDescription, progressMax, progressMin);
 	}
 }
 
@@ -210,6 +299,9 @@ public class ProgressDialog: PopUpDialog{
 		instance = this;
 	}
 	protected override void _BuildDialog () {
+		if (title_TM != null) title_TM.text = db._title;
+		if (message_TM != null) message_TM.text = db._message;
+		transform.localPosition = new Vector3(0, 0, depth);
 	}
 	
 	/// <summary>
@@ -218,22 +310,36 @@ public class ProgressDialog: PopUpDialog{
 	/// </summary>
 	public virtual void Show()
 	{
+		_BuildDialog();
+		Prompt();
 	}
 	
 	public override void Hide()
 	{
+		Hide(null);
 	}
 	
 	public override void Hide(System.Action completeAction)
 	{
+		isHiding = true;
+		Dismiss(completeAction);
 	}
 	
 	public override void Prompt()
 	{
+		gameObject.SetActive(true);
+		lastDialogAlive = true;
 	}
 	
 	public override void Dismiss(System.Action in_completeAction)
 	{
+		lastDialogAlive = false;
+		isHiding = false;
+		if (instance == this)
+			instance = null;
+		Destroy(gameObject);
+		if (in_completeAction != null)
+			in_completeAction();
 	}
 	
 	public void SetProgress (string progressDescription, int progressMax, int progressMin){
@@ -253,6 +359,8 @@ public class ProgressPart : MonoBehaviour {
 	public ProgressBar progressBar;
 	
 	public void Setup(){
+		packageName_TC.text = "";
+		packageProgress_TC.text = "";
 	}
 	
 	/// <summary>
@@ -283,16 +391,23 @@ public class ScrollMessage : MonoBehaviour
 	public ScrollBarDialog scrollBar;
 	public float ScrollBarX = 15.0f;
 	
+	/// <summary>
+	/// Shows the text of tc in the box.
+	/// </summary>
 	public void Setup(TextContent tc, float height, bool alignCenter = false, bool alwaysShow = true)
 	{
+		text_TM.text = tc.Text;
+		text_TM.alignment = alignCenter ? TextAlignment.Center : TextAlignment.Left;
 	}
 	
 	public void OnEnter(float delay = 0f)
 	{
+		gameObject.SetActive(true);
 	}
 
 	public void OnExit(float delay = 0f)
 	{
+		gameObject.SetActive(false);
 	}
 
 	public void OnDestroy()
@@ -335,20 +450,29 @@ public	class SimplePopUpDialog : MonoBehaviour	{
 	private float baseHeight = 0;
 	
 	private void Setup(string in_title, string in_content, Transform parentTo){
-		
+		_transform = transform;
+		_transform.parent = parentTo;
+		_transform.localPosition = new Vector3(0, 0, _transform.localPosition.z);
+		title_TC.Text = in_title;
+		content_TC.Text = in_content;
 	}
 	
 	public void Show(string in_title, string in_content, Transform parentTo){
-		
+		Setup(in_title, in_content, parentTo);
+		_Prompt();
 	}
 	
 	public void Kill(){
+		_Dismiss(() => Destroy(gameObject));
 	}
 	
 	void _Prompt(){
+		gameObject.SetActive(true);
 	}
 	
 	void _Dismiss(System.Action in_completeAction = null){
-		
+		gameObject.SetActive(false);
+		if (in_completeAction != null)
+			in_completeAction();
 	}
 }

@@ -19,14 +19,19 @@ public partial class ViewController
 	}
 
 	/// <summary>
-	/// The back key goes to the view on screen.
+	/// A new controller has no view on screen yet; the back key goes to the view on screen.
 	/// </summary>
 	void Awake() {
 		_instance = this;
-		Native.Input.onBackPressed += () => {
-			if (currentView != null)
-				currentView.BackPressed();
-		};
+		currentView = null;
+		switchFlowStep = SwitchFlowStep.STAND_BY;
+		Native.Input.onBackPressed -= _OnBackKey;
+		Native.Input.onBackPressed += _OnBackKey;
+	}
+
+	static void _OnBackKey() {
+		if (currentView != null)
+			currentView.BackPressed();
 	}
 
 	/// <summary>
