@@ -14,12 +14,12 @@ public static class CPlayerData {
 	}
 
 	/// <summary>
-	/// Fetches the daily update from the cloud. The build has no cloud service, so the callback
-	/// gets no data.
+	/// Fetches the daily update from the cloud. The build has no cloud service, so the answer,
+	/// with no data, comes back on the main thread in a later frame, as a reply would.
 	/// </summary>
 	public static void GetCloudDailyUpdate(Action<object> onReceived) {
 		if (onReceived != null)
-			onReceived(null);
+			Loom.DispatchToMainThread(() => onReceived(null));
 	}
 
 	/// <summary>

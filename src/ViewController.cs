@@ -27,8 +27,8 @@ public partial class ViewController : MonoBehaviour
 
 	public static View currentView;
 	bool _waiting;
-	public View nextView;
-	public View lastView;
+	[NonSerialized] public View nextView;
+	[NonSerialized] public View lastView;
 
 	public static bool block;
 	private static bool _dialogBlock;
