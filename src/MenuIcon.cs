@@ -98,7 +98,7 @@ public partial class MenuIcon : Button {
 		// Set-only, like iconType below. Neither value can be read back through the property.
 		set
 		{
-
+			isNew_GO.SetActive(value);
 		}
 	}
 	
@@ -106,13 +106,14 @@ public partial class MenuIcon : Button {
 	{
 		set
 		{
-
+			_iconType = value;
+			texture_Sprite.SetSprite(value.ToString());
 		}
 		
 	}
 	
 	public void Init(IconType iconType) {
-
+		this.iconType = iconType;
 	}
 	
 	/// <summary>

@@ -39,6 +39,7 @@ public class RadioButton : MonoBehaviour {
 
 	public void Start()
 	{
+		_SetBorder();
 	}
 
 	private void _SetBorder()

@@ -21,4 +21,30 @@ public class TextContent : MonoBehaviour {
 		get { return text; }
 		set { text = value; }
 	}
+
+	/// <summary>
+	/// The text mesh that draws the label.
+	/// </summary>
+	public tk2dTextMesh TextField {
+		get { return GetComponent<tk2dTextMesh>(); }
+	}
+
+	public void SetText(string str) {
+		text = str;
+	}
+
+	/// <summary>
+	/// Shows str in place of the text shown now.
+	/// </summary>
+	public void Refresh(string str) {
+		text = str;
+	}
+
+	public void Show() {
+		gameObject.SetActive(true);
+	}
+
+	public void Hide() {
+		gameObject.SetActive(false);
+	}
 }
