@@ -3,7 +3,9 @@ using UnityEngine;
 using GameJSON;
 
 /// <summary>
-/// Holds rolling and emergency broadcast messages, with their update flags and timestamps.
+/// Holds rolling and emergency broadcast messages, with their update flags and timestamps: the
+/// rolling messages in force now wait in rollingMessageList for Message_View, the emergency
+/// notice (isUpdateEmergency) for Announcement_View.
 /// </summary>
 public class MessageManager : MonoBehaviour, IManager
 {
@@ -51,12 +53,32 @@ public class MessageManager : MonoBehaviour, IManager
         return typeof(MessageManager);
     }
 
+    public static MessageManager instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new GameObject("MessageManager").AddComponent<MessageManager>();
+                DontDestroyOnLoad(_instance.gameObject);
+                _instance.Init();
+            }
+            return _instance;
+        }
+    }
+
     public static void ReleaseInstance()
     {
+        if (_instance != null)
+        {
+            Destroy(_instance.gameObject);
+            _instance = null;
+        }
     }
 
     public void Init()
     {
+        rollingMessageList = new List<MessageObject>();
     }
 
     public void MUpdate(float deltaTime)
@@ -77,6 +99,19 @@ public class MessageManager : MonoBehaviour, IManager
     /// </summary>
     public void SetUpRollingMessage(List<TimeRangeMessage> messageList)
     {
+        int now = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        rollingMessageList.Clear();
+        foreach (TimeRangeMessage timeRangeMessage in messageList)
+        {
+            if (timeRangeMessage.startTime <= now && now < timeRangeMessage.endTime)
+            {
+                MessageObject messageObject = MessageObject.Create("rolling");
+                messageObject.message = timeRangeMessage.message;
+                messageObject.buttonCount = 1;
+                rollingMessageList.Add(messageObject);
+            }
+        }
+        isUpdateRolling = true;
     }
 
     public void UpdateMessageFromServer()

@@ -165,6 +165,11 @@ public class PopUpDialog : MonoBehaviour {
 			checkboxObjs.Add(go);
 		}
 
+		if (db.haveLoadingImage) {
+			loadingImage = new GameObject("loadingImage");
+			loadingImage.transform.parent = _transform;
+		}
+
 		btnNumber = db._buttons.Count;
 		float[] positions = btnNumber == 1 ? new float[] { ONEBUTTONPOS }
 			: btnNumber == 2 ? new float[] { TWOBUTTONPOS1, TWOBUTTONPOS2 }

@@ -43,8 +43,8 @@ public partial class ViewController
 
 	/// <summary>
 	/// Loads the view in_ViewIndex if need be, sets it up and starts the switch; Update then
-	/// leaves the current view, runs the switch action, passes the daily-update gate and enters
-	/// the new view, one step a frame.
+	/// leaves the current view, passes the daily-update gate, enters the new view and runs the
+	/// switch action, one step a frame.
 	/// </summary>
 	void _SwitchViewImplement(ViewIndex in_ViewIndex, Action switchAction) {
 		_switchAction = switchAction;

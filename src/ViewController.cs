@@ -149,11 +149,7 @@ public partial class ViewController : MonoBehaviour
 				switchFlowStep = SwitchFlowStep.LEAVE_ACTION;
 				break;
 			case SwitchFlowStep.LEAVE_ACTION:
-				Action switchAction = _switchAction;
-				_switchAction = null;
 				waiting = false;
-				if (switchAction != null)
-					switchAction();
 				break;
 			case SwitchFlowStep.DAILY_UPDATE:
 				switchFlowStep = SwitchFlowStep.EXECUTE_ON_ENTER;
@@ -175,6 +171,10 @@ public partial class ViewController : MonoBehaviour
 				switchFlowStep = SwitchFlowStep.STAND_BY;
 				nextView.OnEnterDidFinish();
 				Loom.Post<EventNames.OnSwitchView>(nextView.viewIdentifier);
+				Action switchAction = _switchAction;
+				_switchAction = null;
+				if (switchAction != null)
+					switchAction();
 				break;
 			case SwitchFlowStep.WAITING_SWITCH_ACTION:
 				if(_waitingSwitchAction == false)
