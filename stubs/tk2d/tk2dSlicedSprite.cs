@@ -1,6 +1,7 @@
 // Stand-in for the 2D Toolkit plugin (tk2d): the nine-sliced sprite, nothing drawn.
 using UnityEngine;
 
+[RequireComponent(typeof(MeshRenderer))]
 public class tk2dSlicedSprite : MonoBehaviour
 {
     public string spriteName;

@@ -22,4 +22,39 @@ public class DialogTests {
 		Assert.Equal("Give up", tapped);
 		Assert.DoesNotContain("Continue the battle?", Program.Screen());
 	}
+
+	[Fact]
+	public void ProgressDialogShowsItsProgressUntilHidden() {
+		EngineHost.Reset();
+		var db = new DialogBuilder("Download", "Starting");
+		db.AddProgress();
+		db.Show();
+		DialogBuilder.SetProgress(3, 10, "3 of 10 files");
+		Program.Run(0.1f);
+		Assert.Contains("\"3 of 10 files\"", Program.Screen());
+
+		DialogBuilder.HideProgressDialog();
+		Program.Run(0.1f);
+		Assert.DoesNotContain("3 of 10 files", Program.Screen());
+	}
+
+	[Fact]
+	public void CannedDialogWithASubViewRunsItsCallbackOnOK() {
+		EngineHost.Reset();
+		bool confirmed = false;
+		PresetDialog.Create.Payment_Success(120, () => confirmed = true);
+		var confirm = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("DialogMessageConfirm"))).GetComponent<DialogMessageConfirm>();
+		confirm.Setup("Buy 120 diamonds?", "Charged to your account");
+		var db = new DialogBuilder("Shop", "");
+		db.AddSubView(confirm.gameObject);
+		db.AddButton("Buy");
+		Program.Run(0.1f);
+		Assert.Contains("You got 120 diamond(s).", Program.Screen());
+
+		Program.Execute("tap Left");
+		Assert.True(confirmed);
+		db.Show();
+		Program.Run(0.1f);
+		Assert.Contains("Charged to your account", Program.Screen());
+	}
 }
