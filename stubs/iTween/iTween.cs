@@ -14,13 +14,14 @@ public class iTween : MonoBehaviour
     public enum LoopType
     {
         none,
-        loop,
-        pingPong
+        once
     }
 
     string _name;
     float _from, _to, _time, _elapsed;
-    Action<object> _onUpdate, _onComplete;
+    EaseType _easeType;
+    bool _started;
+    Action<object> _onStart, _onUpdate, _onComplete;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -30,7 +31,7 @@ public class iTween : MonoBehaviour
         return table;
     }
 
-    /// <summary>Tweens a float from "from" to "to" over "time" seconds, calling "onupdate" each frame and "oncomplete" at the end.</summary>
+    /// <summary>Tweens a float from "from" to "to" over "time" seconds along "easetype", calling "onstart" first, "onupdate" each frame and "oncomplete" at the end.</summary>
     public static void ValueTo(GameObject target, Hashtable args)
     {
         var tween = target.AddComponent<iTween>();
@@ -38,6 +39,8 @@ public class iTween : MonoBehaviour
         tween._from = Convert.ToSingle(args["from"]);
         tween._to = Convert.ToSingle(args["to"]);
         tween._time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+        tween._easeType = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
+        tween._onStart = args["onstart"] as Action<object>;
         tween._onUpdate = args["onupdate"] as Action<object>;
         tween._onComplete = args["oncomplete"] as Action<object>;
     }
@@ -52,10 +55,17 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
+        if (!_started)
+        {
+            _started = true;
+            if (_onStart != null)
+                _onStart(_from);
+        }
         _elapsed += Time.deltaTime;
         float t = _time > 0f ? Mathf.Clamp01(_elapsed / _time) : 1f;
+        float eased = _easeType == EaseType.easeInSine ? 1f - Mathf.Cos(t * Mathf.PI / 2f) : t;
         if (_onUpdate != null)
-            _onUpdate(Mathf.Lerp(_from, _to, t));
+            _onUpdate(Mathf.Lerp(_from, _to, eased));
         if (t >= 1f)
         {
             Destroy(this);
