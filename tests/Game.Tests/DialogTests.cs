@@ -57,4 +57,26 @@ public class DialogTests {
 		Program.Run(0.1f);
 		Assert.Contains("Charged to your account", Program.Screen());
 	}
+
+	[Fact]
+	public void SimplePopUpAndScrollMessageShowTheirTexts() {
+		EngineHost.Reset();
+		var root = new GameObject("Root");
+		var popUp = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("SimplePopUpDialog"))).GetComponent<SimplePopUpDialog>();
+		popUp.Show("Tip", "Swipe to move the gems", root.transform);
+		var scroll = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("ScrollMessage"))).GetComponent<ScrollMessage>();
+		scroll.transform.parent = root.transform;
+		var text = new GameObject("text").AddComponent<TextContent>();
+		text.Text = "Chapter one";
+		scroll.Setup(text, 300f);
+		Program.Run(0.1f);
+		Assert.Contains("\"Swipe to move the gems\"", Program.Screen());
+		Assert.Contains("\"Chapter one\"", Program.Screen());
+
+		popUp.Kill();
+		scroll.OnExit();
+		Program.Run(0.1f);
+		Assert.DoesNotContain("Swipe to move the gems", Program.Screen());
+		Assert.DoesNotContain("text_TM \"Chapter one\"", Program.Screen());
+	}
 }
