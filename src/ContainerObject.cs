@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A panel holding other objects; a locked panel takes no taps.
+/// A panel holding other objects; SetLock marks it locked while it waits for an answer.
 /// </summary>
 public class ContainerObject : iMonoBehaviour {
 	public bool isLocked;
