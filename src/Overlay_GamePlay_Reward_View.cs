@@ -17,8 +17,10 @@ public class Overlay_GamePlay_Reward_View : View
 		BoxCollider bc = block.AddComponent<BoxCollider>();
 		bc.size = new Vector3(3968.8f, 2048.8f,1f);
 		db = new DialogBuilder();
-		if(ObjRoot.stageClear != null)
-			db.show(ObjRoot.stageClear);
+		if(ObjRoot.stageClear != null) {
+			db.AddSubView(ObjRoot.stageClear);
+			db.Show();
+		}
 	}
 	
 	public override void OnExitDidFinish()
