@@ -20,13 +20,34 @@ public class TextContent : MonoBehaviour {
 	/// <summary>Whether the text is part of the fixed UI layer.</summary>
 	public bool isUI;
 
-	/// <summary>Shows text in place of the current one.</summary>
-	public void Refresh(string text) {
-		this.text = text;
-	}
-
 	public string Text {
 		get { return text; }
 		set { text = value; }
+	}
+
+	/// <summary>
+	/// The text mesh that draws the label.
+	/// </summary>
+	public tk2dTextMesh TextField {
+		get { return GetComponent<tk2dTextMesh>(); }
+	}
+
+	public void SetText(string str) {
+		text = str;
+	}
+
+	/// <summary>
+	/// Shows str in place of the text shown now.
+	/// </summary>
+	public void Refresh(string str) {
+		text = str;
+	}
+
+	public void Show() {
+		gameObject.SetActive(true);
+	}
+
+	public void Hide() {
+		gameObject.SetActive(false);
 	}
 }

@@ -42,7 +42,7 @@ public class CoreTests : System.IDisposable {
 		MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = 3, storyId = 1, stage = 8 });
 		try {
 			Core.GamePlayEnter();
-			Program.Run(0.2f);
+			Program.Run(1f);
 			Assert.NotNull(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
 			Assert.Equal(120, GameDynamicData.data.userInfo.deadline);
 

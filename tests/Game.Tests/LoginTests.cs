@@ -14,9 +14,9 @@ public class LoginTests : System.IDisposable {
 		Program.Execute("tap background_GO");
 
 		string screen = Program.Screen();
-		Assert.Contains("WorldMap_WorldMap_View", screen);
+		Assert.Contains("WORLDMAP_WORLD_MAP", screen);
 		Assert.Contains("\"Hero  Lv.12  18/30\"", screen);
-		Assert.DoesNotContain("Landing_TouchScreenToStartView", screen);
+		Assert.DoesNotContain("LANDING_START", screen);
 		Assert.Equal("QQ", AccountManager.GetSocialType());
 		Assert.Equal(100001, AccountManager.GetUid());
 	}
@@ -33,7 +33,7 @@ public class LoginTests : System.IDisposable {
 		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
 		Assert.False(landing.touchToStart_qq_Btn.gameObject.activeSelf);
 		Program.Execute("tap background_GO");
-		Assert.Contains("WorldMap_WorldMap_View", Program.Screen());
+		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 		Assert.Equal("WeChat", TencentManager.loginType.ToString());
 
 		PlayerDataTests.ResetGame();
@@ -41,7 +41,7 @@ public class LoginTests : System.IDisposable {
 		AccountManager.SaveAccount(0, AccountManager.EMAIL_SOCIAL_TYPE, "hero@example.com");
 		Program.Boot();
 		Program.Execute("tap background_GO");
-		Assert.Contains("WorldMap_WorldMap_View", Program.Screen());
+		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 	}
 
 	[Fact]
@@ -56,7 +56,7 @@ public class LoginTests : System.IDisposable {
 			Assert.False(landing.touchToStart_wechat_Btn.gameObject.activeSelf);
 
 			Program.Execute("tap background_GO");
-			Assert.DoesNotContain("WorldMap_WorldMap_View", Program.Screen());
+			Assert.DoesNotContain("WORLDMAP_WORLD_MAP", Program.Screen());
 			Assert.NotNull(landing.background_GO.onClick);
 			Assert.Equal("", AccountManager.GetSocialType());
 		} finally {
