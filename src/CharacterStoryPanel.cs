@@ -35,6 +35,8 @@ public class CharacterStoryPanel : MonoBehaviour {
 
         storyName = in_Name;
         story = in_Story;
+        name_TM.text = storyName;
+        story_TM.text = story;
 
         texture_GO.SetActive(false);
 
@@ -50,10 +52,10 @@ public class CharacterStoryPanel : MonoBehaviour {
 
     private void SetMonster(Card card)
     {
-        Debug.Log("Character Story Panel SetMonster Monster ID from MonsterLibrary" + card.WorldNumberWithoutPlayer);
+        Debug.Log("Character Story Panel SetMonster Monster ID from MonsterLibrary" + card.monsterId);
 		Debug.Log(" CharacterStoryPanel GetXmlData(mon, card, null, 0.25f, 0)");
         Monster mon = new Monster(card);
-        mon.GetXmlData(card.WorldNumber);
+        mon.GetXmlData(card.monsterId);
         mon.bodyScale = 0.25f;
         mon.loadTexture(base_GO, 0, null, true);
 

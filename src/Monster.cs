@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 public class Monster
 {
@@ -73,6 +74,9 @@ public class Monster
 
     public string appearFloor;
 
+    /// The size loadTexture gives the monster's body.
+    public float bodyScale = 1f;
+
     protected Monster()
     {
     }
@@ -122,6 +126,27 @@ public class Monster
         flags = (Flag)monsterData.flags;
         isUltimateEvolvable = monsterData.isUltimateEvolvable;
         appearFloor = monsterData.appearFloor;
+    }
+
+    /// The monster a card shows.
+    public Monster(Card card) : this(card.monsterId)
+    {
+    }
+
+    /// Takes the monster of the given number; the number names its texture.
+    public void GetXmlData(int monsterNumber)
+    {
+        monsterId = monsterNumber;
+    }
+
+    /// Puts the monster's texture on the target's renderer and, when scaled, sizes the target by bodyScale.
+    public void loadTexture(GameObject target, int frame, Action onLoaded, bool scaled)
+    {
+        target.GetComponent<Renderer>().material.mainTexture = Resources.Load<Texture2D>(monsterId.ToString());
+        if (scaled)
+            target.transform.localScale = Vector3.one * bodyScale;
+        if (onLoaded != null)
+            onLoaded();
     }
 
     public Monster(string[] monsterData)
