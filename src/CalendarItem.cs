@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameStruct;
 using System;
 
 public partial class CalendarItem : MonoBehaviour

@@ -31,8 +31,8 @@ public partial class DialogBoxItem {
                 tkTextR[i] = myT[i].GetComponent<Renderer>();
                 tkText[i] = myT[i].GetComponent<tk2dTextMesh>();
                 if(tkText[i] != null){
-                    // Alphas pack in order of texts found, but tkText keeps the item index, so
-                    // they match only if every item has text.
+                    // Texts and their alphas pack in the order the texts are found.
+                    tkText[tkTextCounter] = tkText[i];
                     tkTextAlpha[tkTextCounter++] 
                         = tkText[i].color[3];
                 }

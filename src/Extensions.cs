@@ -92,4 +92,18 @@ public static class Extensions {
 		foreach (TextMesh textMesh in gameObject.GetComponentsInChildren<TextMesh>(true))
 			textMesh.color = new Color(textMesh.color.r, textMesh.color.g, textMesh.color.b, alpha);
 	}
+
+	/// <summary>
+	/// Destroys the component's object.
+	/// </summary>
+	public static void CustomDestroy(this Component component) {
+		UnityEngine.Object.Destroy(component.gameObject);
+	}
+
+	/// <summary>
+	/// Starts the routine when the behaviour's object is active (a coroutine can't run on an inactive one).
+	/// </summary>
+	public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {
+		return behaviour.gameObject.activeInHierarchy ? behaviour.StartCoroutine(routine) : null;
+	}
 }

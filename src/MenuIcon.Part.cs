@@ -19,4 +19,12 @@ public partial class MenuIcon
         menuIcon.Init(iconType);
         return menuIcon;
     }
+
+    /// <summary>
+    /// Makes the icon grow to scale and back, over and over, speed times a second.
+    /// </summary>
+    public void SetScaleChange_Custom(float speed, float scale)
+    {
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.one * scale, "time", 1f / speed, "looptype", iTween.LoopType.pingPong));
+    }
 }

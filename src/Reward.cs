@@ -18,7 +18,8 @@ public class Reward
         FRIEND_SLOT = 13,
         INVENTORY = 14,
         RENTAL_CARD = 21,
-        RENTAL_HELPER = 105
+        RENTAL_HELPER = 105,
+        CAPSULE_MONSTER = 106
     };
 
     public int rewardId;

@@ -18,6 +18,10 @@ public class ShowDetailDialog : MonoBehaviour {
 
 	private List<CalendarItem> calendarItem;
 
+    void Awake() {
+		buttonL.onUpTap = (go, touchId) => Exit();
+	}
+
     void Exit() {
 
 		this.gameObject.SetActive(false);

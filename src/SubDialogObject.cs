@@ -10,7 +10,7 @@ public class SubDialogObject {
     // to store the y offset ready to add to the dialog box
     private static float currentLength;
     private static float lastStartX;
-    private static List<Transform> childT;
+    private static List<Transform> childT = new List<Transform>();
     private static float widestX;
 
     public static GameObject tmpGO;
@@ -58,7 +58,6 @@ public class SubDialogObject {
         // widestX tracks the largest start X seen.
         if (widestX < lastStartX) widestX = lastStartX;
 
-        // childT must be created before the first call or this throws.
         childT.Add(t);
         currentLength -= DBB.bgHeight;
     }

@@ -13,6 +13,11 @@ public class EventDelegate
 		mCallback = call;
 	}
 
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+	{
+		return Add(list, callback, false);
+	}
+
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
 	{
 		EventDelegate del = new EventDelegate(callback);

@@ -1,6 +1,7 @@
-// Stand-in for the 2D Toolkit plugin (tk2d): the base of every sprite, its tint and scale, nothing drawn.
+// Stand-in for the 2D Toolkit plugin (tk2d): the base of every sprite (drawn by its mesh renderer), its tint and scale, nothing drawn.
 using UnityEngine;
 
+[RequireComponent(typeof(MeshRenderer))]
 public class tk2dBaseSprite : MonoBehaviour
 {
     public Color color = Color.white;

@@ -23,6 +23,15 @@ public class tk2dSprite : tk2dBaseSprite
     /// <summary>The sprite's collection, under its older name.</summary>
     public tk2dSpriteCollectionData spriteCollection { get { return Collection; } set { Collection = value; } }
 
+    /// <summary>The sprite's collection, under the name the game's title bar uses.</summary>
+    public tk2dSpriteCollectionData collectionData { get { return Collection; } set { Collection = value; } }
+
+    /// <summary>Switches to the sprite of that id in the current collection.</summary>
+    public void SetSprite(int newSpriteId)
+    {
+        spriteId = newSpriteId;
+    }
+
     /// <summary>Switches to the named sprite of the current collection; false when there is no such sprite.</summary>
     public bool SetSprite(string spriteName)
     {

@@ -9,6 +9,12 @@ public class tk2dSpriteCollectionData : MonoBehaviour
 
     public Material material;
 
+    /// <summary>The number of sprites.</summary>
+    public int Count { get { return spriteNames.Length; } }
+
+    /// <summary>The sprites' definitions in id order, each with its name.</summary>
+    public tk2dSpriteDefinition[] spriteDefinitions { get { return Array.ConvertAll(spriteNames, n => new tk2dSpriteDefinition { name = n }); } }
+
     /// <summary>The id of the named sprite, or -1 when the collection has no sprite of that name.</summary>
     public int GetSpriteIdByName(string name)
     {
