@@ -7,12 +7,12 @@ public class General_DownloadContent_View : View
 {
 	public override void OnEnterDidFinish ()
 	{
+		DownloadManager.instance.OnLoadFinished += LoadingIndicatorView.Show;
 		DownloadManager.instance.Check();
 	}
 	
 	public override void OnExitDidFinish ()
 	{
-		// Removing a handler that was never added does nothing.
 		DownloadManager.instance.OnLoadFinished -= LoadingIndicatorView.Show;
 
 		// A mandatory update sends the player to the store and back to game start.

@@ -49,8 +49,18 @@ namespace ResourcesManager {
 			/// Timeout in second(s).
 			/// </param>
 			public static void DownloadBundle(string url, string encryptedName, string hash, Action onSuccess, Action<Error, URLRequest> onError, bool slient = false, int timeout = 60) {
-				
-				
+				managedDownloader.HttpDownload(url, _ZipPath(encryptedName), (error, request, text) => {
+					if (error != Error.NONE)
+						onError(error, request);
+					else if (!HashUtils.haveSameMd5ByExpected(_ZipPath(encryptedName), hash)) {
+						_RemoveZip(encryptedName);
+						onError(Error.HASH_ERROR, request);
+					}
+					else {
+						Save(encryptedName, hash);
+						onSuccess();
+					}
+				});
 			}
 		}
 		
@@ -63,7 +73,7 @@ namespace ResourcesManager {
 			static Dictionary<string, string> localBundleHash = null;
 			
 			public static void Init() {
-				
+				_LoadDatabase();
 			}
 			
 			/// <summary>
@@ -76,25 +86,35 @@ namespace ResourcesManager {
 			/// Hash of the bundle which the data is expected to be compared with
 			/// </param>
 			public static void SetBundleHash(string encryptedName, string hash) {
-				
+				localBundleHash[encryptedName] = hash;
+				_CommitDatabase();
 			}
 
 			/// <summary>
 			/// Counterpart of SetBundleHash, keyed by the same encrypted name.
 			/// </summary>
 			public static void RemoveBundleHash(string encryptedName) {
-				
+				localBundleHash.Remove(encryptedName);
+				BundleInfoManager.instance.Remove(encryptedName);
+				_CommitDatabase();
 			}
 			
 			/// <summary>
 			/// Loads the database from filesystem into memory
 			/// </summary>
 			static void _LoadDatabase() {
-				
+				localBundleHash = new Dictionary<string, string>();
+				foreach (var info in BundleInfoManager.instance.ToList())
+					localBundleHash[info.Name] = info.Hash;
 			}
 			
+			/// <summary>
+			/// Writes the entries into the bundle record the patcher keeps (BundleInfoManager).
+			/// </summary>
 			static void _CommitDatabase() {
-				
+				foreach (var kvp in localBundleHash)
+					BundleInfoManager.instance.Add(new BundleInfo(kvp.Key, kvp.Value));
+				BundleInfoManager.instance.Save();
 			}
 		}
 		
@@ -123,14 +143,18 @@ namespace ResourcesManager {
 				public static string path { get { return Path.Combine(Application.persistentDataPath, "Bundles"); } }
 
 				public static void EnsureStoragePath() {
-					
+					Directory.CreateDirectory(path);
 				}
 
 				public static void RemoveStoragePath() {
+					if (Directory.Exists(path))
+						Directory.Delete(path, true);
 				}
 		}
 		
 		public static void Init() {
+			StorageUtility.EnsureStoragePath();
+			BundleDatabase.Init();
 		}
 
 		/// <summary>
@@ -143,7 +167,9 @@ namespace ResourcesManager {
 		/// Content.
 		/// </param>
 		public static void Save(string encryptedName, string hash, byte[] content = null) {
-			
+			if (content != null)
+				File.WriteAllBytes(_ZipPath(encryptedName), content);
+			BundleDatabase.SetBundleHash(encryptedName, hash);
 		}
 		
 		/// <summary>
@@ -168,6 +194,7 @@ namespace ResourcesManager {
 		}
 
 		public static void WipeData () {
+			StorageUtility.RemoveStoragePath();
 		}
 		
 		static void _UnzipBundle(string name) {
@@ -175,7 +202,7 @@ namespace ResourcesManager {
 		}
 		
 		static void _RemoveZip(string name){
-			
+			File.Delete(_ZipPath(name));
 		}
 		
 		static void _RemoveBundle(string name){
@@ -196,9 +223,26 @@ namespace ResourcesManager {
 			return Path.Combine(StorageUtility.path, Path.GetFileNameWithoutExtension(name));
 		}
 
+		/// <summary>
+		/// Unpacks the bundles of the monsters' textures that were downloaded: a monster's number
+		/// names its texture, and its bundle is that number's zip.
+		/// </summary>
 		public static void UnzipMonsterTextures(List<int> ids)
 		{
-			
+			foreach (int id in ids)
+				if (File.Exists(_ZipPath(id + ".zip")))
+					_UnzipBundle(id + ".zip");
+		}
+
+		/// <summary>
+		/// The file of that name (any extension) in the unpacked bundles, or null when none holds it.
+		/// </summary>
+		public static string FindFile(string name) {
+			if (!Directory.Exists(StorageUtility.path))
+				return null;
+			foreach (var file in Directory.GetFiles(StorageUtility.path, name + ".*", SearchOption.AllDirectories))
+				return file;
+			return null;
 		}
 
 	}

@@ -24,11 +24,43 @@ namespace ResourcesManager {
 		}
 		
 		// Call this method once at start up
+		// Queues the bundles of the patch list that are not held with the listed hash; the running
+		// instance downloads them every updateInterval seconds.
 		public static void CheckForUpdates() {
+			BundleManager.Init();
+			if (_instance == null) {
+				_instance = new GameObject("DLCManager").AddComponent<DLCManager>();
+				_instance.InvokeRepeating("ProcessDownloadQueue", _instance.updateInterval, _instance.updateInterval);
+			}
+			managedDownloader.HttpDownload(
+				Resources.latest_patch_host_url + Resources.latest_patch + ".json",
+				Application.persistentDataPath + "/" + Resources.latest_patch + ".json",
+				(error, request, text) => {
+					if (error != BundleManager.BundleDownloader.Error.NONE)
+						return;
+					foreach (var it in JSON.Parse<PatchManager.PatchJSON>(text).items) {
+						BundleInfo info = BundleInfoManager.instance.Get(it.name);
+						if (info == null || info.Hash != it.hash)
+							pendingUpdates[it.name] = it.hash;
+					}
+				});
 		}
 		
+		/// <summary>
+		/// Downloads the queued bundles; each one downloaded and checked is unpacked and leaves the
+		/// queue, a failed one stays for the next round.
+		/// </summary>
 		private void ProcessDownloadQueue() {
-			
+			if (isDownloading)
+				return;
+			isDownloading = true;
+			foreach (var kvp in new List<KeyValuePair<string, string>>(pendingUpdates)) {
+				BundleManager.BundleDownloader.DownloadBundle(Resources.latest_patch_host_url + kvp.Key, kvp.Key, kvp.Value, () => {
+					pendingUpdates.Remove(kvp.Key);
+					BundleManager.Preload(kvp.Key);
+				}, (error, request) => Debug.LogWarning("[DLCManager] " + kvp.Key + ": " + error), true);
+			}
+			isDownloading = false;
 		}
 
 		/// <summary>
@@ -36,6 +68,7 @@ namespace ResourcesManager {
 		/// Call function "Standby" to indicate that this is a permanent/hibernate instance.
 		/// </summary>
 		public void Standby() {
+			DontDestroyOnLoad(gameObject);
 		}
 	}
 }

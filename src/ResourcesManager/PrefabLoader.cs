@@ -6,7 +6,7 @@ namespace ResourcesManager
 {
     /// <summary>
     /// Loader of the game's reusable interface and animation templates, named by ID; the template of
-    /// X_Prefab is loaded from Resources "Prefabs/X".
+    /// X_Prefab is loaded from the unpacked bundles' file X, else from Resources "Prefabs/X".
     /// </summary>
     public class PrefabLoader : iMonoBehaviour
     {
@@ -96,7 +96,8 @@ namespace ResourcesManager
         void _CreatePrefab(ID id, Action<GameObject> onLoaded, Action<string> onError)
         {
             string path = "Prefabs/" + id.ToString().Replace("_Prefab", "");
-            GameObject template = UnityEngine.Resources.Load(path) as GameObject;
+            string file = BundleManager.FindFile(id.ToString().Replace("_Prefab", ""));
+            GameObject template = UnityEngine.Resources.Load(file != null ? System.IO.Path.ChangeExtension(file, null) : path) as GameObject;
             if (template == null)
                 onError(path);
             else

@@ -19,10 +19,17 @@ public partial class TextureLoader {
 	}
 
 	/// <summary>
-	/// Unpacks the downloaded textures of the monsters.
+	/// Unpacks the downloaded textures of the monsters and loads each, from the unpacked bundles,
+	/// else from the built-in Resources (named by the monster's number), into lastTexture and the
+	/// cache.
 	/// </summary>
 	private void _PreloadMonsterBike(List<int> monsterIds) {
 		BundleManager.UnzipMonsterTextures(monsterIds);
+		foreach (int id in monsterIds) {
+			lastTexture = UnityEngine.Resources.Load<Texture2D>(BundleManager.FindFile(id.ToString()) ?? id.ToString());
+			if (_cacheSize > 0)
+				_AddToCache(id, lastTexture);
+		}
 	}
 
 	/// <summary>
