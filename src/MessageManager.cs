@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GameJSON;
+using LitJson;
 
 /// <summary>
 /// Holds rolling and emergency broadcast messages, with their update flags and timestamps: the
@@ -114,8 +115,22 @@ public class MessageManager : MonoBehaviour, IManager
         isUpdateRolling = true;
     }
 
+    /// <summary>
+    /// Asks the server for its messages: the rolling ones are set up, and an emergency notice newer
+    /// than the last one raises isUpdateEmergency.
+    /// </summary>
     public void UpdateMessageFromServer()
     {
+        GameServer.Request(Core.Config.API_Base_URL + "/messages", new Dictionary<string, string>(), answer => {
+            JsonData json = JsonMapper.ToObject(answer);
+            if ((int)json["emergencyTimeStamp"] > _emergencyTimeStamp)
+            {
+                emergencyTimeStamp = (int)json["emergencyTimeStamp"];
+                isUpdateEmergency = true;
+            }
+            rollingTimeStamp = (int)json["rollingTimeStamp"];
+            SetUpRollingMessage(JsonMapper.ToObject<List<TimeRangeMessage>>(json["rolling"].ToJson()));
+        });
     }
 
 }

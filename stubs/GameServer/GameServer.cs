@@ -18,7 +18,7 @@ public static class GameServer {
 	}
 
 	/// The one player's state, seeded from the data file shipped with the game (player.json):
-	/// the monster book, the user with cards, items, teams and friends, the inbox and the ranking.
+	/// the monster book, the user with cards, items, teams and friends, the inbox, the ranking and the broadcast messages.
 	static JsonData _state;
 
 	/// The sign-in account (social type and open id) bound to the player by its first login.
@@ -49,6 +49,9 @@ public static class GameServer {
 			case "login":
 				onAnswer(Login(fields));
 				break;
+			case "messages":
+				onAnswer(Messages());
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;
@@ -73,6 +76,15 @@ public static class GameServer {
 		answer["code"] = 0;
 		answer["message"] = "";
 		answer["user"] = UserWithCards(user);
+		return answer.ToJson();
+	}
+
+	/// The broadcast messages: the rolling ones with their time ranges, and the time stamp of the
+	/// latest emergency notice (0: none).
+	static string Messages() {
+		JsonData answer = JsonMapper.ToObject(state["messages"].ToJson());
+		answer["code"] = 0;
+		answer["message"] = "";
 		return answer.ToJson();
 	}
 

@@ -9,15 +9,11 @@ public class MessageTests {
 		Object.Instantiate(Resources.Load<GameObject>("ViewController"));
 	}
 
-	static MessageManager.TimeRangeMessage Message(string text, int endTime) {
-		return new MessageManager.TimeRangeMessage { startTime = 0, endTime = endTime, message = text };
-	}
-
 	[Fact]
-	public void AnnouncementAndMessageChainShowsTheQueuedMessagesOneAtATime() {
+	public void AnnouncementAndMessageChainShowsTheServersMessagesInForceOneAtATime() {
 		NewController();
-		MessageManager.instance.SetUpRollingMessage(new List<MessageManager.TimeRangeMessage> {
-			Message("Maintenance at noon", int.MaxValue), Message("Double drops", int.MaxValue), Message("Old news", 1) });
+		GameServer.Reset();
+		MessageManager.instance.UpdateMessageFromServer();
 		bool done = false;
 		Core.ShowAnnouncemnetAndMessage(() => done = true);
 		Program.Run(1f);
@@ -25,24 +21,27 @@ public class MessageTests {
 		Assert.True(done);
 		Assert.Equal(ViewIndex.PERSONAL_MESSAGE, ViewController.currentView.viewIdentifier);
 		string screen = Program.Screen();
-		Assert.Contains("Maintenance at noon", screen);
-		Assert.DoesNotContain("Double drops", screen);
-		Assert.DoesNotContain("Old news", screen);
+		Assert.Contains("Double gold this week", screen);
+		Assert.DoesNotContain("New floor opens on Friday", screen);
+		Assert.DoesNotContain("Spring festival", screen);
 
 		Program.Execute("tap Left");
-		Assert.Contains("Double drops", Program.Screen());
+		Assert.Contains("New floor opens on Friday", Program.Screen());
 		Program.Execute("tap Left");
-		Assert.DoesNotContain("Double drops", Program.Screen());
+		Assert.DoesNotContain("New floor opens on Friday", Program.Screen());
 	}
 
 	[Fact]
-	public void AnnouncementViewShowsTheEmergencyNoticeOnlyOnce() {
+	public void AnnouncementViewShowsTheServersEmergencyNoticeOnlyOnce() {
 		NewController();
-		MessageManager.instance.isUpdateEmergency = true;
+		GameServer.Reset();
+		GameServer.state["messages"]["emergencyTimeStamp"] = 1700000000;
+		MessageManager.instance.UpdateMessageFromServer();
 		ViewController.SwitchView(ViewIndex.ANNOUNCEMENT_VIEW);
 		Program.Run(0.5f);
 		Assert.Contains("under maintenance", Program.Screen());
 		Program.Execute("tap Left");
+		MessageManager.instance.UpdateMessageFromServer();
 
 		ViewController.SwitchView(ViewIndex.EMPTY_VIEW);
 		Program.Run(0.5f);
