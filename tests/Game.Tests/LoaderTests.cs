@@ -2,32 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
-using System.Security.Cryptography;
+using System.Linq;
 using ResourcesManager;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
 public class LoaderTests {
-	/// A fresh data folder and a served folder holding one zip per bundle (name, file in it), listed
-	/// in the patch list with the zip's MD5, or the given wrong one.
+	/// The patch server serving one zip per bundle (name, the file in it), listed with the zip's
+	/// MD5 or the given wrong one.
 	static void Serve(params (string name, string file, string hash)[] bundles) {
-		string root = Path.Combine(Path.GetTempPath(), "LoaderTests", Guid.NewGuid().ToString("N"));
-		Application.persistentDataPath = Path.Combine(root, "data");
-		PatchServer.folder = Path.Combine(root, "server");
-		Directory.CreateDirectory(PatchServer.folder);
-		Core.Config.Patch_Server_URL = PatchServer.url;
-		var items = new List<string>();
-		foreach (var b in bundles) {
-			string zip = Path.Combine(PatchServer.folder, b.name);
-			using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
-				archive.CreateEntry(b.file);
-			string md5 = Convert.ToHexString(MD5.HashData(File.ReadAllBytes(zip))).ToLowerInvariant();
-			items.Add("{\"name\":\"" + b.name + "\",\"hash\":\"" + (b.hash ?? md5) + "\"}");
-		}
-		File.WriteAllText(Path.Combine(PatchServer.folder, ResourcesManager.Resources.latest_patch + ".json"), "{\"items\":[" + string.Join(",", items) + "]}");
-		PatchManager.ResetEvents();
+		PatchTests.ServeZips(bundles.Select(b => (b.name, b.file, "", b.hash)).ToArray());
 	}
 
 	[Fact]

@@ -18,6 +18,14 @@ public class PatchTests {
 	/// A fresh data folder and a served folder holding the zips (name, content), listed in the
 	/// patch list with the given hashes (null: the zip's own MD5).
 	void Serve(params (string name, string text, string hash)[] bundles) {
+		ServeZips(bundles.Select(b => (b.name, Path.GetFileNameWithoutExtension(b.name) + ".txt", b.text, b.hash)).ToArray());
+		PatchManager.onError += (error, request) => errors.Add(error);
+		PatchManager.onFailed += () => failed = true;
+	}
+
+	/// A fresh data folder and a served folder holding one zip per bundle (name, the file in it and
+	/// its text), listed in the patch list with the given hash (null: the zip's own MD5).
+	internal static void ServeZips(params (string name, string file, string text, string hash)[] bundles) {
 		string root = Path.Combine(Path.GetTempPath(), "PatchTests", Guid.NewGuid().ToString("N"));
 		Application.persistentDataPath = Path.Combine(root, "data");
 		PatchServer.folder = Path.Combine(root, "server");
@@ -27,7 +35,7 @@ public class PatchTests {
 		foreach (var b in bundles) {
 			string zip = Path.Combine(PatchServer.folder, b.name);
 			using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
-			using (var writer = new StreamWriter(archive.CreateEntry(Path.GetFileNameWithoutExtension(b.name) + ".txt").Open()))
+			using (var writer = new StreamWriter(archive.CreateEntry(b.file).Open()))
 				writer.Write(b.text);
 			string md5 = Convert.ToHexString(MD5.HashData(File.ReadAllBytes(zip))).ToLowerInvariant();
 			items.Add("{\"name\":\"" + b.name + "\",\"hash\":\"" + (b.hash ?? md5) + "\"}");
@@ -36,8 +44,6 @@ public class PatchTests {
 			File.WriteAllText(Path.Combine(PatchServer.folder, ResourcesManager.Resources.latest_patch + ".json"), "{\"items\":[" + string.Join(",", items) + "]}");
 
 		PatchManager.ResetEvents();
-		PatchManager.onError += (error, request) => errors.Add(error);
-		PatchManager.onFailed += () => failed = true;
 	}
 
 	void RunUntilFinished() {
