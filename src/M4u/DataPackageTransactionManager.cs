@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace M4u
 {
-	/// Runs the handlers waiting for the end of a type-0 (purchase) transaction.
+	/// Holds the handlers waiting for the end of a type-0 (purchase) transaction.
 	public class DataPackageTransactionManager
 	{
 		public static DataPackageTransactionManager instance = new DataPackageTransactionManager();
@@ -23,11 +23,6 @@ namespace M4u
 					action();
 				};
 			}
-		}
-
-		public void TransactionType0Done()
-		{
-			EventDelegate.Execute(OnTransactionType0Done);
 		}
 	}
 }

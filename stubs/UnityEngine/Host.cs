@@ -9,7 +9,5 @@ namespace UnityEngine
         public static void Reset() => Engine.Reset();
         public static IReadOnlyList<GameObject> Roots =>
             Engine.objects.FindAll(g => !g.destroyed && !g.template && g.transform.parent == null);
-        public static bool QuitRequested => Engine.quitRequested;
-        public static void Broadcast(string message, object arg = null) => Engine.BroadcastAll(message, arg);
     }
 }

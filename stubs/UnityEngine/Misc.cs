@@ -35,14 +35,7 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
-        public static void LoadLevel(string name) => Engine.LoadScene(name);
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
-        public static void Quit()
-        {
-            if (Engine.quitRequested) return;
-            Engine.quitRequested = true;
-            Engine.BroadcastAll("OnApplicationQuit", null);
-        }
     }
 
     public static class Screen

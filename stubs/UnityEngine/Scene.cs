@@ -14,7 +14,6 @@ namespace UnityEngine
         internal static bool inFrame;
         internal static string pendingScene;
         internal static string loadedScene = "";
-        internal static bool quitRequested;
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static float fixedAccum;
 
@@ -415,12 +414,6 @@ namespace UnityEngine
             return r;
         }
 
-        internal static void BroadcastAll(string message, object arg)
-        {
-            foreach (var mb in Behaviours())
-                if (Runnable(mb) && !CallMessage(mb, message, arg, arg == null ? 0 : 1)) CallMessage(mb, message, arg, arg == null ? 1 : 0);
-        }
-
         internal static void Reset()
         {
             foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
@@ -430,7 +423,6 @@ namespace UnityEngine
             invokes.Clear();
             pendingScene = null;
             loadedScene = "";
-            quitRequested = false;
             fixedAccum = 0;
             inFrame = false;
             Time.Reset();
