@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using LitJson;
 
-public static class GameServer {
+public static partial class GameServer {
 	/// The config the server hands to a booting client: where its services are (empty: this
 	/// stand-in, in process; patches: the patch server stand-in) and the lowest client version it serves.
 	public static readonly Dictionary<string, object> config = new Dictionary<string, object> {
