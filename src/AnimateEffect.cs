@@ -6,6 +6,10 @@ using UnityEngine;
 /// </summary>
 public class AnimateEffect : JO {
     public AniEndAction aniEndAction;
+    /// <summary>
+    /// The time the effect has run since it last started; its step adds to it.
+    /// </summary>
+    public float amTime;
     protected VoidDelegateT functionCalledWhenFinish;
     protected static tk2dTextMesh tmpTKText;
 

@@ -3,7 +3,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The battle an enemy takes part in, with the hooks enemy abilities attach to.
+/// The enemies' side of the battle: the enemies of the wave being fought, the damage the team deals
+/// them and the enemies' round, with the hooks enemy abilities and statuses attach to:
+/// - the before-attacked functions run before each hit on an enemy and can stop it;
+/// - modifyAttackValueDelegate changes the damage of each hit after the enemy's defence;
+/// - the can-enemy-attack functions run before an enemy whose cooldown is over attacks, and can
+///   stop the attack or hold the round;
+/// - roundAffectDatas holds the statuses in force: each enemies' round runs their round hooks,
+///   and each round they last takes one of their turns (the last one deactivates them).
 /// </summary>
 public class BattleScene : MonoBehaviour
 {
@@ -14,15 +21,51 @@ public class BattleScene : MonoBehaviour
 	/// </summary>
 	public VoidDelegateRefFloatSS modifyAttackValueDelegate;
 
+	/// <summary>
+	/// The enemies of the wave being fought, in their places.
+	/// </summary>
+	public List<EnemyInstance> enemyInstances = new List<EnemyInstance>();
+
+	public List<Status> roundAffectDatas = new List<Status>();
+
 	List<EnemyInstance> _roundAffectDatas = new List<EnemyInstance>();
 
 	List<VoidDelegateEIBoolRefFloat> _beforeAttackedFunctions = new List<VoidDelegateEIBoolRefFloat>();
 
 	List<VoidDelegateEIBoolRefFloat> _canEnemyAttackFunctions = new List<VoidDelegateEIBoolRefFloat>();
 
+	/// <summary>
+	/// The enemies stand above the board.
+	/// </summary>
+	void Awake()
+	{
+		transform.localPosition = new Vector3(0, 1.5f, 0);
+	}
+
 	public void addRoundAffectData(EnemyInstance enemyInstance)
 	{
 		_roundAffectDatas.Add(enemyInstance);
+	}
+
+	/// <summary>
+	/// A status comes into force: it shows as an object carrying it (StatusMono), on its enemy for
+	/// an enemy's status.
+	/// </summary>
+	public void AddRoundAffectData(Status status)
+	{
+		roundAffectDatas.Add(status);
+		if (status.statusMono != null)
+			return;
+		EnemyStatus enemyStatus = status as EnemyStatus;
+		GameObject go = new GameObject(status.GetType().Name);
+		go.transform.parent = enemyStatus != null && enemyStatus.enemyInstance != null ? enemyStatus.enemyInstance.transform : transform;
+		status.statusMono = go.AddComponent<StatusMono>();
+		status.statusMono.status = status;
+	}
+
+	public void RemoveRoundAffectData(Status status)
+	{
+		roundAffectDatas.Remove(status);
 	}
 
 	public void AddBeforeAttackedFunction(VoidDelegateEIBoolRefFloat function)
@@ -45,8 +88,131 @@ public class BattleScene : MonoBehaviour
 		_canEnemyAttackFunctions.Remove(function);
 	}
 
+	/// <summary>
+	/// The enemies of a wave take their places, in a row, in place of the last wave's.
+	/// </summary>
+	public void ShowWave(Wave wave)
+	{
+		foreach (EnemyInstance enemyInstance in enemyInstances)
+			if (enemyInstance != null)
+				Destroy(enemyInstance.gameObject);
+		enemyInstances.Clear();
+		for (int i = 0; i < wave.enemies.Count; i++)
+		{
+			GameObject go = new GameObject("enemy" + (i + 1));
+			go.transform.parent = transform;
+			go.transform.localPosition = new Vector3((i - (wave.enemies.Count - 1) / 2f) * 1.2f, 0, 0);
+			EnemyInstance enemyInstance = go.AddComponent<EnemyInstance>();
+			enemyInstance.Init(this, wave.enemies[i], i);
+			enemyInstances.Add(enemyInstance);
+		}
+	}
+
+	public EnemyInstance FirstAlive()
+	{
+		foreach (EnemyInstance enemyInstance in enemyInstances)
+			if (enemyInstance.JIsAlive())
+				return enemyInstance;
+		return null;
+	}
+
+	public bool AllDead()
+	{
+		return FirstAlive() == null;
+	}
+
+	/// <summary>
+	/// One hit of the team on an enemy: the before-attacked functions may stop it; the skills change
+	/// the damage (SkillInstance's alterToEnemyDamage events), the enemy's defence takes its part
+	/// (one point at least goes through), the skills and the enemy's hooks change what is left, and
+	/// the enemy loses it.
+	/// </summary>
+	public void DamageEnemy(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
+	{
+		bool performAttack = true;
+		float delayTime = 0;
+		foreach (VoidDelegateEIBoolRefFloat function in _beforeAttackedFunctions.ToArray())
+			function(enemyInstance, ref performAttack, ref delayTime);
+		if (!performAttack)
+			return;
+
+		bool ignoreElement = false;
+		SkillInstance.AlterToEnemyDamageEvent(attacker, ref damage, element, enemyInstance, ref ignoreElement, false, attackType);
+		float oldDamage = damage;
+		damage = Mathf.Max(1, damage - enemyInstance.enemyData.defense);
+		SkillInstance.AlterToEnemyDamageAfterDefenceEvent(attacker, ref damage, ref oldDamage, element, enemyInstance, false, attackType);
+		if (modifyAttackValueDelegate != null)
+			modifyAttackValueDelegate(attacker, ref damage, ref oldDamage, element, enemyInstance, false, attackType);
+
+		enemyInstance.GetHurt((int)damage);
+		SkillInstance.GetHurtDamageEvent(attacker, enemyInstance, damage, element, attackType);
+	}
+
 	public void MakePlayerGetHurt(int damage, int element, bool directAttack, bool isTesting)
 	{
+		MakePlayerGetHurt(null, damage, element, directAttack, isTesting);
+	}
+
+	/// <summary>
+	/// An attack on the team (enemyInstance: its attacker, if any): the skills change its damage,
+	/// and the team's hp loses it. A test (isTesting) changes nothing.
+	/// </summary>
+	public void MakePlayerGetHurt(EnemyInstance enemyInstance, float damage, int element, bool directAttack, bool isTesting)
+	{
+		SkillInstance.AlterToPlayerDamageEvent(ref damage, enemyInstance, element, directAttack, isTesting);
+		if (isTesting)
+			return;
+		SkillInstance.GetHurtDamage2Event(enemyInstance, damage, element);
+		SkillInstance.lab.ChangeHP(-(int)damage);
+	}
+
+	/// <summary>
+	/// The enemies' round: the statuses' round hooks run, then each enemy's cooldown counts down and
+	/// an enemy at zero attacks the team (unless a hook stops it) and starts its cooldown again.
+	/// </summary>
+	public IEnumerator EnemyRound()
+	{
+		SkillInstance.PerformEnemyAttackEvent();
+		float delayTime = 0;
+		foreach (Status status in roundAffectDatas.ToArray())
+			status.EnemyRound(ref delayTime);
+		yield return new WaitForSeconds(TimeConfig.WAIT_STARTENEMYATTACK + delayTime);
+
+		foreach (EnemyInstance enemyInstance in enemyInstances)
+		{
+			if (!enemyInstance.JIsAlive() || --enemyInstance.enemyData.cd > 0)
+				continue;
+			bool performAttack = true;
+			float additionalSeparateTime = 0;
+			foreach (VoidDelegateEIBoolRefFloat function in _canEnemyAttackFunctions.ToArray())
+				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
+			SkillInstance.SeparateEnemyAttackEvent(enemyInstance, ref performAttack, ref additionalSeparateTime);
+			if (performAttack)
+			{
+				MakePlayerGetHurt(enemyInstance, enemyInstance.enemyData.enemyAttack, enemyInstance.enemyData.element, true, false);
+				enemyInstance.enemyData.cd = enemyInstance.enemyData.attackDuration;
+			}
+			yield return new WaitForSeconds(TimeConfig.SPERATE_ENEMYATTACK + additionalSeparateTime);
+			if (SkillInstance.lab.hp <= 0)
+				yield break;
+		}
+		yield return new WaitForSeconds(TimeConfig.WAIT_ENDENEMYATTACK);
+	}
+
+	/// <summary>
+	/// A round is over: each status in force takes one of its turns, and one with none left is
+	/// deactivated.
+	/// </summary>
+	public void CountStatusTurns()
+	{
+		foreach (Status status in roundAffectDatas.ToArray())
+		{
+			if (--status.numOfTurn > 0)
+				continue;
+			status.DeActivate();
+			RemoveRoundAffectData(status);
+			status.thisStatusIsRemovedFunc();
+		}
 	}
 
 	/// <summary>

@@ -35,6 +35,9 @@ public partial class Card
         created = json.created;
         expireTimeStampInSec = json.expireTimeStampInSec;
         monsterMaster = MonsterMaster.GetMaster(monsterId);
+        // Its monster's attribute as the board counts elements (from 0), and its race.
+        element = attribute - 1;
+        race = (int)type;
     }
 
     /// <summary>

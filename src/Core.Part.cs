@@ -34,6 +34,13 @@ public partial class Core {
 		return Mathf.Max(0, Mathf.Min((int)(-spanToTime / costMolecule), limit));
 	}
 
+	/// Leaves the play scene for the world map.
+	void _GamePlayExit() {
+		Destroy(GameObject.Find(Config.SceneName.GAMEPLAY_SCENE));
+		HighHudDataRefresher.SetActive(true);
+		ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
+	}
+
 	public static void ShowMessageFromStory(System.Action onComplete) {
 		ViewController.SwitchView(ViewIndex.MESSAGE_VIEW, onComplete);
 	}

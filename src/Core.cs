@@ -341,11 +341,14 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		
+		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, user => instance._GamePlayExit(), error => {
+			Debug.LogError(error);
+			instance._GamePlayExit();
+		});
 	}
 	
 	public static void GamePlayDefeat() {
-		
+		instance._GamePlayExit();
 	}
 	#endregion
 	

@@ -1,5 +1,7 @@
 /// <summary>
-/// An enemy's figures in battle; oldhp is its hp before the current attack.
+/// An enemy's figures in battle, from its monster at its level: hp (oldhp is its hp before the
+/// current attack), attack, defence, element (as the board counts them) and the cooldown of its
+/// attack (cd counts down each enemies' round; at zero it attacks and starts attackDuration again).
 /// </summary>
 public class EnemyData
 {
@@ -7,5 +9,24 @@ public class EnemyData
 
 	public int oldhp;
 
+	public int maxHp;
+
 	public int enemyAttack;
+
+	public int defense;
+
+	public int element;
+
+	public int attackDuration;
+
+	public int cd;
+
+	public EnemyData(Enemy enemy)
+	{
+		maxHp = hp = oldhp = enemy.minEnemyHP + enemy.incEnemyHP * (enemy.level - 1);
+		enemyAttack = enemy.minEnemyAttack + enemy.incEnemyAttack * (enemy.level - 1);
+		defense = enemy.minEnemyDefense + enemy.incEnemyDefense * (enemy.level - 1);
+		element = enemy.attribute - 1;
+		cd = attackDuration = enemy.attackDuration;
+	}
 }

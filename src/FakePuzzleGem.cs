@@ -10,8 +10,17 @@ public class FakePuzzleGem : JO
 	float xDifference;
 	float yDifference;
 	
+	/// <summary>
+	/// Takes its own transform, renderer and mesh, and its rotation, still until a move.
+	/// </summary>
 	public void init()
 	{
+		myT = transform;
+		myR = GetComponent<Renderer>();
+		mesh = GetComponent<MeshFilter>().mesh;
+		rotateAround = GetComponent<RotateAround>();
+		rotateAround.myT = myT;
+		rotateAround.enabled = false;
 	}
 	
 	public void moveToPos(int oriPos, int targetPos, bool isClockwise, PuzzleGem nextGem = null)

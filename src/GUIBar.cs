@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GUIBar : AnimateEffect
+public partial class GUIBar : AnimateEffect
 {
 	public Transform myT;
 	public Transform myT2;

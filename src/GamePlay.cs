@@ -1,3 +1,7 @@
-public class GamePlay
+/// <summary>
+/// The play scene's behaviour: the scene named GamePlay (Core.Config.SceneName.GAMEPLAY_SCENE)
+/// carries it, and it is the battle (Labyrinth) that the scene plays.
+/// </summary>
+public class GamePlay : Labyrinth
 {
 }

@@ -1,13 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The board grid: the local position of the top-left cell and the spacing between cells.
+/// The board grid: the local position of the top-left cell and the spacing between cells (the
+/// board's six columns centred on its middle).
 /// </summary>
 public class JUGridArray
 {
-	public static Vector3 oriPos;
-	public static float xDifferenceBetweenElement;
-	public static float yDifferenceBetweenElement;
+	public static Vector3 oriPos = new Vector3(-1.5f, 0, 0);
+	public static float xDifferenceBetweenElement = 0.6f;
+	public static float yDifferenceBetweenElement = 0.6f;
 
 	/// <summary>
 	/// Rows grow downward, so y is negated.

@@ -1,3 +1,241 @@
-public class Labyrinth
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The battle of a floor: the team (playerMonsterInstArray, its hp shared in hp/maxHp), the floor's
+/// waves of enemies (battleScene), the board of gems (puzzleManager) and the HUD (hpBar, timeBar).
+/// It runs the rounds: the player's round (a move on the board, the combos eaten, the team's attack
+/// and heal), then the enemies' round (cooldowns and attacks, the statuses' round hooks); a wave
+/// cleared brings the next, the last one cleared wins, the team's hp at zero loses.
+/// SkillInstance.lab, JO.gamePlay, Conquest.gameS and GameController.instance all point at it.
+/// </summary>
+public class Labyrinth : JO
 {
+	public PuzzleManager puzzleManager;
+	public BattleScene battleScene;
+	public GamePlayBar hpBar;
+	public TimeBar timeBar;
+	public LegacyTween legacyTween;
+
+	/// <summary>
+	/// The team in battle: the current team's cards in their order, then the helper.
+	/// </summary>
+	public PlayerMonsterInstance[] playerMonsterInstArray;
+
+	/// <summary>
+	/// The enemy the team attacks: the first one of the wave still alive.
+	/// </summary>
+	[System.NonSerialized]
+	public EnemyInstance enemyInstance;
+
+	public PlayerDamageManager playerDamageManager = new PlayerDamageManager();
+
+	/// <summary>
+	/// The team's hp, the sum of its monsters' hp, and what is left of it.
+	/// </summary>
+	public int hp;
+	public int maxHp;
+
+	/// <summary>
+	/// The combos of the player's round so far.
+	/// </summary>
+	public int combo;
+
+	/// <summary>
+	/// Rounds played on this floor; a round is the player's move and the enemies' answer.
+	/// </summary>
+	public int round;
+
+	public bool isPlaying;
+
+	/// <summary>
+	/// The floor's waves, and the one being fought (from 0).
+	/// </summary>
+	public List<Wave> waves;
+	public int waveIndex;
+
+	protected virtual void Awake()
+	{
+		SkillInstance.lab = this;
+		gamePlay = this as GamePlay;
+		// The play scene stands before the camera, at the enemies' distance from it.
+		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
+	}
+
+	IEnumerator Start()
+	{
+		SetTeam();
+		bool ready = false;
+		ServerCom.Battle(GameDynamicData.data.userInfo.currDungeon, w => { waves = w; ready = true; }, error => { Debug.LogError(error); ready = true; });
+		while (!ready)
+			yield return null;
+		if (waves == null || waves.Count == 0)
+			yield break;
+
+		SkillInstance.ReInitEvent();
+		isPlaying = true;
+		for (waveIndex = 0; waveIndex < waves.Count; waveIndex++)
+		{
+			yield return StartCoroutine(FightWave());
+			if (hp <= 0)
+			{
+				End();
+				Core.GamePlayDefeat();
+				yield break;
+			}
+			bool skipEndBattleZone = false;
+			SkillInstance.EndBattleZoneEvent(ref skipEndBattleZone);
+		}
+		End();
+		Core.GamePlayVictory();
+	}
+
+	/// <summary>
+	/// The team from the player's current team and the helper picked for the floor: each card's
+	/// monster with its hp, attack and recovery; the team's hp is their sum. The skills' multipliers
+	/// act on the team's own cards (ReInitHelper), each from the attack it starts the battle with.
+	/// </summary>
+	void SetTeam()
+	{
+		List<PlayerMonsterInstance> team = new List<PlayerMonsterInstance>();
+		List<Card> cards = new List<Card>();
+		Team current = ServerCom.user.teams[GameDynamicData.data.userInfo.currTeam];
+		foreach (KeyValuePair<int, Card> card in new SortedDictionary<int, Card>(current.cards))
+		{
+			team.Add(new PlayerMonsterInstance(card.Value));
+			cards.Add(card.Value);
+		}
+		if (GameDynamicData.data.userInfo.helperCard != null)
+			team.Add(new PlayerMonsterInstance(GameDynamicData.data.userInfo.helperCard));
+		playerMonsterInstArray = team.ToArray();
+
+		SkillInstance.ReInitSkills(cards.ToArray(), new int[cards.Count], new int[cards.Count]);
+		ReInitHelper.instance.p_inits = new PlayerMonsterStats[cards.Count];
+		for (int i = 0; i < cards.Count; i++)
+			ReInitHelper.instance.p_inits[i] = cards[i].instance.foolInstance;
+
+		maxHp = 0;
+		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
+			maxHp += playerMonster.hp;
+		hp = maxHp;
+		hpBar.Setup(new Rect(0, 0, maxHp, 1), new Vector2(maxHp, 1));
+		hpBar.ChangeTo(hp, 0);
+	}
+
+	/// <summary>
+	/// One wave: its enemies appear, then rounds are played until they are all beaten or the team
+	/// falls.
+	/// </summary>
+	IEnumerator FightWave()
+	{
+		battleScene.ShowWave(waves[waveIndex]);
+		SkillInstance.EnemyAppearedEvent(TimeConfig.LONG_ENEMYAPPEAR);
+		yield return new WaitForSeconds(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.ActivateSkillAfterEnemyAppearEvent();
+
+		while (true)
+		{
+			round++;
+			yield return StartCoroutine(PlayerRound());
+			if (battleScene.AllDead())
+				yield break;
+
+			InactivatePuzzle.StartDarken();
+			yield return StartCoroutine(battleScene.EnemyRound());
+			SkillInstance.EndWholeRoundEvent();
+			InactivatePuzzle.StartLighten();
+			if (hp <= 0)
+				yield break;
+		}
+	}
+
+	/// <summary>
+	/// The player's round: a move on the board and its combos, then the team's attack and heal.
+	/// </summary>
+	IEnumerator PlayerRound()
+	{
+		combo = 0;
+		playerDamageManager.Clear();
+		SkillInstance.StartProcessPlayerRoundEvent();
+		yield return StartCoroutine(puzzleManager.PlayRound());
+
+		if (combo > 0)
+		{
+			yield return StartCoroutine(PlayerAttack());
+			Heal();
+		}
+	}
+
+	/// <summary>
+	/// What the combos add to each eaten element's magnitude: the first combo counts once, each
+	/// further one adds GemAI.EFFECT_COMBO_AMOUNT, up to GemAI.COMBO_EFFECT_LIMIT of them.
+	/// </summary>
+	public float ComboMultiplier()
+	{
+		return 1f + Mathf.Min(combo - 1, GemAI.COMBO_EFFECT_LIMIT) * GemAI.EFFECT_COMBO_AMOUNT;
+	}
+
+	/// <summary>
+	/// Each team monster whose element was eaten hits the first enemy alive with its attack times
+	/// the element's magnitude and the combos; the skills change the attack before it starts, and
+	/// the damage on its way (SkillInstance's damage events and the enemy's own hooks).
+	/// </summary>
+	IEnumerator PlayerAttack()
+	{
+		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
+			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
+		SkillInstance.PerformPlayerAttackEvent();
+
+		float comboMultiplier = ComboMultiplier();
+		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
+		{
+			float magnitude = playerDamageManager.attackType[playerMonster.element];
+			if (magnitude <= 0)
+				continue;
+			enemyInstance = battleScene.FirstAlive();
+			if (enemyInstance == null)
+				break;
+			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * playerMonster.damageMultipier;
+			battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
+			yield return new WaitForSeconds(TimeConfig.SPERATE_PLAYERATTACK);
+		}
+
+		float delayTime = 0;
+		SkillInstance.FinishDamageEnemyEvent(ref delayTime);
+		yield return new WaitForSeconds(TimeConfig.WAIT_ENDPLAYERATTACK + delayTime);
+	}
+
+	/// <summary>
+	/// The hearts eaten heal the team: its monsters' recovery times the hearts' magnitude and the
+	/// combos, up to the team's full hp.
+	/// </summary>
+	void Heal()
+	{
+		float magnitude = playerDamageManager.attackType[ConfigPuzzle.HEART];
+		if (magnitude <= 0)
+			return;
+		float heal = 0;
+		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
+			heal += playerMonster.recover;
+		heal *= magnitude * ComboMultiplier();
+		SkillInstance.AlterPlayerHPEvent(ref heal, false);
+		ChangeHP((int)heal);
+	}
+
+	/// <summary>
+	/// Changes the team's hp by amount (less than 0: damage), within 0 and the full hp, and shows it
+	/// on the hp bar.
+	/// </summary>
+	public void ChangeHP(int amount)
+	{
+		hp = Mathf.Clamp(hp + amount, 0, maxHp);
+		hpBar.ChangeTo(hp);
+	}
+
+	void End()
+	{
+		isPlaying = false;
+		SkillInstance.ExitGameplayEvent();
+	}
 }

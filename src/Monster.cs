@@ -117,6 +117,12 @@ public class Monster
         maxCardAttack = monsterData.maxCardAttack;
         minCardRecover = monsterData.minCardRecover;
         maxCardRecover = monsterData.maxCardRecover;
+        minEnemyHP = monsterData.minEnemyHP;
+        incEnemyHP = monsterData.incEnemyHP;
+        minEnemyAttack = monsterData.minEnemyAttack;
+        incEnemyAttack = monsterData.incEnemyAttack;
+        minEnemyDefense = monsterData.minEnemyDefense;
+        incEnemyDefense = monsterData.incEnemyDefense;
         evolveMonsterId = monsterData.evolveMonsterId;
         evolutionRule = new List<int>(monsterData.evolutionRule ?? new int[0]);
         shadowOffsetX = monsterData.shadowOffsetX;

@@ -1,14 +1,37 @@
 /// <summary>
-/// A team card's monster during a battle.
+/// A team card's monster during a battle: its hp (its share of the team's hp), its attack (in
+/// foolInstance: the stored copy and the value in use), recovery, element and race, from the card
+/// and its monster.
 /// </summary>
 public class PlayerMonsterInstance
 {
     public int hp;
 
+    public int recover;
+
+    public int element;
+
+    public int race;
+
+    /// <summary>
+    /// What the skills multiply its damage by.
+    /// </summary>
+    public float damageMultipier = 1;
+
     /// <summary>
     /// The stats the skill multipliers write the boosted attack into.
     /// </summary>
     public PlayerMonsterStats foolInstance = new PlayerMonsterStats();
+
+    public PlayerMonsterInstance(Card card)
+    {
+        card.instance = this;
+        hp = card.totalHp;
+        recover = card.totalRcv;
+        element = card.element;
+        race = card.race;
+        foolInstance._TEMP_PHYS_ATK = foolInstance.BASE_PHYS_ATK = card.totalAtk;
+    }
 
     public bool IS_DEAD()
     {

@@ -146,8 +146,15 @@ public abstract class SkillInstance
         playerFaceHint.Clear();
     }
     #region constructor
+    /// <summary>
+    /// Puts the skills' shared state back for a new battle (reInitEvent): the base's is the save
+    /// counter and the saved passive flags; a skill with static state clears its own too.
+    /// </summary>
     public virtual void ReInit()
     {
+        saveArrayCounter = 0;
+        savedLeaderPassiveSkill = false;
+        savedHelperPassiveSkill = false;
     }
     #endregion
 
@@ -195,9 +202,24 @@ public abstract class SkillInstance
     }
     public static void ActivateSkillAfterEnemyAppearEvent()
     {
+        if (activateSkillAfterEnemyAppearEvent != null)
+        {
+            activateSkillAfterEnemyAppearEvent();
+        }
     }
     public static void SkillChangeElementEvent(EnemyInstance enemyInstance, int element)
     {
+        if (skillChangeElementEvent != null)
+        {
+            skillChangeElementEvent(enemyInstance, element);
+        }
+    }
+    public static void ReInitEvent()
+    {
+        if (reInitEvent != null)
+        {
+            reInitEvent();
+        }
     }
     //chi quy dinh nhu sau ai can dang ki ref la them tu luc khac minh phai xu li
     //me cai chi tiet ok
@@ -228,6 +250,16 @@ public abstract class SkillInstance
 	///</summary>
 	public static void AlterToEnemyDamageEvent(PlayerMonsterInstance attacker,ref float damage,int element, EnemyInstance enemyInstance, ref bool ignoreElement, bool isTesting, int attackType)
     {
+        // The earlier stages first: 00 on the damage, 0 with the damage as it came in.
+        float oriDamage = damage;
+        if (alterToEnemyDamage00Event != null)
+        {
+            alterToEnemyDamage00Event(attacker, ref damage, element, enemyInstance, ref ignoreElement, isTesting, attackType);
+        }
+        if (alterToEnemyDamage0Event != null)
+        {
+            alterToEnemyDamage0Event(attacker, oriDamage, ref damage, element, enemyInstance, ref ignoreElement, isTesting, attackType);
+        }
         if (alterToEnemyDamageEvent != null)
         {
             alterToEnemyDamageEvent(attacker,ref damage, element, enemyInstance, ref ignoreElement, isTesting, attackType);
@@ -248,9 +280,26 @@ public abstract class SkillInstance
 	///</summary>
     public static void AlterToPlayerDamageEvent(ref float damage,EnemyInstance enemyInstance,int element, bool directAttack, bool isTesting = false)
     {
+        // The first stage decides what the later ones leave out: damage reductions, increases and
+        // side effects.
+        int ignoreReduceDamage = 0;
+        bool ignoreIncreaseDamage = false;
+        bool ignoreSideEffect = false;
+        if (alterToPlayerDamage0Event != null)
+        {
+            alterToPlayerDamage0Event(ref damage, enemyInstance, element, directAttack, ref ignoreReduceDamage, ref ignoreIncreaseDamage, ref ignoreSideEffect, isTesting);
+        }
         if (alterToPlayerDamageEvent != null)
         {
-            alterToPlayerDamageEvent(ref damage, enemyInstance, element, directAttack, 0, false, false, isTesting);
+            alterToPlayerDamageEvent(ref damage, enemyInstance, element, directAttack, ignoreReduceDamage, ignoreIncreaseDamage, ignoreSideEffect, isTesting);
+        }
+        if (alterToPlayerDamage2Event != null)
+        {
+            alterToPlayerDamage2Event(ref damage, enemyInstance, element, directAttack, ignoreReduceDamage, ignoreIncreaseDamage, ignoreSideEffect, isTesting);
+        }
+        if (alterToPlayerDamage3Event != null)
+        {
+            alterToPlayerDamage3Event(ref damage, enemyInstance, element, directAttack, ignoreReduceDamage, ignoreIncreaseDamage, ignoreSideEffect, isTesting);
         }
     }
 
@@ -295,11 +344,26 @@ public abstract class SkillInstance
 		}
     }
 
+    /// <summary>
+    /// Before the team attacks, in stages: the attack multipliers first, then stages 1, 2 and 3.
+    /// </summary>
     public static void PerformPlayerAttackEvent()
     {
         if (performPlayerAttackEvent != null)
         {
             performPlayerAttackEvent();
+        }
+        if (performPlayerAttack1Event != null)
+        {
+            performPlayerAttack1Event();
+        }
+        if (performPlayerAttack2Event != null)
+        {
+            performPlayerAttack2Event();
+        }
+        if (performPlayerAttack3Event != null)
+        {
+            performPlayerAttack3Event();
         }
     }
 

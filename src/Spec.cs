@@ -118,6 +118,13 @@ public class Enemy : Monster
 
     private int _overrideAttackDuration;
 
+    /// <summary>
+    /// An enemy of a wave: its monster's data as the server sends it.
+    /// </summary>
+    public Enemy(GameJSON.Monster monsterData) : base(monsterData)
+    {
+    }
+
     public enum Characteristic
     {
         /// <summary>

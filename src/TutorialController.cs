@@ -118,6 +118,12 @@ public class TutorialController
 	/// </summary>
 	public static bool isShownAnnouncement = false;
 
+	/// <summary>
+	/// Set while a tutorial step holds the battle paused: lightening the board then leaves it
+	/// paused.
+	/// </summary>
+	public static bool PauseEnabled;
+
 	private static bool _tutorialMode;
 	private static int _currentStepIndex;
 	public static List<Step> steps;

@@ -16,8 +16,7 @@ public class Wave
         enemies = new List<Enemy>();
         foreach (GameJSON.Wave.Enemy enemyData in data.enemies ?? new GameJSON.Wave.Enemy[0])
         {
-            Enemy enemy = new Enemy();
-            enemy.monsterId = enemyData.monsterId;
+            Enemy enemy = new Enemy(enemyData);
             enemy.level = enemyData.level;
             if (enemyData.loot != null)
                 enemy.lootItem = new Loot(enemyData.loot);

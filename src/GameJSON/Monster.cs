@@ -31,6 +31,12 @@ namespace GameJSON
         public int maxCardAttack;
         public int minCardRecover;
         public int maxCardRecover;
+        public int minEnemyHP;
+        public int incEnemyHP;
+        public int minEnemyAttack;
+        public int incEnemyAttack;
+        public int minEnemyDefense;
+        public int incEnemyDefense;
         public int evolveMonsterId;
         public int[] evolutionRule;
         public int shadowOffsetX;

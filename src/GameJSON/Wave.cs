@@ -1,14 +1,14 @@
 namespace GameJSON
 {
-    /// One wave of a stage: its enemies, each a monster of the book at a level with its loot.
+    /// One wave of a stage: its enemies, each a monster of the book (its data, as the battle gets
+    /// it) at a level with its loot.
     public class Wave
     {
         public bool alert;
         public Enemy[] enemies;
 
-        public class Enemy
+        public class Enemy : Monster
         {
-            public int monsterId;
             public int level;
             public LootItem loot;
         }

@@ -52,6 +52,12 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "battle":
+				onAnswer(Battle(fields));
+				break;
+			case "battleWin":
+				onAnswer(BattleWin(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

@@ -67,6 +67,10 @@ public static class Program {
 				target.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				target.SendMessage("OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver);
 				break;
+			case "drag":
+				if (!Drag(arg.Split(' ')))
+					return true;
+				break;
 			case "back":
 				var listener = UnityEngine.Object.FindObjectOfType<InputListener>();
 				if (listener != null)
@@ -81,12 +85,38 @@ public static class Program {
 				TouchScreenKeyboard.current.active = false;
 				break;
 			default:
-				Console.WriteLine("commands: tap NAME, back, type TEXT, wait SECONDS, screen, quit");
+				Console.WriteLine("commands: tap NAME, drag NAME NAME..., back, type TEXT, wait SECONDS, screen, quit");
 				return true;
 		}
 		Run(SettleSeconds);
 		return true;
 	}
+
+	/// A finger pressed on the first object, moved over the others in turn (a few frames from each
+	/// to the next) and lifted on the last: the mouse of the engine's Input, at the objects' places
+	/// on the screen.
+	static bool Drag(string[] names) {
+		var points = new Vector3[names.Length];
+		for (int i = 0; i < names.Length; i++) {
+			GameObject target = FindActive(names[i]);
+			if (target == null) {
+				Console.WriteLine("nothing named " + names[i] + " on the screen");
+				return false;
+			}
+			points[i] = Camera.main.WorldToScreenPoint(target.transform.position);
+		}
+		EngineHost.SetMouse(points[0], true);
+		EngineHost.Frame(Step);
+		for (int i = 1; i < points.Length; i++)
+			for (int s = 1; s <= DragSteps; s++) {
+				EngineHost.SetMouse(Vector3.Lerp(points[i - 1], points[i], (float)s / DragSteps), true);
+				EngineHost.Frame(Step);
+			}
+		EngineHost.SetMouse(points[points.Length - 1], false);
+		return true;
+	}
+
+	const int DragSteps = 6;
 
 	public static GameObject FindActive(string name) {
 		foreach (var root in EngineHost.Roots) {
@@ -126,10 +156,25 @@ public static class Program {
 			string text = TextOf(c);
 			if (!string.IsNullOrEmpty(text))
 				sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+			string figures = FiguresOf(c);
+			if (figures != null)
+				sb.Append(" [").Append(figures).Append(']');
 		}
 		sb.Append('\n');
 		for (int i = 0; i < t.childCount; i++)
 			List(t.GetChild(i), depth + 1, sb);
+	}
+
+	/// The battle's figures that its pictures show: a gem's element (0 water, 1 fire, 2 earth,
+	/// 3 light, 4 dark, 5 heart) and level, an enemy's hp and the rounds to its attack, the team's hp.
+	static string FiguresOf(Component c) {
+		if (c is PuzzleGem gem)
+			return "element " + gem.element + " lv " + gem.lv;
+		if (c is EnemyInstance enemy && enemy.enemyData != null)
+			return "hp " + enemy.enemyData.hp + "/" + enemy.enemyData.maxHp + " cd " + enemy.enemyData.cd;
+		if (c is Labyrinth battle)
+			return "hp " + battle.hp + "/" + battle.maxHp;
+		return null;
 	}
 
 	/// The text a text mesh (the engine's or the 2D Toolkit's) shows.

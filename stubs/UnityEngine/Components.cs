@@ -71,6 +71,13 @@ namespace UnityEngine
             float hh = HalfHeight(p.z), nx = (p.x / Screen.width) * 2f - 1f, ny = (p.y / Screen.height) * 2f - 1f;
             return transform.TransformPoint(new Vector3(nx * hh * aspect, ny * hh, p.z));
         }
+
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 l = transform.InverseTransformPoint(p);
+            float hh = HalfHeight(l.z);
+            return new Vector3((l.x / (hh * aspect) + 1f) / 2f * Screen.width, (l.y / hh + 1f) / 2f * Screen.height, l.z);
+        }
     }
 
     public sealed class ParticleSystem : Component

@@ -57,10 +57,13 @@ namespace UnityEngine
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => default(Touch);
         public static bool multiTouchEnabled { get; set; } = true;
-        public static Vector3 mousePosition => Vector3.zero;
-        public static bool GetMouseButton(int button) => false;
-        public static bool GetMouseButtonDown(int button) => false;
-        public static bool GetMouseButtonUp(int button) => false;
+        // The mouse (the first finger): its screen position and its button, now and in the last frame.
+        internal static Vector3 _mouse;
+        internal static bool _button, _buttonBefore;
+        public static Vector3 mousePosition => _mouse;
+        public static bool GetMouseButton(int button) => button == 0 && _button;
+        public static bool GetMouseButtonDown(int button) => button == 0 && _button && !_buttonBefore;
+        public static bool GetMouseButtonUp(int button) => button == 0 && !_button && _buttonBefore;
         public static bool GetKeyDown(string name) => false;
     }
 

@@ -398,6 +398,7 @@ namespace UnityEngine
                 foreach (var mb in snap) if (mb.started && Runnable(mb)) CallMessage(mb, "LateUpdate");
                 RunCoroutines(true);
                 ProcessDestroyQueue();
+                Input._buttonBefore = Input._button;
             }
             finally { inFrame = false; }
             if (pendingScene != null) DoLoadScene(pendingScene);
@@ -429,6 +430,8 @@ namespace UnityEngine
             Assets.Reset();
             PlayerPrefs.Reset();
             TouchScreenKeyboard.current = null;
+            Input._mouse = Vector3.zero;
+            Input._button = Input._buttonBefore = false;
         }
     }
 

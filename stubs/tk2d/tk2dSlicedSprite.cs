@@ -10,4 +10,8 @@ public class tk2dSlicedSprite : tk2dBaseSprite
 
     /// <summary>The sprite's size in local units: its dimensions times its scale.</summary>
     public Vector3 localSize { get { return new Vector3(dimensions.x * scale.x, dimensions.y * scale.y, 0); } }
+
+    public void SetSprite(string spriteName) { this.spriteName = spriteName; }
+
+    public void SetColor(Color color) { this.color = color; }
 }
