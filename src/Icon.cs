@@ -10,6 +10,21 @@ public class Icon : iMonoBehaviour
     IconIndex _iconIndex;
     static int createCount = 0;
 
+    /// <summary>
+    /// The ranking score the icon stands for.
+    /// </summary>
+    public int score;
+
+    /// <summary>
+    /// Shows the icon on parent.
+    /// </summary>
+    public void Display(GameObject parent)
+    {
+        transform.parent = parent.transform;
+        transform.localPosition = Vector3.zero;
+        gameObject.SetActive(true);
+    }
+
     public void FadeIn(float time, System.Action onComplete = null)
     {
         _Animation(

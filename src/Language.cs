@@ -4,7 +4,29 @@ using System.Collections.Generic;
 /// Localized texts by key.
 /// </summary>
 public static class Language {
-	static Dictionary<string, string> _texts = new Dictionary<string, string>();
+	/// <summary>
+	/// The game's own texts, read while no locale is loaded.
+	/// </summary>
+	static Dictionary<string, string> _texts = new Dictionary<string, string> {
+		{ "BONUS_WAVES", "Bonus waves +$1" },
+		{ "STAMINA2_SHORT", "Half stamina" },
+		{ "BONUS_ITEM_TYPE", "$1 item bonus" },
+		{ "E", "EXP" },
+		{ "H", "HP" },
+		{ "A", "ATK" },
+		{ "D", "REC" },
+		{ "GIVE_ITEMS", "Items x$1" },
+		{ "TIME_LIMIT", "Ends in $1" },
+		{ "LEVEL_$1", "Level $1" },
+		{ "FLOOR_REMAIN_COUNT", "Entries left: $1" },
+		{ "LIMIT_DEFAULT", "$1 today" },
+		{ "NEED_MONEY", "Stamina $1" },
+		{ "WAVES_PROGRESS", "Challenges $1/$2" },
+		{ "VICTORY", "Victory" },
+		{ "HYPHEN", " - " },
+		{ "SUGGEST_STAR", "Suggested $1 stars" },
+		{ "ZONE_LOCKED", "$1 opens once the stage before it is cleared." },
+	};
 
 	/// <summary>
 	/// The text of the key, or the key itself when it has no text, with $1, $2 ... replaced by

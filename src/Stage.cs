@@ -14,7 +14,7 @@ public class Stage
 
     public enum BonusType
     {
-        NONE, STAMINA, LOOT, EXP, RARE_APPEAR, FRAGMENT, REWARD, ALERT
+        NONE, STAMINA, LOOT, EXP, RARE_APPEAR, FRAGMENT, REWARD, ALERT, ITEM
     };
 
     public enum Scene
@@ -66,8 +66,59 @@ public class Stage
         set { _isChallengeFloorAppeared = value; }
     }
 
+    public BonusType bonusType;
+    public TimeSpan timeLimitHour;
+
+    /// The player's challenges on the stage: those left and the most.
+    public int restChallengeNum;
+    public int maxChallengeNum;
+
+    /// The player's ranking icon on the stage, and whether the stage brings a stone the player has
+    /// not seen; this build's data has neither.
+    public Icon myRank;
+    public bool isNewStone;
+
+    /// Cleared once each of its floors is.
+    public bool isCleared
+    {
+        get
+        {
+            foreach (Floor floor in floors.Values)
+                if (!floor.isCleared)
+                    return false;
+            return true;
+        }
+    }
+
+    /// A stage stays locked until the stage before it is cleared.
+    public bool isLocked
+    {
+        get
+        {
+            Stage previousStage = Singleton.dataStore.m_data.GetStage(previousStageId);
+            return previousStage != null && !previousStage.isCleared;
+        }
+    }
+
+    public bool canAccess
+    {
+        get { return !isLocked; }
+    }
+
+    /// Cleared, else new; a stage of the special zone is an extra one.
+    public ScrollMenuOptionStage.Status status
+    {
+        get
+        {
+            if (isCleared)
+                return ScrollMenuOptionStage.Status.CLEAR;
+            return zoneId == (int)Zone.Type.SPECIAL ? ScrollMenuOptionStage.Status.EXTRA : ScrollMenuOptionStage.Status.NEW;
+        }
+    }
+
     /// A row: stage id, zone id, previous and next stage ids, type, attribute, name, scene,
-    /// story id, required item id and its collect limit.
+    /// story id, required item id and its collect limit, bonus type, time limit in hours (0: none),
+    /// and the player's challenges left and most.
     public Stage(string[] data)
     {
         stageId = int.Parse(data[0]);
@@ -81,6 +132,10 @@ public class Stage
         storyId = int.Parse(data[8]);
         requiredItemId = int.Parse(data[9]);
         requiredItemCollectLimit = int.Parse(data[10]);
+        bonusType = (BonusType)int.Parse(data[11]);
+        timeLimitHour = TimeSpan.FromHours(int.Parse(data[12]));
+        restChallengeNum = int.Parse(data[13]);
+        maxChallengeNum = int.Parse(data[14]);
         floors = new Dictionary<int, Floor>();
     }
 }

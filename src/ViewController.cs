@@ -113,6 +113,9 @@ public partial class ViewController : MonoBehaviour
 					_switchAction = switchAction;
 				});
 
+				// The town block's views load at once here: the switch goes on as for any view.
+				_SwitchViewImplement(in_ViewIndex, switchAction);
+				_waitingSwitchAction = false;
 				return;
 			}
 

@@ -11,6 +11,8 @@ public static class ViewIndexExtension {
 	static readonly Dictionary<ViewIndex, string> _filePaths = new Dictionary<ViewIndex, string> {
 		{ ViewIndex.LANDING_START, "Landing/Landing_TouchScreenToStartView" },
 		{ ViewIndex.WORLDMAP_WORLD_MAP, "WorldMap/WorldMap_WorldMap_View" },
+		{ ViewIndex.WORLDMAP_STAGE, "WorldMap/WorldMap_Stage_View" },
+		{ ViewIndex.WORLDMAP_FLOOR, "WorldMap/WorldMap_Floor_View" },
 		{ ViewIndex.PREFERENCES_GALLERY, "Preferences/Preferences_Gallery_View" },
 		{ ViewIndex.PREFERENCES_CHANGE_NAME, "Preferences/Preferences_ChangeName_View" },
 		{ ViewIndex.PREFERENCES_GAME_MANUAL, "Preferences/Preferences_GameManual_View" },

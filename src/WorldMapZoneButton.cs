@@ -8,9 +8,17 @@ public class WorldMapZoneButton : Button
     public string zoneName;
     private Zone _zone;
 
+    /// <summary>
+    /// The zone the button stands for: its name, and the cloud over it while it is locked.
+    /// </summary>
     public Zone zone
     {
-        set {}
+        set
+        {
+            _zone = value;
+            zoneName = value.name;
+            cloud_Sprite.gameObject.SetActive(value.isLocked);
+        }
     }
 
     public override void Hover()

@@ -6,11 +6,14 @@ public class WorldMap_WorldMap_SpecialIsland : iMonoBehaviour
     }
     private void Start()
     {
+        HandleMessage(null);
     }
     /// <summary>
-    /// Ignores its argument, so any value, including null, is accepted.
+    /// Shows the island while the world has a special zone. Ignores its argument, so any value,
+    /// including null, is accepted.
     /// </summary>
     private void HandleMessage(object i)
     {
+        gameObject.SetActive(CataloguePtr.instance.zones[(int)Zone.Type.SPECIAL] != null);
     }
 }

@@ -20,4 +20,16 @@ public class Zone
         stages = new Dictionary<int, Stage>();
         stories = new Dictionary<int, Story>();
     }
+
+    /// A zone is locked until one of its stages opens.
+    public bool isLocked
+    {
+        get
+        {
+            foreach (Stage stage in stages.Values)
+                if (!stage.isLocked)
+                    return false;
+            return true;
+        }
+    }
 }

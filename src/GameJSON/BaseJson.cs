@@ -1,10 +1,11 @@
 namespace GameJSON
 {
-    /// A server answer: its code (0 is success), its message and the player it carries.
+    /// A server answer: its code (0 is success), its message, and the player or the world it carries.
     public class BaseJson
     {
         public int code;
         public string message;
         public User user;
+        public World world;
     }
 }

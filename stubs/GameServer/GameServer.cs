@@ -52,6 +52,12 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "world":
+				onAnswer(World());
+				break;
+			case "enterFloor":
+				onAnswer(EnterFloor(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

@@ -14,6 +14,15 @@ public class tk2dSprite : tk2dBaseSprite
         set { SetSprite(value); }
     }
 
+    /// <summary>What the game keeps with the sprite.</summary>
+    public object userData;
+
+    /// <summary>The sprite's bounds in its own space: a unit square, the art being blank.</summary>
+    public Bounds GetBounds()
+    {
+        return new Bounds(Vector3.zero, Vector3.one);
+    }
+
     public Texture2D overlayTexture;
     public bool overlayKeepRatio;
 

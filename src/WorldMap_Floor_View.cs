@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// The floors of a stage, a row each; a tap on an open floor goes to the helper pick, then enters
+/// the floor.
+/// </summary>
+public class WorldMap_Floor_View : ListView
+{
+	ListViewAdapter _adapter;
+
+	/// <summary>
+	/// Lists the floors of the stage given (object0); with none given (back from the helper pick),
+	/// the stage listed before.
+	/// </summary>
+	public override void Setup(View.ViewData data = null)
+	{
+		base.Setup(data);
+		if (data == null)
+			return;
+		Stage stage = (Stage)data.object0;
+		haveBackButton = true;
+		_adapter = new ListViewAdapter();
+		foreach (Floor floor in stage.floors.Values)
+			_adapter.Add(floor);
+		_CreateList();
+	}
+
+	public override void OnEnterDidFinish()
+	{
+		listPrefab.gameObject.SetActive(true);
+		listPrefab.Setup(_adapter, Core.instance.importGlobalPrefab.ScrollMenuOptionFloor, 0);
+	}
+
+	/// <summary>
+	/// A floor with no entries left says so.
+	/// </summary>
+	public override void OnItemTapped(object data, ScrollMenuOption listOption)
+	{
+		Floor floor = (Floor)data;
+		if (!floor.canAccess)
+			PresetDialog.Create.FloorEnterRemainCountNotEnough();
+	}
+}
