@@ -71,6 +71,16 @@ public partial class AudioController
             channel.Stop();
     }
 
+    /// <summary>
+    /// Plays the sound on the channel of its category.
+    /// </summary>
+    public static void Play(string audioId)
+    {
+        SFX sfx = _ChannelOf(audioId) as SFX;
+        if (sfx != null)
+            sfx.Play(Resources.Load<AudioClip>(audioId));
+    }
+
     public static void setVolume(string category, float volume)
     {
         Channel channel = _ChannelOf(category);

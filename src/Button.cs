@@ -41,7 +41,17 @@ public class Button : MonoBehaviour {
 	/// A touch that went down and up on the button is a tap.
 	/// </summary>
 	void OnMouseUpAsButton() {
-		On_TapDown();
+		if (!_inaccessible)
+			On_TapDown();
+	}
+
+	bool _inaccessible;
+
+	/// <summary>
+	/// An inaccessible button takes no taps.
+	/// </summary>
+	public void SetAccessible(bool accessible) {
+		_inaccessible = !accessible;
 	}
 
 	public void On_TapDown() {

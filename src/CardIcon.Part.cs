@@ -34,4 +34,12 @@ public partial class CardIcon
         cardIcon_GO.transform.localScale = Vector3.one;
         return cardIcon_GO.GetComponent<CardIcon>();
     }
+
+    /// <summary>
+    /// Gets the card's image ready before the icon is shown.
+    /// </summary>
+    public void FillImage(Card card)
+    {
+        ResourcesManager.TextureLoader.Preload(card.monsterId);
+    }
 }

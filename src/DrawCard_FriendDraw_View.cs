@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using P31RestKit;
 
 /// <summary>
 /// Friend-draw screen; the static instance lets KillFinger reach the live view.

@@ -55,6 +55,13 @@ public static class Extensions {
 		return component != null ? component : gameObject.AddComponent<T>();
 	}
 
+	/// <summary>
+	/// The component T on the object at the path under the object.
+	/// </summary>
+	public static T GetComponentInChildrenByName<T>(this GameObject gameObject, string path) where T : Component {
+		return gameObject.transform.Find(path).GetComponent<T>();
+	}
+
 	public static void SetLocalPosition(this Transform transform, Vector3 localPosition) {
 		transform.localPosition = localPosition;
 	}

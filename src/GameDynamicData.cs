@@ -4,6 +4,8 @@ public class GameDynamicData {
 
 	public UserInfo userInfo = new UserInfo();
 
+	public Battle battle = new Battle();
+
 	public class UserInfo {
 		public int stamina;
 		public int maxStamina;
@@ -15,5 +17,9 @@ public class GameDynamicData {
 		public bool StaminaIsFull() {
 			return stamina >= maxStamina;
 		}
+	}
+
+	public class Battle {
+		public int diamonds;
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameDataEditor;
 
 public class GameMenuLayer : MonoBehaviour
 {

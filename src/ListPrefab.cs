@@ -416,4 +416,20 @@ public class ListPrefab : iMonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// What moves as the list scrolls: the rows' container.
+    /// </summary>
+    public Transform slug { get { return itemsContainer.transform; } }
+
+    public void ScrollTo(ScrollMenu.ScrollPosition position) {
+        goTop();
+    }
+
+    /// <summary>
+    /// Brings the list back to the position it was left at.
+    /// </summary>
+    public void SetPositionOfStart(float position) {
+        _CheckScrolling(position);
+    }
+
 }

@@ -21,6 +21,14 @@ public partial class MenuIcon
     }
 
     /// <summary>
+    /// Gets the card's image ready before the icon is shown.
+    /// </summary>
+    public void FillImage(Card card)
+    {
+        ResourcesManager.TextureLoader.Preload(card.monsterId);
+    }
+
+    /// <summary>
     /// Makes the icon grow to scale and back, over and over, speed times a second.
     /// </summary>
     public void SetScaleChange_Custom(float speed, float scale)

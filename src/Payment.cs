@@ -1,5 +1,4 @@
 using UnityEngine;
-using CrossShare;
 using System;
 using System.Collections.Generic;
 

@@ -18,6 +18,24 @@ public class PurchaseOption
     public string loginType;
     public string payCode;
 
+    /// <summary>
+    /// The pack of a first purchase is confirmed before it is bought.
+    /// </summary>
+    public enum Label { NONE, FIRST_PURCHASE }
+    public Label label;
+    /// <summary>
+    /// The pack as the store's gateway and managers know it (of the kind serverType), and as
+    /// tracking tags it: its product id.
+    /// </summary>
+    public string serverId { get { return productIdentifier; } }
+    public int serverType;
+    public string itemTag { get { return productIdentifier; } }
+    /// <summary>
+    /// The diamonds the transaction costs and those left after it, for its log and sound.
+    /// </summary>
+    public int requiredDiamond;
+    public int userDiamondAfterTransaction;
+
     public PurchaseOption()
     {
     }
@@ -34,5 +52,6 @@ public class PurchaseOption
         formattedPrice = option.formattedPrice;
         bonus = option.bonus;
         bonusTitle = option.bonusTitle;
+        label = (Label)option.label;
     }
 }

@@ -26,4 +26,30 @@ public static class ServerCom
 			onSuccess(user);
 		});
 	}
+
+	/// Makes the call with the fields. A success brings the signed-in player up to date from the
+	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
+	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
+			JsonData json = JsonMapper.ToObject(answer);
+			if ((int)json["code"] != 0)
+			{
+				if (onError != null)
+					onError((string)json["message"]);
+				return;
+			}
+			user.SetInfo(JsonMapper.ToObject<GameJSON.User>(json["user"].ToJson()));
+			onSuccess(json);
+		});
+	}
+
+	/// Asks for the log of the purchases made.
+	public static void GetTransactionLog(Action onSuccess, Action onFail)
+	{
+		Call("transactions", new Dictionary<string, string>(), json => onSuccess(), message => {
+			if (onFail != null)
+				onFail();
+		});
+	}
 }

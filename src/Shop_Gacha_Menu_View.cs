@@ -1,4 +1,3 @@
-using OBDEZA;
 using UnityEngine;
 
 public class Shop_Gacha_Menu_View : ListView

@@ -58,10 +58,15 @@ public class User : BaseUser
         }
     }
 
+    /// The diamonds the game adds to (GameDynamicData's) are the player's.
     public int diamond
     {
-        get { return _diamond; }
-        set { _diamond = value; }
+        get { return GameDynamicData.data.battle.diamonds; }
+        set
+        {
+            _diamond = value;
+            GameDynamicData.data.battle.diamonds = value;
+        }
     }
 
     public int inventoryCapacity

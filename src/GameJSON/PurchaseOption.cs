@@ -12,5 +12,6 @@ namespace GameJSON
         public string formattedPrice;
         public int bonus;
         public string bonusTitle;
+        public int label;
     }
 }

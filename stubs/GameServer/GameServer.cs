@@ -52,6 +52,26 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "shop":
+				onAnswer(ShopOffers());
+				break;
+			case "recoverStamina":
+			case "extendBox":
+			case "extendFriend":
+				onAnswer(Spend(call));
+				break;
+			case "draw":
+				onAnswer(Draw(fields));
+				break;
+			case "purchaseOptions":
+				onAnswer(PurchaseOptions());
+				break;
+			case "purchase":
+				onAnswer(Purchase(fields));
+				break;
+			case "transactions":
+				onAnswer(Transactions());
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

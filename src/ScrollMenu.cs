@@ -1,0 +1,10 @@
+namespace ScrollMenu
+{
+    /// <summary>
+    /// Where a list scrolls to.
+    /// </summary>
+    public enum ScrollPosition
+    {
+        TOP
+    }
+}

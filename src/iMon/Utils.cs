@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace iMon
+{
+	public static class Utils
+	{
+		/// <summary>
+		/// A copy of the object.
+		/// </summary>
+		public static GameObject Instantiate(GameObject original)
+		{
+			return (GameObject)Object.Instantiate(original);
+		}
+	}
+}
