@@ -69,6 +69,28 @@ public class DrawCard_FriendDraw_View : View
 		
 	}
 
+	/// <summary>
+	/// The cards drawn (the view's data, a list of Shop_DrawCardsResult_View.CardStore) come up,
+	/// with the finger; a touch on the finger moves on to the result view.
+	/// </summary>
+	public override void OnEnterDidFinish()
+	{
+		GameObject cards = new GameObject("cards");
+		cards.transform.parent = transform;
+		foreach (Shop_DrawCardsResult_View.CardStore cardStore in (List<Shop_DrawCardsResult_View.CardStore>)_viewData.object0)
+			CardIcon.Create(GridViewType.NONE, cardStore.card, cards);
+
+		finger = (GameObject)Instantiate(Core.instance.importGlobalPrefab.Finger);
+		finger.transform.parent = transform;
+		_sprite = finger.GetComponent<tk2dSprite>();
+		finger.AddComponent<Button>().onClick = button => {
+			KillFinger();
+			Destroy(cards);
+			ViewController.SwitchView(ViewIndex.SHOP_DRAWCARDS_RESULT, _viewData);
+		};
+		executePlayFinger();
+	}
+
 	public void SetCardTexture(GameObject card, Monster.RareType rare)
 	{
 		card.GetComponentInChildrenByName<tk2dSprite>("Card_Root/Card_Anim/Card_Front/Card_Shadow").SetSprite(friendDraw_SpriteData.GetSpriteIdByName("drawcard_card_shadow.png"));

@@ -36,10 +36,12 @@ public abstract class ListView : View {
     public abstract void OnItemTapped(object data, ScrollMenuOption listOption) ;
 
     /// <summary>
-    /// Puts a list from the shared list prefab on the view, its areas under it, to open at
-    /// restoredPosition; the title is the view's.
+    /// Puts a list from the shared list prefab on the view in place of the one it had, its areas
+    /// under it, to open at restoredPosition; the title is the view's.
     /// </summary>
     protected void InitList(float restoredPosition, string title) {
+        if (listPrefab != null)
+            Destroy(listPrefab.gameObject);
         _restoredPosition = restoredPosition;
         _titleName = title;
         listPrefab = ((GameObject)Instantiate(Core.instance.importGlobalPrefab.ListPrefab)).GetComponent<ListPrefab>();
@@ -64,8 +66,6 @@ public abstract class ListView : View {
     /// Lays the stored rows out in a new list and shows it; a row is as high as its renderer.
     /// </summary>
     protected virtual void _RefreshList() {
-        if (listPrefab != null)
-            Destroy(listPrefab.gameObject);
         InitList(_restoredPosition, _titleName);
         ListViewAdapter adapter = new ListViewAdapter();
         foreach (object item in storedItemList)

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+[RequireComponent(typeof(tk2dSlicedSprite))]
 public partial class MenuIcon : Button {
 	
 	/// <summary>

@@ -126,6 +126,7 @@ public class Monster
         flags = (Flag)monsterData.flags;
         isUltimateEvolvable = monsterData.isUltimateEvolvable;
         appearFloor = monsterData.appearFloor;
+        MonsterMaster.Learn(monsterId);
     }
 
     /// The monster a card shows.

@@ -31,6 +31,14 @@ public class MonsterMaster {
 	}
 
 	/// <summary>
+	/// Makes the monster's master known, once the monster's data is read.
+	/// </summary>
+	public static void Learn(int monsterId) {
+		if (!_masters.ContainsKey(monsterId))
+			_masters[monsterId] = new MonsterMaster { monster_id = monsterId };
+	}
+
+	/// <summary>
 	/// The name the monster's files go by: its id.
 	/// </summary>
 	public string GetFileName() {

@@ -17,6 +17,7 @@ public class Overlay_GamePlay_DiamondMenu_View : ListView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionBuyDiamond;
 		DazzleItem.Setup(storedItemList, _RefreshList);
 		Tracking.Tag.ViewTracking.TrackPath (Tracking.Tag.page.gamePlay_Home_diamond);
 	}
@@ -161,6 +162,14 @@ public class Overlay_GamePlay_DiamondMenu_View : ListView
 			// Other platforms only log; neither onComplete nor onFail is called.
 			Debug.LogError("Trying to buy diamond on unsupported platform: " + AppInfo.OS);
 		}
+	}
+	
+	/// <summary>
+	/// Runs the action a closed prompt hands on.
+	/// </summary>
+	private void ResolveAction(System.Action action)
+	{
+		action();
 	}
 	
 	public override void RightPressed()

@@ -9,12 +9,26 @@ public class Payment {
 	public static void Pay(PurchaseOption option, System.Action onSuccess, System.Action onBack) {
 	}
 	
+	/// <summary>
+	/// Opens the store's view once its products are known. A purchase there adds its diamonds and
+	/// runs onSuccess; a failed one says so; either, or leaving the view, runs onBack.
+	/// </summary>
 	public static void Pay(ViewIndex viewIndex, System.Action onSuccess, System.Action onBack) {
+		GetProductList(delegate {
+			TencentManager.TC_ResetIAPEvent();
+			TencentManager.TC_PurchaseSuccessEvent += purchase => _PurcahseComplete(purchase.amount, onSuccess);
+			TencentManager.TC_PurchaseFailEvent += respondCode => _PurchaseFail(onBack, respondCode);
+			ViewController.SwitchView(viewIndex);
+			ViewController.Instance.nextView.onSwitchingView = onBack;
+		}, onBack);
 	}
 	
 	private static void _PurcahseComplete(int diamondCount, System.Action onSuccess){
 		
 		GameDynamicData.data.battle.diamonds = GameDynamicData.data.battle.diamonds + diamondCount;
+		
+		if(onSuccess != null)
+			onSuccess();
 	}
 	
 	private static void _PurchaseFail(System.Action onFail, int respondCode){
@@ -128,6 +142,10 @@ public class Payment {
         }
 		onSuccess();
         #elif UNITY_EDITOR || (UNITY_WEBPLAYER && UNITY_SECURITY_SANDBOX)
+		if(onSuccess != null)
+			onSuccess();
+		#else
+		// Here the products are the game server's, listed by the store's view itself.
 		if(onSuccess != null)
 			onSuccess();
 		#endif

@@ -30,11 +30,14 @@ public class ScrollMenuOptionBuyDiamond : ScrollMenuOption
 
     #region public methods
     /// <summary>
-    /// Init only hides the concave box; the title and price come through the setters.
+    /// Shows the pack's title and price; the concave box stays hidden.
     /// </summary>
     protected override void _Init()
     {
         concaveBox.SetActive(false);
+        PurchaseOption option = (PurchaseOption)data;
+        title = option.title;
+        formattedPrice = option.formattedPrice;
     }
     #endregion
 }

@@ -42,19 +42,28 @@ public class Shop_DrawCardsResult_View : View
     public ContainerObject headingContainer;
     public TextContent heading_TC;
 
+    /// <summary>
+    /// The cards drawn come in the view's data (a list of CardStore); a touch moves on, back to the
+    /// draws.
+    /// </summary>
     public override void Setup(ViewData data = null)
     {
-       
+        base.Setup(data);
+        _nextAction = () => ViewController.SwitchView(ViewIndex.SHOP_GACHA_MENU);
+        touchDectection.onClick = button => _Next();
     }
 
     private void _Next()
     {
-        
+        foreach (Transform card in cardsContainer_T)
+            Destroy(card.gameObject);
+        _nextAction();
     }
 
     public override void OnEnterDidFinish()
     {
-        
+        _cardStores = (List<CardStore>)_viewData.object0;
+        _CreateCards();
     }
 
 	public void setUpRightBtn()
@@ -72,8 +81,19 @@ public class Shop_DrawCardsResult_View : View
 
     int showCardCursor;
 
+    /// <summary>
+    /// One card icon a card, side by side; the heading names each card's monster and marks the new.
+    /// </summary>
     void _CreateCards()
     {
-        
+        string heading = "";
+        for (showCardCursor = 0; showCardCursor < _cardStores.Count; showCardCursor++)
+        {
+            CardStore cardStore = _cardStores[showCardCursor];
+            CardIcon cardIcon = CardIcon.Create(GridViewType.NONE, cardStore.card, cardsContainer_T.gameObject);
+            cardIcon.transform.localPosition = new Vector3(showCardCursor, 0, 0);
+            heading += (heading == "" ? "" : ", ") + "No." + cardStore.card.monsterId + (cardStore.isNew ? " NEW" : "");
+        }
+        heading_TC.text = heading;
     }
 }

@@ -202,7 +202,9 @@ public class TencentManager : MonoBehaviour
 	// event resetter
 	public static void TC_ResetIAPEvent()
 	{
-		
+		TC_PurchaseSuccessEvent = null;
+		TC_PurchaseFailEvent = null;
+		TC_PurchaseCancelEvent = null;
 	}
 
 	// event resetter

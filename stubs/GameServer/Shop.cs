@@ -35,8 +35,8 @@ public static partial class GameServer {
 		return Answer(new JsonData());
 	}
 
-	/// Draws the quantity of cards of the draw (its key) for its price: a currency ("diamond",
-	/// "friendPoint" or an item id) and coins. Each card's monster is picked by the draw's odds
+	/// Draws the quantity of cards of the draw for its price: its cost in what its key names
+	/// ("diamond", "friendPoint" or an item id) and its coins. Each card's monster is picked by the draw's odds
 	/// ([monsterId, weight] pairs); a card is new when the player held no card of its monster.
 	static string Draw(Dictionary<string, string> fields) {
 		JsonData user = state["user"];
@@ -47,7 +47,7 @@ public static partial class GameServer {
 		if (draw == null)
 			return Error(404, "no such draw");
 		int quantity = int.Parse(fields["quantity"]);
-		string currency = (string)draw["currency"];
+		string currency = fields["key"];
 		int cost = (int)draw["cost"] * quantity, coin = (int)draw["coin"] * quantity;
 		int itemIndex = -1, held;
 		if (currency == "diamond" || currency == "friendPoint")
