@@ -27,32 +27,29 @@ public static class ServerCom
 		});
 	}
 
-	/// Asks for the world the player plays (its zones, stages and floors, with the player's
-	/// progress) and keeps it in the game's data.
-	public static void GetWorld(Action onSuccess)
+	/// Makes the call with the fields. A success brings the signed-in player up to date from the
+	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
+	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
 	{
-		GameServer.Request(Core.Config.API_Base_URL + "/world", new Dictionary<string, string>(), answer => {
-			Singleton.dataStore.m_data.SetWorld(JsonMapper.ToObject<BaseJson>(answer).world);
-			onSuccess();
-		});
-	}
-
-	/// Enters the floor: the server takes the stamina it costs and keeps it as the player's current
-	/// dungeon; it refuses (the message) when the player has too little stamina.
-	public static void EnterFloor(int floorId, Action onSuccess, Action<string> onError)
-	{
-		Dictionary<string, string> fields = new Dictionary<string, string>();
-		fields["floorId"] = floorId.ToString();
-		GameServer.Request(Core.Config.API_Base_URL + "/enterFloor", fields, answer => {
+		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
 			JsonData json = JsonMapper.ToObject(answer);
 			if ((int)json["code"] != 0)
 			{
-				onError((string)json["message"]);
+				if (onError != null)
+					onError((string)json["message"]);
 				return;
 			}
-			user.currentStamina = (int)json["currentStamina"];
-			GameDynamicData.data.userInfo.currDungeon = (int)json["currDungeon"];
-			onSuccess();
+			user.SetInfo(JsonMapper.ToObject<GameJSON.User>(json["user"].ToJson()));
+			onSuccess(json);
+		});
+	}
+
+	/// Asks for the log of the purchases made.
+	public static void GetTransactionLog(Action onSuccess, Action onFail)
+	{
+		Call("transactions", new Dictionary<string, string>(), json => onSuccess(), message => {
+			if (onFail != null)
+				onFail();
 		});
 	}
 }

@@ -1,4 +1,4 @@
-using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// The floors of a stage, a row each; a tap on an open floor goes to the helper pick, then enters
@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class WorldMap_Floor_View : ListView
 {
-	ListViewAdapter _adapter;
-
 	/// <summary>
 	/// Lists the floors of the stage given (object0); with none given (back from the helper pick),
 	/// the stage listed before.
@@ -19,16 +17,9 @@ public class WorldMap_Floor_View : ListView
 			return;
 		Stage stage = (Stage)data.object0;
 		haveBackButton = true;
-		_adapter = new ListViewAdapter();
-		foreach (Floor floor in stage.floors.Values)
-			_adapter.Add(floor);
-		_CreateList();
-	}
-
-	public override void OnEnterDidFinish()
-	{
-		listPrefab.gameObject.SetActive(true);
-		listPrefab.Setup(_adapter, Core.instance.importGlobalPrefab.ScrollMenuOptionFloor, 0);
+		storedItemList = new List<object>(stage.floors.Values);
+		listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionFloor;
+		InitList(0, stage.name);
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class WorldMap_Stage_View : ListView
 {
-	ListViewAdapter _adapter;
-
 	/// <summary>
 	/// Lists the stages of the zone given (object0); with none given (back from the floors), the
 	/// zone listed before.
@@ -18,19 +17,11 @@ public class WorldMap_Stage_View : ListView
 			return;
 		Zone zone = (Zone)data.object0;
 		haveBackButton = true;
-		_adapter = new ListViewAdapter();
-		foreach (Stage stage in zone.stages.Values)
-			_adapter.Add(stage);
-		_CreateList();
-	}
-
-	public override void OnEnterDidFinish()
-	{
-		GameObject row = Core.instance.importGlobalPrefab.ScrollMenuOptionStage;
+		storedItemList = new List<object>(zone.stages.Values);
+		listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionStage;
 		// A row's stones are sprites made from its stone template.
-		row.GetComponent<ScrollMenuOptionStage>().stoneLessSpritePrefab.GetOrAddComponent<tk2dSprite>();
-		listPrefab.gameObject.SetActive(true);
-		listPrefab.Setup(_adapter, row, 0);
+		listItem_Prefab.GetComponent<ScrollMenuOptionStage>().stoneLessSpritePrefab.GetOrAddComponent<tk2dSprite>();
+		InitList(0, zone.name);
 	}
 
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LitJson;
 using UnityEngine;
 
 /// <summary>
@@ -19,16 +20,17 @@ public class WorldMap_WorldMap_View : View
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
-		User user = ServerCom.user;
-		userInfo_TC.text = user.name + "  Lv." + user.level + "  " + user.currentStamina + "/" + user.maxStamina;
-		ServerCom.GetWorld(_SetupZones);
+		ServerCom.Call("world", new Dictionary<string, string>(), _SetupZones, null);
 	}
 
 	/// <summary>
-	/// A button for each zone, named after its Zone.Type.
+	/// Takes the world the server answered, with a button for each zone, named after its Zone.Type.
 	/// </summary>
-	void _SetupZones()
+	void _SetupZones(JsonData json)
 	{
+		User user = ServerCom.user;
+		userInfo_TC.text = user.name + "  Lv." + user.level + "  " + user.currentStamina + "/" + user.maxStamina;
+		Singleton.dataStore.m_data.SetWorld(JsonMapper.ToObject<GameJSON.World>(json["world"].ToJson()));
 		foreach (WorldMapZoneButton zoneButton in _zoneButtons)
 			Destroy(zoneButton.gameObject);
 		_zoneButtons.Clear();
