@@ -341,7 +341,7 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, user => instance._GamePlayExit(), error => {
+		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, instance._GamePlayExit, error => {
 			Debug.LogError(error);
 			instance._GamePlayExit();
 		});

@@ -27,39 +27,50 @@ public static class ServerCom
 		});
 	}
 
-	/// The floor's waves of enemies for its battle.
+	/// Makes the call with the fields. A success brings the signed-in player up to date from the
+	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
+	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
+			JsonData json = JsonMapper.ToObject(answer);
+			if ((int)json["code"] != 0)
+			{
+				if (onError != null)
+					onError((string)json["message"]);
+				return;
+			}
+			user.SetInfo(JsonMapper.ToObject<GameJSON.User>(json["user"].ToJson()));
+			onSuccess(json);
+		});
+	}
+
+	/// Asks for the log of the purchases made.
+	public static void GetTransactionLog(Action onSuccess, Action onFail)
+	{
+		Call("transactions", new Dictionary<string, string>(), json => onSuccess(), message => {
+			if (onFail != null)
+				onFail();
+		});
+	}
+
+	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
 	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
 	{
 		Dictionary<string, string> fields = new Dictionary<string, string>();
 		fields["floorId"] = floorId.ToString();
-		GameServer.Request(Core.Config.API_Base_URL + "/battle", fields, answer => {
-			JsonData json = JsonMapper.ToObject(answer);
-			if ((int)json["code"] != 0)
-			{
-				onError((string)json["message"]);
-				return;
-			}
+		Call("battle", fields, json => {
 			List<Wave> waves = new List<Wave>();
 			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
 				waves.Add(new Wave(wave));
 			onSuccess(waves);
-		});
+		}, onError);
 	}
 
 	/// The floor is won: the player comes back with its loot and exp.
-	public static void BattleWin(int floorId, Action<User> onSuccess, Action<string> onError)
+	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
 	{
 		Dictionary<string, string> fields = new Dictionary<string, string>();
 		fields["floorId"] = floorId.ToString();
-		GameServer.Request(Core.Config.API_Base_URL + "/battleWin", fields, answer => {
-			BaseJson json = JsonMapper.ToObject<BaseJson>(answer);
-			if (json.code != 0)
-			{
-				onError(json.message);
-				return;
-			}
-			user = new User(json);
-			onSuccess(user);
-		});
+		Call("battleWin", fields, json => onSuccess(), onError);
 	}
 }

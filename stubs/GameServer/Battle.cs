@@ -35,10 +35,8 @@ public static partial class GameServer {
 			for (int j = 0; j < waves[i]["enemies"].Count; j++)
 				waves[i]["enemies"][j] = CardWithMonster(waves[i]["enemies"][j]);
 		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
 		answer["waves"] = waves;
-		return answer.ToJson();
+		return Answer(answer);
 	}
 
 	/// The floor is won: the player gets each enemy's kill coins (its monster's, at its level) and
@@ -59,12 +57,7 @@ public static partial class GameServer {
 		}
 		if (floor.Keys.Contains("exp"))
 			user["exp"] = (int)user["exp"] + (int)floor["exp"];
-
-		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
-		answer["user"] = UserWithCards(user);
-		return answer.ToJson();
+		return Answer(new JsonData());
 	}
 
 	static void GiveLoot(JsonData user, JsonData loot) {
