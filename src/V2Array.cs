@@ -10,6 +10,7 @@ public class V2Array : DataItem
 	
 	public V2Array (int length)
 	{
+		value = new Vector2[length];
 	}
 	
 	public V2Array (Vector2[] inValue)
@@ -19,6 +20,7 @@ public class V2Array : DataItem
 	
 	public Vector2 this[int pos] {
 		set {
+			this.value[pos] = value;
 		}
 	}
 }

@@ -132,12 +132,14 @@ public static class Program {
 			List(t.GetChild(i), depth + 1, sb);
 	}
 
-	/// The text a text mesh (the engine's or the 2D Toolkit's) shows.
+	/// The text a text mesh (the engine's, the 2D Toolkit's or the game's bitmap text) shows.
 	static string TextOf(Component c) {
 		if (c is TextMesh tm)
 			return tm.text;
 		if (c is tk2dTextMesh tk)
 			return tk.text;
+		if (c is JTextParent jText)
+			return jText._text;
 		return null;
 	}
 }
