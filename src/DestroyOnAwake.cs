@@ -7,5 +7,6 @@ public class DestroyOnAwake : MonoBehaviour
 {
     void OnPreRender()
     {
+        Destroy(gameObject);
     }
 }

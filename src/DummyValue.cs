@@ -17,19 +17,39 @@ public class DummyValue : MonoBehaviour
     /// </summary>
     public static int dummyArraySet = 0;
 
+    /// <summary>
+    /// Takes the values of the selected set (row dummyArraySet of the two-dimensional tables).
+    /// </summary>
     public static void updateDummyValue()
     {
+        for (int i = 0; i < fDummyData.Length; i++)
+            fDummyData[i] = fDummyData_sec[dummyArraySet, i];
+        for (int i = 0; i < iDummyData.Length; i++)
+            iDummyData[i] = iDummyData_Sec[dummyArraySet, i];
+        for (int i = 0; i < fDummyData_Other.Length; i++)
+            fDummyData_Other[i] = fDummyData_Other_Sec[dummyArraySet, i];
     }
 
+    /// <summary>
+    /// Keeps the float values in the selected set.
+    /// </summary>
     public static void insertFloatDummyValue()
     {
+        for (int i = 0; i < fDummyData.Length; i++)
+            fDummyData_sec[dummyArraySet, i] = fDummyData[i];
+        for (int i = 0; i < fDummyData_Other.Length; i++)
+            fDummyData_Other_Sec[dummyArraySet, i] = fDummyData_Other[i];
     }
 
     public static void insertIntDummyValue()
     {
+        for (int i = 0; i < iDummyData.Length; i++)
+            iDummyData_Sec[dummyArraySet, i] = iDummyData[i];
     }
 
     public static void insertDummyValue()
     {
+        insertFloatDummyValue();
+        insertIntDummyValue();
     }
 }

@@ -23,16 +23,25 @@ public class Lib : MonoBehaviour {
 			
 	#region write to file
 
+	/// <summary>
+	/// Writes the values to the file name in the game's data folder, one "x,y,z,w" a line.
+	/// </summary>
 	public static void Save (Int4[] x, string name)
 	{
+		string[] lines = new string[x.Length];
+		for (i = 0; i < x.Length; i++)
+			lines[i] = x[i].x + "," + x[i].y + "," + x[i].z + "," + x[i].w;
+		System.IO.File.WriteAllLines(System.IO.Path.Combine(Application.persistentDataPath, name), lines);
 	}
 	
 	public static void Save (Int4 x, string name, int dummy)
 	{
+		Save(new Int4[] { x }, name);
 	}
 	
 	public static void SaveInt2 (Int2 x, string name)
 	{
+		System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, name), x.x + "," + x.y);
 	}
 	#endregion
 }

@@ -11,16 +11,17 @@ public class RandLib
 	public const int enemyCDSequence = 3;
 	public const int activeSkillSequence = 4;
 
-	public static int[] _additionalSeed ;
+	public static int[] _additionalSeed = new int[5];
 	public static float[] _randomArray = null;
 
 	/// <summary>
-	/// _additionalSeed must be assigned before this call, or reading Length throws.
+	/// Gives every sequence the same seed.
 	/// </summary>
 	public static void SetSeedForAll(int seed)
 	{
 		for(int i=0; i<_additionalSeed.Length; i++)
 		{
+			_additionalSeed[i] = seed;
 		}
 	}
 }

@@ -3,9 +3,10 @@ using UnityEngine;
 public class UtilLib
 {
     /// <summary>
-    /// Empty body: neither reference is swapped.
+    /// Swaps the two values in place (ArrayLib.Switch).
     /// </summary>
     static public void Swap<E>(ref E itemA, ref E itemB)
     {
+        ArrayLib.Switch(ref itemA, ref itemB);
     }
 }
