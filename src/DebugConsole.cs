@@ -18,10 +18,18 @@ public class DebugConsole : MonoBehaviour {
 		#endif
 	}
 		
+	/// <summary>
+	/// Keeps every log message from now on.
+	/// </summary>
 	void Start() {
+		instance = this;
+		logString = "";
+		Application.RegisterLogCallback(new Application.LogCallback(InsertLog));
 	}
 	
     void OnGUI() {
+		GUILayout.Label(logString);
+		DrawReportButton();
     }
 	
 	public static void ReportToServer(bool withScreenShot) {
@@ -29,8 +37,11 @@ public class DebugConsole : MonoBehaviour {
     }
 	
 	void InsertLog(string message, string stackTrace, LogType type) {
+		logString += type + ": " + message + "\n" + stackTrace;
     }
 
     private void DrawReportButton() {
+		if (GUI.Button(new Rect(Screen.width - 110, 10, 100, 40), "Report"))
+			ReportToServer(true);
     }
 }

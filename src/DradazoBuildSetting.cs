@@ -196,6 +196,18 @@ public class DradazoBuildSetting : ScriptableObject {
 
     private bool _isDevBuild;
 
+    /// <summary>
+    /// Puts the setting's versions, names and switches into the game's config.
+    /// </summary>
     public static void UpdateBuildSetting(DradazoBuildSetting getSetting) {
+        Core.Config.VERSION = getSetting.dBundleVersion;
+        Core.Config.REVISION = getSetting.iAppRevision;
+        Core.Config.HASH_VERSION = getSetting.iHashVersion;
+        Core.Config.TUTORIAL_VERSION = getSetting.applicationTutorialVersion;
+        Core.Config.WIDGET_MINIMUN_VERSION = getSetting.iWidgetMinVer;
+        Core.Config.Application_Name = getSetting.strAppName;
+        Core.Config.NAME_SPACE = getSetting.strNameSpace;
+        Core.Config.enableDebugConsle = getSetting.enableDebugConsole;
+        Core.Config.enablePlayerDebug = getSetting.isPlayerDebug;
     }
 }

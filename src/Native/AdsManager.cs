@@ -1,17 +1,35 @@
 namespace Native {
+    using UnityEngine;
+
     /// <summary>
-    /// Ad calls here have empty bodies and do nothing; only lastPosition holds state.
+    /// The ad banner's native side. This build has no ad network: a plain stand-in that keeps
+    /// where the banner was asked to show and whether it is up, showing and sending nothing.
     /// </summary>
     public class AdsManager {
         public static Position lastPosition = Position.TOP_LEFT;
 
-        public static void Init(string adsId) { }
+        public static string adsId;
+        public static bool isShowing;
 
-        public static void ShowAds(int position) { }
+        public static void Init(string adsId) {
+            AdsManager.adsId = adsId;
+            Debug.Log("AdsManager.Init " + adsId);
+        }
 
-        public static void ShowAds(Position position) { }
+        public static void ShowAds(int position) {
+            ShowAds((Position)position);
+        }
 
-        public static void HideAds() { }
+        public static void ShowAds(Position position) {
+            lastPosition = position;
+            isShowing = position != Position.NONE;
+            Debug.Log("AdsManager.ShowAds " + position);
+        }
+
+        public static void HideAds() {
+            isShowing = false;
+            Debug.Log("AdsManager.HideAds");
+        }
 
         /// <summary>
         /// Values 0–8 run row by row across a 3×3 grid of positions, and 9 means none. This appears

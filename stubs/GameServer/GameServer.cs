@@ -52,6 +52,9 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "report":
+				onAnswer(Report(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

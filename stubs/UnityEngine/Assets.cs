@@ -15,6 +15,13 @@ namespace UnityEngine
 
         internal static void Reset() => cache.Clear();
 
+        internal static Object[] Loaded(Type type)
+        {
+            var r = new List<Object>();
+            foreach (var o in cache.Values) if (!o.destroyed && type.IsInstanceOfType(o)) r.Add(o);
+            return r.ToArray();
+        }
+
         static int indexedAssemblies = -1;
 
         static bool IsSystem(string n) =>
@@ -178,6 +185,8 @@ namespace UnityEngine
         public static Object Load(string path) => Assets.Load(path, null);
         public static Object Load(string path, Type systemTypeInstance) => Assets.Load(path, systemTypeInstance);
         public static T Load<T>(string path) where T : Object => (T)Assets.Load(path, typeof(T));
+        /// <summary>The loaded assets of the type: those Load has handed out.</summary>
+        public static Object[] FindObjectsOfTypeAll(Type type) => Assets.Loaded(type);
     }
 
     public class Shader : Object

@@ -13,13 +13,18 @@ namespace UnityEngine
 
     public static class Debug
     {
-        static void Write(string prefix, object message) => Console.Error.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
+        static void Write(string prefix, object message, LogType type = LogType.Log)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            Console.Error.WriteLine(prefix + text);
+            Application.logCallback?.Invoke(text, "", type);
+        }
         public static void Log(object message) => Write("", message);
-        public static void LogWarning(object message) => Write("Warning: ", message);
-        public static void LogError(object message) => Write("Error: ", message);
+        public static void LogWarning(object message) => Write("Warning: ", message, LogType.Warning);
+        public static void LogError(object message) => Write("Error: ", message, LogType.Error);
         public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
         public static void LogFormat(Object context, string format, params object[] args) => Write("", string.Format(format, args));
-        public static void LogException(Exception exception) => Write("Exception: ", exception);
+        public static void LogException(Exception exception) => Write("Exception: ", exception, LogType.Exception);
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true) { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
@@ -36,6 +41,10 @@ namespace UnityEngine
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        internal static LogCallback logCallback;
+        /// <summary>The one handler every log message goes to (a new one replaces the last).</summary>
+        public static void RegisterLogCallback(LogCallback handler) => logCallback = handler;
     }
 
     public static class Screen

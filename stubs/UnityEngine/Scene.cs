@@ -429,6 +429,7 @@ namespace UnityEngine
             Assets.Reset();
             PlayerPrefs.Reset();
             TouchScreenKeyboard.current = null;
+            Application.logCallback = null;
         }
     }
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// A language's data in the build settings (DradazoBuildSetting, iBuildSetting).
+/// </summary>
+[System.Serializable]
+public class BuildData {
+}
