@@ -34,24 +34,54 @@ public class BackgroundShift : MonoBehaviour
 	
 	private void Start()
 	{
-		
+		avalibleWidth = imageLenght - SCENE_WIDTH;
+		LowPassFilterFactor = AccelerometerUpdateInterval / LowPassKernelWidthInSeconds;
+		forceUpdate();
 	}
 	
 	
+	/// <summary>
+	/// Eases toward the tilt, through the low-pass filter.
+	/// </summary>
 	private void LateUpdate()
 	{
-		
+		relativePercent = Mathf.Lerp(relativePercent, TiltPercent(), LowPassFilterFactor);
+		SetPosition();
 	}
 	
 		
+	/// <summary>
+	/// Goes to the tilt at once.
+	/// </summary>
 	public void forceUpdate()
 	{
-		
+		relativePercent = TiltPercent();
+		SetPosition();
 	}
 
 	public void OnEnable()
 	{
-		
+		forceUpdate();
+	}
+
+	/// <summary>
+	/// The tilt to the side as a share of the way to either edge (-1 to 1): a third of gravity
+	/// reaches the edge; inverse turns it round.
+	/// </summary>
+	float TiltPercent()
+	{
+		float percent = Mathf.Clamp(Input.acceleration.x * ACCELRATECLAMP, -1, 1);
+		return inverse ? -percent : percent;
+	}
+
+	/// <summary>
+	/// The background moves against the tilt, at most half the spare width either way.
+	/// </summary>
+	void SetPosition()
+	{
+		Vector3 position = transform.localPosition;
+		position.x = -relativePercent * avalibleWidth / 2;
+		transform.localPosition = position;
 	}
 
 	

@@ -66,6 +66,8 @@ namespace UnityEngine
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => default(Touch);
         public static bool multiTouchEnabled { get; set; } = true;
+        /// <summary>The device's tilt, gravity in g (x to the right); flat by default, set by the host.</summary>
+        public static Vector3 acceleration { get; set; }
         public static Vector3 mousePosition => Vector3.zero;
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;

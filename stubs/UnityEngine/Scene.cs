@@ -430,6 +430,7 @@ namespace UnityEngine
             PlayerPrefs.Reset();
             TouchScreenKeyboard.current = null;
             Application.logCallback = null;
+            Input.acceleration = Vector3.zero;
         }
     }
 

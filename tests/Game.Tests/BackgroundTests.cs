@@ -1,0 +1,33 @@
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class BackgroundTests {
+	[Fact]
+	public void TheBackgroundFollowsTheTiltAndTheCamerasTheScreen() {
+		EngineHost.Reset();
+		Input.acceleration = new Vector3(0.2f, -1, 0);
+		var background = new GameObject("background");
+		background.SetActive(false);
+		var shift = background.AddComponent<BackgroundShift>();
+		shift.imageLenght = 1024;
+		background.SetActive(true);
+		Program.Run(0.1f);
+		// 0.2 g is 60% of the way: 0.6 of the 128 spare either way, against the tilt.
+		Assert.Equal(-76.8f, background.transform.localPosition.x, 3);
+		Input.acceleration = new Vector3(-1, 0, 0);
+		Program.Run(0.1f);
+		float eased = background.transform.localPosition.x;
+		Assert.True(eased > -76.8f && eased < 128f);
+		shift.forceUpdate();
+		Assert.Equal(128f, background.transform.localPosition.x, 3);
+
+		Screen.width = 480;
+		var camera = new GameObject("camera").AddComponent<Camera>();
+		camera.gameObject.AddComponent<CameraAdjust>();
+		Program.Run(0.1f);
+		Assert.Equal(28.07f, camera.fieldOfView);
+		Assert.Equal(0.5f, CameraAdjust.screenRatio);
+		Screen.width = 640;
+	}
+}
