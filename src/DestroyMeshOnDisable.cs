@@ -5,7 +5,11 @@ using UnityEngine;
 /// </summary>
 public class DestroyMeshOnDisable : MonoBehaviour
 {
+    /// <summary>
+    /// Frees the object's own mesh with it.
+    /// </summary>
     void OnDestroy()
     {
+        Destroy(GetComponent<MeshFilter>().mesh);
     }
 }

@@ -148,23 +148,49 @@ public class MaterialLib : MonoBehaviour
 
 
 	void Awake(){
+		instance = this;
+		puzzleMat = puzzleMat_;
+		puzzleAlpha35Mat = puzzleAlpha35Mat_;
+		puzzleAlpha20Mat = puzzleAlpha20Mat_;
+		iconMat = iconMat_;
+		gamePlayMat = gamePlayMat_;
+		gamePlayMatWithColor = gamePlayMatWithColor_;
+		shadowMatWithColor = shadowMatWithColor_;
 	}
 	
 	
 	public static MaterialLib instance = null;
 
+	/// <summary>
+	/// Shows only the picture's texWidth by texHeight pixels at the bottom left of the material's
+	/// texture.
+	/// </summary>
 	public static void SetMaterialScale(Renderer r, float texWidth, float texHeight)
 	{
-	
+		Texture texture = r.material.mainTexture;
+		r.material.mainTextureScale = new Vector2(texWidth / texture.width, texHeight / texture.height);
 	}
 
+	/// <summary>
+	/// The same, with the texture of that name (from Resources) put in the material first.
+	/// </summary>
 	public static void SetMaterialScale(Renderer r, string texName, float texWidth, float texHeight)
 	{
-		
+		r.material.mainTexture = Resources.Load<Texture>(texName);
+		SetMaterialScale(r, texWidth, texHeight);
 	}
 	
+	/// <summary>
+	/// Turns inner, a UV rectangle (left, bottom, right, top) given inside middle, into one of the
+	/// whole texture, in place.
+	/// </summary>
 	public static void GetUVWithinUV(Float4 inner, Float4 middle)
 	{
-		
+		float width = middle.z - middle.x;
+		float height = middle.w - middle.y;
+		inner.x = middle.x + inner.x * width;
+		inner.z = middle.x + inner.z * width;
+		inner.y = middle.y + inner.y * height;
+		inner.w = middle.y + inner.w * height;
 	}
 }

@@ -10,10 +10,17 @@ public class RotateMaskedShader : MonoBehaviour
 
 	public void Init(Material mat)
 	{
+		sharedMat = mat;
+		inited = true;
 	}
 	
-	// Update is called once per frame
+	/// <summary>
+	/// Gives the masked shader the object's turn (radians about z, "_Rotation"), so the mask can
+	/// turn with it.
+	/// </summary>
 	void Update ()
 	{
+		if (inited)
+			sharedMat.SetFloat("_Rotation", transform.eulerAngles.z * Mathf.Deg2Rad);
 	}
 }

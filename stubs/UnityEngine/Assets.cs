@@ -219,17 +219,20 @@ namespace UnityEngine
             colors = new Dictionary<string, Color>(source.colors);
             floats = new Dictionary<string, float>(source.floats);
             textures = new Dictionary<string, Texture>(source.textures);
+            mainTextureScale = source.mainTextureScale;
         }
         internal Material() : this(Shader.Find("Standard")) { }
 
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
+        public Vector2 mainTextureScale { get; set; } = Vector2.one;
         public void SetColor(string name, Color value) => colors[name] = value;
         public void SetColor(int nameID, Color value) => SetColor(Shader.NameOf(nameID), value);
         public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
         public Color GetColor(int nameID) => GetColor(Shader.NameOf(nameID));
         public void SetFloat(string name, float value) => floats[name] = value;
         public void SetFloat(int nameID, float value) => SetFloat(Shader.NameOf(nameID), value);
+        public float GetFloat(string name) => floats.TryGetValue(name, out var f) ? f : 0f;
         public void SetTexture(string name, Texture value) => textures[name] = value;
         public void SetTexture(int nameID, Texture value) => SetTexture(Shader.NameOf(nameID), value);
         public Texture GetTexture(string name) => textures.TryGetValue(name, out var t) ? t : null;
