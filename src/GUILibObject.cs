@@ -161,34 +161,43 @@ public class GUILibObject : MonoBehaviour {
 	#endregion
 	
 	#region Static Function
+	/// <summary>
+	/// The buttons stop answering until as many EnableGUIButton calls have come.
+	/// </summary>
 	public static void DisableGUIButton()
 	{
-		
+		_enableGUIButtonCounter++;
+		detectGUIButton.enabled = false;
 	}
 
 	public static void EnableGUIButton()
 	{
-		
+		_enableGUIButtonCounter = Mathf.Max(_enableGUIButtonCounter - 1, 0);
+		detectGUIButton.enabled = _enableGUIButtonCounter == 0;
 	}
 
 	public static void ForceEnableGUIButton()
 	{
-		
+		_enableGUIButtonCounter = 0;
+		detectGUIButton.enabled = true;
 	}
 	
 	public static void DisableGUIButtonWithoutCount()
 	{
-		
+		detectGUIButton.enabled = false;
 	}
 	
+	/// <summary>
+	/// The second detector (DetectGUIButton1), on and off with no count.
+	/// </summary>
 	public static void EnableGUIButton2()
 	{	
-		
+		detectGUIButton1.enabled = true;
 	}
 
 	public static void DisableGUIButton2()
 	{		
-	
+		detectGUIButton1.enabled = false;
 	}
 	
 	#endregion

@@ -4,6 +4,6 @@ public class MyGUIText : MonoBehaviour
 {
 	public void changeText(string text)
 	{
-		
+		GetComponent<TextMesh>().text = text;
 	}
 }

@@ -66,6 +66,13 @@ namespace UnityEngine
 
         float HalfHeight(float dist) => orthographic ? orthographicSize : dist * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
+        /// <summary>The ray from the camera through the screen point.</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            Vector3 origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0));
+            return new Ray(origin, ScreenToWorldPoint(new Vector3(p.x, p.y, 1)) - origin);
+        }
+
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float hh = HalfHeight(p.z), nx = (p.x / Screen.width) * 2f - 1f, ny = (p.y / Screen.height) * 2f - 1f;

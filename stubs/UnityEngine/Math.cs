@@ -431,8 +431,9 @@ namespace UnityEngine
     {
         public Vector3 point, normal;
         public float distance;
-        public Collider collider => null;
-        public Transform transform => null;
+        internal Collider _collider;
+        public Collider collider => _collider;
+        public Transform transform => _collider != null ? _collider.transform : null;
     }
 
     public static class Random

@@ -107,9 +107,37 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => false;
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        /// <summary>The nearest active box collider the ray meets within maxDistance (layers aside).</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            hitInfo = default(RaycastHit);
+            float best = maxDistance;
+            bool hit = false;
+            foreach (var o in Engine.FindObjects(typeof(BoxCollider), false, false))
+            {
+                var box = (BoxCollider)o;
+                if (!box.enabled) continue;
+                // In the box's space, a step of 1 along dir is a step of 1 along the ray in the world.
+                Matrix4x4 toLocal = box.transform.worldToLocalMatrix;
+                Vector3 origin = toLocal.MultiplyPoint3x4(ray.origin), dir = toLocal.MultiplyPoint3x4(ray.origin + ray.direction) - origin;
+                Vector3 min = box.center - box.size / 2, max = box.center + box.size / 2;
+                float near = 0, far = best;
+                for (int a = 0; a < 3 && near <= far; a++)
+                {
+                    if (Mathf.Abs(dir[a]) < 1e-9f) { if (origin[a] < min[a] || origin[a] > max[a]) near = far + 1; continue; }
+                    float t1 = (min[a] - origin[a]) / dir[a], t2 = (max[a] - origin[a]) / dir[a];
+                    near = Mathf.Max(near, Mathf.Min(t1, t2));
+                    far = Mathf.Min(far, Mathf.Max(t1, t2));
+                }
+                if (near > far) continue;
+                best = near;
+                hit = true;
+                hitInfo = new RaycastHit { point = ray.GetPoint(near), distance = near, _collider = box };
+            }
+            return hit;
+        }
     }
 
     public static class Profiler
