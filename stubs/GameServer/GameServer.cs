@@ -84,6 +84,9 @@ public static partial class GameServer {
 			case "transactions":
 				onAnswer(Transactions());
 				break;
+			case "report":
+				onAnswer(Report(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

@@ -432,6 +432,8 @@ namespace UnityEngine
             TouchScreenKeyboard.current = null;
             Input._mouse = Vector3.zero;
             Input._button = Input._buttonBefore = false;
+            Application.logCallback = null;
+            Input.acceleration = Vector3.zero;
         }
     }
 
