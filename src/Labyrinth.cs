@@ -38,6 +38,19 @@ public class Labyrinth : JO
 	public int maxHp;
 
 	/// <summary>
+	/// The battle's main party, the team; its hp (partyHp) is the team's hp.
+	/// </summary>
+	public Labyrinth main
+	{
+		get { return this; }
+	}
+
+	public int partyHp
+	{
+		get { return hp; }
+	}
+
+	/// <summary>
 	/// The combos of the player's round so far.
 	/// </summary>
 	public int combo;
@@ -48,6 +61,11 @@ public class Labyrinth : JO
 	public int round;
 
 	public bool isPlaying;
+
+	/// <summary>
+	/// The least combo the combo text's effects start at.
+	/// </summary>
+	public int minComboLimit = 10;
 
 	/// <summary>
 	/// The floor's waves, and the one being fought (from 0).

@@ -166,9 +166,9 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
         // While blockEnd is set, waits for the NumberEffect on t, then for the block to lift, and
         // checks again.
         while (blockEnd) {
-            yield return StartCoroutine(CoroutineUtil.WaitForTrue(t.GetComponent<NumberEffect>().running == 0));
+            yield return StartCoroutine(CoroutineUtil.WaitForTrue(() => t.GetComponent<NumberEffect>().running == 0));
 
-            yield return StartCoroutine(CoroutineUtil.WaitForFalse(blockEnd));
+            yield return StartCoroutine(CoroutineUtil.WaitForFalse(() => blockEnd));
         }
 
         

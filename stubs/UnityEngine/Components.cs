@@ -161,6 +161,7 @@ namespace UnityEngine
         public void Stop(string name) { var s = this[name]; s.enabled = false; s.time = 0; }
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
         public void Sample() { }
+        public void Rewind(string name) => this[name].time = 0;
         internal override void OnCloned(Component source) { states = new Dictionary<string, AnimationState>(); }
     }
 
