@@ -4,6 +4,7 @@ using UnityEngine;
 /// Static info box showing a monster's name, attack, element, skill names and turns left; all state
 /// is static, so only one box exists at a time.
 /// </summary>
+[RequireComponent(typeof(tk2dSlicedSprite))]
 public class ActiveSkillInfoBox : MonoBehaviour {
 	/// <summary>
 	/// Text fields are static and shared by every caller; they must be assigned before Display uses
@@ -38,26 +39,84 @@ public class ActiveSkillInfoBox : MonoBehaviour {
 	static tk2dSlicedSprite tkSlicedSprite;
 	static Transform tkSlicedSpriteT;
 
-	// Use this for initialization
+	/// <summary>
+	/// The box's texts, one a line: the monster, its attack and element, then its skills' names and
+	/// the turns before they can be used; it starts hidden, and can then be displayed.
+	/// </summary>
 	void Start () {
+		_monsterNameTKText = NewText("monsterName");
+		_attackTKText = NewText("attack");
+		_elementTKText = NewText("element");
+		_skillNameTKText = new TextMesh[] { NewText("skillName1"), NewText("skillName2") };
+		_turnLeftTKText = new TextMesh[] { NewText("turnLeft1"), NewText("turnLeft2") };
+		tkSlicedSprite = GetComponent<tk2dSlicedSprite>();
+		tkSlicedSpriteT = transform;
+		gameObject.SetActive(false);
+		canDisplay = true;
+	}
+
+	TextMesh NewText(string name) {
+		GameObject go = new GameObject(name);
+		go.transform.parent = transform;
+		return go.AddComponent<TextMesh>();
 	}
 	
+	/// <summary>
+	/// Shows the monster's figures and its skill, and fades the box in.
+	/// </summary>
 	public static void Display(PlayerMonsterInstance playerMonster) {
+		if (!canDisplay)
+			return;
+		ActiveSkillInfoBox.playerMonster = playerMonster;
+		NormalSkill skill = playerMonster.card.normalSkill;
+		_monsterNameTKText.text = playerMonster.card.monsterId.ToString();
+		_attackTKText.text = playerMonster.foolInstance.BASE_PHYS_ATK.ToString();
+		_elementTKText.text = playerMonster.element.ToString();
+		_skillNameTKText[0].text = skill != null ? skill.skillId.ToString() : "";
+		_turnLeftTKText[0].text = skill != null ? skill.minCoolDown.ToString() : "";
+		_skillNameTKText[1].text = _turnLeftTKText[1].text = "";
+		tkSlicedSpriteT.gameObject.SetActive(true);
+		displayed = true;
+		FadeIn();
 	}
 	
 	public static void UnDisplay() {
+		if (displayed)
+			FadeOut();
 	}
 
 	static void FadeIn () {
+		UpdateControl.myEvent -= UpdateFadeOut;
+		UpdateControl.myEvent += UpdateFadeIn;
 	}
 	
 	static void FadeOut() {
+		UpdateControl.myEvent -= UpdateFadeIn;
+		UpdateControl.myEvent += UpdateFadeOut;
 	}
-	
+
+	/// <summary>
+	/// The box's alpha goes up by a share of fadeInTime each frame, to full.
+	/// </summary>
 	static void UpdateFadeIn() {
+		if (SetAlpha(tkSlicedSprite.color.a + Time.deltaTime / fadeInTime) >= 1)
+			UpdateControl.myEvent -= UpdateFadeIn;
 	}
 	
 	static void UpdateFadeOut() {
+		if (SetAlpha(tkSlicedSprite.color.a - Time.deltaTime / fadeInTime) > 0)
+			return;
+		UpdateControl.myEvent -= UpdateFadeOut;
+		displayed = false;
+		tkSlicedSpriteT.gameObject.SetActive(false);
+	}
+
+	static float SetAlpha(float alpha) {
+		alpha = Mathf.Clamp01(alpha);
+		tkSlicedSprite.color = new Color(1, 1, 1, alpha);
+		foreach (TextMesh text in tkSlicedSpriteT.GetComponentsInChildren<TextMesh>(true))
+			text.color = new Color(text.color.r, text.color.g, text.color.b, alpha);
+		return alpha;
 	}
 
 }

@@ -27,8 +27,7 @@ public class Animate_EnemyDamageText : AnimateEffect {
             tmpT.localScale = Vector3.one;
         }
 
-        // Uses the field, not the parameter of the same name, which is ignored.
-        Destroy(gameObject, this.timeUntilEnd);
+        Destroy(gameObject, timeUntilEnd);
     }
 
     private void Update(){

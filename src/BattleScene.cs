@@ -146,6 +146,20 @@ public class BattleScene : MonoBehaviour
 
 		enemyInstance.GetHurt((int)damage);
 		SkillInstance.GetHurtDamageEvent(attacker, enemyInstance, damage, element, attackType);
+		ShowDamage(enemyInstance, (int)damage);
+	}
+
+	/// <summary>
+	/// The damage shows over the enemy, drifting up and away.
+	/// </summary>
+	void ShowDamage(EnemyInstance enemyInstance, int damage)
+	{
+		GameObject go = (GameObject)Instantiate(Resources.Load("Animate_EnemyDamageText"));
+		go.name = "damage";
+		go.transform.parent = enemyInstance.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.AddComponent<TextMesh>().text = damage.ToString();
+		Destroy(go, TimeConfig.DAMAGETEXT_TRAVELTIME + TimeConfig.DAMAGETEXT_STOPTIME + TimeConfig.DAMAGETEXT_PHASEOUTTIME);
 	}
 
 	public void MakePlayerGetHurt(int damage, int element, bool directAttack, bool isTesting)
@@ -164,6 +178,7 @@ public class BattleScene : MonoBehaviour
 			return;
 		SkillInstance.GetHurtDamage2Event(enemyInstance, damage, element);
 		SkillInstance.lab.ChangeHP(-(int)damage);
+		SkillInstance.lab.playerGetDamageDisplay.GainDamage((int)damage);
 	}
 
 	/// <summary>

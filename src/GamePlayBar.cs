@@ -44,6 +44,19 @@ public class GamePlayBar : MonoBehaviour
 	{
 		_instance = this;
 	}
+
+	/// <summary>
+	/// Each frame the bar moves toward its value (adding or taking hp) and fades.
+	/// </summary>
+	void Update()
+	{
+		if (isAddingHP)
+			_AddingHP();
+		else if (isMinusingHP)
+			_MinusingHP();
+		if (isFading)
+			_FadingOut();
+	}
 	public void ChangeDecorSprite(string spriteName)
 	{
 		decor_Sprite.SetSprite(spriteName);
@@ -188,10 +201,10 @@ public class GamePlayBar : MonoBehaviour
 	public void AlphaChange(float alpha)
 	{
 		currentAlpha = alpha;
-		border_9Sprite.SetColor(new Color(255, 255, 255, alpha));
-		hp_9Sprtie.SetColor(new Color(255, 255, 255, alpha));
-		hpSpan_9Sprtie.SetColor(new Color(255, 255, 255, alpha));
-		loss_9Sprite.SetColor(new Color(255, 255, 255, alpha));
+		border_9Sprite.SetColor(new Color(1, 1, 1, alpha));
+		hp_9Sprtie.SetColor(new Color(1, 1, 1, alpha));
+		hpSpan_9Sprtie.SetColor(new Color(1, 1, 1, alpha));
+		loss_9Sprite.SetColor(new Color(1, 1, 1, alpha));
 
 		// The bar is shown only while its x lies inside the progress rect's horizontal range.
 		if ((myT.position.x < _progressRect.xMin) || (myT.position.x > _progressRect.xMax))
@@ -206,14 +219,15 @@ public class GamePlayBar : MonoBehaviour
 
 	public void FadeIn(float time = 1)
 	{
-		// Only starts when not fully opaque; it restarts from 0 and tweens to 1.
+		// Only starts when not fully opaque; it restarts from 0 and tweens to 1 (this bar, not
+		// the last one woken).
 		if (currentAlpha < 1)
 		{
 			AlphaChange(0);
 
 			isFading = false;
 
-			iTween.ValueTo(_instance.gameObject, iTween.Hash("from", 0f, "to", 1f, "time", time, "easetype", iTween.EaseType.linear, "onupdate", (Action<object>)OnFadeInTweenUpdate));
+			iTween.ValueTo(gameObject, iTween.Hash("from", 0f, "to", 1f, "time", time, "easetype", iTween.EaseType.linear, "onupdate", (Action<object>)OnFadeInTweenUpdate));
 		}
 	}
 

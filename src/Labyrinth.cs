@@ -17,6 +17,16 @@ public class Labyrinth : JO
 	public GamePlayBar hpBar;
 	public TimeBar timeBar;
 	public LegacyTween legacyTween;
+	public SkillEffect skillEffect;
+	public ActiveSkillInfoBox activeSkillInfoBox;
+
+	/// <summary>
+	/// The numbers of the team's hp going down and up.
+	/// </summary>
+	[System.NonSerialized]
+	public PlayerGetDamageDisplay playerGetDamageDisplay;
+	[System.NonSerialized]
+	public PlayerGetHealDisplay playerGetHealDisplay;
 
 	/// <summary>
 	/// The team in battle: the current team's cards in their order, then the helper.
@@ -79,6 +89,20 @@ public class Labyrinth : JO
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
+		playerGetDamageDisplay = NumberDisplay<PlayerGetDamageDisplay>("playerGetDamageDisplay");
+		playerGetHealDisplay = NumberDisplay<PlayerGetHealDisplay>("playerGetHealDisplay");
+	}
+
+	/// <summary>
+	/// A number of the HUD: a bitmap text in the numbers' font that fades in and out.
+	/// </summary>
+	T NumberDisplay<T>(string name) where T : PlayerChangeHPDisplay
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = transform;
+		go.AddComponent<JText>().jFont = new JFont[] { Resources.Load<JFont>("Font/Number") };
+		go.AddComponent<AnimateOnce_Alpha>().overHowMuchTime = TimeConfig.LOND_HPCHNAGEPAHSEINOUT;
+		return go.AddComponent<T>();
 	}
 
 	IEnumerator Start()
@@ -137,8 +161,9 @@ public class Labyrinth : JO
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
 			maxHp += playerMonster.hp;
 		hp = maxHp;
-		hpBar.Setup(new Rect(0, 0, maxHp, 1), new Vector2(maxHp, 1));
-		hpBar.ChangeTo(hp, 0);
+		Vector2 size = hpBar.border_9Sprite.dimensions;
+		hpBar.Setup(new Rect(0, 0, size.x, size.y), size);
+		hpBar.ChangeTo(size.x, 0);
 	}
 
 	/// <summary>
@@ -160,7 +185,9 @@ public class Labyrinth : JO
 				yield break;
 
 			InactivatePuzzle.StartDarken();
+			playerGetDamageDisplay.Reset();
 			yield return StartCoroutine(battleScene.EnemyRound());
+			playerGetDamageDisplay.EndAllDamage();
 			SkillInstance.EndWholeRoundEvent();
 			InactivatePuzzle.StartLighten();
 			if (hp <= 0)
@@ -239,6 +266,7 @@ public class Labyrinth : JO
 		heal *= magnitude * ComboMultiplier();
 		SkillInstance.AlterPlayerHPEvent(ref heal, false);
 		ChangeHP((int)heal);
+		playerGetHealDisplay.GetHeal((int)heal);
 	}
 
 	/// <summary>
@@ -248,7 +276,7 @@ public class Labyrinth : JO
 	public void ChangeHP(int amount)
 	{
 		hp = Mathf.Clamp(hp + amount, 0, maxHp);
-		hpBar.ChangeTo(hp);
+		hpBar.ChangeTo(hpBar.border_9Sprite.dimensions.x * hp / maxHp);
 	}
 
 	void End()

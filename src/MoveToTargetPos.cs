@@ -18,14 +18,14 @@ public class MoveToTargetPos : JO
 	{
 		gem = t;
 		
-		// Init allocates only five slots, so numOfItem and posCounter must stay at five or below,
-		// though Awake allocates eight.
+		// Init allocates only five slots, so numOfItem must stay at five or below, though Awake
+		// allocates eight.
 		halfDistance = new float[5];
       	velocityLastFrame = new float[5];
       	travelledDistance = new float[5];
       	timePassed = new float[5];
       	
-		posCounter = 0;
+		posCounter = numOfItem;
 		// Dividing by deltaTime ties the acceleration to the frame time at the moment Init runs.
 		acceleration = 25f/Time.deltaTime;
 		

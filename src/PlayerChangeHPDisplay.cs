@@ -34,6 +34,15 @@ public abstract class PlayerChangeHPDisplay : MonoBehaviour {
     public void UpdateDamp() {
 		changeRate -= (changeRate-5f)*0.5f*Time.deltaTime;
 	}
+
+	/// <summary>
+	/// The shown number counts toward the target, as fast as the change rate says (at least 5 a
+	/// second), and the text shows it.
+	/// </summary>
+	protected void UpdateCount(float dT) {
+		currentDisplay = Mathf.MoveTowards(currentDisplay, aimDisplay, Mathf.Max(Mathf.Abs(changeRate), 5f) * dT);
+		myText.text = aimDisplay == 0 && currentDisplay == 0 ? "" : Mathf.Abs(Mathf.RoundToInt(currentDisplay)).ToString();
+	}
 	
 	/// <summary>
 	/// Zeroes all counters and fades out with no delay, ready for reuse.

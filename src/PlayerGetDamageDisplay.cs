@@ -118,5 +118,9 @@ public class PlayerGetDamageDisplay : PlayerChangeHPDisplay {
 		float dT = Mathf.Min(Time.deltaTime, 3f/30f);
 		
 		UpdateDamp();
+		UpdateCount(dT);
+		if (isScaling)
+			UpdateScaling(dT);
+		UpdateRising(dT);
     }
 }

@@ -134,6 +134,9 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
         float dT = Mathf.Min(Time.deltaTime, 3f/30f);
 
         UpdateDamp();
+        UpdateCount(dT);
+        if (isScaling)
+            UpdateScaling(dT);
     }
 
     IEnumerator TweenAlpha(float time) {

@@ -5,6 +5,11 @@
 /// </summary>
 public class PlayerMonsterInstance
 {
+    /// <summary>
+    /// The card it is.
+    /// </summary>
+    public Card card;
+
     public int hp;
 
     public int recover;
@@ -25,6 +30,7 @@ public class PlayerMonsterInstance
 
     public PlayerMonsterInstance(Card card)
     {
+        this.card = card;
         card.instance = this;
         hp = card.totalHp;
         recover = card.totalRcv;

@@ -135,13 +135,13 @@ public partial class PuzzleGem : JO
 	}
 		
 	/// <summary>
-	/// Identical to changeRandomElement; the level is reset to 1, not 2.
+	/// Like changeRandomElement, as a level-2 gem.
 	/// </summary>
 	public void changeRandomElementLv2()
 	{
 		element = JU.randomI(MatchElementController.numOfElementType);
 		
-		lv = 1;
+		lv = 2;
 	}
 	
 	public void changeRandomElement(Transform t)
@@ -151,6 +151,9 @@ public partial class PuzzleGem : JO
 
 	public void changeElement(int element)
 	{
+		this.element = element;
+		
+		UpdateAppearance();
 	}
 	
 	public void AddLv ()
@@ -168,8 +171,13 @@ public partial class PuzzleGem : JO
 		UpdateAppearance();
 	}
 	
+	/// <summary>
+	/// The gem's shader draws its element and its level (the bomb at level 5).
+	/// </summary>
 	public void UpdateAppearance()
 	{
+		myR.material.SetFloat("_Element", element);
+		myR.material.SetFloat("_Level", lv);
 	}
 	
 	public void ChangeElementBeforeMoveDown()

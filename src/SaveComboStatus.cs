@@ -7,23 +7,38 @@ public class SaveComboStatus : PlayerStatus {
 	private int _comboCount;
 	
 	public SaveComboStatus (int numOfTurn, int id) {
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
 	public SaveComboStatus(int[] saveArray, ref int saveArrayCounter) {
+		load(saveArray, ref saveArrayCounter);
+		_comboCount = saveArray[saveArrayCounter++];
 	}	
 	
+	/// <summary>
+	/// Each round's end keeps the combo (SetCombo), each player's round starts from it (saveCombo).
+	/// </summary>
 	public override void Activate() {
+		SkillInstance.endWholeRoundEvent += SetCombo;
+		SkillInstance.startProcessPlayerRoundEvent += saveCombo;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.endWholeRoundEvent -= SetCombo;
+		SkillInstance.startProcessPlayerRoundEvent -= saveCombo;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
-	/// saveCombo and SetCombo differ only in case; check which one a callback points to before
-	/// renaming either.
+	/// Puts the kept combo back on the tracker for the round starting. saveCombo and SetCombo
+	/// differ only in case; check which one a callback points to before renaming either.
 	/// </summary>
 	void saveCombo() {
+		ComboTracker.numCombo = _comboCount;
 	}
 	
 	void SetCombo() {
@@ -34,5 +49,7 @@ public class SaveComboStatus : PlayerStatus {
 	
 	//for save
 	public override void Save(int[] saveArray, ref int saveArrayCounter) {
+		base.Save(saveArray, ref saveArrayCounter);
+		saveArray[saveArrayCounter++] = _comboCount;
 	}
 }

@@ -31,13 +31,26 @@ public class SkillEffect : JO
 
 
 	public static SkillEffect instance = null;
+	/// <summary>
+	/// The battle's skill effects; each big effect shows once, in a row over the enemies' feet, until
+	/// a skill sets it otherwise.
+	/// </summary>
 	void Awake ()
 	{
+		instance = this;
+		SkillInstance.skillEffect = this;
+		type = new int[bigEffect.Length];
+		instancePos = new int[bigEffect.Length];
+		numInstance = new int[bigEffect.Length];
+		yOffset = new float[bigEffect.Length];
+		for (int i = 0; i < bigEffect.Length; i++)
+			numInstance[i] = 1;
 	}
 	
 	// Use this for initialization
 	void Start ()
 	{
+		_SetPos();
 	}
 	
 	/// <summary>
@@ -49,12 +62,43 @@ public class SkillEffect : JO
 	public static float enemyFootY;
 	
 
+	/// <summary>
+	/// The screen's middle and the enemies' place and feet, from the battle's enemies (at their
+	/// distance from the camera).
+	/// </summary>
 	static void _SetPos ()
 	{
+		Transform enemies = SkillInstance.lab.battleScene.transform;
+		middleZ = enemies.position.z;
+		screenMiddleY = Camera.main.transform.position.y;
+		enemyAreaMiddleY = enemies.position.y;
+		enemyFootY = enemyAreaMiddleY - 0.5f;
 	}
 	
+	/// <summary>
+	/// Shows a big effect in its element: numInstance of them, in a row across the enemies, at a
+	/// random place, or along the wall.
+	/// </summary>
 	public void largeEffect (int effectID, int element)
 	{
+		for (int num = 0; num < numInstance[effectID]; num++)
+		{
+			if (type[effectID] == WALL)
+			{
+				wallEffect(effectID, num, numInstance[effectID], element);
+				continue;
+			}
+			float x = type[effectID] == RANDOM ? Random.Range(-1f, 1f) : (num + 1f) / (numInstance[effectID] + 1) * 2 - 1;
+			Place(effectID, new Vector3(x, (instancePos[effectID] == FOOT ? enemyFootY : enemyAreaMiddleY) + yOffset[effectID], middleZ), element);
+		}
+	}
+
+	void Place (int effectID, Vector3 pos, int element)
+	{
+		tmpGO = (GameObject)Instantiate(bigEffect[effectID], pos, Quaternion.identity);
+		tmpGO.transform.parent = _isInstantiateAtFront ? Camera.main.transform : Ground;
+		tmpGO.GetComponent<Renderer>().material.SetFloat("_Element", element);
+		Destroy(tmpGO, TimeConfig.LONG_SKILLEFFECT);
 	}
 	
 	/// <summary>
@@ -62,6 +106,6 @@ public class SkillEffect : JO
 	/// </summary>
 	void wallEffect (int effectID, int num, int maxNum, int element)
 	{
-
+		Place(effectID, new Vector3(-1, enemyFootY + 2f * num / maxNum + yOffset[effectID], middleZ), element);
     }
 }

@@ -121,16 +121,39 @@ public class TextAni1 : MonoBehaviour
     }
 
 
+    /// <summary>
+    /// The part after the '/' shows on the second text. Example: "A/B" shows "B".
+    /// </summary>
     private void Step3()
     {
+        string[] parts = this.nextText.Split('/');
+        if (parts.Length > 1)
+            this.jTextSeparate2.text = parts[1];
     }
 
+    /// <summary>
+    /// The combo text shows at once, and its effects run.
+    /// </summary>
     public void Flash()
     {
+        this.textRender[0].enabled = true;
+        this.textRender[1].enabled = true;
+        this.combo_GO.GetComponent<MeshRenderer>().enabled = true;
+        this._enableRenderer = true;
     }
 
+    /// <summary>
+    /// The power the combos give shows as a percentage: 1.25 shows "125%".
+    /// </summary>
     public void CheckPowerUpPercent()
     {
+        ChangePowerUpText(Mathf.RoundToInt(this.power * 100) + "%");
+    }
+
+    void Update()
+    {
+        if (this._enableRenderer)
+            EffectUpdate();
     }
 
     void EffectUpdate() 
@@ -249,8 +272,16 @@ public class TextAni1 : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The combo text and its effects go; the texts stay set until EndEffect.
+    /// </summary>
     public void FadeOut()
     {
+        this._enableRenderer = false;
+        this.textRender[0].enabled = false;
+        this.textRender[1].enabled = false;
+        this.combo_GO.GetComponent<MeshRenderer>().enabled = false;
+        this.comboBg_GO.GetComponent<MeshRenderer>().enabled = false;
     }
 
     /// <summary>

@@ -155,6 +155,7 @@ namespace UnityEngine
                         else if (cur != null) continue;
                         else if (ft == typeof(string)) f.SetValue(target, "");
                         else if (ft == typeof(AnimationCurve)) f.SetValue(target, new AnimationCurve());
+                        else if (ft == typeof(Material)) f.SetValue(target, new Material());
                         else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
                         else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)

@@ -32,9 +32,10 @@ public class BattleTests : System.IDisposable {
 		int[] board = { 0,0,1,2,3,4, 1,2,0,3,4,5, 2,3,4,5,1,2, 3,4,5,1,2,3, 4,5,1,2,3,4 };
 		for (int i = 0; i < 30; i++) lab.puzzleManager.gems[i].element = board[i];
 		Program.Execute("drag gem8 gem2");
+		output.WriteLine(Program.Screen());
 		Program.Run(5);
 		output.WriteLine(Program.Screen());
-		lab.battleScene.enemyInstances[1].enemyData.hp = 1;
+		lab.battleScene.enemyInstances[0].enemyData.hp = 1;
 		for (int i = 0; i < 30; i++) lab.puzzleManager.gems[i].element = board[i];
 		Program.Execute("drag gem8 gem2");
 		Program.Run(5);
