@@ -176,9 +176,12 @@ public partial class CalendarItem : MonoBehaviour
 				break;
 			}
 			case ITEM_STATE.ENABLE: {
+				// A claimed day shows its check over the icon.
+				ShowIconOverlay();
 				break;
 			}
 			case ITEM_STATE.DISABLE: {
+				HideIconOverlay();
 				break;
 			}
 			case ITEM_STATE.IN_PROGRESS: {

@@ -9,11 +9,11 @@ public partial class Calendar_Prefab : MonoBehaviour
     public ShowDetailDialog showDetailDialog;
     public GameObject particles;
     public GameObject separator;
-    public int itemPerRow;
+    public int itemPerRow = 7;
 	public GameObject								itemTemplate;
 	public GameObject								superiorTemplate;
-	public int										itemHeight;
-	public int										itemWidth;
+	public int										itemHeight = 100;
+	public int										itemWidth = 100;
 	private int										_itemNetSize;
 	private int										_itemOffset;
 	public int										superiorHeight;
@@ -65,7 +65,15 @@ public partial class Calendar_Prefab : MonoBehaviour
 		this.onBannerReady = onBannerReady;
 	}
 
+	/// <summary>
+	/// The calendar writes its title and message on the dialog it is shown in, whose object its
+	/// items' detail dialogs belong to.
+	/// </summary>
 	public void SetDialogBuilder(Transform dialogTransform) {
+		PopUpDialog dialog = dialogTransform.GetComponent<PopUpDialog>();
+		title_TM = dialog.title_TM;
+		message_TM = dialog.message_TM;
+		dbObject = dialogTransform.gameObject;
 	}
 
 	public void SetTitle(string title, int fontSize = 36, float lineSpacing = 1f, float lineLength = 400f) {
@@ -87,9 +95,7 @@ public partial class Calendar_Prefab : MonoBehaviour
         {
 			// The superior item is placed at a fixed local offset of -74 on y under this object.
 			superiorTemplate.transform.localPosition = new Vector3(0, -74f, 0);
-            // A Transform is never equal to a GameObject, so this check is always true and the
-            // template is re-parented and deactivated on every call.
-            if (superiorTemplate.transform.parent != gameObject)
+            if (superiorTemplate.transform.parent != gameObject.transform)
             {
                 superiorTemplate.transform.parent = gameObject.transform;
                 superiorTemplate.SetActive(false);
@@ -146,24 +152,26 @@ public partial class Calendar_Prefab : MonoBehaviour
                 // Items are centred around x = 0. With a net size of 100 and 3 items, x is -150,
                 // -50 and 50, and each is then shifted by +25.
                 itemTemplate.transform.localPosition = new Vector3(itemData.Count * -(_itemNetSize / 2) + _itemNetSize * i - ((_itemNetSize / 2 - _itemNetSize) / 2), 0, 0);
-                if (itemTemplate.transform.parent != gameObject)
+                if (itemTemplate.transform.parent != gameObject.transform)
                 {
                     itemTemplate.transform.parent = gameObject.transform;
-                    GameObject newItem = new GameObject("CalendarItemPrefabInstane");
-                    newItem.transform.parent = itemTemplate.transform;
-                    newItem.SetActive(false);
+                    itemTemplate.SetActive(false);
                 }
+                GameObject newItem = (GameObject)Instantiate(itemTemplate);
+                newItem.name = "CalendarItemPrefabInstane";
+                newItem.transform.parent = gameObject.transform;
+                newItem.transform.localPosition = itemTemplate.transform.localPosition;
+                newItem.SetActive(true);
 
-
-                // Every item reuses the single template, so only the last item's data is left on
-                // it after the loop.
-                CalendarItem _itemPrefab = itemTemplate.gameObject.GetOrAddComponent<CalendarItem>();
+                // Each item is an instance of the template, set up with its own day.
+                CalendarItem _itemPrefab = newItem.GetOrAddComponent<CalendarItem>();
                 if (_itemPrefab != null)
                 {
                     if (item.rewardType == Reward.Type.CAPSULE_MONSTER)
                         _itemPrefab.Setup(item, _itemOffset);
                     else _itemPrefab.SetupWithOutUrl(item, _itemOffset);
 
+                    _itemList.Add(_itemPrefab);
                     itemTemplate.transform.parent.gameObject.SetActive(true);
                 }
             }

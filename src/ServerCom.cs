@@ -26,4 +26,26 @@ public static class ServerCom
 			onSuccess(user);
 		});
 	}
+
+	/// The seven-day sign-in calendar: its days and how many are claimed.
+	public static void GetSevenDays(Action<SevenDaysListData> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/sevenDays", new Dictionary<string, string>(), answer => {
+			onSuccess(JsonMapper.ToObject<SevenDaysListData>(answer));
+		});
+	}
+
+	/// Claims the calendar's next day on the day's first sign-in; onClaimed runs with the calendar
+	/// and the player with the day's reward when the server grants it (not when the day is claimed
+	/// already).
+	public static void ClaimSevenDays(Action<SevenDaysListData> onClaimed)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/sevenDaysClaim", new Dictionary<string, string>(), answer => {
+			SevenDaysListData json = JsonMapper.ToObject<SevenDaysListData>(answer);
+			if (json.code != 0)
+				return;
+			user = new User(json);
+			onClaimed(json);
+		});
+	}
 }

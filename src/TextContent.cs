@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// A text label; the text goes to the tk2dTextMesh on the same object.
+/// A text label; the text goes to the tk2dTextMesh on the same object, the engine's TextMesh beside
+/// it keeps the label's colour and font.
 /// </summary>
-[RequireComponent(typeof(tk2dTextMesh))]
+[RequireComponent(typeof(tk2dTextMesh), typeof(TextMesh))]
 public class TextContent : MonoBehaviour {
 	string _text = "";
 

@@ -52,6 +52,18 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;
