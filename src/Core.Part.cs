@@ -37,4 +37,17 @@ public partial class Core {
 	public static void ShowMessageFromStory(System.Action onComplete) {
 		ViewController.SwitchView(ViewIndex.MESSAGE_VIEW, onComplete);
 	}
+
+	/// The story of the dungeon entered: its monster on the character story panel, on the UI root,
+	/// telling the story, and the speaker's name on the name plate above it.
+	static void ShowStory(int monsterId, MonsterTable.Monster storyMonster) {
+		CharacterStoryPanel panel = ((GameObject)Instantiate(Resources.Load<GameObject>("CharacterStoryPanel"))).GetComponent<CharacterStoryPanel>();
+		// The panel's monster is drawn on base_GO's renderer.
+		panel.base_GO.GetOrAddComponent<MeshRenderer>();
+		panel.Show(new Card(monsterId, false), storyMonster.story, GetUIRootGO().transform);
+
+		Name_AVG namePlate = ((GameObject)Instantiate(Resources.Load<GameObject>("Name_AVG"))).GetComponent<Name_AVG>();
+		namePlate.transform.parent = panel.transform;
+		namePlate.SetName(storyMonster.name);
+	}
 }

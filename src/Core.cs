@@ -321,6 +321,7 @@ public partial class Core : MonoBehaviour {
 		}
 		
 		var monster = new Monster(vMonster);
+		ShowStory(monster.monsterId, vMonster);
 		
 		HighHudDataRefresher.SetActive(false);
 		

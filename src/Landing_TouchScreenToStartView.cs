@@ -202,6 +202,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	{
 		ServerCom.Login(method, param, user => {
 			AccountManager.SaveAccount(user.uid, method, param["openId"]);
+			SPConfigManager.LoadConfig();
 			// The day's first sign-in claims the calendar's day: the daily message shows the
 			// calendar, which stays over the world map.
 			ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP, () => ServerCom.ClaimSevenDays(days =>

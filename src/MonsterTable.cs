@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
-/// The monsters' master table: which monster each story shows at each stage.
+/// The monsters' master table: which monster each story shows at each stage, its name and what it
+/// tells.
 public static class MonsterTable {
 	public static List<Monster> monsters = new List<Monster>();
 
@@ -8,5 +9,7 @@ public static class MonsterTable {
 		public int monsterId;
 		public int storyId;
 		public int stage;
+		public string name;
+		public string story;
 	}
 }

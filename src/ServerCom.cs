@@ -48,4 +48,12 @@ public static class ServerCom
 			onClaimed(json);
 		});
 	}
+
+	/// The monster table: which monster tells each story at each stage.
+	public static void GetStoryMonsters(Action<MonsterTable.Monster[]> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/storyMonsters", new Dictionary<string, string>(), answer => {
+			onSuccess(JsonMapper.ToObject<MonsterTable.Monster[]>(JsonMapper.ToObject(answer)["monsters"].ToJson()));
+		});
+	}
 }

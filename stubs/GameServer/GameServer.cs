@@ -52,6 +52,9 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
 			case "sevenDays":
 				onAnswer(SevenDays());
 				break;

@@ -39,7 +39,7 @@ public class CoreTests : System.IDisposable {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		GameDynamicData.data.userInfo.currDungeon = 1;
-		MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = 3, storyId = 1, stage = 8 });
+		MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = 3, storyId = 1, stage = 8, name = "Keeper", story = "Turn back." });
 		try {
 			Core.GamePlayEnter();
 			Program.Run(1f);
