@@ -274,6 +274,8 @@ public partial class Core : MonoBehaviour {
 		cardFilter.SortBy = Game.SortBy.Level;
 
 		Application.targetFrameRate = productionTargetFPS;		
+
+		gameObject.AddComponent<MainController>();
 	}
 	
 	void Update() {

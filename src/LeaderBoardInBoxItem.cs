@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameStruct;
 using UnityEngine;
 
 public class LeaderBoardInBoxItem : ScrollMenuOption

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GameStruct;
 using UnityEngine;
 
 public class LeaderBoardItem : ScrollMenuOption

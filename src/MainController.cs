@@ -27,41 +27,77 @@ public class MainController : MonoBehaviour
 
     private void SaveAll()
     {
+        foreach (IManager mgr in _logics)
+            mgr.SaveAllToDisk();
     }
 
     public void RemoveAll()
     {
+        _logics.Clear();
+        _logicsUpdate.Clear();
     }
 
+    /// <summary>
+    /// The manager loads what it saved; it is ticked each frame when its flag asks for the update
+    /// loop.
+    /// </summary>
     public void AddLogic(IManager mgr)
     {
+        if (_logics.Contains(mgr))
+            return;
+        _logics.Add(mgr);
+        mgr.LoadAllFromDisk();
+        if (mgr.GetFlag() == Flag.kFlag_UpdateLoop)
+            _logicsUpdate.Add(mgr);
     }
 
     public void RemoveLogic(IManager mgr)
     {
+        _logics.Remove(mgr);
+        _logicsUpdate.Remove(mgr);
     }
 
+    /// <summary>
+    /// Takes on the game's managers.
+    /// </summary>
     private void Init()
     {
+        if (_isInited)
+            return;
+        _isInited = true;
+        _instance = this;
+        AddLogic(MessageManager.instance);
     }
 
     void OnApplicationFocus()
     {
+        SaveAll();
     }
 
     void OnApplicationPause()
     {
+        SaveAll();
     }
 
     void OnApplicationQuit()
     {
+        SaveAll();
     }
 
     void Start()
     {
+        Init();
     }
 
+    /// <summary>
+    /// Ticks the managers of the update loop, then tells the observers the frame's time.
+    /// </summary>
     void Update()
     {
+        float deltaTime = Time.deltaTime;
+        _elapsedTime += deltaTime;
+        foreach (IManager mgr in _logicsUpdate.ToArray())
+            mgr.MUpdate(deltaTime);
+        MH.NotificationService.PostNotification(MH.MNotificationIndex.MainControllerUpdate, deltaTime);
     }
 }

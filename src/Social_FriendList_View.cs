@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using TinyUser;
-using OBDEZA;
 
 /// <summary>
 /// Also listens for notifications, handled in HandleNotification.

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using TinyUser;
-using OBDEZA;
 
 public class Social_Menu_View : ListView
 {

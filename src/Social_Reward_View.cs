@@ -1,5 +1,3 @@
-using Game.RuntimeData;
-using LANDERA.Utility;
 using UnityEngine;
 
 public class Social_Reward_View : ListView
