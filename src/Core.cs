@@ -276,6 +276,7 @@ public partial class Core : MonoBehaviour {
 		Application.targetFrameRate = productionTargetFPS;		
 
 		gameObject.AddComponent<MainController>();
+		gameObject.AddComponent<CutsceneAnimationController>();
 	}
 	
 	void Update() {

@@ -67,6 +67,7 @@ public class MainController : MonoBehaviour
         _isInited = true;
         _instance = this;
         AddLogic(MessageManager.instance);
+        AddLogic(FixedTimeRewardManager.instance);
     }
 
     void OnApplicationFocus()

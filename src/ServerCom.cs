@@ -56,4 +56,15 @@ public static class ServerCom
 			onSuccess(JsonMapper.ToObject<MonsterTable.Monster[]>(JsonMapper.ToObject(answer)["monsters"].ToJson()));
 		});
 	}
+
+	/// The world map's timed chest: its reward, its claim window and whether it is claimed; the
+	/// answer tells the server's time.
+	public static void GetFixedTimeReward(Action<JsonData> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/fixedTimeReward", new Dictionary<string, string>(), answer => {
+			JsonData json = JsonMapper.ToObject(answer);
+			UserDataManager.instance.playerData.cloudData.serverTime = (int)json["serverTime"];
+			onSuccess(json);
+		});
+	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The main city, the first menu after the landing: the world map under the signed-in player's
 /// name, level and stamina.
 /// </summary>
-public class WorldMap_WorldMap_View : View
+public partial class WorldMap_WorldMap_View : View
 {
 	public TextContent userInfo_TC;
 
