@@ -277,6 +277,7 @@ public partial class Core : MonoBehaviour {
 
 		gameObject.AddComponent<MainController>();
 		gameObject.AddComponent<CutsceneAnimationController>();
+		gameObject.AddComponent<StateManager>();
 	}
 	
 	void Update() {

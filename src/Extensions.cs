@@ -101,6 +101,13 @@ public static class Extensions {
 	}
 
 	/// <summary>
+	/// Destroys the object.
+	/// </summary>
+	public static void CustomDestroy(this GameObject gameObject) {
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	/// <summary>
 	/// Starts the routine when the behaviour's object is active (a coroutine can't run on an inactive one).
 	/// </summary>
 	public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {

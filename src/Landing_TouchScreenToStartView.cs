@@ -192,6 +192,12 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	// A new player signs in with QQ (or with the QQ/WeChat buttons beside).
 	private void Registration()
 	{
+		// A first start with no tutorial progress starts the tutorial, with its owl.
+		if (TutorialController.currentStepIndex == 0)
+		{
+			TutorialController.Init();
+			Owl.CreateOnce();
+		}
 		TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
 	}
 

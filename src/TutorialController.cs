@@ -119,8 +119,44 @@ public class TutorialController
 	public static bool isShownAnnouncement = false;
 
 	private static bool _tutorialMode;
-	private static int _currentStepIndex;
+	private static int _currentStepIndex = PlayerPrefs.GetInt(STEP_KEY);
 	public static List<Step> steps;
+
+	/// <summary>
+	/// Where the step reached is kept on the device.
+	/// </summary>
+	const string STEP_KEY = "tutorialStep";
+
+	/// <summary>
+	/// The object on screen that a step asks the player to tap, by its name.
+	/// </summary>
+	static readonly Dictionary<Step, string> _targets = new Dictionary<Step, string> {
+		{ Step.PHASE1_SELECT_TOWER, "TOWER" },
+		{ Step.PHASE2_SELECT_TOWER, "TOWER" },
+		{ Step.PHASE3_SELECT_INVENTORY, "inventoryBtn" },
+		{ Step.PHASE4_SELECT_SHOP, "shopBtn" },
+		{ Step.PHASE4_1_SELECT_WORLDMAP, "worldMapBtn" },
+		{ Step.PHASE5_SELECT_WORLDMAP, "worldMapBtn" },
+		{ Step.PHASE6_SELECT_TOWER, "TOWER" },
+	};
+
+	public static bool tutorialMode {
+		get { return _tutorialMode; }
+	}
+
+	public static Step currentStep {
+		get { return (Step)_currentStepIndex; }
+	}
+
+	/// <summary>
+	/// The name of the object the current step asks the player to tap; null when it names none.
+	/// </summary>
+	public static string currentTarget {
+		get {
+			string target;
+			return _targets.TryGetValue(currentStep, out target) ? target : null;
+		}
+	}
 
 	/// <summary>
 	/// Only switches tutorial mode on; the step index is left as it was, so calling this again does
@@ -133,13 +169,27 @@ public class TutorialController
 
 
 	/// <summary>
-	/// Write-only hook: every Continue and StepBack variant pushes the new index through this
-	/// setter after changing it.
+	/// The step reached. Every Continue and StepBack variant pushes the new index through this
+	/// setter after changing it: the step is kept on the device, and once the steps are over the
+	/// tutorial mode is off and the owl leaves.
 	/// </summary>
 	public static int currentStepIndex 
 	{
+		get
+		{
+			return _currentStepIndex;
+		}
 		set
 		{
+			PlayerPrefs.SetInt(STEP_KEY, value);
+			PlayerPrefs.Save();
+			if (_tutorialMode && value >= (int)Step.PHASE_OVER)
+			{
+				_tutorialMode = false;
+				Owl owl = Object.FindObjectOfType<Owl>();
+				if (owl != null)
+					owl.Kill();
+			}
 		}
 	}
 

@@ -170,6 +170,8 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.ON_ENTER_DID_FINISH:
 				switchFlowStep = SwitchFlowStep.STAND_BY;
 				nextView.OnEnterDidFinish();
+				if (TutorialController.tutorialMode)
+					nextView.SetupTutorial();
 				Loom.Post<EventNames.OnSwitchView>(nextView.viewIdentifier);
 				Action switchAction = _switchAction;
 				_switchAction = null;

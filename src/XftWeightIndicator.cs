@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// The tutorial guide: its tutorials (fset), the one running (currentTutorIdx) and the node it
@@ -29,10 +30,32 @@ public class XftWeightIndicator {
 	public NodeChain eW = new NodeChain();
 
 	/// <summary>
-	/// Sets up the tutorial of the view on screen. The build has no tutorial data, so there is
-	/// nothing to set up.
+	/// Sets up the tutorial step on the view on screen: when the step names an object there, the
+	/// arrow points at it; the player's tap on it flashes the arrow, sends it off with the next
+	/// round and moves the tutorial to the next step.
 	/// </summary>
 	public void setupTutorial() {
+		string target = TutorialController.currentTarget;
+		GameObject target_GO = target == null ? null : GameObject.Find(target);
+		if (target_GO == null)
+			return;
+
+		Arrow arrow = ((GameObject)Object.Instantiate(Core.instance.importGlobalPrefab.Arrow)).GetComponent<Arrow>();
+		// The arrow's sprite plays its animation.
+		arrow.sprite.gameObject.GetOrAddComponent<tk2dSpriteAnimator>();
+		arrow.transform.parent = ViewController.currentView.transform;
+		arrow.Setup(target_GO.transform.position, Arrow.direction.DOWN);
+		arrow.PlayAnimation();
+
+		TutorialController.Step step = TutorialController.currentStep;
+		// Only the arrow of the view on screen answers, once, for its own step.
+		target_GO.GetComponent<Button>().AddCallback(() => {
+			if (arrow == null || !arrow.gameObject.activeInHierarchy || TutorialController.currentStep != step)
+				return;
+			arrow.Flash();
+			arrow.Kill();
+			TutorialController.Continue();
+		});
 	}
 
 	public class Tutorial {

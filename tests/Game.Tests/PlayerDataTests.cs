@@ -24,6 +24,9 @@ public class PlayerDataTests : System.IDisposable {
 		TencentManager.TC_ResetLoginEvent();
 		GameDynamicData.data = new GameDynamicData();
 		ServerCom.user = null;
+		// A new device: no tutorial step kept, the tutorial mode off until a first start turns it on.
+		TutorialController.StepBack(TutorialController.currentStepIndex);
+		typeof(TutorialController).GetField("_tutorialMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 	}
 
 	static Dictionary<string, string> SignIn(string socialType) {
