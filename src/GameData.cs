@@ -36,9 +36,11 @@ public class GameData
 		}
 		foreach (GameJSON.Floor data in world.floors)
 			GetStage(data.stageId).floors.Add(data.floorId, new Floor(data));
-		MonsterTable.monsters.Clear();
+		// The story monsters told at sign-in (SPConfigManager) stay; the world's table adds those of
+		// the stories they lack.
 		foreach (int[] row in world.monsterTable)
-			MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = row[0], storyId = row[1], stage = row[2] });
+			if (Story.GetStoryMonster(row[1], row[2]) == null)
+				MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = row[0], storyId = row[1], stage = row[2] });
 	}
 
 	/// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 /// name, level and stamina, with a button for each zone of the world; the special zone's stands
 /// on the special island.
 /// </summary>
-public class WorldMap_WorldMap_View : View
+public partial class WorldMap_WorldMap_View : View
 {
 	public TextContent userInfo_TC;
 

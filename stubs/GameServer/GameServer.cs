@@ -87,6 +87,21 @@ public static partial class GameServer {
 			case "report":
 				onAnswer(Report(fields));
 				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;
