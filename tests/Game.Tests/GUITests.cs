@@ -46,10 +46,35 @@ public class GUITests {
 		GUILib.disableAll();
 		Assert.False(item.gameObject.activeInHierarchy);
 
+		// A touch on a button: down on it, lifted on it; the buttons answer only once enabled as
+		// often as they were disabled.
+		var ok = new GameObject("ok");
+		ok.AddComponent<BoxCollider>().size = new Vector3(1, 1, 1);
+		ok.transform.position = new Vector3(1, 1, 0);
+		cameraGO.transform.position = new Vector3(0, 0, -10);
+		var button = ok.AddComponent<GUI_Button>();
+		int downs = 0, ups = 0, globalUps = 0;
+		button.buttonDownEvent += () => downs++;
+		button.buttonUpEvent += () => ups++;
+		VoidDelegate onGlobalUp = () => globalUps++;
+		DetectGUIButton.globalMouseUpEvent += onGlobalUp;
+		Vector3 onOk = new Vector3(420, 580, 0), beside = new Vector3(100, 100, 0);
+		void Touch(Vector3 down, Vector3 up) {
+			EngineHost.SetMouse(down, true);
+			Program.Run(0.05f);
+			EngineHost.SetMouse(up, false);
+			Program.Run(0.05f);
+		}
+		Touch(onOk, onOk);
+		Touch(onOk, beside);
 		GUILibObject.DisableGUIButton();
 		GUILibObject.DisableGUIButton();
 		GUILibObject.EnableGUIButton();
-		Assert.False(GUILibObject.detectGUIButton.enabled);
+		Touch(onOk, onOk);
+		DetectGUIButton.globalMouseUpEvent -= onGlobalUp;
+		Assert.Equal(2, downs);
+		Assert.Equal(1, ups);
+		Assert.Equal(2, globalUps);
 		GUILibObject.EnableGUIButton();
 		Assert.True(GUILibObject.detectGUIButton.enabled);
 	}
