@@ -1,0 +1,85 @@
+using Xunit;
+
+[Collection("engine")]
+public class WorldMapTests : System.IDisposable {
+	public void Dispose() {
+		PlayerDataTests.Reboot();
+	}
+
+	static void SignIn() {
+		PlayerDataTests.ResetGame();
+		Program.Boot();
+		Program.Execute("tap background_GO");
+	}
+
+	[Fact]
+	public void TheWorldMapShowsAButtonForEachZoneAndAnOpenZoneListsItsStages() {
+		SignIn();
+		var water = Program.FindActive("WATER").GetComponent<WorldMapZoneButton>();
+		var fire = Program.FindActive("FIRE").GetComponent<WorldMapZoneButton>();
+		Assert.Equal("Aqua Isles", water.zoneName);
+		Assert.False(water.cloud_Sprite.gameObject.activeSelf);
+		Assert.True(fire.cloud_Sprite.gameObject.activeSelf);
+		Assert.Equal("specialIsland", Program.FindActive("SPECIAL").transform.parent.name);
+
+		Program.Execute("tap FIRE");
+		Assert.Contains("\"Ember Peaks opens once the stage before it is cleared.\"", Program.Screen());
+		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
+		Program.Execute("tap Left");
+
+		Program.Execute("tap WATER");
+		Assert.IsType<WorldMap_Stage_View>(ViewController.currentView);
+	}
+
+	[Fact]
+	public void StageRowsShowTheirBonusAndTimeLimitAndOnlyAnOpenStageListsItsFloors() {
+		SignIn();
+		Program.Execute("tap SPECIAL");
+		Program.Run(2);
+		Assert.Contains("\"Ends in 47:59:5", Program.Screen());
+		Program.Execute("back");
+
+		Program.Execute("tap WATER");
+		Assert.Contains("title_TC \"2\"\n              bonus_TC \"Half stamina\"", Program.Screen());
+		Program.Execute("tap ListView[Item 2]");
+		Assert.IsType<WorldMap_Stage_View>(ViewController.currentView);
+		Program.Execute("tap ListView[Item 1]");
+		Assert.IsType<WorldMap_Floor_View>(ViewController.currentView);
+		Assert.Contains("boss_TC \"Abyss Serpent\"", Program.Screen());
+	}
+
+	[Fact]
+	public void StagesOpenOneAfterAnotherAsTheServerRecordsTheirFloorsCleared() {
+		SignIn();
+		GameData data = Singleton.dataStore.m_data;
+		Assert.Equal(ScrollMenuOptionStage.Status.CLEAR, data.GetStage(1).status);
+		Assert.Equal(ScrollMenuOptionStage.Status.NEW, data.GetStage(2).status);
+		Assert.True(data.GetStage(3).isLocked);
+		Assert.Equal(ScrollMenuOptionStage.Status.EXTRA, data.GetStage(5).status);
+		Assert.False(data.GetStage(2).floors[4].canAccess);
+
+		GameServer.state["world"]["floors"][2]["cleared"] = true;
+		GameServer.state["world"]["floors"][3]["cleared"] = true;
+		Program.Execute("tap WATER");
+		Program.Execute("back");
+		data = Singleton.dataStore.m_data;
+		Assert.Equal(ScrollMenuOptionStage.Status.CLEAR, data.GetStage(2).status);
+		Assert.False(data.GetStage(3).isLocked);
+		Assert.True(CataloguePtr.instance.zones[(int)Zone.Type.FIRE].isLocked);
+	}
+
+	[Fact]
+	public void TheBackKeyAndTheBackButtonGoFromTheFloorsToTheStagesToTheWorldMap() {
+		SignIn();
+		Program.Execute("tap WATER");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("back");
+		Assert.IsType<WorldMap_Stage_View>(ViewController.currentView);
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap backBtn");
+		Assert.IsType<WorldMap_Stage_View>(ViewController.currentView);
+		Program.Execute("tap backBtn");
+		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
+		Assert.NotNull(Program.FindActive("WATER"));
+	}
+}
