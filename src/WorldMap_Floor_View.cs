@@ -30,5 +30,21 @@ public class WorldMap_Floor_View : ListView
 		Floor floor = (Floor)data;
 		if (!floor.canAccess)
 			PresetDialog.Create.FloorEnterRemainCountNotEnough();
+		else
+			_Enter(floor);
+	}
+
+	/// <summary>
+	/// Enters the floor: the server takes its stamina and answers it as the current dungeon, and
+	/// the play scene loads. Too little stamina says so, and offers the shop to restore it.
+	/// </summary>
+	void _Enter(Floor floor)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floor.floorId.ToString();
+		ServerCom.Call("enterFloor", fields, json => {
+			GameDynamicData.data.userInfo.currDungeon = (int)json["currDungeon"];
+			Core.GamePlayEnter();
+		}, message => PresetDialog.Create.User_Not_Enough_Stamina(viewIdentifier, () => ViewController.SwitchView(ViewIndex.SHOP_MENU), null));
 	}
 }

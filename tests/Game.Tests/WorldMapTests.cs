@@ -69,6 +69,31 @@ public class WorldMapTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void AnOpenFloorIsEnteredForItsStaminaAndLoadsThePlayScene() {
+		SignIn();
+		Program.Execute("tap SPECIAL");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item 0]");
+		Assert.Contains("\"You do not have enough stamina. Restore it with a diamond?\"", Program.Screen());
+		Program.Execute("tap Middle");
+		Assert.Equal(18, ServerCom.user.currentStamina);
+		Assert.IsType<WorldMap_Floor_View>(ViewController.currentView);
+
+		Program.Execute("back");
+		Program.Execute("back");
+		Program.Execute("tap WATER");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap ListView[Item 1]");
+		Assert.Contains("\"No entries left for this floor today.\"", Program.Screen());
+		Program.Execute("tap Left");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Run(2);
+		Assert.Equal(13, ServerCom.user.currentStamina);
+		Assert.Equal(3, GameDynamicData.data.userInfo.currDungeon);
+		Assert.NotNull(UnityEngine.GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
+	}
+
+	[Fact]
 	public void TheBackKeyAndTheBackButtonGoFromTheFloorsToTheStagesToTheWorldMap() {
 		SignIn();
 		Program.Execute("tap WATER");
