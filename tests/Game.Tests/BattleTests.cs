@@ -1,48 +1,142 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 [Collection("engine")]
 public class BattleTests : System.IDisposable {
-	readonly ITestOutputHelper output;
-	public BattleTests(ITestOutputHelper output) { this.output = output; }
-
 	public void Dispose() {
 		PlayerDataTests.Reboot();
 	}
 
-	/// Signs in, enters floor 1 of the server's data with the first team and plays until the
-	/// board takes a move.
+	/// A board where a drag of gem8 onto gem2 makes the top row's water line (0 water, 5 heart):
+	/// nothing else lines up.
+	internal static readonly int[] WaterLineBoard = {
+		0, 0, 1, 2, 3, 4,
+		1, 2, 0, 3, 4, 5,
+		2, 3, 4, 5, 1, 2,
+		3, 4, 5, 1, 2, 3,
+		4, 5, 1, 2, 3, 4 };
+
+	/// Signs in and enters the first floor of the first stage from the world map, as a player would.
 	internal static Labyrinth EnterFloor() {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
-		GameDynamicData.data.userInfo.currDungeon = 1;
-		Core.GamePlayEnter();
-		Program.Run(4);
+		Program.Execute("tap Left");
+		Program.Execute("tap WATER");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Run(2);
 		return SkillInstance.lab;
 	}
 
+	/// The board as a test wants it, so that the move's lines are known.
+	internal static void SetBoard(Labyrinth lab, int[] elements) {
+		for (int i = 0; i < elements.Length; i++)
+			lab.puzzleManager.gems[i].element = elements[i];
+	}
+
 	[Fact]
-	public void Debug() {
-		var lab = EnterFloor();
-		int[] board = { 0,0,1,2,3,4, 1,2,0,3,4,5, 2,3,4,5,1,2, 3,4,5,1,2,3, 4,5,1,2,3,4 };
-		for (int i = 0; i < 30; i++) lab.puzzleManager.gems[i].element = board[i];
+	public void ADraggedGemMakesALineThatTheWaterTeamEatsAndHitsTheEnemyWithThenTheEnemiesAnswer() {
+		Labyrinth lab = EnterFloor();
+		Assert.Equal(650 + 642, lab.maxHp);
+		Assert.Equal(lab.maxHp, lab.hp);
+		EnemyInstance first = lab.battleScene.enemyInstances[0];
+		Assert.Equal(300, first.enemyData.hp);
+		Assert.Equal(30, first.enemyData.enemyAttack);
+
+		var hits = new List<float>();
+		var hurts = new List<float>();
+		float expected = 0;
+		VoidDelegateEIFI onHit = (attacker, enemy, damage, element, attackType) => hits.Add(damage);
+		VoidDelegateGetHurt2 onHurt = (enemy, damage, element) => hurts.Add(damage);
+		VoidDelegate onAttack = () => expected = 260 * lab.playerDamageManager.attackType[0] * lab.ComboMultiplier();
+		SkillInstance.getHurtDamageEvent += onHit;
+		SkillInstance.getHurtDamage2Event += onHurt;
+		SkillInstance.performPlayerAttackEvent += onAttack;
+		try {
+			Random.seed = 7;
+			SetBoard(lab, WaterLineBoard);
+			Program.Execute("drag gem8 gem2");
+			Program.Run(5);
+		} finally {
+			SkillInstance.getHurtDamageEvent -= onHit;
+			SkillInstance.getHurtDamage2Event -= onHurt;
+			SkillInstance.performPlayerAttackEvent -= onAttack;
+		}
+
+		// Each water monster (attack 260) hits the first enemy alive; three level-1 water gems
+		// make a magnitude of 1, and further combos raise it.
+		Assert.True(expected >= 260);
+		Assert.Equal(2, hits.Count);
+		Assert.Equal((int)expected, (int)hits[0]);
+		int[] hp = { 300, 300 };
+		foreach (float hit in hits)
+			hp[hp[0] > 0 ? 0 : 1] = System.Math.Max(0, hp[hp[0] > 0 ? 0 : 1] - (int)hit);
+		Assert.Equal(hp[0], first.enemyData.hp);
+		Assert.Equal(hp[1], lab.battleScene.enemyInstances[1].enemyData.hp);
+		// Then each enemy still alive, its cooldown of one round over, hits the team with its attack.
+		Assert.NotEmpty(hurts);
+		Assert.All(hurts, damage => Assert.Equal(30, damage));
+		Assert.Equal(lab.maxHp - 30 * hurts.Count, lab.hp);
+		Assert.Equal(1, first.enemyData.cd);
+	}
+
+	[Fact]
+	public void TheLinesOfThreeOrMoreAreCombosAndTouchingLinesOfOneElementAreOne() {
+		var gems = new PuzzleGem[18];
+		int[] board = {
+			3, 1, 1, 2, 3, 3,
+			2, 1, 4, 2, 4, 4,
+			4, 2, 1, 3, 1, 2 };
+		for (int i = 0; i < board.Length; i++) {
+			gems[i] = new GameObject().AddComponent<MeshFilter>().gameObject.AddComponent<PuzzleGem>();
+			gems[i].element = board[i];
+		}
+		Assert.Empty(new MatchElementController().FindCombos(gems, 6));
+
+		gems[3].element = 1;
+		gems[13].element = 1;
+		// The top row's 1 1 1 and the column of 1s under its first one touch: one combo of five.
+		List<List<PuzzleGem>> combos = new MatchElementController().FindCombos(gems, 6);
+		Assert.Single(combos);
+		Assert.Equal(5, combos[0].Count);
+	}
+
+	[Fact]
+	public void TheLastWaveBeatenWinsTheFloorsLootAndExpAndTheWorldMapComesBack() {
+		Labyrinth lab = EnterFloor();
+		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
+		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
+			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
+				enemy.enemyData.hp = 1;
+			SetBoard(lab, WaterLineBoard);
+			Program.Execute("drag gem8 gem2");
+			Program.Run(3);
+		}
+
+		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
+		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
+		// Kill coins: two level-1 monster 3 (3 each), a level-3 monster 1 (5 + 1 * 2); its loot 50.
+		Assert.Equal(coin + 3 + 3 + 7 + 50, ServerCom.user.coin);
+		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
+	}
+
+	[Fact]
+	public void TheTeamsHpAtZeroLosesWithNothingWon() {
+		Labyrinth lab = EnterFloor();
+		int coin = ServerCom.user.coin;
+		lab.hp = 1;
+		int[] noLine = (int[])WaterLineBoard.Clone();
+		noLine[1] = 4;
+		SetBoard(lab, noLine);
 		Program.Execute("drag gem8 gem2");
-		output.WriteLine(Program.Screen());
-		Program.Run(5);
-		output.WriteLine(Program.Screen());
-		lab.battleScene.enemyInstances[0].enemyData.hp = 1;
-		for (int i = 0; i < 30; i++) lab.puzzleManager.gems[i].element = board[i];
-		Program.Execute("drag gem8 gem2");
-		Program.Run(5);
-		output.WriteLine(Program.Screen());
-		lab.battleScene.enemyInstances[0].enemyData.hp = 1;
-		for (int i = 0; i < 30; i++) lab.puzzleManager.gems[i].element = board[i];
-		Program.Execute("drag gem8 gem2");
-		Program.Run(5);
-		output.WriteLine(Program.Screen());
-		output.WriteLine(ServerCom.user.coin + " " + ServerCom.user.accumulativeLevelExp + " " + ServerCom.user.inventory.cards.Count);
+		Program.Run(3);
+
+		Assert.Equal(0, lab.hp);
+		Assert.Equal(0, lab.combo);
+		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
+		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
+		Assert.Equal(coin, ServerCom.user.coin);
 	}
 }
