@@ -176,8 +176,9 @@ public class Labyrinth : JO
 	IEnumerator FightWave()
 	{
 		battleScene.ShowWave(waves[waveIndex]);
-		SkillInstance.EnemyAppearedEvent(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnterBattleZoneEvent();
 		yield return new WaitForSeconds(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnemyAppearedEvent();
 		SkillInstance.ActivateSkillAfterEnemyAppearEvent();
 
 		while (true)
@@ -192,6 +193,7 @@ public class Labyrinth : JO
 			yield return StartCoroutine(battleScene.EnemyRound());
 			playerGetDamageDisplay.EndAllDamage();
 			SkillInstance.EndWholeRoundEvent();
+			battleScene.CountStatusTurns();
 			InactivatePuzzle.StartLighten();
 			if (hp <= 0)
 				yield break;
