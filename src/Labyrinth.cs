@@ -108,6 +108,7 @@ public class Labyrinth : JO
 
 	IEnumerator Start()
 	{
+		PauseManager.instance.UnPause();
 		SetTeam();
 		bool ready = false;
 		ServerCom.Battle(GameDynamicData.data.userInfo.currDungeon, w => { waves = w; ready = true; }, error => { Debug.LogError(error); ready = true; });
