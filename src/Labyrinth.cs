@@ -90,6 +90,9 @@ public class Labyrinth : JO
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
+		// The move timer counts the share of the move time left, on the bar's full width.
+		timeBar.maxValue = 1;
+		timeBar.oriXScale = 1;
 		playerGetDamageDisplay = NumberDisplay<PlayerGetDamageDisplay>("playerGetDamageDisplay");
 		playerGetHealDisplay = NumberDisplay<PlayerGetHealDisplay>("playerGetHealDisplay");
 	}

@@ -119,8 +119,11 @@ public class PlayerGetDamageDisplay : PlayerChangeHPDisplay {
 		
 		UpdateDamp();
 		UpdateCount(dT);
-		if (isScaling)
-			UpdateScaling(dT);
+		// The scaling phase ends when its time is over, the number at its target.
+		if (isScaling && (scalingCount -= dT) <= 0) {
+			currentDisplay = aimScaling = aimDisplay;
+			EndScaling();
+		}
 		UpdateRising(dT);
     }
 }

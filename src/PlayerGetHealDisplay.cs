@@ -135,8 +135,10 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
 
         UpdateDamp();
         UpdateCount(dT);
-        if (isScaling)
-            UpdateScaling(dT);
+        if (isScaling && (scalingCount -= dT) <= 0) {
+            currentDisplay = aimScaling = aimDisplay;
+            EndScaling();
+        }
     }
 
     IEnumerator TweenAlpha(float time) {
