@@ -28,6 +28,17 @@ public class BoardPieceTests : System.IDisposable {
 		Assert.Equal(-1, gem.element);
 		Assert.True(exploded);
 
+		// A pause (the enemies' round) darkens the board; lightening it lifts the pause.
+		InactivatePuzzle.StartDarken();
+		Program.Run(1.2f);
+		Assert.True(PauseManager.instance.isPaused);
+		Assert.Equal(0.7f, CustomBlendColor.instance.value, 3);
+		Assert.Equal(0.7f, lab.puzzleManager.gems[8].GetComponent<Renderer>().material.color.r, 3);
+		InactivatePuzzle.StartLighten();
+		Program.Run(0.2f);
+		Assert.False(PauseManager.instance.isPaused);
+		Assert.Equal(1f, CustomBlendColor.instance.value, 3);
+
 		// Pressed on gem7 and moved onto gem8: the marker shows the held gem under the finger with
 		// its time bar shrinking, and a fake gem turns the displaced one onto gem7's cell.
 		Transform gem7 = lab.puzzleManager.gems[7].myT, gem8 = lab.puzzleManager.gems[8].myT;
@@ -45,15 +56,6 @@ public class BoardPieceTests : System.IDisposable {
 		Program.Run(0.1f);
 		Assert.True(gem7.GetComponent<Renderer>().enabled);
 
-		InactivatePuzzle.StartDarken();
-		Program.Run(1.2f);
-		Assert.True(PauseManager.instance.isPaused);
-		Assert.Equal(0.7f, CustomBlendColor.instance.value, 3);
-		Assert.Equal(0.7f, gem8.GetComponent<Renderer>().material.color.r, 3);
-		InactivatePuzzle.StartLighten();
-		Program.Run(0.2f);
-		Assert.False(PauseManager.instance.isPaused);
-		Assert.Equal(1f, CustomBlendColor.instance.value, 3);
 	}
 
 	[Fact]
