@@ -89,7 +89,9 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The enemies of a wave take their places, in a row, in place of the last wave's.
+	/// The enemies of a wave take their places, in a row, in place of the last wave's; the enemy
+	/// team (CaveBossFightSceneScript.realTeam, by place) and the layout's enemies
+	/// (LevelEditorLittleBattleLayoutScript) are theirs.
 	/// </summary>
 	public void ShowWave(Wave wave)
 	{
@@ -105,6 +107,13 @@ public class BattleScene : MonoBehaviour
 			EnemyInstance enemyInstance = go.AddComponent<EnemyInstance>();
 			enemyInstance.Init(this, wave.enemies[i], i);
 			enemyInstances.Add(enemyInstance);
+		}
+		LevelEditorLittleBattleLayoutScript.enemyInstances = enemyInstances.ToArray();
+		CaveBossFightSceneScript.realTeam = new EnemySlot[enemyInstances.Count];
+		for (int i = 0; i < enemyInstances.Count; i++)
+		{
+			CaveBossFightSceneScript.realTeam[i] = new EnemySlot();
+			CaveBossFightSceneScript.realTeam[i].enemyInstance = enemyInstances[i];
 		}
 	}
 
