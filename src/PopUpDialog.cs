@@ -405,6 +405,17 @@ public class ScrollMessage : MonoBehaviour
 		text_TM.alignment = alignCenter ? TextAlignment.Center : TextAlignment.Left;
 	}
 	
+	/// <summary>
+	/// Shows the texts the view it stands on was opened with: the title, the subtitle and the
+	/// text; a view opened with none keeps the text it has.
+	/// </summary>
+	public void Setup()
+	{
+		View.ViewData data = GetComponent<View>().viewData;
+		if (data != null)
+			text_TM.text = data.title + "\n" + data.subtitle + "\n\n" + data.subtitle2;
+	}
+
 	public void OnEnter(float delay = 0f)
 	{
 		gameObject.SetActive(true);

@@ -21,6 +21,8 @@ public class Preferences_ChangeName_View : View
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		textField.onClick = (btn) => _OpenKeyboard();
+		btn_OK.onUpTap = (go, touchId) => Confirm();
 
 		if(autoPopUpKeyboard)
 			_OpenKeyboard();
@@ -41,8 +43,7 @@ public class Preferences_ChangeName_View : View
 	#region nativeIOS keyboard related
 	public void updateTM()
 	{
-		// An empty name shows the placeholder texts; Confirm then compares that placeholder text,
-		// not the empty string, so the guard there does not catch it.
+		// An empty name shows the placeholder texts.
 		if(str == null || str == "")
 		{
 			instruction_TM.color = new Color(1f,1f,1f);
@@ -72,14 +73,14 @@ public class Preferences_ChangeName_View : View
 	public void Confirm()
 	{
 		_CloseKeyboard();
-		// Sends the label text rather than str.
-		if(instruction_TM.text == "")
+		// Sends the name typed (str), not the label, which shows the placeholder when it is empty.
+		if(str == "")
 			return;
 		
 		// Locks the container until the server answers; on failure it unlocks and resets the
 		// field, and on success it exits with parameter 2.
 		container.SetLock(true);
-		ServerCom.UpdatePlayerProfile(instruction_TM.text, null, null,
+		ServerCom.UpdatePlayerProfile(str, null, null,
 									  delegate
 									  {
 										  _CloseKeyboard();

@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// A page of text, shown by the ScrollMessage on the view.
+/// </summary>
+[RequireComponent(typeof(ScrollMessage))]
 public class Preferences_ContactContent_View : View 
 {
 	private ScrollMessage _scrollMessage;

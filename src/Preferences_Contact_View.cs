@@ -8,6 +8,19 @@ public class Preferences_Contact_View : ListView
 		_storedPosition = 0;
 	}
 	
+	/// <summary>
+	/// A row for each issue type, labelled with its mail's title.
+	/// </summary>
+	protected override void Awake()
+	{
+		listItem_Prefab = (GameObject)Resources.Load("ScrollMenuOptionPreferenceMenu");
+		foreach (Email.Type type in new Email.Type[] { Email.Type.GAME_ISSUE, Email.Type.ACCOUNT_ISSUE, Email.Type.OTHER })
+		{
+			Email email = new Email(type);
+			storedItemList.Add(new ScrollMenuOptionPreferenceMenu.Content(email.title, storedItemList.Count, email));
+		}
+	}
+
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
@@ -27,7 +40,7 @@ public class Preferences_Contact_View : ListView
 			Email email = (Email)l.data;
 			// OTHERS entries do nothing when tapped; the other types are tracked and open the
 			// contact site.
-			if(email.type != Email.Type.OTHERS){
+			if(email.type != Email.Type.OTHER){
 				OpenURL(email.type);
 			}
 		}

@@ -8,6 +8,16 @@ public class Preferences_GameCenter_View : ListView
 		_storedPosition = 0;
 	}
 	
+	/// <summary>
+	/// A row for each way to share the game on the platform the player signs in with.
+	/// </summary>
+	protected override void Awake()
+	{
+		listItem_Prefab = (GameObject)Resources.Load("ScrollMenuOptionPreferenceMenu");
+		storedItemList.Add(new ScrollMenuOptionPreferenceMenu.Content("Share with friends", 0, TencentManager.ShareType.TC_NORMAL_SHARE));
+		storedItemList.Add(new ScrollMenuOptionPreferenceMenu.Content("Share to the friend zone", 1, TencentManager.ShareType.TC_FRIEND_ZONE_SHARE));
+	}
+
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
@@ -19,7 +29,13 @@ public class Preferences_GameCenter_View : ListView
 		base.BackPressed();
 	}
 	
+	/// <summary>
+	/// Shares the game with the row's share type.
+	/// </summary>
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
+		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
+		TencentManager.Instance.TC_ShareToTencent(Core.Config.Application_Name, l.label.text, Core.Config.websiteUrl, "", 0,
+			TencentManager.loginType.ToString(), (TencentManager.ShareType)l.data, TencentManager.STATE_SHARE);
 	}
 }

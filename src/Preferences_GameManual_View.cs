@@ -8,6 +8,16 @@ public class Preferences_GameManual_View : ListView
 		_storedPosition = 0;
 	}
 	
+	/// <summary>
+	/// A row for each chapter of the manual.
+	/// </summary>
+	protected override void Awake()
+	{
+		listItem_Prefab = (GameObject)Resources.Load("ScrollMenuOptionPreferenceMenu");
+		foreach (string chapter in new string[] { "Basic screens", "Team building", "Adventure mode", "Glossary", "Summon mode", "Symbols" })
+			storedItemList.Add(new ScrollMenuOptionPreferenceMenu.Content(chapter, storedItemList.Count, chapter));
+	}
+
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);

@@ -26,4 +26,42 @@ public static class ServerCom
 			onSuccess(user);
 		});
 	}
+
+	/// The fields queued for the next profile update (AddFieldPair).
+	static Dictionary<string, string> _fieldPairs = new Dictionary<string, string>();
+
+	/// Queues a field of the player's profile for the next UpdatePlayerProfile.
+	public static void AddFieldPair(string key, string value)
+	{
+		_fieldPairs[key] = value;
+	}
+
+	/// Updates the player's profile with the name, locale and attribute given (null: kept).
+	public static void UpdatePlayerProfile(string name, string locale, string attribute, Action onSuccess, Action<string> onError)
+	{
+		if (name != null)
+			AddFieldPair("name", name);
+		if (locale != null)
+			AddFieldPair("locale", locale);
+		if (attribute != null)
+			AddFieldPair("attribute", attribute);
+		UpdatePlayerProfile(onSuccess, onError);
+	}
+
+	/// Sends the queued profile fields; the player comes back with them.
+	public static void UpdatePlayerProfile(Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = _fieldPairs;
+		_fieldPairs = new Dictionary<string, string>();
+		GameServer.Request(Core.Config.API_Base_URL + "/updateProfile", fields, answer => {
+			BaseJson json = JsonMapper.ToObject<BaseJson>(answer);
+			if (json.code != 0)
+			{
+				onError(json.message);
+				return;
+			}
+			user = new User(json);
+			onSuccess();
+		});
+	}
 }

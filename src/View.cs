@@ -110,10 +110,10 @@ public class View : iMonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves the view the way the back key does.
+	/// Leaves the view the way the base back key does, whatever the view's own BackPressed does.
 	/// </summary>
 	public virtual void Exit() {
-		BackPressed();
+		ViewController.Back();
 	}
 
 	public virtual void RightPressed() {
@@ -139,7 +139,10 @@ public class View : iMonoBehaviour {
 		XftWeightIndicator.Instance.setupTutorial();
 	}
 
-	protected View.ViewData viewData { set { _viewData = value; } }
+	/// <summary>
+	/// What the view was opened with.
+	/// </summary>
+	public View.ViewData viewData { get { return _viewData; } protected set { _viewData = value; } }
 	
 #endregion
 	

@@ -7,7 +7,7 @@ using UnityEngine;
 public partial class ViewController
 {
 	public const ViewIndex OVERLAY_CARD = ViewIndex.OVERLAY_CARD_INFO;
-	public const ViewIndex OVERLAY_SCROLLMESSAGE_MANUAL = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
+	public const ViewIndex OVERLAY_SCROLLMESSAGE_MANUAL = ViewIndex.PREFERENCES_GAME_MANUAL_SUB;
 	public const ViewIndex OVERLAY_SCROLLMESSAGE_PREFERENCE = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
 
 	public static ViewController Instance {

@@ -11,6 +11,7 @@ public static class ViewIndexExtension {
 	static readonly Dictionary<ViewIndex, string> _filePaths = new Dictionary<ViewIndex, string> {
 		{ ViewIndex.LANDING_START, "Landing/Landing_TouchScreenToStartView" },
 		{ ViewIndex.WORLDMAP_WORLD_MAP, "WorldMap/WorldMap_WorldMap_View" },
+		{ ViewIndex.PREFERENCES_MAINMENU, "Preferences/Preferences_MainMenu_View" },
 		{ ViewIndex.PREFERENCES_GALLERY, "Preferences/Preferences_Gallery_View" },
 		{ ViewIndex.PREFERENCES_CHANGE_NAME, "Preferences/Preferences_ChangeName_View" },
 		{ ViewIndex.PREFERENCES_GAME_MANUAL, "Preferences/Preferences_GameManual_View" },

@@ -52,6 +52,9 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "updateProfile":
+				onAnswer(UpdateProfile(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

@@ -108,6 +108,9 @@ namespace UnityEngine
 
         static Component AddAndFill(GameObject go, Type t, List<Type> path, int depth)
         {
+            foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (rt != null && rt.Assembly != engineAssembly && go.GetComponent(rt) == null) AddAndFill(go, rt, path, depth);
             var c = Engine.AddComponentRaw(go, Engine.ConcreteType(t));
             if (c == null || c.GetType().Assembly == engineAssembly) return c;
             path.Add(t);

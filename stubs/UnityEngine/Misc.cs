@@ -35,7 +35,13 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+        /// The URLs opened, in order.
+        public static readonly List<string> openedURLs = new List<string>();
+        public static void OpenURL(string url)
+        {
+            openedURLs.Add(url);
+            Debug.Log("OpenURL " + url);
+        }
     }
 
     public static class Screen
