@@ -84,4 +84,37 @@ public class ShopTests : System.IDisposable {
 		Assert.Contains("\"SHOP_PURCHASE_FAIL\"", Program.Screen());
 		Assert.Equal(5, ServerCom.user.diamond);
 	}
+
+	[Fact]
+	public void DrawsTakeTheirPriceAndAddTheCardsTheServerPicksByTheOddsToTheResults() {
+		OpenShop(7);
+		Program.Execute("tap ListView[Item 4]");
+		Program.Execute("tap ListView[Item 0]");
+		Assert.Contains("SHOP_DRAWCARDS_RESULT", Program.Screen());
+		Assert.Equal(2, (int)ServerUser["diamond"]);
+		Assert.Contains((int)ServerUser["cards"][3]["monsterId"], new[] { 1, 2, 3 });
+
+		Program.Execute("tap touchDectection");
+		Program.Execute("tap ListView[Item 2]");
+		Program.Execute("tap Left");
+		Assert.Contains("\"No.2\"", Program.Screen());
+		Assert.Equal("1001,0", (string)ServerUser["items"][0]);
+		Assert.Equal(11500, (int)ServerUser["coin"]);
+		Assert.Equal(5, ServerCom.user.inventory.cards.Count);
+
+		Program.Execute("tap touchDectection");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap LUCKYDRAW_FRIEND_MUILT");
+		Program.Execute("tap Left");
+		Assert.Contains("\"You do not have enough friend points.\"", Program.Screen());
+		Program.Execute("tap Left");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap LUCKYDRAW_FRIEND_SINGLE");
+		Program.Execute("tap Left");
+		Assert.Contains("DRAWCARD_FRIEND_DRAW", Program.Screen());
+		Program.Execute("tap Finger(Clone)");
+		Assert.Contains("SHOP_DRAWCARDS_RESULT", Program.Screen());
+		Assert.Equal(20, (int)ServerUser["friendPoint"]);
+		Assert.Contains((int)ServerUser["cards"][5]["monsterId"], new[] { 3, 1 });
+	}
 }
