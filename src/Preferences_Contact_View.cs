@@ -24,6 +24,7 @@ public class Preferences_Contact_View : ListView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		InitList(_storedPosition, "Contact us");
 		Tracking.Tag.ViewTracking.TrackPath (Tracking.Tag.page.preference_ContactUs);
 	}
 	

@@ -21,6 +21,7 @@ public class Preferences_GameCenter_View : ListView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		InitList(_storedPosition, "Game centre");
 		Tracking.Tag.ViewTracking.TrackPath (Tracking.Tag.page.preference_gameCenter);
 	}
 	

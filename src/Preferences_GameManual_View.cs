@@ -21,6 +21,7 @@ public class Preferences_GameManual_View : ListView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		InitList(_storedPosition, "Game manual");
 	}
 	
 	public override void BackPressed()

@@ -22,14 +22,24 @@ public class Preferences_MainMenu_View : ListView
 			storedItemList.Add(new ScrollMenuOptionPreferenceMenu.Content(_labels[i], i, _views[i]));
 	}
 
+	public override void Setup(View.ViewData data = null)
+	{
+		base.Setup(data);
+		InitList(0, "Preferences");
+	}
+
 	/// <summary>
-	/// The gallery is handed the adapter it fills with the pictures.
+	/// The gallery is handed the adapter it fills with the pictures; the support page, the
+	/// helpdesk's address.
 	/// </summary>
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
 		ViewIndex view = (ViewIndex)listOption.data;
 		if (view == ViewIndex.PREFERENCES_GALLERY)
 			ViewController.instance.PushView(view, new View.ViewData { objects = new ListViewAdapter() });
+		else if (view == ViewIndex.PREFERENCES_CONTACT_CONTENT)
+			ViewController.instance.PushView(view, new View.ViewData {
+				title = ((ScrollMenuOptionPreferenceMenu)listOption).label.text, subtitle2 = Core.Config.helpdeskMail });
 		else
 			ViewController.instance.PushView(view);
 	}

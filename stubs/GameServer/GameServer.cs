@@ -6,10 +6,12 @@ using LitJson;
 
 public static partial class GameServer {
 	/// The config the server hands to a booting client: where its services are (empty: this
-	/// stand-in, in process; patches: the patch server stand-in) and the lowest client version it serves.
+	/// stand-in, in process; patches: the patch server stand-in; the helpdesk site: this machine) and
+	/// the lowest client version it serves.
 	public static readonly Dictionary<string, object> config = new Dictionary<string, object> {
 		{ "API_Base_URL", "" },
 		{ "Patch_Server_URL", PatchServer.url },
+		{ "helpdeskUrl", "http://localhost/helpdesk" },
 		{ "tcMinVersion", 2.0f },
 	};
 
@@ -51,6 +53,26 @@ public static partial class GameServer {
 				break;
 			case "messages":
 				onAnswer(Messages());
+				break;
+			case "shop":
+				onAnswer(ShopOffers());
+				break;
+			case "recoverStamina":
+			case "extendBox":
+			case "extendFriend":
+				onAnswer(Spend(call));
+				break;
+			case "draw":
+				onAnswer(Draw(fields));
+				break;
+			case "purchaseOptions":
+				onAnswer(PurchaseOptions());
+				break;
+			case "purchase":
+				onAnswer(Purchase(fields));
+				break;
+			case "transactions":
+				onAnswer(Transactions());
 				break;
 			case "updateProfile":
 				onAnswer(UpdateProfile(fields));
