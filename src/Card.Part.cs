@@ -79,4 +79,92 @@ public partial class Card
     {
         get { return normalSkill; }
     }
+
+    /// <summary>
+    /// Whether the card is a friend's, lent as a helper.
+    /// </summary>
+    public bool isHelperCard;
+
+    public string cardName
+    {
+        get { return name; }
+    }
+
+    /// <summary>
+    /// The exp the card needs for its next level, what it has included; at the top level, what
+    /// it has.
+    /// </summary>
+    public int maxExp
+    {
+        get { return System.Math.Max(exp, ExpOfLevel(System.Math.Min(level + 1, maxLevel))); }
+    }
+
+    /// <summary>
+    /// The exp a card of the monster needs to reach the level: 25 for each level step below it
+    /// and each step of the monster's exp type (type 1: 25 at level 2, 75 at level 3).
+    /// </summary>
+    public int ExpOfLevel(int lv)
+    {
+        return 25 * expType * lv * (lv - 1) / 2;
+    }
+
+    /// <summary>
+    /// The exp the card gives the card it is fed to.
+    /// </summary>
+    public int mergeExp
+    {
+        get { return _mergeExp; }
+    }
+
+    /// <summary>
+    /// In a team of the player's, or in the box.
+    /// </summary>
+    public BaseGroupType baseGroupType
+    {
+        get
+        {
+            foreach (Team team in ServerCom.user.teams)
+                if (team.cards.ContainsValue(this))
+                    return BaseGroupType.Equipped;
+            return BaseGroupType.Inventory;
+        }
+    }
+
+    /// <summary>
+    /// The card's level, figures and exp now and once the sacrifices are fed to it: their exp is
+    /// added, and the level is the highest the exp reaches, up to the top level.
+    /// </summary>
+    public Upgrade PredictUpgrade(Card[] sacrifices)
+    {
+        Card after = (Card)MemberwiseClone();
+        foreach (Card sacrifice in sacrifices)
+            after.exp += sacrifice.mergeExp;
+        int lv = level;
+        while (lv < maxLevel && ExpOfLevel(lv + 1) <= after.exp)
+            lv++;
+        after.level = lv;
+        return new Upgrade {
+            maxLevel = maxLevel, beforeLevel = level, afterLevel = after.level,
+            beforeHp = totalHp, afterHp = after.totalHp, beforeAtk = totalAtk, afterAtk = after.totalAtk,
+            beforeRcv = totalRcv, afterRcv = after.totalRcv, exp = after.exp, maxExp = after.maxExp
+        };
+    }
+
+    public class Upgrade
+    {
+        public int maxLevel, beforeLevel, afterLevel, beforeHp, afterHp, beforeAtk, afterAtk, beforeRcv, afterRcv, exp, maxExp;
+    }
+
+    /// <summary>
+    /// The steps of the lobby's card picking (GameStateEx). Inside Card, the name Monster is
+    /// this class; the card's monster is its base class.
+    /// </summary>
+    public static class Monster
+    {
+        public enum Steps
+        {
+            STEP1_SELECT_FLOOR,
+            STEP2_SELECT_HELPER
+        }
+    }
 }

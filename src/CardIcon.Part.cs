@@ -32,7 +32,12 @@ public partial class CardIcon
         cardIcon_GO.transform.parent = parent.transform;
         cardIcon_GO.transform.localPosition = Vector3.zero;
         cardIcon_GO.transform.localScale = Vector3.one;
-        return cardIcon_GO.GetComponent<CardIcon>();
+        CardIcon cardIcon = cardIcon_GO.GetComponent<CardIcon>();
+        // The icon collections, one a blur mode, are art: the blank placeholder prefab has a
+        // blank one.
+        if (cardIcon.tk2dIcons.Length == 0)
+            cardIcon.tk2dIcons = new[] { cardIcon_GO.AddComponent<tk2dSpriteCollectionData>() };
+        return cardIcon;
     }
 
     /// <summary>
@@ -41,5 +46,21 @@ public partial class CardIcon
     public void FillImage(Card card)
     {
         ResourcesManager.TextureLoader.Preload(card.monsterId);
+    }
+
+    /// <summary>
+    /// Shows the icon afresh: lit and opaque.
+    /// </summary>
+    public void OnReload()
+    {
+        Init();
+    }
+
+    /// <summary>
+    /// Marks the icon as the helper picked: it shines.
+    /// </summary>
+    public void SetSelectHelper()
+    {
+        PlayAnimationShinning();
     }
 }

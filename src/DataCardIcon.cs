@@ -20,6 +20,25 @@ public class DataCardIcon
     public int setupIndex;
     #endregion
 
+    /// <summary>
+    /// The card's id, and its place in the list the grid shows.
+    /// </summary>
+    public int itemUid;
+    public int itemIndex;
+
+    /// <summary>
+    /// What the cell shows: the card.
+    /// </summary>
+    public object objValue { get { return card; } }
+
+    public OpponentTargetType opponentTargetType;
+
+    /// <summary>
+    /// The card options' own icon; the adapter holds the card for the card view a tap opens.
+    /// </summary>
+    public bool isOptionCard;
+    public ListViewAdapter optionCardAdapter;
+
     public DataCardIcon(Type type, int index = 0)
     {
         this.type = type;

@@ -13,6 +13,13 @@ public static class Extensions {
 			Loom.DispatchToMainThread(action);
 	}
 
+	/// <summary>
+	/// The format with {0}, {1} ... replaced by the arguments.
+	/// </summary>
+	public static string FormatWithList(this string format, params object[] args) {
+		return string.Format(format, args);
+	}
+
 	public static Transform getChild(this Transform transform, int index) {
 		return transform.GetChild(index);
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SmartLocalization;
 
 /// <summary>
 /// Box-full popup with extend and shop buttons.
@@ -20,19 +19,75 @@ public class General_BoxFull : View
 	
 	public float startPositionX;
 	public float targetPositionX;
-	
+
+	/// <summary>
+	/// What the popup offers: the box extension and the box, or (at the box's most) the box only;
+	/// and what its back does.
+	/// </summary>
+	static bool _isMax;
+	static System.Action _back;
+
+	public static void ShowLocalBoxFull(System.Action back, System.Action onShown)
+	{
+		_Show(back, false);
+		if (onShown != null)
+			onShown();
+	}
+
+	public static void ShowLocalBoxMax(System.Action back)
+	{
+		_Show(back, true);
+	}
+
+	public static void ShowEnemyBoxFull(System.Action back)
+	{
+		_Show(back, false);
+	}
+
+	/// <summary>
+	/// The popup over the view on screen, which it goes with when the view is left.
+	/// </summary>
+	static void _Show(System.Action back, bool isMax)
+	{
+		_back = back;
+		_isMax = isMax;
+		General_BoxFull popup = NGUITools.AddChild(ViewController.instance.overlayLayer_T.gameObject, Resources.Load<GameObject>("Views/Prefabs/" + ViewIndex.GENERAL_BOXFULL.FilePath())).GetComponent<General_BoxFull>();
+		popup.name = ViewIndex.GENERAL_BOXFULL.ToString();
+		ViewController.currentView.onSwitchingView += popup._Close;
+		popup.SetupBasicComponents();
+		popup.Setup();
+	}
+
 	public override void Setup(ViewData data = null)
 	{
 		base.Setup(data);
+		if (_isMax) {
+			message_TC.Refresh(_l("IDS_KR_POPUPINVENTORYMAX_BODY"));
+			inventory_btn = CommonButtonMiniFactory.CreateWithTitleText(_l("IDS_KR_POPUP_INVENTORYCARD_BUTTON02"),inventoryOnly_btn_T,Color.white,_BoxMax);
+		} else
+			_ExtendBox();
+	}
 
+	public override void BackPressed()
+	{
+		_Close();
+		_back();
+	}
+
+	void _Close()
+	{
+		ViewController.currentView.onSwitchingView -= _Close;
+		Destroy(gameObject);
 	}
 
 	/// <summary>
 	/// 박스의 최대치에 도달했을시 불린다.
+	/// Makes room instead: to the card box's sale.
 	/// </summary>
 	private void _BoxMax()
 	{
-		
+		_Close();
+		ViewController.SwitchView(ViewIndex.INVENTORY_SELL);
 	}
 
 	/// <summary>
@@ -60,6 +115,7 @@ public class General_BoxFull : View
 	private void _ShowShopWithGem()
 	{
 		UserInteractionData.LogShopExitWithNotificationRead();
+		_Close();
 		// The loading indicator shows before the scene change and covers the load.
 		LoadingIndicatorView.Show();
 		StateManager.ChangeScene(SceneName.Shop, new Shop_View.ViewData{tab = Shop_View.Tab.GemShop});

@@ -27,6 +27,11 @@ public abstract class GridOption : Button
     #region public
     public object data;
     public bool isSetup;
+
+    /// <summary>
+    /// The cell, as the prefab the grid made it from.
+    /// </summary>
+    public GridOption itemPrefab { get { return this; } }
     /// <summary>
     /// Where the cell stands in the grid, and the grid area it covers; set by GridPrefab.
     /// </summary>

@@ -197,9 +197,9 @@ public class GridPrefab : ListPrefab {
             );
         // Duplicate data objects overwrite each other in this map.
         _this._seenItemDict[_adapter.dataList[index].data] = gridOption;
+        gridOption.Init(_adapter.dataList[index].data);
         if (!gridOption.isSetup)
             gridOption.RunSetup();
-        gridOption.Init(_adapter.dataList[index].data);
 
         if (index == 0)
             firstItem = go;

@@ -31,12 +31,44 @@ public abstract class GridView : View {
     public override void WillEnter() {
         if (_lastTopTime != 0)
             UnityUtil.AssertDisplayGood(_lastTopTime, GameTimer.currentTime, "GridView WillEnter");
+        // The view's grid is made on its first entry: the shared grid prefab under the view.
+        if (gridPrefab == null)
+            _NewGrid();
         gridPrefab.gameObject.SetActive(false);
         gridPrefab.onItemTapped = OnItemTapped;
         _RefreshList();
     }
 
-    public abstract void OnItemTapped(object data, GridOption gridOption) ;
+    public virtual void OnItemTapped(object data, GridOption gridOption) {
+    }
+
+    /// <summary>
+    /// A new grid in place of the old one, for the view to lay its new data out in; the grid
+    /// fills the view (the title bar of the size given is not drawn over it here).
+    /// </summary>
+    protected void _RenewAdapter(MenuTitleBarSize titleSize) {
+        Destroy(gridPrefab.gameObject);
+        _NewGrid();
+    }
+
+    void _NewGrid() {
+        gridPrefab = NGUITools.AddChild(gameObject, Core.instance.importGlobalPrefab.GridPrefab).GetComponent<GridPrefab>();
+        gridPrefab.dragDetectionLayer = _GridArea("dragDetectionLayer");
+        gridPrefab.scrollArea = _GridArea("scrollArea");
+        gridPrefab.canvasArea = _GridArea("canvasArea");
+        gridPrefab.itemsContainer = _GridArea("itemsContainer");
+        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+        gridPrefab.scrollAreaRect = screen;
+        gridPrefab.canvasAreaRect = screen;
+        gridPrefab._itemWidth = 1;
+        gridPrefab.onItemTapped = OnItemTapped;
+    }
+
+    GameObject _GridArea(string name) {
+        GameObject area = new GameObject(name);
+        area.transform.parent = gridPrefab.transform;
+        return area;
+    }
 
     protected abstract void _RefreshList() ;
     protected abstract bool _ShowFilter() ;

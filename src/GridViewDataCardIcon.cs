@@ -43,6 +43,48 @@ public class GridViewDataCardIcon : GridOption
     #region Public
     public AddOn addOn;
 
+    public CardIcon cardIcon { get { return _cardIcon; } }
+
+    /// <summary>
+    /// The id of the cell's card, and the grid the cell is in.
+    /// </summary>
+    public int cardID;
+    [NonSerialized] public GridPrefab prefabList;
+
+    /// <summary>
+    /// The card's object in the grid: the cell.
+    /// </summary>
+    public GameObject card_GO { get { return gameObject; } }
+
+    bool _isSelected;
+
+    /// <summary>
+    /// A picked card shows its selected mark.
+    /// </summary>
+    public bool IsSelected
+    {
+        get { return _isSelected; }
+        set
+        {
+            _isSelected = value;
+            addOn.selected_GO.SetActive(value);
+        }
+    }
+
+    public void Selected()
+    {
+        IsSelected = true;
+    }
+
+    /// <summary>
+    /// A locked card can't be picked, and shows dimmed.
+    /// </summary>
+    public void SetLock(bool isLocked)
+    {
+        canSelect = !isLocked;
+        Dim(isLocked);
+    }
+
     /// <summary>
     /// Sets data when first called and setup the icon to the correct status. (lock/hp bar and such)
     /// Note that if its the same datatype, it won't do anything, and will not refresh. And if refresh is needed, will need to call Setup().

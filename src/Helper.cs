@@ -44,6 +44,8 @@ public class Helper : BaseUser
     public void SetInfo(GameJSON.Helper helper)
     {
         base.SetInfo(helper);
+        if (helperCard != null)
+            helperCard.isHelperCard = true;
         rentalHelperExpireTime = helper.rentalHelperExpireTime;
         anonymous = helper.anonymous;
         earnFriendPoint = helper.earnFriendPoint;

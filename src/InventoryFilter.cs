@@ -53,36 +53,126 @@ public class InventoryFilter : iMonoBehaviour {
 	
 	private Action _onUpdate;
 	
+	private Action _onComplete;
+
+	static InventoryFilter _instance;
+
+	/// <summary>
+	/// The race filter of each Monster.RacialType, in its order.
+	/// </summary>
+	static readonly FilterType[] _raceFilters = {
+		FilterType.None, FilterType.Human, FilterType.Beast, FilterType.Fariy, FilterType.Dragon, FilterType.God,
+		FilterType.Evolve, FilterType.Upgrade, FilterType.Devil, FilterType.Bonus
+	};
+
+	const FilterType ELEMENTS = FilterType.Water | FilterType.Fire | FilterType.Earth | FilterType.Holy | FilterType.Dark;
+
+	/// <summary>
+	/// Whether the card shows: of a chosen element and of a chosen race (any, when none of the
+	/// kind is chosen).
+	/// </summary>
+	public static bool Match(Card card) {
+		FilterType element = (FilterType)(1 << (card.attribute - 1));
+		return (elementFilters == FilterType.None || (elementFilters & element) != 0)
+			&& (raceFilters == FilterType.None || (raceFilters & _raceFilters[(int)card.type]) != 0);
+	}
+
 	public static void Clear(bool onExit = false) {	
+		elementFilters = raceFilters = FilterType.None;
+		if (_instance != null)
+			_instance._Clear(onExit);
 	}
 	
+	/// <summary>
+	/// The filter over the screen, with the filters chosen now; onUpdate runs when a new choice
+	/// is confirmed, onComplete when the filter goes.
+	/// </summary>
 	public static void Show(System.Action onUpdate, System.Action onComplete) {
+		if (_instance == null) {
+			_instance = NGUITools.AddChild(ViewController.instance.overlayLayer_T.gameObject, Resources.Load<GameObject>("InventoryFilter")).GetComponent<InventoryFilter>();
+			_instance.name = "InventoryFilter";
+			_instance._Init();
+		}
+		_instance._Show(onUpdate, onComplete);
 	}
 	
 	public static void Dismiss() {
+		if (_instance != null)
+			_instance._Dismiss();
 	}
 	
+	/// <summary>
+	/// One button a filter, named after it; confirm applies the choice, reset clears it.
+	/// </summary>
 	void _Init() {
+		List<InventoryFilterButton> buttons = new List<InventoryFilterButton>();
+		foreach (FilterType type in Enum.GetValues(typeof(FilterType))) {
+			if (type == FilterType.None)
+				continue;
+			InventoryFilterButton button = NGUITools.AddChild(settingPanel.gameObject, Resources.Load<GameObject>("InventoryFilterButton")).GetComponent<InventoryFilterButton>();
+			button.name = type.ToString();
+			button.type = type;
+			button.onClick = b => _ItemTap((InventoryFilterButton)b);
+			buttons.Add(button);
+		}
+		inventoryFilterButtons = buttons.ToArray();
+		confirm_Button.onClick = b => {
+			_UpdateInventory();
+			_Dismiss();
+		};
+		reset_Button.onClick = b => _Clear();
 	}
 	
 	void _ItemTap(InventoryFilterButton inventoryFilterButton){
-		
+		currentFilterType ^= inventoryFilterButton.type;
+		bool selected = (currentFilterType & inventoryFilterButton.type) != 0;
+		inventoryFilterButton.selected = selected;
+		if (selected)
+			selectedButtons.Add(inventoryFilterButton);
+		else
+			selectedButtons.Remove(inventoryFilterButton);
+		_UpdateResult(true);
 	}
 	
+	/// <summary>
+	/// The result panel shows while filters are chosen.
+	/// </summary>
 	void _UpdateResult(bool isViewOnly = false) {
+		resultPanel.gameObject.SetActive(selectedButtons.Count > 0);
 	}
 	
 	void _Clear(bool onExit = false) {
+		currentFilterType = FilterType.None;
+		selectedButtons.Clear();
+		foreach (InventoryFilterButton button in inventoryFilterButtons)
+			button.selected = false;
+		_UpdateResult(onExit);
 	}
 	
 	void _Show(System.Action onUpdate, System.Action onComplete) {
+		_onUpdate = onUpdate;
+		_onComplete = onComplete;
+		_Clear();
+		foreach (InventoryFilterButton button in inventoryFilterButtons)
+			if (((elementFilters | raceFilters) & button.type) != 0)
+				_ItemTap(button);
+		gameObject.SetActive(true);
 	}
 	
 	void _Dismiss() {
+		gameObject.SetActive(false);
+		if (_onComplete != null)
+			_onComplete();
 	}
 	
+	/// <summary>
+	/// The choice becomes the filters the box is shown with.
+	/// </summary>
 	void _UpdateInventory() {
-		
+		elementFilters = currentFilterType & ELEMENTS;
+		raceFilters = currentFilterType & ~ELEMENTS;
+		if (_onUpdate != null)
+			_onUpdate();
 	}
 	
 }

@@ -14,6 +14,8 @@ public class InventoryFilterButton : Button {
 	{
 		set
 		{
+			_selected = value;
+			icon_Sprite.color = value ? Color.white : Color.gray;
 		}
 	}
 	

@@ -1,7 +1,5 @@
 using System;
 
-using SmartLocalization;
-
 
 /// <summary>
 /// Checks for a full inventory on construction and shows the matching popup.

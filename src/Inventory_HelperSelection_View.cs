@@ -1,5 +1,5 @@
-using P31RestKit;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Helper picker: single selection only, with a scroll position kept across battles.
@@ -24,7 +24,7 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 
 	private SortType _sortType{
 		set {
-			inventoryController.currentSortType = value;
+			_gridViewData.sortType = value;
 		}
 	}
 	
@@ -33,13 +33,14 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 	/// </summary>
 	protected override void _SetAvailableSortType (SortType sortType)
 	{
-		inventoryController.availableSortTypeList.Clear();
-		inventoryController.availableSortTypeList.Add( sortType );
+		_availableSortType.Clear();
+		_availableSortType.Add( sortType );
 	}
 	
 	public override void Setup (ViewData data = null)
 	{
 		base.Setup (data);
+		haveBackButton = true;
 		
 		Managers.LobbyScene = new GameStateEx
 		(
@@ -77,11 +78,20 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 		base.WillEnter ();
 	}
 
+	/// <summary>
+	/// A battle brings cards home: with the box full, the pick stops until there is room.
+	/// </summary>
+	public override void OnEnterDidFinish ()
+	{
+		base.OnEnterDidFinish ();
+		new InventoryRequire (BackPressed);
+	}
+
 	public override void OnItemInit (DataCardIcon data, GridViewDataCardIcon prefab)
 	{
 		prefab.cardIcon.OnReload();
 		prefab.cardID 		= data.itemUid;
-		prefab.prefabList 	= gridView;
+		prefab.prefabList 	= gridPrefab;
 		
 		// Every reused cell starts deselected.
 		prefab.IsSelected	= false;
@@ -127,5 +137,107 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 	public	void UpdateSubTitle()
 	{
 		_heraderAdapter.refreshSubTitle( _l("IDS_WK13_CLOG_MSG_SELECT_HELPER").FormatWithList( SelectHelperButtonTitle() ) );
+	}
+
+	public override float GetStoredPosition ()
+	{
+		return _storedPosition;
+	}
+
+	protected override bool _ShowFilter ()
+	{
+		return false;
+	}
+
+	protected override List<SortType> _GetAvailableSortType ()
+	{
+		return _availableSortType;
+	}
+
+	protected override SortType _GetCurrentSortType ()
+	{
+		return _gridViewData.sortType;
+	}
+
+	/// <summary>
+	/// The helper cards of the friends on offer.
+	/// </summary>
+	protected override List<DataCardIcon> _CreateDataCardList ()
+	{
+		List<Card> cards = new List<Card> ();
+		foreach (Helper helper in HelperController.Instance.helpers)
+			if (helper.helperCard != null)
+				cards.Add (helper.helperCard);
+		return _DataCardList (cards);
+	}
+
+	/// <summary>
+	/// The card of the item tapped becomes the lobby's selected card.
+	/// </summary>
+	void selectSingleCard (Component item)
+	{
+		Managers.LobbyScene.selectedCard = ((DataCardIcon)item.GetComponent<GridViewDataCardIcon> ().data).card;
+	}
+
+	/// <summary>
+	/// The steps the pick was at before a card was picked, the last on top.
+	/// </summary>
+	public class StateHistory : Stack<Card.Monster.Steps>
+	{
+		public void Stack (Card.Monster.Steps step)
+		{
+			Push (step);
+		}
+	}
+
+	StateHistory previousState = new StateHistory ();
+
+	Card.Monster.Steps _currentState {
+		get { return Managers.LobbyScene.currentStep; }
+	}
+
+	/// <summary>
+	/// The view's header: its subtitle.
+	/// </summary>
+	public class HeaderAdapter
+	{
+		Inventory_HelperSelection_View _view;
+
+		public HeaderAdapter (Inventory_HelperSelection_View view)
+		{
+			_view = view;
+		}
+
+		public void refreshSubTitle (string subTitle)
+		{
+			_view._subTitle = subTitle;
+		}
+	}
+
+	HeaderAdapter _heraderAdapter {
+		get { return new HeaderAdapter (this); }
+	}
+
+	/// <summary>
+	/// What the player taps to pick: a helper's card.
+	/// </summary>
+	string SelectHelperButtonTitle ()
+	{
+		return _l ("IDS_WK13_COMMBTN_SELECT_HELPER");
+	}
+
+	void _HideButton ()
+	{
+		haveLeftButton = haveRightButton = false;
+		Setup_MenuBtn_L ();
+		Setup_MenuBtn_R ();
+	}
+
+	/// <summary>
+	/// One card at a time.
+	/// </summary>
+	void _HideMultiSelectUIComponents ()
+	{
+		_selection.isMultiSelect = false;
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Inventory grid whose sort settings are written through to the shared grid data rather than kept
@@ -19,13 +20,28 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	public override void SetStoredPosition(float i)
 	{
-		
+		_storedPosition = i;
 	}
 	
 	public static void ResetStoredPosition()
 	{
-		
+		_storedPosition = 0;
 	}
+
+	public override float GetStoredPosition()
+	{
+		return _storedPosition;
+	}
+
+	protected override bool _ShowFilter()
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// The sort control: the sort shown on it, a tap the next sort.
+	/// </summary>
+	SortingOptionButton _sortingOption;
 	
 	
 	// Declare properties
@@ -37,19 +53,42 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	private SortType _prevSortType 	{set{ _gridViewData.prevSortType = value; }} // Assign to Grid Data
 	
 	
+	/// <summary>
+	/// The box with its back, sell (left) and filter (right) buttons, and its sort control.
+	/// </summary>
 	public override void Setup(View.ViewData data = null)
 	{
-		
+		base.Setup(data);
+		_availableSortType = new List<SortType> { SortType.LEVEL, SortType.HP, SortType.ATTACK, SortType.RECOVER, SortType.ATTRIBUTE, SortType.RACE, SortType.RARITY, SortType.NEW_GET };
+		haveBackButton = haveLeftButton = haveRightButton = true;
+		_leftBtnName = "Sell";
+		_rightBtnName = "Filter";
+		if (_sortingOption == null)
+		{
+			_sortingOption = NGUITools.AddChild(gameObject, Resources.Load<GameObject>("SortingOptionButton")).GetComponent<SortingOptionButton>();
+			_sortingOption.name = "sortingOption";
+			_sortingOption.button.name = "sort_Btn";
+			_sortingOption.button.onClick = btn => _ChangeSorting(_availableSortType[(_availableSortType.IndexOf(_gridViewData.sortType) + 1) % _availableSortType.Count]);
+		}
+		_sortingOption.button_TC.text = _gridViewData.sortType.ToString();
 	}
 	
 	public override void LeftPressed()
 	{
-	
+		ViewController.SwitchView(ViewIndex.INVENTORY_SELL);
 	}
 	
 	public override void RightPressed()
 	{
-	
+		InventoryFilter.Show(_RefreshList, null);
+	}
+
+	/// <summary>
+	/// The player's cards that pass the filter.
+	/// </summary>
+	public override List<DataCardIcon> CreateDataCardList()
+	{
+		return _DataCardList(new List<Card>(ServerCom.user.inventory.cards.Values).FindAll(InventoryFilter.Match));
 	}
 	
 	
@@ -58,23 +97,26 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	public override void OnItemInit( DataCardIcon data, GridViewDataCardIcon prefab )
 	{
-		
+		_ShowSortFigure(prefab);
 	}
 	
 	public override void OnIconTapped( DataCardIcon data, GridViewDataCardIcon prefab )
 	{
-		
+		PopUpOverlay(data.card, prefab);
 	}
 	
+	/// <summary>
+	/// A full box offers to extend it or to make room.
+	/// </summary>
 	private void _ExtendBox()
 	{
-		
+		new InventoryRequire(BackPressed);
 	}
 
 
 	public override void BackPressed()
 	{
-
+		base.BackPressed();
 	}
 		#endregion
 	
@@ -95,7 +137,10 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	private void _ChangeSorting(SortType sortType)
 	{
-		
+		_prevSortType = _gridViewData.sortType;
+		_sortType = sortType;
+		_sortingOption.button_TC.text = sortType.ToString();
+		_RefreshList();
 	}
 
 
@@ -106,18 +151,19 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	#region IView Overrides
 	public override void WillEnter()
 	{
-		
+		base.WillEnter();
 	}
 
 
 	public override void OnEnterDidFinish()
 	{
-		
+		base.OnEnterDidFinish();
+		_ExtendBox();
 	}
 	
 	public override void OnExitDidFinish()
 	{
-		
+		base.OnExitDidFinish();
 	}
 
 
@@ -129,7 +175,8 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	public override void WillExit()
 	{
-		
+		base.WillExit();
+		InventoryFilter.Dismiss();
 	}
 	#endregion
 } // End Class

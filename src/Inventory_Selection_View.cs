@@ -27,12 +27,12 @@ public class SelectionGridView
 	}
 
 	public int[]	selectedIds	{ set { _selectedIds = value; } }
-	public int 		max			{ set { _max = value; } }
+	public int 		max			{ get { return _max; } set { _max = value; } }
 	/// <summary>
 	/// Also sets isShiftItems to the opposite, so multi select switches shifting off unless it is
 	/// set again afterwards.
 	/// </summary>
-	public bool 	isMultiSelect 	{ set {
+	public bool 	isMultiSelect 	{ get { return _isMultiSelect; } set {
 		_isMultiSelect = value;
 		isShiftItems = !value;
 	} 
@@ -67,6 +67,11 @@ public abstract class Inventory_Selection_View : Inventory_BaseGrid_View
 	#endregion
 
 	
+	/// <summary>
+	/// Single selection unless the view sets up another.
+	/// </summary>
+	protected SelectionGridView _selection = new SelectionGridView(false);
+
 	#region Overrides
 	
 	public override void OnItemInit( DataCardIcon data, GridViewDataCardIcon prefab )
@@ -76,7 +81,15 @@ public abstract class Inventory_Selection_View : Inventory_BaseGrid_View
 	
 	public override void OnIconTapped( DataCardIcon data, GridViewDataCardIcon prefab )
 	{
-		
+		if (_selection.isMultiSelect)
+			_MultiSelected(data, prefab);
+		else
+			_SingleSelected(data, prefab);
+	}
+
+	public override List<DataCardIcon> CreateDataCardList()
+	{
+		return _CreateDataCardList();
 	}
 		#endregion
 

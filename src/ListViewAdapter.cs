@@ -34,6 +34,20 @@ public class ListViewAdapter {
         dataList.Add(new DataWithAction(data, () => { }));
     }
 
+    /// <summary>
+    /// The items' layout: their margin, and the step from one row to the next.
+    /// </summary>
+    public MarginPosition margin;
+    public UnityEngine.Vector3 step;
+
+    /// <summary>
+    /// Sets the layout of the items of the prefab kind; the lists here have one kind.
+    /// </summary>
+    public void AddSettingsForPrefab(MarginPosition margin, int prefabKind, UnityEngine.Vector3 step) {
+        this.margin = margin;
+        this.step = step;
+    }
+
     public void Reverse()
     {
         dataList.Reverse();

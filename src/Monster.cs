@@ -5,6 +5,7 @@ using UnityEngine;
 public class Monster
 {
     public int monsterId;
+    public string name;
     public int seriesId;
     public int levelType;
     public enum Flag
@@ -89,6 +90,7 @@ public class Monster
     public Monster(GameJSON.Monster monsterData)
     {
         monsterId = monsterData.monsterId;
+        name = monsterData.name;
         seriesId = monsterData.seriesId;
         levelType = monsterData.levelType;
         type = (RacialType)monsterData.type;

@@ -7,4 +7,23 @@ public class StateManager : UnityEngine.MonoBehaviour {
 	public static void ChangeScene(string sceneName) {
 		SceneManager.LoadScene(sceneName);
 	}
+
+	/// <summary>
+	/// To a menu scene, a view of the Core scene here, with its data; the loading indicator, if
+	/// shown, goes once the view is on screen.
+	/// </summary>
+	public static void ChangeScene(string sceneName, View.ViewData data) {
+		ViewController.SwitchView((ViewIndex)System.Enum.Parse(typeof(ViewIndex), sceneName), LoadingIndicatorView.Hide);
+		ViewController.instance.nextView.Setup(data);
+	}
+
+	/// <summary>
+	/// To a menu scene that nothing goes back from: the views opened before it are forgotten.
+	/// </summary>
+	public static void SceneRebuildOneStack(string sceneName, View.ViewData data) {
+		ChangeScene(sceneName, data);
+		var stack = OverlayStackManager.instance.getStack();
+		while (stack.Count > 0)
+			stack.Pop();
+	}
 }

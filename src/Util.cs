@@ -26,6 +26,15 @@ public class Util
         action();
     }
 
+    /// <summary>
+    /// The value's place between from1 and to1, put at the same place between from2 and to2
+    /// (from 0..2 to 10..20, 1 gives 15).
+    /// </summary>
+    public static float LinearMap(float from1, float to1, float from2, float to2, float value)
+    {
+        return from2 + (value - from1) * (to2 - from2) / (to1 - from1);
+    }
+
     /// <summary>The bounds enclosing the renderers of go and its children.</summary>
     public static Bounds GetMaxBounds(GameObject go)
     {

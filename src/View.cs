@@ -17,6 +17,12 @@ public class View : iMonoBehaviour {
 	public bool blockFooter;
 	
 	protected string _titleName;
+
+	/// <summary>
+	/// The view's titles, the first on top, and the line of help under them.
+	/// </summary>
+	protected List<string> _titles;
+	protected string _subTitle;
 	
 	public bool isRequireUI = false;
 	
@@ -143,6 +149,13 @@ public class View : iMonoBehaviour {
 	/// What the view was opened with.
 	/// </summary>
 	public View.ViewData viewData { get { return _viewData; } protected set { _viewData = value; } }
+
+	/// <summary>
+	/// The text of the key in the player's language.
+	/// </summary>
+	protected string _l(string key) {
+		return Language.Get(key);
+	}
 	
 #endregion
 	

@@ -4,6 +4,7 @@ namespace GameJSON
     public class Monster
     {
         public int monsterId;
+        public string name;
         public int seriesId;
         public int levelType;
         public int type;

@@ -77,6 +77,21 @@ public static partial class GameServer {
 			case "updateProfile":
 				onAnswer(UpdateProfile(fields));
 				break;
+			case "inventory":
+				onAnswer(Box());
+				break;
+			case "sell":
+				onAnswer(Sell(fields));
+				break;
+			case "merge":
+				onAnswer(Merge(fields));
+				break;
+			case "evolve":
+				onAnswer(Evolve(fields));
+				break;
+			case "teams":
+				onAnswer(SetTeams(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;

@@ -153,7 +153,7 @@ namespace UnityEngine
                         else if (ft == typeof(AnimationCurve)) f.SetValue(target, new AnimationCurve());
                         else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
-                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
+                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft != typeof(object) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
                                  && ft.IsDefined(typeof(SerializableAttribute), false) && !path.Contains(ft) && depth < 4
                                  && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                         {
