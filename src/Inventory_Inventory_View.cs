@@ -129,9 +129,12 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	}
 	
 	
+	/// <summary>
+	/// To the sale with the cards picked.
+	/// </summary>
 	private void _SellCard(List<Card> cards)
 	{
-		
+		ViewController.SwitchView(ViewIndex.INVENTORY_SELL, new View.ViewData(cards));
 	}
 	
 	

@@ -94,6 +94,24 @@ public abstract class Inventory_Selection_View : Inventory_BaseGrid_View
 		#endregion
 
 	
+	/// <summary>
+	/// A picked card shows its mark and its place among the picks (1 the first); 0: not picked.
+	/// </summary>
+	protected static void _MarkPick(GridViewDataCardIcon prefab, int place)
+	{
+		prefab.IsSelected = place > 0;
+		prefab.addOn.topText_TC.text = place > 0 ? place.ToString() : "";
+	}
+
+	/// <summary>
+	/// The player's cards that can be given up: in no team and not the helper.
+	/// </summary>
+	public static List<Card> FreeCards()
+	{
+		User user = ServerCom.user;
+		return new List<Card>(user.inventory.cards.Values).FindAll(card => card.baseGroupType == BaseGroupType.Inventory && card.cardId != user.helperCardId);
+	}
+	
 	public void PopUpOverlay(Card card, DataCardIcon data, GridViewDataCardIcon prefab)
 	{
 		
