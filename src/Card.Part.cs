@@ -6,7 +6,13 @@ public partial class Card
     public PlayerMonsterInstance instance;
     public int element;
     public int race;
-    public CardData cardData;
+    /// <summary>
+    /// The card's master data: its monster.
+    /// </summary>
+    public CardData cardData
+    {
+        get { return new CardData { cardMstID = monsterId }; }
+    }
 
     public MonsterMaster monsterMaster;
     public int accumExp;

@@ -1,0 +1,13 @@
+/// <summary>
+/// The cards' master data.
+/// </summary>
+public static class CardMaster
+{
+	/// <summary>
+	/// The gallery's card of the master data: the monster at its first level.
+	/// </summary>
+	public static Card FromData(CardData data)
+	{
+		return new Card(data.cardMstID, true);
+	}
+}
