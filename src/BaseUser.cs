@@ -41,6 +41,27 @@ public class BaseUser
         get { return _helperCard; }
     }
 
+    /// <summary>
+    /// The player's rank, shown beside their name: their level.
+    /// </summary>
+    public int rank
+    {
+        get { return level; }
+    }
+
+    public string nickname
+    {
+        get { return name; }
+    }
+
+    /// <summary>
+    /// The social accounts the user signs in with: the player's own; none known of others.
+    /// </summary>
+    public string[] availableSocialTypes
+    {
+        get { return this == ServerCom.user ? new[] { AccountManager.GetSocialType().ToLower() } : new string[0]; }
+    }
+
     public void SetInfo(GameJSON.BaseUser user)
     {
         uid = user.uid;

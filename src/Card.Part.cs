@@ -11,7 +11,7 @@ public partial class Card
     /// </summary>
     public CardData cardData
     {
-        get { return new CardData { cardMstID = monsterId }; }
+        get { return new CardData { cardMstID = monsterId, race = (int)type }; }
     }
 
     public MonsterMaster monsterMaster;

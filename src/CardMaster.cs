@@ -10,4 +10,12 @@ public static class CardMaster
 	{
 		return new Card(data.cardMstID, true);
 	}
+
+	/// <summary>
+	/// The master data of the card's monster: its id and race.
+	/// </summary>
+	public static CardData GetStructure(Card card)
+	{
+		return card.cardData;
+	}
 }

@@ -72,7 +72,7 @@ public partial class CardOptions_View : MonoBehaviour
 			// The adapter wraps only this card, so the option icon can open the team-card info
 			// view for it alone.
 			data.optionCardAdapter = new ListViewAdapter(new List<object>(1){value} , typeof(Overlay_GamePlay_TeamCardInfo_View));
-			_cardIcon.Setup(data);
+			_cardIcon.Init(data);
 			overlay_CardOptions_BasicInfo.SetCard (value);
 			
 			_isUser = false;

@@ -7,6 +7,19 @@ public static class GameDataController
 {
 	public static int selectedDeckIndex;
 
+	/// <summary>
+	/// The cell a card is shown in, the player's or a helper's.
+	/// </summary>
+	public static GridViewDataCardIcon cardItemPrefab
+	{
+		get { return Core.instance.importGlobalPrefab.GridViewDataCardIcon.GetComponent<GridViewDataCardIcon>(); }
+	}
+
+	public static GridViewDataCardIcon helperCardItemPrefab
+	{
+		get { return cardItemPrefab; }
+	}
+
 	public static Deck[] decks
 	{
 		get { return Array.ConvertAll(ServerCom.user.teams, team => new Deck(team)); }

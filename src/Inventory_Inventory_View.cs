@@ -123,9 +123,17 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	#region Custom
 	
+	/// <summary>
+	/// The card's options over the box: upgrade it, evolve it, sell it.
+	/// </summary>
 	public void PopUpOverlay(Card card, GridViewDataCardIcon prefab)
 	{
-		
+		CardOptions_View.Load();
+		CardOptions_View.Prompt(ServerCom.user, card, new List<CardOptions_View.Option> {
+			new CardOptions_View.Option("Upgrade", () => ViewController.SwitchView(ViewIndex.INVENTORY_UPGRADE, new View.ViewData(card))),
+			new CardOptions_View.Option("Evolve", () => ViewController.SwitchView(ViewIndex.INVENTORY_EVOLVE, new Inventory_Evolve_ViewData { card = card })),
+			new CardOptions_View.Option("Sell", () => _SellCard(new List<Card> { card }))
+		}, "Close");
 	}
 	
 	

@@ -66,8 +66,8 @@ public class Inventory_Sell_View : Inventory_Selection_View
 	}
 	
 	/// <summary>
-	/// The free cards by their coins, several to pick; the cards of the data's object0 (a list)
-	/// come picked. Right sells the picks.
+	/// The free cards by their coins, several to pick; the free cards of the data's object0 (a
+	/// list) come picked. Right sells the picks.
 	/// </summary>
 	public override void Setup(View.ViewData data = null)
 	{
@@ -76,7 +76,7 @@ public class Inventory_Sell_View : Inventory_Selection_View
 		_SetAvailableSortType(SortType.SELL_COIN);
 		haveBackButton = haveRightButton = true;
 		_rightBtnName = "Sell";
-		_selectedCards = data != null && data.object0 is List<Card> ? new List<Card>((List<Card>)data.object0) : new List<Card>();
+		_selectedCards = data != null && data.object0 is List<Card> ? ((List<Card>)data.object0).FindAll(FreeCards().Contains) : new List<Card>();
 		_UpdateInformation();
 	}
 

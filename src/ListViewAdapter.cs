@@ -17,6 +17,20 @@ public class ListViewAdapter {
     public List<DataWithAction> dataList = new List<DataWithAction>();
 
     /// <summary>
+    /// The view a tap on the data opens, when the adapter names one.
+    /// </summary>
+    public System.Type viewType;
+
+    public ListViewAdapter() {
+    }
+
+    public ListViewAdapter(List<object> data, System.Type viewType) {
+        foreach (object item in data)
+            Add(item);
+        this.viewType = viewType;
+    }
+
+    /// <summary>
     /// Does the same as Add; headers are not treated differently.
     /// </summary>
     public void AddHeader(object data, System.Action tapAction) {

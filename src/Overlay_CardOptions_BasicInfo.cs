@@ -32,16 +32,16 @@ public class Overlay_CardOptions_BasicInfo : MonoBehaviour
 	public void SetCard(Card card)
 	{
 		// Content:
-		CardData cardData = CardMaster.GetStructure(card.cardID);
+		CardData cardData = CardMaster.GetStructure(card);
 		// The race comes from master data by card ID, not from the card instance, so both text and
 		// icon follow the master record.
 		race_TC.TextField.text = Roget.GetText((CardUIUtility.RACE) cardData.race, CardUIUtility.Component.DESC);
 
 		title_TC.TextField.text = card.cardName;
 		
-		hp_TC.TextField.text = card.hp.ToString();
-		atk_TC.TextField.text = card.atk.ToString();
-		regen_TC.TextField.text = card.regen.ToString();
+		hp_TC.TextField.text = card.totalHp.ToString();
+		atk_TC.TextField.text = card.totalAtk.ToString();
+		regen_TC.TextField.text = card.totalRcv.ToString();
 		level_TC.TextField.text = card.level.ToString();
 		skillLevel_TC.TextField.text = card.skillLevel.ToString();
 		

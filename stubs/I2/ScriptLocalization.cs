@@ -131,5 +131,14 @@ namespace I2.Loc
 		public static string A_108_content => Get();
 		public static string A_109 => Get();
 		public static string A_109_content => Get();
+
+		// The card options' labels.
+		public static string TITLE => Get();
+		public static string SKILL_LEVEL => Get();
+		public static string HP => Get();
+		public static string ATK => Get();
+		public static string REGEN => Get();
+		public static string LEVEL => Get();
+		public static string ID => Get();
 	}
 }
