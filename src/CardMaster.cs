@@ -8,7 +8,9 @@ public static class CardMaster
 	/// </summary>
 	public static Card FromData(CardData data)
 	{
-		return new Card(data.cardMstID, true);
+		Card card = new Card(data.cardMstID, true);
+		card.level = 1;
+		return card;
 	}
 
 	/// <summary>

@@ -63,6 +63,11 @@ public class DataCardIcon
         type = Type.MONSTER_CARD;
     }
 
+    public Card ToCard()
+    {
+        return card;
+    }
+
     public void SetInitAction(Action<DataCardIcon, GridViewDataCardIcon> action)
     {
         initAction = action;

@@ -20,6 +20,14 @@ public class GridPrefab : ListPrefab {
     public GameObject firstItem;
 
     /// <summary>
+    /// The data the grid lays out.
+    /// </summary>
+    public ListViewAdapter adapter {
+        get { return _adapter; }
+        set { _adapter = value; }
+    }
+
+    /// <summary>
     /// Items remembered from the last setup go back into the reusable pool and are pushed to the
     /// grid depth first; templates flushed in an earlier attempt are added to the pool as well.
     /// </summary>
@@ -219,8 +227,8 @@ public class GridPrefab : ListPrefab {
         hash.Add("easetype", "linear");
         hash.Add("oncompletetarget", gameObject);
         hash.Add("oncomplete", (System.Action<object>)((newVal) => {
-            _firstItemIndex = 0;
-            _lastItemIndex = _itemShowCount-1;
+            _firstRowIndex = 0;
+            _lastRowIndex = _rowsShowCount-1;
 
             _AdjustIndex();
             _SetupAllData(_firstRowIndex);

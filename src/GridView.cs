@@ -7,6 +7,23 @@ using UnityEngine;
 public abstract class GridView : View {
     protected GridPrefab gridPrefab;
 
+    /// <summary>
+    /// The title's panel, and the cell _RefreshList lays the grid's data out with.
+    /// </summary>
+    public ContainerObject titleDialog_CO;
+    protected GameObject gridItem_Prefab;
+
+    /// <summary>
+    /// The grid, made if the view has none yet.
+    /// </summary>
+    protected GridPrefab gridDisplay {
+        get {
+            if (gridPrefab == null)
+                _NewGrid();
+            return gridPrefab;
+        }
+    }
+
     private int _lastTopTime = 0;
 
     public override void SetupTitleBar() {
@@ -70,6 +87,22 @@ public abstract class GridView : View {
         return area;
     }
 
-    protected abstract void _RefreshList() ;
-    protected abstract bool _ShowFilter() ;
+    /// <summary>
+    /// Lays the grid's data out, a cell of gridItem_Prefab each, and shows the grid.
+    /// </summary>
+    protected virtual void _RefreshList() {
+        gridItem_Prefab.GetOrAddComponent<MeshRenderer>();
+        gridItem_Prefab.GetOrAddComponent<BoxCollider>();
+        gridPrefab.Setup(gridPrefab.adapter, gridItem_Prefab, ITEMS_PER_ROW, 0);
+        gridPrefab.gameObject.SetActive(true);
+    }
+
+    const int ITEMS_PER_ROW = 5;
+
+    /// <summary>
+    /// Whether the grid has a filter on its tab bar; none by default.
+    /// </summary>
+    protected virtual bool _ShowFilter() {
+        return false;
+    }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Its Init, Setup, Show and Hide do nothing.
+/// A picture of the gallery: the card's icon and its monster's number.
 /// </summary>
 public class GridViewGalleryItem : GridOption
 {
@@ -16,12 +16,18 @@ public class GridViewGalleryItem : GridOption
     #region Public
     public override void Init(object data)
     {
-
+        this.data = data;
+        Card card = ((DataCardIcon)data).card;
+        if (_cardIcon == null)
+            _cardIcon = CardIcon.Create(GridViewType.GRIDVIEW, card, gameObject);
+        else
+            _cardIcon.Init(card);
+        number_TC.text = "No." + card.dexId;
     }
 
     public override void Setup()
     {
-        
+        Init(data);
     }
     public override void Hide()
     {

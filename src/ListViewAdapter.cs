@@ -62,6 +62,19 @@ public class ListViewAdapter {
         this.step = step;
     }
 
+    /// <summary>
+    /// The items in place of those it had.
+    /// </summary>
+    public void SetData(IEnumerable<object> items) {
+        dataList.Clear();
+        foreach (object item in items)
+            Add(item);
+    }
+
+    public int Count {
+        get { return dataList.Count; }
+    }
+
     public void Reverse()
     {
         dataList.Reverse();

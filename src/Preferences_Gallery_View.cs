@@ -14,8 +14,9 @@ public class Preferences_Gallery_View : GridView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
-		adapter = (ListViewAdapter)_data.objects;
+		adapter = (ListViewAdapter)_viewData.objects;
 		gridDisplay.adapter = adapter;
+		gridItem_Prefab = Core.instance.importGlobalPrefab.GridViewGalleryItem;
 	}
 	
 	public override void SetupTitleBar()

@@ -35,6 +35,11 @@ public partial class ViewController
 	}
 
 	/// <summary>
+	/// Set while a switch with data goes on: the view is then set up once, with its data.
+	/// </summary>
+	bool _setupWithData;
+
+	/// <summary>
 	/// True once the view's object has been loaded into the stand-by area.
 	/// </summary>
 	bool _IsViewExist(ViewIndex in_ViewIndex) {
@@ -73,15 +78,23 @@ public partial class ViewController
 		}
 		onBackPressed = PopView;
 
-		nextView.Setup(null);
+		if (!_setupWithData)
+			nextView.Setup(null);
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}
 
 	/// <summary>
-	/// Opens the view vi over the current one, which the back key (or PopView) returns to.
+	/// Opens the view vi over the current one, which the back key (or PopView) returns to. The
+	/// card overlay (OVERLAY_CARD) is the card options put over the current view: the card of the
+	/// data's object1, with the option of its object2.
 	/// </summary>
 	public void PushView(ViewIndex vi, View.ViewData data = null) {
+		if (vi == OVERLAY_CARD) {
+			CardOptions_View.Load();
+			CardOptions_View.Prompt(ServerCom.user, (Card)data.object1, (CardOptions_View.Option)data.object2);
+			return;
+		}
 		if (data == null)
 			SwitchView(vi);
 		else

@@ -99,7 +99,9 @@ public partial class ViewController : MonoBehaviour
     }
 
 	public static void SwitchView(ViewIndex in_ViewIndex, View.ViewData data) {
+        Instance._setupWithData = true;
         Instance._SwitchView(in_ViewIndex, null);
+        Instance._setupWithData = false;
         Instance.nextView.Setup(data);
     }
 
@@ -161,8 +163,9 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.EXECUTE_ON_ENTER:
 				if(_waitingSwitchAction == false) {
 					MoveViewToCamera(nextView);
-					nextView.SetupBasicComponents();
+					// The view refreshes what it shows first: its title and buttons show it.
 					nextView.WillEnter();
+					nextView.SetupBasicComponents();
 					currentView = nextView;
 					switchFlowStep = SwitchFlowStep.ON_ENTER_DID_FINISH;
 				}

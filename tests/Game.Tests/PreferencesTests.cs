@@ -72,6 +72,22 @@ public class PreferencesTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void GalleryShowsTheDecksPicturesInOrderAndATapOpensTheCardOverlayWithItsPreview() {
+		OpenPreference(2);
+		string screen = Program.Screen();
+		Assert.Contains("horizontal_TC \"3 /2\"", screen);
+		Assert.True(screen.IndexOf("number_TC \"No.1\"") < screen.IndexOf("number_TC \"No.2\""));
+
+		Program.Execute("tap ListView[Item 1]");
+		Assert.Contains("label_TC \"Preview\"", Program.Screen());
+		Program.Execute("tap Preview");
+		var preview = Preferences_PictrueBinding_View.BLOW;
+		Assert.True(preview.gameObject.activeSelf);
+		Assert.Equal("2", preview.picture.material.mainTexture.name);
+		Assert.DoesNotContain("CardOptions_View", Program.Screen());
+	}
+
+	[Fact]
 	public void ManualLeadsFromAChapterToItsPagesAndAPageShowsItsTermsOrItsKey() {
 		OpenPreference(3);
 		Program.Execute("tap ListView[Item 2]");
