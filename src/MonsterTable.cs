@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-/// The monsters' master table: which monster each story shows at each stage, its name and what it
-/// tells.
+/// The monsters' master table: which monster each story shows at each stage (and, from the server's
+/// story monsters, its name and what it tells).
 public static class MonsterTable {
 	public static List<Monster> monsters = new List<Monster>();
 

@@ -5,14 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public static class SPConfigManager {
 	/// <summary>
-	/// Fills MonsterManager.Set with the monsters of the signed-in player's cards, and the monster
-	/// table with the server's story monsters.
+	/// Fills MonsterManager.Set with the monsters of the signed-in player's cards.
 	/// </summary>
 	public static void LoadConfig() {
-		ServerCom.GetStoryMonsters(monsters => {
-			MonsterTable.monsters.Clear();
-			MonsterTable.monsters.AddRange(monsters);
-		});
 		Dictionary<int, Monster> set = new Dictionary<int, Monster>();
 		foreach (Card card in ServerCom.user.inventory.cards.Values)
 			set[card.monsterId] = card;

@@ -40,16 +40,10 @@ public static class ServerCom
 	/// already).
 	public static void ClaimSevenDays(Action<SevenDaysListData> onClaimed)
 	{
-		GameServer.Request(Core.Config.API_Base_URL + "/sevenDaysClaim", new Dictionary<string, string>(), answer => {
-			SevenDaysListData json = JsonMapper.ToObject<SevenDaysListData>(answer);
-			if (json.code != 0)
-				return;
-			user = new User(json);
-			onClaimed(json);
-		});
+		Call("sevenDaysClaim", new Dictionary<string, string>(), json => onClaimed(JsonMapper.ToObject<SevenDaysListData>(json.ToJson())), null);
 	}
 
-	/// The monster table: which monster tells each story at each stage.
+	/// The story monsters: the name and the words of the monster that tells each story at each stage.
 	public static void GetStoryMonsters(Action<MonsterTable.Monster[]> onSuccess)
 	{
 		GameServer.Request(Core.Config.API_Base_URL + "/storyMonsters", new Dictionary<string, string>(), answer => {
@@ -65,6 +59,32 @@ public static class ServerCom
 			JsonData json = JsonMapper.ToObject(answer);
 			UserDataManager.instance.playerData.cloudData.serverTime = (int)json["serverTime"];
 			onSuccess(json);
+		});
+	}
+
+	/// Makes the call with the fields. A success brings the signed-in player up to date from the
+	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
+	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
+			JsonData json = JsonMapper.ToObject(answer);
+			if ((int)json["code"] != 0)
+			{
+				if (onError != null)
+					onError((string)json["message"]);
+				return;
+			}
+			user.SetInfo(JsonMapper.ToObject<GameJSON.User>(json["user"].ToJson()));
+			onSuccess(json);
+		});
+	}
+
+	/// Asks for the log of the purchases made.
+	public static void GetTransactionLog(Action onSuccess, Action onFail)
+	{
+		Call("transactions", new Dictionary<string, string>(), json => onSuccess(), message => {
+			if (onFail != null)
+				onFail();
 		});
 	}
 }

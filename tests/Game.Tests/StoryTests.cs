@@ -24,7 +24,7 @@ public class StoryTests : System.IDisposable {
 		Assert.Contains("name_TC \"Keeper\"", screen);
 		var panel = Object.FindObjectOfType<CharacterStoryPanel>();
 		Assert.True(panel.texture_GO.activeSelf);
-		Assert.Equal("2", panel.base_GO.GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Equal("3", panel.base_GO.GetComponent<Renderer>().material.mainTexture.name);
 		Assert.Equal(6 * MiscCalculation.NARROW_CHAR_WIDTH, Object.FindObjectOfType<Name_AVG>().sprite.dimensions.x);
 	}
 }
