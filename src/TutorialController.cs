@@ -128,16 +128,17 @@ public class TutorialController
 	const string STEP_KEY = "tutorialStep";
 
 	/// <summary>
-	/// The object on screen that a step asks the player to tap, by its name.
+	/// The object on screen that a step asks the player to tap, by its name: the tower is the
+	/// world's first zone (WATER), where the tutorial's floors are; the others are footer buttons.
 	/// </summary>
 	static readonly Dictionary<Step, string> _targets = new Dictionary<Step, string> {
-		{ Step.PHASE1_SELECT_TOWER, "TOWER" },
-		{ Step.PHASE2_SELECT_TOWER, "TOWER" },
+		{ Step.PHASE1_SELECT_TOWER, "WATER" },
+		{ Step.PHASE2_SELECT_TOWER, "WATER" },
 		{ Step.PHASE3_SELECT_INVENTORY, "inventoryBtn" },
 		{ Step.PHASE4_SELECT_SHOP, "shopBtn" },
 		{ Step.PHASE4_1_SELECT_WORLDMAP, "worldMapBtn" },
 		{ Step.PHASE5_SELECT_WORLDMAP, "worldMapBtn" },
-		{ Step.PHASE6_SELECT_TOWER, "TOWER" },
+		{ Step.PHASE6_SELECT_TOWER, "WATER" },
 	};
 
 	public static bool tutorialMode {

@@ -30,11 +30,15 @@ public class XftWeightIndicator {
 	public NodeChain eW = new NodeChain();
 
 	/// <summary>
-	/// Sets up the tutorial step on the view on screen: when the step names an object there, the
-	/// arrow points at it; the player's tap on it flashes the arrow, sends it off with the next
+	/// Sets up the tutorial step on the view on screen, anew: when the step names an object there,
+	/// the arrow points at it; the player's tap on it flashes the arrow, sends it off with the next
 	/// round and moves the tutorial to the next step.
 	/// </summary>
 	public void setupTutorial() {
+		// The view's arrow of an earlier set-up goes.
+		foreach (Arrow earlier in ViewController.currentView.GetComponentsInChildren<Arrow>())
+			Object.Destroy(earlier.gameObject);
+
 		string target = TutorialController.currentTarget;
 		GameObject target_GO = target == null ? null : GameObject.Find(target);
 		if (target_GO == null)
