@@ -9,7 +9,7 @@ public class TutorialTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void AFirstStartRunsTheTutorialItsArrowPointsAtTheStepsButtonAndATapMovesOnAndIsKept() {
+	public void AFirstStartRunsTheTutorialItsArrowPointsAtTheStepsZoneAndATapMovesOnAndIsKept() {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
@@ -17,32 +17,22 @@ public class TutorialTests : System.IDisposable {
 		Assert.True(TutorialController.tutorialMode);
 		Assert.Equal(TutorialController.Step.PHASE1_SELECT_TOWER, TutorialController.currentStep);
 		Assert.NotNull(Object.FindObjectOfType<Owl>());
-		Assert.Null(Object.FindObjectOfType<Arrow>());
-
-		TutorialController.Continue((int)TutorialController.Step.PHASE4_1_SELECT_WORLDMAP);
-		ViewController.SwitchView(ViewIndex.EMPTY_VIEW);
-		Program.Run(1f);
-		ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
-		Program.Run(1f);
-		Assert.Single(Object.FindObjectsOfType<Arrow>());
-		Arrow arrow = Object.FindObjectOfType<Arrow>();
-		Assert.NotNull(arrow);
+		Arrow arrow = Assert.Single(Object.FindObjectsOfType<Arrow>());
 		Assert.Equal(ViewController.currentView.transform, arrow.transform.parent);
 		Assert.Equal(0.75f, arrow.sprite.color.a);
 		Assert.Equal("SMALL_ARROW_CONTINUOUS", arrow.sprite.GetComponent<tk2dSpriteAnimator>().playingClip);
 
-		Program.Execute("tap worldMapBtn");
-		Assert.Equal(TutorialController.Step.PHASE5_SELECT_BOX, TutorialController.currentStep);
-		Assert.Equal((int)TutorialController.Step.PHASE5_SELECT_BOX, PlayerPrefs.GetInt("tutorialStep"));
+		Program.Execute("tap WATER");
+		Assert.Equal(TutorialController.Step.PHASE1_PLAY_CONFIRM, TutorialController.currentStep);
+		Assert.Equal((int)TutorialController.Step.PHASE1_PLAY_CONFIRM, PlayerPrefs.GetInt("tutorialStep"));
 		Assert.Equal(1f, arrow.sprite.color.a);
 		DataPackageFloorLevelManager.instance.currentRound.value = 1;
 		Program.Run(0.5f);
-		Assert.Null(Object.FindObjectOfType<Arrow>());
+		Assert.True(arrow == null);
 
-		TutorialController.StepBack(2);
-		Assert.Equal(TutorialController.Step.PHASE4_1_CONFIRM_HELPER, TutorialController.currentStep);
-		Assert.Equal((int)TutorialController.Step.PHASE4_1_CONFIRM_HELPER, PlayerPrefs.GetInt("tutorialStep"));
-		TutorialController.Continue((int)TutorialController.Step.PHASE_OVER - TutorialController.currentStepIndex);
+		TutorialController.StepBack(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("tutorialStep"));
+		TutorialController.Continue((int)TutorialController.Step.PHASE_OVER);
 		Assert.False(TutorialController.tutorialMode);
 		DataPackageFloorLevelManager.instance.currentRound.value = 2;
 		Program.Run(0.5f);
