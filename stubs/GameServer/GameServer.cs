@@ -67,6 +67,12 @@ public static partial class GameServer {
 			case "fixedTimeRewardClaim":
 				onAnswer(ClaimFixedTimeReward(fields));
 				break;
+			case "battle":
+				onAnswer(Battle(fields));
+				break;
+			case "battleWin":
+				onAnswer(BattleWin(fields));
+				break;
 			case "world":
 				onAnswer(World());
 				break;
@@ -92,6 +98,9 @@ public static partial class GameServer {
 				break;
 			case "transactions":
 				onAnswer(Transactions());
+				break;
+			case "report":
+				onAnswer(Report(fields));
 				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
