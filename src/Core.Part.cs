@@ -46,21 +46,15 @@ public partial class Core {
 	}
 
 	/// The story of the dungeon entered: its monster on the character story panel, on the UI root,
-	/// telling the story the server has for its story and stage, and the speaker's name on the name
-	/// plate above it.
+	/// telling the story, and the speaker's name on the name plate above it.
 	static void ShowStory(int monsterId, MonsterTable.Monster storyMonster) {
-		ServerCom.GetStoryMonsters(monsters => {
-			MonsterTable.Monster teller = System.Array.Find(monsters, m => m.storyId == storyMonster.storyId && m.stage == storyMonster.stage);
-			if (teller == null)
-				return;
-			CharacterStoryPanel panel = ((GameObject)Instantiate(Resources.Load<GameObject>("CharacterStoryPanel"))).GetComponent<CharacterStoryPanel>();
-			// The panel's monster is drawn on base_GO's renderer.
-			panel.base_GO.GetOrAddComponent<MeshRenderer>();
-			panel.Show(new Card(monsterId, false), teller.story, GetUIRootGO().transform);
+		CharacterStoryPanel panel = ((GameObject)Instantiate(Resources.Load<GameObject>("CharacterStoryPanel"))).GetComponent<CharacterStoryPanel>();
+		// The panel's monster is drawn on base_GO's renderer.
+		panel.base_GO.GetOrAddComponent<MeshRenderer>();
+		panel.Show(new Card(monsterId, false), storyMonster.story, GetUIRootGO().transform);
 
-			Name_AVG namePlate = ((GameObject)Instantiate(Resources.Load<GameObject>("Name_AVG"))).GetComponent<Name_AVG>();
-			namePlate.transform.parent = panel.transform;
-			namePlate.SetName(teller.name);
-		});
+		Name_AVG namePlate = ((GameObject)Instantiate(Resources.Load<GameObject>("Name_AVG"))).GetComponent<Name_AVG>();
+		namePlate.transform.parent = panel.transform;
+		namePlate.SetName(storyMonster.name);
 	}
 }

@@ -19,6 +19,7 @@ public class Labyrinth : JO
 	public LegacyTween legacyTween;
 	public SkillEffect skillEffect;
 	public ActiveSkillInfoBox activeSkillInfoBox;
+	public BottomGradient bottomGradient;
 
 	/// <summary>
 	/// The numbers of the team's hp going down and up.
@@ -116,6 +117,8 @@ public class Labyrinth : JO
 			yield break;
 
 		SkillInstance.ReInitEvent();
+		bottomGradient.Setup();
+		DataPackageFloorLevelManager.instance.startFloorLevel.value = GameDynamicData.data.userInfo.currDungeon;
 		isPlaying = true;
 		for (waveIndex = 0; waveIndex < waves.Count; waveIndex++)
 		{
@@ -202,6 +205,8 @@ public class Labyrinth : JO
 	{
 		combo = 0;
 		playerDamageManager.Clear();
+		DataPackageFloorLevelManager.instance.currentRound.value = round;
+		DataPackageFloorLevelManager.instance.startNormalRound.value = round;
 		SkillInstance.StartProcessPlayerRoundEvent();
 		yield return StartCoroutine(puzzleManager.PlayRound());
 

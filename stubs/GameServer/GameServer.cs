@@ -52,21 +52,6 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
-			case "storyMonsters":
-				onAnswer(StoryMonsters());
-				break;
-			case "sevenDays":
-				onAnswer(SevenDays());
-				break;
-			case "sevenDaysClaim":
-				onAnswer(ClaimSevenDays());
-				break;
-			case "fixedTimeReward":
-				onAnswer(FixedTimeReward());
-				break;
-			case "fixedTimeRewardClaim":
-				onAnswer(ClaimFixedTimeReward(fields));
-				break;
 			case "battle":
 				onAnswer(Battle(fields));
 				break;
@@ -101,6 +86,21 @@ public static partial class GameServer {
 				break;
 			case "report":
 				onAnswer(Report(fields));
+				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
 				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));

@@ -19,8 +19,6 @@ public class BattleTests : System.IDisposable {
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		GameDynamicData.data.userInfo.currDungeon = 1;
-		MonsterTable.monsters.Clear();
-		MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = 3, storyId = 1, stage = 8 });
 		Core.GamePlayEnter();
 		Program.Run(4);
 		return SkillInstance.lab;
