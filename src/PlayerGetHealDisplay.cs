@@ -134,6 +134,9 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
         float dT = Mathf.Min(Time.deltaTime, 3f/30f);
 
         UpdateDamp();
+        UpdateCount(dT);
+        if (isScaling)
+            UpdateScaling(dT);
     }
 
     IEnumerator TweenAlpha(float time) {
@@ -166,9 +169,9 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
         // While blockEnd is set, waits for the NumberEffect on t, then for the block to lift, and
         // checks again.
         while (blockEnd) {
-            yield return StartCoroutine(CoroutineUtil.WaitForTrue(t.GetComponent<NumberEffect>().running == 0));
+            yield return StartCoroutine(CoroutineUtil.WaitForTrue(() => t.GetComponent<NumberEffect>().running == 0));
 
-            yield return StartCoroutine(CoroutineUtil.WaitForFalse(blockEnd));
+            yield return StartCoroutine(CoroutineUtil.WaitForFalse(() => blockEnd));
         }
 
         

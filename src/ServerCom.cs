@@ -81,4 +81,25 @@ public static class ServerCom
 		_fieldPairs = new Dictionary<string, string>();
 		Call("updateProfile", fields, json => onSuccess(), onError);
 	}
+
+	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
+	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battle", fields, json => {
+			List<Wave> waves = new List<Wave>();
+			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
+				waves.Add(new Wave(wave));
+			onSuccess(waves);
+		}, onError);
+	}
+
+	/// The floor is won: the player comes back with its loot and exp.
+	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battleWin", fields, json => onSuccess(), onError);
+	}
 }
