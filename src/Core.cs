@@ -274,6 +274,10 @@ public partial class Core : MonoBehaviour {
 		cardFilter.SortBy = Game.SortBy.Level;
 
 		Application.targetFrameRate = productionTargetFPS;		
+
+		gameObject.AddComponent<MainController>();
+		gameObject.AddComponent<CutsceneAnimationController>();
+		gameObject.AddComponent<StateManager>();
 	}
 	
 	void Update() {
@@ -321,6 +325,7 @@ public partial class Core : MonoBehaviour {
 		}
 		
 		var monster = new Monster(vMonster);
+		ShowStory(monster.monsterId, vMonster);
 		
 		HighHudDataRefresher.SetActive(false);
 		
@@ -341,11 +346,14 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		
+		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, instance._GamePlayExit, error => {
+			Debug.LogError(error);
+			instance._GamePlayExit();
+		});
 	}
 	
 	public static void GamePlayDefeat() {
-		
+		instance._GamePlayExit();
 	}
 	#endregion
 	

@@ -27,6 +27,41 @@ public static class ServerCom
 		});
 	}
 
+	/// The seven-day sign-in calendar: its days and how many are claimed.
+	public static void GetSevenDays(Action<SevenDaysListData> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/sevenDays", new Dictionary<string, string>(), answer => {
+			onSuccess(JsonMapper.ToObject<SevenDaysListData>(answer));
+		});
+	}
+
+	/// Claims the calendar's next day on the day's first sign-in; onClaimed runs with the calendar
+	/// and the player with the day's reward when the server grants it (not when the day is claimed
+	/// already).
+	public static void ClaimSevenDays(Action<SevenDaysListData> onClaimed)
+	{
+		Call("sevenDaysClaim", new Dictionary<string, string>(), json => onClaimed(JsonMapper.ToObject<SevenDaysListData>(json.ToJson())), null);
+	}
+
+	/// The story monsters: the name and the words of the monster that tells each story at each stage.
+	public static void GetStoryMonsters(Action<MonsterTable.Monster[]> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/storyMonsters", new Dictionary<string, string>(), answer => {
+			onSuccess(JsonMapper.ToObject<MonsterTable.Monster[]>(JsonMapper.ToObject(answer)["monsters"].ToJson()));
+		});
+	}
+
+	/// The world map's timed chest: its reward, its claim window and whether it is claimed; the
+	/// answer tells the server's time.
+	public static void GetFixedTimeReward(Action<JsonData> onSuccess)
+	{
+		GameServer.Request(Core.Config.API_Base_URL + "/fixedTimeReward", new Dictionary<string, string>(), answer => {
+			JsonData json = JsonMapper.ToObject(answer);
+			UserDataManager.instance.playerData.cloudData.serverTime = (int)json["serverTime"];
+			onSuccess(json);
+		});
+	}
+
 	/// Makes the call with the fields. A success brings the signed-in player up to date from the
 	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
 	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
@@ -80,5 +115,26 @@ public static class ServerCom
 		Dictionary<string, string> fields = _fieldPairs;
 		_fieldPairs = new Dictionary<string, string>();
 		Call("updateProfile", fields, json => onSuccess(), onError);
+	}
+
+	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
+	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battle", fields, json => {
+			List<Wave> waves = new List<Wave>();
+			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
+				waves.Add(new Wave(wave));
+			onSuccess(waves);
+		}, onError);
+	}
+
+	/// The floor is won: the player comes back with its loot and exp.
+	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battleWin", fields, json => onSuccess(), onError);
 	}
 }

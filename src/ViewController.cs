@@ -115,6 +115,9 @@ public partial class ViewController : MonoBehaviour
 					_switchAction = switchAction;
 				});
 
+				// The town block's views load at once here: the switch goes on as for any view.
+				_SwitchViewImplement(in_ViewIndex, switchAction);
+				_waitingSwitchAction = false;
 				return;
 			}
 
@@ -173,6 +176,8 @@ public partial class ViewController : MonoBehaviour
 			case SwitchFlowStep.ON_ENTER_DID_FINISH:
 				switchFlowStep = SwitchFlowStep.STAND_BY;
 				nextView.OnEnterDidFinish();
+				if (TutorialController.tutorialMode)
+					nextView.SetupTutorial();
 				Loom.Post<EventNames.OnSwitchView>(nextView.viewIdentifier);
 				Action switchAction = _switchAction;
 				_switchAction = null;

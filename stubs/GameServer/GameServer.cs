@@ -54,6 +54,18 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "battle":
+				onAnswer(Battle(fields));
+				break;
+			case "battleWin":
+				onAnswer(BattleWin(fields));
+				break;
+			case "world":
+				onAnswer(World());
+				break;
+			case "enterFloor":
+				onAnswer(EnterFloor(fields));
+				break;
 			case "shop":
 				onAnswer(ShopOffers());
 				break;
@@ -91,6 +103,24 @@ public static partial class GameServer {
 				break;
 			case "teams":
 				onAnswer(SetTeams(fields));
+				break;
+			case "report":
+				onAnswer(Report(fields));
+				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
 				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
