@@ -7,10 +7,12 @@ public class ShopTests : System.IDisposable {
 		PlayerDataTests.Reboot();
 	}
 
-	/// The game signed in, on the shop reached by the footer, the player holding the diamonds.
+	/// The game signed in (the day's calendar claimed already), on the shop reached by the footer,
+	/// the player holding the diamonds.
 	static void OpenShop(int diamonds) {
 		PlayerDataTests.ResetGame();
 		GameServer.state["user"]["diamond"] = diamonds;
+		GameServer.state["sevenDays"]["lastClaimDay"] = (int)(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400);
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		Program.Execute("tap shopBtn");
