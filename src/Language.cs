@@ -26,6 +26,9 @@ public static class Language {
 		{ "HYPHEN", " - " },
 		{ "SUGGEST_STAR", "Suggested $1 stars" },
 		{ "ZONE_LOCKED", "$1 opens once the stage before it is cleared." },
+		{ "EMAIL_TITLE_GAME_ISSUE", "A problem in the game" },
+		{ "EMAIL_TITLE_ACCOUNT_ISSUE", "A problem with my account" },
+		{ "EMAIL_TITLE_OTHER", "Something else" },
 	};
 
 	/// <summary>
