@@ -11,7 +11,7 @@ namespace I2.Loc
 	{
 		static Dictionary<string, string> _terms;
 
-		/// The term's text; the property's name is the term.
+		/// The term's text; called from a term's property, the term is the property's name.
 		public static string Get([CallerMemberName] string term = null)
 		{
 			if (_terms == null)
