@@ -41,6 +41,19 @@ public class BaseUser
         get { return _helperCard; }
     }
 
+    /// <summary>
+    /// The player's rank, shown beside their name: their level.
+    /// </summary>
+    public int rank
+    {
+        get { return level; }
+    }
+
+    public string nickname
+    {
+        get { return name; }
+    }
+
     public void SetInfo(GameJSON.BaseUser user)
     {
         uid = user.uid;

@@ -13,6 +13,11 @@ public class Button : MonoBehaviour {
 
 	public bool isProxy;
 
+	/// <summary>
+	/// What the button stands for, for its handlers.
+	/// </summary>
+	public object userData;
+
 	protected List<Action> _OnTapActions = new List<Action>();
 
 	protected List<ActionManager.Action> onClickActions_ = new List<ActionManager.Action>();

@@ -11,7 +11,7 @@ public partial class Card
     public MonsterMaster monsterMaster;
     public int accumExp;
 
-    public Card(int monsterId, bool isGalleryCard) : base(monsterId)
+    public Card(int monsterId, bool isGalleryCard = false) : base(monsterId)
     {
         this.monsterId = monsterId;
         this.isGalleryCard = isGalleryCard;
@@ -58,6 +58,19 @@ public partial class Card
     public int totalAtk
     {
         get { return _attack; }
+    }
+
+    public int get_total_atk
+    {
+        get { return totalAtk; }
+    }
+
+    /// <summary>
+    /// The card's stars.
+    /// </summary>
+    public int arousal
+    {
+        get { return star; }
     }
 
     public int totalRcv

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -103,7 +104,17 @@ public static class Extensions {
 	/// <summary>
 	/// Starts the routine when the behaviour's object is active (a coroutine can't run on an inactive one).
 	/// </summary>
-	public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {
+	/// <summary>
+	/// Where a download from the url is kept on the device: its file name in the data folder, or
+	/// with its whole path when keepFolders.
+	/// </summary>
+	public static string GetPath(this string url, bool keepFolders) {
+		Uri uri = new Uri(url);
+		string name = keepFolders ? uri.Host + uri.AbsolutePath : Path.GetFileName(uri.AbsolutePath);
+		return Path.Combine(Application.persistentDataPath, name);
+	}
+
+		public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {
 		return behaviour.gameObject.activeInHierarchy ? behaviour.StartCoroutine(routine) : null;
 	}
 }

@@ -28,6 +28,30 @@ public class FriendManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
 	private int _nextRefreshTimeStamp;
 
+	public static FriendManager instance
+	{
+		get
+		{
+			if (FriendManager._instance == null)
+			{
+				FriendManager._instance = new GameObject("FriendManager").AddComponent<FriendManager>();
+				MonoBehaviour.DontDestroyOnLoad(FriendManager._instance.gameObject);
+				FriendManager._instance.Init();
+			}
+			return FriendManager._instance;
+		}
+	}
+
+	public MainController.Flag GetFlag()
+	{
+		return MainController.Flag.kFlag_None;
+	}
+
+	public System.Type ClassType()
+	{
+		return typeof(FriendManager);
+	}
+
 	public static void ReleaseInstance()
 	{
 		if (FriendManager._instance)

@@ -9,4 +9,15 @@ public static class GameRes {
 		string text = Language.Get(key);
 		return text == key && fallback != null ? fallback : text;
 	}
+
+	public static string getPublicString(string key) {
+		return GetPublicString(key);
+	}
+
+	/// <summary>
+	/// The gift inbox's records, as the server last sent them.
+	/// </summary>
+	public static TCInboxRecord[] tencentInboxSet {
+		get { return InboxManager.instance.records; }
+	}
 }

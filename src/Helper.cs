@@ -8,6 +8,12 @@ public class Helper : BaseUser
     public int used;
     public int newMessageCount;
     string[] helperString;
+    /// <summary>
+    /// The social platform the friend last signed in with, and their id among the platform's
+    /// friends (0: none).
+    /// </summary>
+    public int lastPlatformId;
+    public int socialFriendId;
 
     public Helper()
     {
@@ -39,6 +45,40 @@ public class Helper : BaseUser
     {
         get { return newMessageCount > 0; }
         set { if (!value) newMessageCount = 0; }
+    }
+
+    public string userName
+    {
+        get { return name; }
+    }
+
+    /// <summary>
+    /// The friend's name as the player's friend list shows it.
+    /// </summary>
+    public string friendAlias
+    {
+        get { return name; }
+    }
+
+    /// <summary>
+    /// The friend points the friend earns the player when helping.
+    /// </summary>
+    public int friendPoint
+    {
+        get { return earnFriendPoint; }
+    }
+
+    public Card card
+    {
+        get { return helperCard; }
+    }
+
+    /// <summary>
+    /// A rented helper standing in for a friend.
+    /// </summary>
+    public bool isSubstitute
+    {
+        get { return rentalHelperExpireTime > 0; }
     }
 
     public void SetInfo(GameJSON.Helper helper)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using GameJSON;
+using LitJson;
 
 /// <summary>
 /// Holds the inbox records and the claim limits.
@@ -31,6 +32,10 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
     public int claimBalance
     {
+        get
+        {
+            return this._claimBalance;
+        }
         set
         {
             this._claimBalance = value;
@@ -52,6 +57,41 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
         }
     }
 
+    public static InboxManager instance
+    {
+        get
+        {
+            if (InboxManager._instance == null)
+            {
+                InboxManager._instance = new GameObject("InboxManager").AddComponent<InboxManager>();
+                MonoBehaviour.DontDestroyOnLoad(InboxManager._instance.gameObject);
+                InboxManager._instance.Init();
+            }
+            return InboxManager._instance;
+        }
+    }
+
+    /// <summary>
+    /// The gifts waiting in the inbox, oldest first.
+    /// </summary>
+    public TCInboxRecord[] records
+    {
+        get
+        {
+            return this._records;
+        }
+    }
+
+    public MainController.Flag GetFlag()
+    {
+        return MainController.Flag.kFlag_None;
+    }
+
+    public Type ClassType()
+    {
+        return typeof(InboxManager);
+    }
+
     public static void ReleaseInstance()
     {
         if (InboxManager._instance)
@@ -63,6 +103,7 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
     public void Init()
     {
+        this._records = new TCInboxRecord[0];
     }
 
     public void MUpdate(float deltaTime)
@@ -81,16 +122,58 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     {
     }
 
+    /// <summary>
+    /// Oldest first: the gift expiring first comes first.
+    /// </summary>
     private void SortInboxList()
     {
+        if (this._isSorted)
+        {
+            return;
+        }
+        Array.Sort(this._records, (a, b) => a.expireDate.CompareTo(b.expireDate));
+        this._isSorted = true;
     }
 
     public void UpdateInboxListByStrings(string[] serializedRecords)
     {
+        this._records = new TCInboxRecord[serializedRecords.Length];
+        for (int i = 0; i < serializedRecords.Length; i++)
+        {
+            this._records[i] = new TCInboxRecord();
+            this._records[i].Setup(serializedRecords[i]);
+        }
+        this._isSorted = false;
+        this.SortInboxList();
+        LeaderBoardInBoxDataManager.instance.SetUsers(this._records);
+        this.isInboxReady = true;
     }
 
+    /// <summary>
+    /// Asks the server for the gifts waiting and how many may still be claimed today.
+    /// </summary>
     public void RefreshInboxList(Action onSuccess, Action onFail)
     {
+        ServerCom.Call("inbox", new Dictionary<string, string>(), (code, answer) =>
+        {
+            if (code != 0)
+            {
+                if (onFail != null)
+                {
+                    onFail();
+                }
+                return;
+            }
+            JsonData json = JsonMapper.ToObject(answer);
+            this.claimMaximum = (int)json["claimMaximum"];
+            this.claimBalance = (int)json["claimBalance"];
+            this.claimExpiry = (int)json["claimExpiry"];
+            this.UpdateInboxListByStrings(JsonMapper.ToObject<string[]>(json["inboxList"].ToJson()));
+            if (onSuccess != null)
+            {
+                onSuccess();
+            }
+        });
     }
 
     /// <summary>
@@ -98,6 +181,11 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     /// </summary>
     public void ClaimInboxWithId(int uid, int itemId, Action<List<int>> onSuccess, Action onCancel, bool isClaimAll = false)
     {
+        Dictionary<string, string> fields = new Dictionary<string, string> { { "fromUid", uid.ToString() }, { "itemId", itemId.ToString() }, { "all", isClaimAll.ToString() } };
+        ServerCom.Call("claimInbox", fields, (code, answer) =>
+        {
+            this.ReceiveClaimStaminaToPlayerRespond(code, JsonMapper.ToObject<TencentClaimStaminaData>(answer), onSuccess, onCancel);
+        });
     }
 
     /// <summary>
@@ -106,6 +194,19 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     /// </summary>
     public void ReceiveClaimStaminaToPlayerRespond(int respondCode, TencentClaimStaminaData jsonData, Action<List<int>> onSuccess, Action onFail)
     {
+        if (respondCode != 0)
+        {
+            if (onFail != null)
+            {
+                onFail();
+            }
+            return;
+        }
+        this.claimBalance = jsonData.claimBalance;
+        if (onSuccess != null)
+        {
+            onSuccess(jsonData.claimIdList);
+        }
     }
 
     public void HandleNotification(MH.MNotificationIndex notificationID, object sender = null, object userInfo = null)

@@ -2,6 +2,9 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GameJSON;
+using View_ChatYellow = ListView;
+using VIEW_DATA = CONST.VIEW_DATA;
+using NetWorkOperateInterface = TCRankingRecord;
 
 public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 	/// <summary>
@@ -52,7 +55,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 
 		base.Setup(data);
 
-		AudioManager.instance.PlaySound("Default_In");
+		soundManager.Instance.sfxPlay("Default_In");
 
 		LeaderBoard.instance = this;
 		this._itemList = new List<GameObject>();

@@ -40,6 +40,13 @@ public class LeaderBoardData
 
 	public tk2dSpriteCollectionData profileCollectionData;
 
+	/// <summary>
+	/// The level of the player's main monster (stageLevel).
+	/// </summary>
+	public int monsterLevel {
+		get { return this.stageLevel; }
+	}
+
 	public LeaderBoardData() {
 	}
 
@@ -65,8 +72,8 @@ public class LeaderBoardData
 			this.url = url;
 		}
 
-		// A player is marked as self when their UID equals Resource.stayPlatformOpenID.
-		if (UID == Resource.stayPlatformOpenID) 
+		// A player is marked as self when their UID is the signed-in player's.
+		if (UID == ServerCom.user.uid) 
 		{
 			this.isSelf = true;
 		}

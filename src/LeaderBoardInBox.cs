@@ -55,7 +55,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 
 		base.Setup(data);
 
-		AudioManager.instance.PlaySound("Default_In");
+		soundManager.Instance.sfxPlay("Default_In");
 
 		this._contents = new List<LeaderBoardInBoxItem.Content>();
 
@@ -83,12 +83,12 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 		// rows.
 		this.showNoGiftLabel = false;
 
-		// With no records the method returns early and adds no header content, which is why
-		// showNoGiftLabel is then set.
+		// With no records the list is the header alone, showing that there is no gift.
 		if (LeaderBoardInBoxDataManager.instance._records.Length == 0)
 		{
 			this.showNoGiftLabel = true;
 			this.isAllCollected = true;
+			this._contents.Add(new LeaderBoardInBoxItem.Content(0, LeaderBoardInBoxDataManager.instance.recentClaimRemain));
 			return;
 		}
 
@@ -156,6 +156,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
+		this._OnItemTapped(data, listOption);
 	}
 
 	public void ClaimFailCallback()

@@ -9,12 +9,49 @@ using GameJSON;
 /// </summary>
 public class LeaderBoardInBoxDataManager
 {
+    public static readonly LeaderBoardInBoxDataManager instance = new LeaderBoardInBoxDataManager();
+
+    /// <summary>
+    /// The message shown on entering the inbox, before it is refreshed.
+    /// </summary>
+    public const string POPUP_MESSAGE_NO_UPDATE = "INBOX_NO_UPDATE";
+
+    public Texture2D _characterTexture2D;
+
     private List<LeaderBoardInBoxData> users = new List<LeaderBoardInBoxData>();
+
+    /// <summary>
+    /// The gift rows, newest first.
+    /// </summary>
+    public LeaderBoardInBoxData[] _records
+    {
+        get { return users.ToArray(); }
+    }
+
+    /// <summary>
+    /// How many gifts may still be claimed today.
+    /// </summary>
+    public int recentClaimRemain
+    {
+        get { return InboxManager.instance.claimBalance; }
+    }
+
+    /// <summary>
+    /// Takes the inbox's records as the server sent them; onDone, if given, runs after.
+    /// </summary>
+    public void InitDataFromSimpleJsonData(TCInboxRecord[] inboxSet, Action onDone)
+    {
+        SetUsers(inboxSet);
+        if (onDone != null)
+        {
+            onDone();
+        }
+    }
 
     public void SetUsers(TCInboxRecord[] inboxList)
     {
-        // Appends to the users list without clearing it, so calling this twice shows every record
-        // twice.
+        // The rows are made afresh from the records.
+        users.Clear();
         for (int i = 0; i < inboxList.Length; i++)
         {
             TCInboxRecord record = inboxList[i];

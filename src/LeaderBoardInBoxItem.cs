@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using ViewData = View.ViewData;
 
 public class LeaderBoardInBoxItem : ScrollMenuOption
 {

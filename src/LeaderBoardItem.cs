@@ -30,6 +30,7 @@ public class LeaderBoardItem : ScrollMenuOption
         {
             this.isHeader = false;
             this.user = user;
+            this.isActive_L2 = !user.isSent;
             this.onListUpdate = onListUpdate;
         }
     }
@@ -202,8 +203,7 @@ public class LeaderBoardItem : ScrollMenuOption
             this.label_stage_level.text = "_jp_level#$03AE$\n" + this.content.user.stageLevel;
             this.label_stageTitle.text = this.content.user.floorName;
 
-            // Send is disabled unless isActive_L2 is set. The Content constructors never set it,
-            // so it stays false unless set elsewhere.
+            // Send is disabled unless isActive_L2 is set: no stamina sent to the player today.
             if (!this.content.isActive_L2)
             {
                 this.label_maxAtt.text = GameRes.GetPublicString("friend_send");
@@ -265,7 +265,7 @@ public class LeaderBoardItem : ScrollMenuOption
         this.btn_send.Hide();
         // Needs the exact child path "Layer 2_ParticleSystems/AddStamina" under layer2.
         this.layer2.transform.FindChild("Layer 2_ParticleSystems").FindChild("AddStamina").GetComponent<ParticleSystem>().Play();
-        AudioManager.instance.PlayOnece("Asset_Bonus_Sound", "SendGift");
+        soundManager.Instance.sfxPlay("SendGift");
         if (content.onListUpdate != null)
         {
             content.onListUpdate();

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Item data paired with its tap action.
@@ -15,6 +17,53 @@ public class ListViewAdapter {
     };
 
     public List<DataWithAction> dataList = new List<DataWithAction>();
+
+    /// <summary>
+    /// Shows a data in a row: the row that showed the one before in its place (null for none), and
+    /// the row showing it now.
+    /// </summary>
+    public delegate GameObject UpdateViewFunction(GameObject view, object data);
+
+    private IList _viewData;
+    private UpdateViewFunction _updateView;
+
+    /// <summary>
+    /// The rows made, one a data, in the data's order.
+    /// </summary>
+    public List<GameObject> views = new List<GameObject>();
+
+    public ListViewAdapter() {
+    }
+
+    /// <summary>
+    /// An adapter that makes its rows itself: each data is shown by updateView.
+    /// </summary>
+    public ListViewAdapter(GameObject rows, IList viewData, UpdateViewFunction updateView) {
+        _viewData = viewData;
+        _updateView = updateView;
+    }
+
+    public void SetViewData(IList viewData) {
+        _viewData = viewData;
+    }
+
+    /// <summary>
+    /// The data changed: each is shown in its row again, new rows are made for new data and the
+    /// rows left over are dropped.
+    /// </summary>
+    public void NotifyDataSetChanged() {
+        for (int i = 0; i < _viewData.Count; i++) {
+            GameObject view = _updateView(i < views.Count ? views[i] : null, _viewData[i]);
+            if (i < views.Count)
+                views[i] = view;
+            else
+                views.Add(view);
+        }
+        for (int i = views.Count - 1; i >= _viewData.Count; i--) {
+            Object.Destroy(views[i]);
+            views.RemoveAt(i);
+        }
+    }
 
     /// <summary>
     /// Does the same as Add; headers are not treated differently.

@@ -67,6 +67,9 @@ public class MainController : MonoBehaviour
         _isInited = true;
         _instance = this;
         AddLogic(MessageManager.instance);
+        AddLogic(FriendManager.instance);
+        AddLogic(RankingManager.instance);
+        AddLogic(InboxManager.instance);
     }
 
     void OnApplicationFocus()

@@ -21,6 +21,29 @@ public partial class MenuIcon
     }
 
     /// <summary>
+    /// Makes a menu icon of the type under parent, standing for the reward's master.
+    /// </summary>
+    public static MenuIcon Create(GridViewType gridViewType, IconType iconType, GameObject parent, Reward.Master master)
+    {
+        MenuIcon menuIcon = Create(gridViewType, iconType, parent);
+        menuIcon.userData = master;
+        return menuIcon;
+    }
+
+    /// <summary>
+    /// What a tap on the icon does, when released.
+    /// </summary>
+    public System.Action onTouchUp;
+
+    void Awake()
+    {
+        _OnTapActions.Add(() => {
+            if (onTouchUp != null)
+                onTouchUp();
+        });
+    }
+
+    /// <summary>
     /// Makes the icon grow to scale and back, over and over, speed times a second.
     /// </summary>
     public void SetScaleChange_Custom(float speed, float scale)

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using GameJSON;
+using LitJson;
  
 /// <summary>
 /// Holds the ranking list and the stamina-send limits.
@@ -30,10 +32,19 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
     public void deserializeFromData(RankingManager.Data d)
     {
+        this.sendBalance = d.sendBalance;
+        this.sendMaximum = d.sendMaximum;
+        this.nextRefreshTimeStamp = d.nextRefreshTimeStamp;
+        this._needToUpdate = d._needToUpdate;
+        this.UpdateRankingListByStrings(d.rankingList);
     }
 
     public int sendBalance
     {
+        get
+        {
+            return this._sendBalance;
+        }
         set
         {
             this._sendBalance = value;
@@ -67,12 +78,53 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
         }
     }
 
+    public static RankingManager instance
+    {
+        get
+        {
+            if (RankingManager._instance == null)
+            {
+                RankingManager._instance = new GameObject("RankingManager").AddComponent<RankingManager>();
+                MonoBehaviour.DontDestroyOnLoad(RankingManager._instance.gameObject);
+                RankingManager._instance.Init();
+            }
+            return RankingManager._instance;
+        }
+    }
+
+    /// <summary>
+    /// The ranking's records, first place first.
+    /// </summary>
+    public TCRankingRecord[] rankingRecords
+    {
+        get
+        {
+            return this._rankingRecords;
+        }
+    }
+
+    public MainController.Flag GetFlag()
+    {
+        return MainController.Flag.kFlag_None;
+    }
+
+    public Type ClassType()
+    {
+        return typeof(RankingManager);
+    }
+
     public static void ReleaseInstance()
     {
+        if (RankingManager._instance)
+        {
+            MonoBehaviour.Destroy(RankingManager._instance.gameObject);
+            RankingManager._instance = null;
+        }
     }
 
     public void Init()
     {
+        this._records = new TCRankingRecord[0];
     }
 
     public void MUpdate(float deltaTime)
@@ -97,16 +149,63 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     {
     }
 
+    /// <summary>
+    /// By place in the ranking (the records' floorIndex).
+    /// </summary>
     private void SortRankingList()
     {
+        if (this._isSorted)
+        {
+            return;
+        }
+        Array.Sort(this._rankingRecords, (a, b) => a.floorIndex.CompareTo(b.floorIndex));
+        this._isSorted = true;
     }
 
+    /// <summary>
+    /// Asks the server for the ranking of the player's friends, the platform's friends among them.
+    /// </summary>
     public void RefreshRankingList(Action onSuccess, Action onFail)
     {
+        List<string> openIds = PlatformFriendDataManager.instance.GetPlatformFriend.ConvertAll(profile => profile.openId);
+        Dictionary<string, string> fields = new Dictionary<string, string> { { "openIds", string.Join(",", openIds.ToArray()) } };
+        ServerCom.Call("ranking", fields, (code, answer) =>
+        {
+            if (code != 0)
+            {
+                if (onFail != null)
+                {
+                    onFail();
+                }
+                return;
+            }
+            this.deserializeFromData(JsonMapper.ToObject<RankingManager.Data>(answer));
+            if (onSuccess != null)
+            {
+                onSuccess();
+            }
+        });
     }
 
     public void UpdateRankingListByStrings(string[] serializedRecords)
     {
+        TCRankingRecord[] records = new TCRankingRecord[serializedRecords.Length];
+        for (int i = 0; i < serializedRecords.Length; i++)
+        {
+            records[i] = new TCRankingRecord();
+            records[i].Setup(serializedRecords[i]);
+        }
+        this._records = records;
+        this._isSorted = false;
+        this.SortRankingList();
+    }
+
+    /// <summary>
+    /// The record of the player uid; null when the ranking has none.
+    /// </summary>
+    public TCRankingRecord GetDataById(uint uid)
+    {
+        return Array.Find(this._rankingRecords, record => record.uid == uid);
     }
 
     public void AddRankingRecordWithUID(int uid, int stageID, int floorID, int damage, int round, string name, int level, int monsterId, int monsterLevel)
@@ -115,6 +214,11 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
     public void SendStaminaToPlayerWithUID(int uid, Action onSuccess, Action onFail)
     {
+        Dictionary<string, string> fields = new Dictionary<string, string> { { "toUid", uid.ToString() } };
+        ServerCom.Call("sendStamina", fields, (code, answer) =>
+        {
+            this.ReceiveSendStaminaToPlayerRespond(code, JsonMapper.ToObject<TencentSendStaminaData>(answer), onSuccess, onFail);
+        });
     }
 
     /// <summary>
@@ -123,6 +227,24 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     /// </summary>
     public void ReceiveSendStaminaToPlayerRespond(int respondCode, TencentSendStaminaData jsonData, Action onSuccess, Action onFail)
     {
+        if (respondCode != 0)
+        {
+            if (onFail != null)
+            {
+                onFail();
+            }
+            return;
+        }
+        this.sendBalance = jsonData.sendBalance;
+        TCRankingRecord record = this.GetDataById((uint)jsonData.toUid);
+        if (record != null)
+        {
+            record.hasSent = true;
+        }
+        if (onSuccess != null)
+        {
+            onSuccess();
+        }
     }
 
     public void HandleNotification(MH.MNotificationIndex notificationID, object sender = null, object userInfo = null)

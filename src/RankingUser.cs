@@ -8,6 +8,10 @@ public class RankingUser : BaseUser
     public string currentFormattedFloor;
     public bool notifyDisabled;
     private string[] rankingUserString;
+    /// <summary>
+    /// The social platform the player's account is bound to (0: none).
+    /// </summary>
+    public int binding_platform_id;
 
     public RankingUser()
     {
@@ -15,6 +19,7 @@ public class RankingUser : BaseUser
 
     public RankingUser(GameJSON.RankingUser rankingUser)
     {
+        SetInfo(rankingUser);
     }
 
     public RankingUser(String[] rankingUser)
@@ -23,6 +28,11 @@ public class RankingUser : BaseUser
 
     public void SetInfo(GameJSON.RankingUser rankingUser)
     {
+        base.SetInfo(rankingUser);
+        maxAttack = rankingUser.maxAttack;
+        rounds = rankingUser.rounds;
+        currentFormattedFloor = rankingUser.currentFormattedFloor;
+        notifyDisabled = rankingUser.notifyDisabled;
     }
 
     public void SetInfo(String[] rankingUser)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 public class Reward
 {
     public enum Type
@@ -19,8 +21,42 @@ public class Reward
         INVENTORY = 14,
         RENTAL_CARD = 21,
         RENTAL_HELPER = 105,
-        CAPSULE_MONSTER = 106
+        CAPSULE_MONSTER = 106,
+        ITEM_STAGE_MULTIPLIER,
+        ITEM_GACHA_MULTIPLIER,
+        REPELLER,
+        EGG_LOTTERY_COUNT,
+        FRIEND_CARD,
+        STONE,
+        MAGI,
+        POINT,
+        EVOLUTION_COUNT,
+        // What a reward row names the kind of reward.
+        SLOT,
+        RUSH,
+        MY_CARDS,
+        EVOLVE_MATERIAL,
+        ADDITIONAL,
+        CARD_MASTER = CARD,
+        FP = FRIENDPOINT,
+        ADD_SLOT = FRIEND_SLOT,
+        BAG = INVENTORY
     };
+
+    /// <summary>
+    /// What the reward gives, as its row shows it: its name, amount and kind.
+    /// </summary>
+    public class Master
+    {
+        public string name;
+        public int detail;
+        public int __type;
+    }
+
+    /// <summary>
+    /// How much an item reward counts for, by the item's kind.
+    /// </summary>
+    public static readonly Dictionary<ItemDataMaster.Type, float> itemMultipliers = new Dictionary<ItemDataMaster.Type, float>();
 
     public int rewardId;
     public string category;
@@ -34,6 +70,24 @@ public class Reward
     public bool isLocked;
     public int lockedCurrent;
     public int lockedTarget;
+    public Master itemMaster;
+    public Master cardMaster;
+    public Master stoneMaster;
+
+    public int __type
+    {
+        get { return (int)rewardType; }
+    }
+
+    public int detail
+    {
+        get { return rewardValue; }
+    }
+
+    public MenuIcon.IconType UsingMenuIconType()
+    {
+        return rewardType == Type.COIN ? MenuIcon.IconType.REWARD_COIN : MenuIcon.IconType.REWARD_FRIEND_POINT;
+    }
 
     public Reward(GameJSON.Reward json)
     {
@@ -49,5 +103,6 @@ public class Reward
         isLocked = json.isLocked;
         lockedCurrent = json.lockedCurrent;
         lockedTarget = json.lockedTarget;
+        itemMaster = cardMaster = stoneMaster = new Master { name = title, detail = rewardValue, __type = extraValue };
     }
 }

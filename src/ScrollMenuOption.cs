@@ -32,6 +32,11 @@ public abstract class ScrollMenuOption : Button
     public float startPositionX;
     public float targetPositionX;
     public GameObject myTextureGameObject;
+    /// <summary>
+    /// The sorting order the row's drawing starts from.
+    /// </summary>
+    protected int guiDepth;
+    public bool isSelected;
 
     /// <summary>
     /// Initialize your data, and modify gameobects and properties if needed.
@@ -72,7 +77,26 @@ public abstract class ScrollMenuOption : Button
         _panel.transform.localPosition = new Vector3(targetPositionX, _panel.transform.localPosition.y, _panel.transform.localPosition.z);
     }
 
-    Action _setupAction;
+    public System.Object getData()
+    {
+        return data;
+    }
+
+    /// <summary>
+    /// Shows the menu's data; a tap on the row calls the menu with it.
+    /// </summary>
+    public void setMenuOption(ScrollMenu.ScrollMenu menu)
+    {
+        Init(menu.data);
+        onClick = button => menu.onTapped(data, this);
+    }
+
+    public void Select(bool selected)
+    {
+        isSelected = selected;
+    }
+
+        Action _setupAction;
     public void SetupAction(Action action)
     {
         _setupAction = action;

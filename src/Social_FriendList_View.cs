@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using MH;
 
 
 /// <summary>
@@ -20,13 +21,20 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
     private MenuTitleBarSize _size;
 
     /// <summary>
+    /// The friends' order, kept between visits.
+    /// </summary>
+    private static SortType _currentSortType = SortType.LEVEL;
+
+    /// <summary>
     /// Write-only; assigning a sort type is the only way to change the sort.
     /// </summary>
     private SortType _sortType
     {
         set
         {
-           
+            _currentSortType = value;
+            _rightBtnName = value.ToString();
+            _RefreshList();
         }
     }
 
@@ -38,23 +46,45 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
         
     }
 
+    /// <summary>
+    /// The friends with their helper cards, in the order chosen last; the right menu button
+    /// changes the order.
+    /// </summary>
     public override void Setup(ViewData data = null)
     {
-        
+        base.Setup(data);
+        _availableSortType = new List<SortType> { SortType.LEVEL, SortType.LAST_ONLINE, SortType.ATTRIBUTE };
+        haveRightButton = true;
+        _rightBtnName = _currentSortType.ToString();
+        InitList(_storedPosition, "");
+        itemPrefab = Core.instance.importGlobalPrefab.ScrollMenuOptionHelper;
+        FriendManager.instance.RequestFriendList(false);
+        _RefreshList();
     }
     
     public override void SetupTitleBar()
     {
-        
+        base.SetupTitleBar();
+        ViewController.Instance.onRightPressed = () => {
+            _sortType = _availableSortType[(_availableSortType.IndexOf(_currentSortType) + 1) % _availableSortType.Count];
+        };
     }
 
     public override void BackPressed()
     {
-       
+        base.BackPressed();
     }
+
+    /// <summary>
+    /// A tap on a friend asks whether to remove them.
+    /// </summary>
     public override void OnItemTapped(object data, ScrollMenuOption listOption)
     {
-        
+        Helper helper = ((ScrollMenuOptionHelper.Content)data).helper;
+        DialogBuilder db = new DialogBuilder(helper.friendAlias, "Remove " + helper.friendAlias + " from your friends?");
+        db.AddButton("Remove", () => _RemoveFriend(helper));
+        db.AddButton("Cancel");
+        db.Show();
     }
 
     public void _Chat(Helper helper)
@@ -64,12 +94,23 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
 
     private void _RemoveFriend(Helper helper)
     {
-        
+        ServerCom.Call("removeFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, (code, answer) => _RefreshList());
     }
     
+    /// <summary>
+    /// Puts the friends in the chosen order: by level or by last play, highest first, or by
+    /// attribute.
+    /// </summary>
     protected void _RefreshList()
     {
-        
+        List<Helper> friends = ServerCom.user.friends;
+        if (_currentSortType == SortType.LEVEL)
+            friends.Sort((a, b) => b.level.CompareTo(a.level));
+        else if (_currentSortType == SortType.LAST_ONLINE)
+            friends.Sort((a, b) => b.lastlogin.CompareTo(a.lastlogin));
+        else
+            friends.Sort((a, b) => a.attribute.CompareTo(b.attribute));
+        _RenewAdapter();
     }       
     /// <summary>
     /// Adapter that feeds friend rows to the list; _RenewAdapter replaces it.
@@ -78,12 +119,15 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
 
     private void _RenewAdapter()
     {
-        
+        adapter = new ListViewAdapter();
+        foreach (Helper friend in ServerCom.user.friends)
+            adapter.Add(new ScrollMenuOptionHelper.Content(friend, _currentSortType, ScrollMenuOptionHelper.Content.Type.FRIEND));
+        _SetupList(adapter);
 	}
 
     public override void OnExitDidFinish()
     {
-       
+        base.OnExitDidFinish();
     }
 
     #region IMNotificationObserver implementation

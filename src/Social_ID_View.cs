@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using LitJson;
 using UnityEngine;
 
 public class Social_ID_View : View
@@ -22,25 +24,65 @@ public class Social_ID_View : View
     public SingleButton_Prefab btn_OK;
     public TapButton wholeScreen;
 
+    /// <summary>
+    /// The player's own ID, and a field for a friend's: a tap on it opens the keyboard, OK asks
+    /// for the player of the ID typed.
+    /// </summary>
     public override void Setup(ViewData data = null)
     {
-        
+        base.Setup(data);
+        myID_Title_TM.text = "My ID";
+        myID_TM.text = ServerCom.user.uid.ToString();
+        friendID_Title_TM.text = "Friend's ID";
+        textField.onClick = button => _OpenKeyboard();
+        wholeScreen.onClick = button => _CloseKeyboard();
+        btn_OK.SetInfo("OK", Confirm);
+        ResetNameField();
     }
 
-
+    /// <summary>
+    /// Asks the server for the player of the ID (it refuses an empty, unknown or own ID, or a
+    /// friend's), then whether to send them a friend request.
+    /// </summary>
     public void Confirm()
     {
-        
+        _CloseKeyboard();
+        container.SetLock(true);
+        ServerCom.Call("searchFriend", new Dictionary<string, string> { { "uid", str } }, (code, answer) => {
+            container.SetLock(false);
+            JsonData json = JsonMapper.ToObject(answer);
+            if (code != 0)
+            {
+                _Tell(json["message"].ToString());
+                return;
+            }
+            Helper helper = new Helper(JsonMapper.ToObject<GameJSON.Helper>(json["helper"].ToJson()));
+            DialogBuilder db = new DialogBuilder(helper.userName, "Send " + helper.userName + " (Lv." + helper.level + ") a friend request?");
+            db.AddButton("Send", () => _SendFriendRequest(helper, ResetNameField));
+            db.AddButton("Cancel");
+            db.Show();
+        });
     }
 
     private void _SendFriendRequest(Helper helper, System.Action onComplete)
     {
-        
+        ServerCom.Call("addFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, (code, answer) => {
+            _Tell(code == 0 ? "Friend request sent to " + helper.userName + "." : JsonMapper.ToObject(answer)["message"].ToString());
+            onComplete();
+        });
+    }
+
+    void _Tell(string message)
+    {
+        DialogBuilder db = new DialogBuilder("Add a friend", message);
+        db.AddButton("OK");
+        db.Show();
     }
 
     public override void BackPressed()
     {
-        
+        _CloseKeyboard();
+        base.BackPressed();
     }
 
     /// <summary>
@@ -50,31 +92,46 @@ public class Social_ID_View : View
 
     void Update()
     {
-        
+        if (keyboard == null)
+            return;
+        str = keyboard.text;
+        updateTM();
+        if (!keyboard.active)
+            _CloseKeyboard();
     }
 
     public void ResetNameField()
     {
-        
+        str = "";
+        updateTM();
     }
 
+    /// <summary>
+    /// The ID typed, digits only and at most MAXLENGTH of them, shown in the field.
+    /// </summary>
     public void updateTM()
     {
-        
+        str = new string(System.Array.FindAll(str.ToCharArray(), char.IsDigit));
+        if (str.Length > MAXLENGTH)
+            str = str.Substring(0, MAXLENGTH);
+        friendID_TM.text = str;
+        checkOK();
     }
 
     private void _OpenKeyboard()
     {
-        
+        keyboard = TouchScreenKeyboard.Open(str);
 	}
 
 	private void _CloseKeyboard()
 	{
-		
+		if (keyboard != null)
+			keyboard.active = false;
+		keyboard = null;
     }
 
     public void checkOK()
     {
-       
+        int.TryParse(str, out friendID);
     }
 }

@@ -475,7 +475,9 @@ public enum SortType
     /// <summary>
     /// The unlisted members run 0 to 21 in order; NONE is set apart at 99.
     /// </summary>
-    IN_USED, NEW_GET, ATTRIBUTE, ATTACK, HP, RECOVER, PLUS, FAVOUR, RARITY, LEVEL, LAST_ONLINE, ANONYMOUS, MONSTERID, CARDID, CANUPGRADE, CANEVOLVE, SELL_COIN, MERGE_EXP, USED_TIME, RACE, RECOMMAND_MERGE, ID, NONE = 99
+    IN_USED, NEW_GET, ATTRIBUTE, ATTACK, HP, RECOVER, PLUS, FAVOUR, RARITY, LEVEL, LAST_ONLINE, ANONYMOUS, MONSTERID, CARDID, CANUPGRADE, CANEVOLVE, SELL_COIN, MERGE_EXP, USED_TIME, RACE, RECOMMAND_MERGE, ID, NONE = 99,
+    // The friends' ranking's sorts: by the floor reached, the rounds taken, the attack.
+    SortType_None = NONE, SortType_SortByFloor = 100, SortType_SortByRound, SortType_SortByAtk
 }
 /// <summary>
 /// Denotes a method is a Status delegate
@@ -595,6 +597,7 @@ public enum ViewIndex
     //Leader Board
     LEADER_BOARD = 180002,
     LEADER_BOARD_INBOX = 180003,
+    LEADER_BOARD_PROFILE = 180004,
     //Text Viewer
     TEXT_VIEWER = 190001,
     //Quest

@@ -1,3 +1,4 @@
+using LitJson;
 
 public class TCInboxRecord
 {
@@ -43,7 +44,24 @@ public class TCInboxRecord
 
 	public TCInboxRecord.MessageType messageType;
 
+	/// <summary>
+	/// Reads the record from the server's form of it: a JSON object of these fields.
+	/// </summary>
 	public void Setup(string serializedString)
 	{
+		JsonData record = JsonMapper.ToObject(serializedString);
+		this.fromUid = (int)record["fromUid"];
+		this.name = (string)record["name"];
+		this.level = (int)record["level"];
+		this.monsterID = (int)record["monsterID"];
+		this.monsterLevel = (int)record["monsterLevel"];
+		this.toUid = (int)record["toUid"];
+		this.itemId = (int)record["itemId"];
+		this.itemAmount = (int)record["itemAmount"];
+		this.expireDate = (int)record["expireDate"];
+		this.iconUrl = (string)record["iconUrl"];
+		this.itemInboxId = (int)record["itemInboxId"];
+		this.hasSent = (bool)record["hasSent"];
+		this.messageType = (TCInboxRecord.MessageType)(int)record["messageType"];
 	}
 }

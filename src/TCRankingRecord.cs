@@ -1,3 +1,4 @@
+using LitJson;
 using UnityEngine;
 
 /// <summary>
@@ -39,12 +40,32 @@ public class TCRankingRecord
 
     public bool hasSent;
 
-    private string platformOpenID;
+    public string platformOpenID;
 
     public bool notifyDisabled;
 
+    /// <summary>
+    /// Reads the record from the server's form of it: a JSON object of these fields.
+    /// </summary>
     public void Setup(string serializedString)
     {
+        JsonData record = JsonMapper.ToObject(serializedString);
+        this.uid = (int)record["uid"];
+        this.name = (string)record["name"];
+        this.level = (int)record["level"];
+        this.iconUrl = (string)record["iconUrl"];
+        this.floorID = (int)record["floorID"];
+        this.stageID = (int)record["stageID"];
+        this.rounds = (int)record["rounds"];
+        this.floorName = (string)record["floorName"];
+        this.floorDescription = (string)record["floorDescription"];
+        this.floorIndex = (int)record["floorIndex"];
+        this.maxDamage = (int)record["maxDamage"];
+        this.monsterID = (int)record["monsterID"];
+        this.monsterLevel = (int)record["monsterLevel"];
+        this.hasSent = (bool)record["hasSent"];
+        this.platformOpenID = (string)record["platformOpenID"];
+        this.notifyDisabled = (bool)record["notifyDisabled"];
     }
 
     public void SetupRandom()

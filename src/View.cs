@@ -187,5 +187,46 @@ public class View : iMonoBehaviour {
 
 		public int customInt { set { setParamInt("customInt", value); }}
 		public object customObject { set { setParamObject("customObject", value); }}
+
+		/// <summary>
+		/// The item kept under the key (null for none), and the item as view data.
+		/// </summary>
+		public object get(CONST.VIEW_DATA key) {
+			object item;
+			return _objDictionary != null && _objDictionary.TryGetValue(key.ToString(), out item) ? item : null;
+		}
+
+		public ViewData getItem(CONST.VIEW_DATA key) {
+			return get(key) as ViewData;
+		}
+
+		public void set(CONST.VIEW_DATA key, object value) {
+			_lazyAllocObjDictionary();
+			_objDictionary[key.ToString()] = value;
+		}
+
+		/// <summary>
+		/// The data a monster profile shows, in the mode it opens in: the player's picture, id,
+		/// name, floor and its description, icons, two texts, team, main icon, level and attack.
+		/// </summary>
+		public static ViewData ShowD(MonsterInfoData.M_MODE mode, Texture2D profilePicTexture = null, int uid = 0, string userName = "",
+				string floorName = "", tk2dSpriteCollectionData profileCollectionData = null, string floorDescription = "", string text1 = "",
+				string[] teamIds = null, long mainIconId = 0, long level = 0, long maxAtt = 0, string text2 = "") {
+			ViewData data = new ViewData(mode);
+			data.set(CONST.VIEW_DATA._TEXTURE_2D__1, profilePicTexture);
+			data.set(CONST.VIEW_DATA._INT___3, uid);
+			data.set(CONST.VIEW_DATA._STRING_5, userName);
+			data.set(CONST.VIEW_DATA._STRING_6, floorName);
+			data.set(CONST.VIEW_DATA._BYTE_2, profileCollectionData);
+			data.set(CONST.VIEW_DATA._STRING_7, floorDescription);
+			data.set(CONST.VIEW_DATA._STRING_3, text1);
+			for (int i = 0; teamIds != null && i < teamIds.Length; i++)
+				data.set(CONST.VIEW_DATA._STRING_8 + i, teamIds[i]);
+			data.set(CONST.VIEW_DATA._LONG__1, mainIconId);
+			data.set(CONST.VIEW_DATA._LONG__2, level);
+			data.set(CONST.VIEW_DATA._LONG__3, maxAtt);
+			data.set(CONST.VIEW_DATA._STRING_4, text2);
+			return data;
+		}
 	}
 }

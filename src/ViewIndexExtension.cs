@@ -61,6 +61,7 @@ public static class ViewIndexExtension {
 		{ ViewIndex.GENERAL_DOWNLOADCONTENT, "General/General_DownloadContent_View" },
 		{ ViewIndex.LEADER_BOARD, "LeaderBoard/LeaderBoard" },
 		{ ViewIndex.LEADER_BOARD_INBOX, "LeaderBoard/LeaderBoardInBox" },
+		{ ViewIndex.LEADER_BOARD_PROFILE, "LeaderBoard/View_RankingMonsterProfile" },
 	};
 
 	/// <summary>

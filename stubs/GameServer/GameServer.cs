@@ -52,6 +52,42 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "friends":
+				onAnswer(PlayerAnswer(new JsonData()));
+				break;
+			case "removeFriend":
+				onAnswer(RemoveFriend(fields));
+				break;
+			case "acceptFriend":
+				onAnswer(AnswerRequest(fields, true));
+				break;
+			case "rejectFriend":
+				onAnswer(AnswerRequest(fields, false));
+				break;
+			case "searchFriend":
+				onAnswer(SearchFriend(fields));
+				break;
+			case "addFriend":
+				onAnswer(AddFriend(fields));
+				break;
+			case "rewards":
+				onAnswer(Rewards());
+				break;
+			case "claimReward":
+				onAnswer(ClaimReward(fields));
+				break;
+			case "ranking":
+				onAnswer(Ranking(fields));
+				break;
+			case "sendStamina":
+				onAnswer(SendStamina(fields));
+				break;
+			case "inbox":
+				onAnswer(Inbox());
+				break;
+			case "claimInbox":
+				onAnswer(ClaimInbox(fields));
+				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
 				break;
@@ -76,6 +112,7 @@ public static partial class GameServer {
 		answer["code"] = 0;
 		answer["message"] = "";
 		answer["user"] = UserWithCards(user);
+		answer["serverTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		return answer.ToJson();
 	}
 
@@ -97,9 +134,9 @@ public static partial class GameServer {
 			if ((int)cards[i]["cardId"] == (int)result["helperCardId"])
 				result["helperCard"] = cards[i];
 		}
-		JsonData friends = result["friends"];
-		for (int i = 0; i < friends.Count; i++)
-			friends[i]["helperCard"] = CardWithMonster(friends[i]["helperCard"]);
+		foreach (string list in new[] { "friends", "friendRequests" })
+			for (int i = 0; i < result[list].Count; i++)
+				result[list][i]["helperCard"] = CardWithMonster(result[list][i]["helperCard"]);
 		return result;
 	}
 

@@ -70,6 +70,8 @@ namespace UnityEngine
                     var t = FindBehaviourType(n);
                     cache[key] = o = new GameObject(n, true, false);
                     if (t != null) AddAndFill((GameObject)o, t, new List<Type>(), 0);
+                    // The blank placeholder of the prefab's art: it renders, one unit high.
+                    if (((GameObject)o).GetComponent<Renderer>() == null) Engine.AddComponentRaw((GameObject)o, typeof(MeshRenderer));
                 }
                 var go = (GameObject)o;
                 if (type != null && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
@@ -150,7 +152,7 @@ namespace UnityEngine
                         else if (ft == typeof(AnimationCurve)) f.SetValue(target, new AnimationCurve());
                         else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
-                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
+                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft != typeof(object) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
                                  && ft.IsDefined(typeof(SerializableAttribute), false) && !path.Contains(ft) && depth < 4
                                  && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                         {

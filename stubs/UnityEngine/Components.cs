@@ -25,6 +25,7 @@ namespace UnityEngine
             set { _mat = value; instanced = false; }
         }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+        public int sortingOrder { get; set; }
         internal override void OnCloned(Component source) { instanced = false; }
     }
 

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The actions that ask the platform and the game's server on the player's behalf.
+/// </summary>
+public static class EventActionManager
+{
+	/// <summary>
+	/// Refreshes the player's friends and friend requests from the server, after the platform's
+	/// friends: those given, or, with none given, those the platform tells now.
+	/// </summary>
+	public static void UpdatePlatformFriend(List<TencentProfile> platformFriends)
+	{
+		if (platformFriends == null)
+		{
+			TencentPlatformAPI.GetTencentFriendsProfile(profiles => {
+				PlatformFriendDataManager.instance.GetPlatformFriend = profiles;
+				UpdatePlatformFriend(profiles);
+			});
+			return;
+		}
+		ServerCom.Call("friends", new Dictionary<string, string>(), (code, answer) => { });
+	}
+
+	/// <summary>
+	/// Asks for the player of the platform's open id: onSuccess gets their profile among the
+	/// platform's friends, onFail the error code when they are none.
+	/// </summary>
+	public static void QueryUserInfo1(string openId, System.Action<U8SFSObject, int> onSuccess, System.Action<int> onFail)
+	{
+		TencentProfile profile = PlatformFriendDataManager.instance.GetPlatformFriend.Find(friend => friend.openId == openId);
+		if (profile == null)
+			onFail(404);
+		else
+			onSuccess(new U8SFSObject { profile = profile }, 0);
+	}
+
+	/// <summary>
+	/// Opens the monster profile of the ranking's player of the platform's open id.
+	/// </summary>
+	public static void QueryUserInfo2(string openId)
+	{
+		ControllerManager.Instance.getTopController().uiMode = PopUpBoard.ClickMode.Normal;
+		TCRankingRecord record = System.Array.Find(RankingManager.instance.rankingRecords, r => r.platformOpenID == openId);
+		if (record != null)
+			TransitionCanvasFade.FadeOutLoad<View_RankingMonsterProfile>(Constant.scenes_monsterProfile, View.ViewData.ShowD(MonsterInfoData.M_MODE.RANKING, null, record.uid, record.name), 0.2f, false);
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The items' master data: their kinds.
+/// </summary>
+public class ItemDataMaster
+{
+	public enum Type
+	{
+	}
+}
