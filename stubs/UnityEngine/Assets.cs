@@ -70,8 +70,6 @@ namespace UnityEngine
                     var t = FindBehaviourType(n);
                     cache[key] = o = new GameObject(n, true, false);
                     if (t != null) AddAndFill((GameObject)o, t, new List<Type>(), 0);
-                    // The blank placeholder of the prefab's art: it renders, one unit high.
-                    if (((GameObject)o).GetComponent<Renderer>() == null) Engine.AddComponentRaw((GameObject)o, typeof(MeshRenderer));
                 }
                 var go = (GameObject)o;
                 if (type != null && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
