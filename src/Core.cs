@@ -343,11 +343,14 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		
+		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, instance._GamePlayExit, error => {
+			Debug.LogError(error);
+			instance._GamePlayExit();
+		});
 	}
 	
 	public static void GamePlayDefeat() {
-		
+		instance._GamePlayExit();
 	}
 	#endregion
 	

@@ -19,7 +19,10 @@ public static class EventActionManager
 			});
 			return;
 		}
-		ServerCom.Call("friends", new Dictionary<string, string>(), (code, answer) => { });
+		ServerCom.Call("friends", new Dictionary<string, string>(), json => {
+			UserDataManager.instance.playerData.cloudData.serverTime = (int)json["serverTime"];
+			MH.NotificationService.PostNotification(MH.MNotificationIndex.UserPlayerRespond);
+		}, null);
 	}
 
 	/// <summary>

@@ -4,16 +4,26 @@ public class GameDynamicData {
 
 	public UserInfo userInfo = new UserInfo();
 
+	public Battle battle = new Battle();
+
 	public class UserInfo {
 		public int stamina;
 		public int maxStamina;
 		public float staminaRechargeTime;
 		public float staminaRechargeCountdown;
 		public int currDungeon;
+		/// The team the player goes into a floor with (an index of the user's teams), and the helper
+		/// picked for it (null: none).
+		public int currTeam;
+		public Card helperCard;
 		public int deadline;
 
 		public bool StaminaIsFull() {
 			return stamina >= maxStamina;
 		}
+	}
+
+	public class Battle {
+		public int diamonds;
 	}
 }

@@ -154,17 +154,8 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     /// </summary>
     public void RefreshInboxList(Action onSuccess, Action onFail)
     {
-        ServerCom.Call("inbox", new Dictionary<string, string>(), (code, answer) =>
+        ServerCom.Call("inbox", new Dictionary<string, string>(), json =>
         {
-            if (code != 0)
-            {
-                if (onFail != null)
-                {
-                    onFail();
-                }
-                return;
-            }
-            JsonData json = JsonMapper.ToObject(answer);
             this.claimMaximum = (int)json["claimMaximum"];
             this.claimBalance = (int)json["claimBalance"];
             this.claimExpiry = (int)json["claimExpiry"];
@@ -172,6 +163,12 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
             if (onSuccess != null)
             {
                 onSuccess();
+            }
+        }, message =>
+        {
+            if (onFail != null)
+            {
+                onFail();
             }
         });
     }
@@ -182,9 +179,15 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     public void ClaimInboxWithId(int uid, int itemId, Action<List<int>> onSuccess, Action onCancel, bool isClaimAll = false)
     {
         Dictionary<string, string> fields = new Dictionary<string, string> { { "fromUid", uid.ToString() }, { "itemId", itemId.ToString() }, { "all", isClaimAll.ToString() } };
-        ServerCom.Call("claimInbox", fields, (code, answer) =>
+        ServerCom.Call("claimInbox", fields, json =>
         {
-            this.ReceiveClaimStaminaToPlayerRespond(code, JsonMapper.ToObject<TencentClaimStaminaData>(answer), onSuccess, onCancel);
+            this.ReceiveClaimStaminaToPlayerRespond((int)json["code"], JsonMapper.ToObject<TencentClaimStaminaData>(json.ToJson()), onSuccess, onCancel);
+        }, message =>
+        {
+            if (onCancel != null)
+            {
+                onCancel();
+            }
         });
     }
 

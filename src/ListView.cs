@@ -1,26 +1,43 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Base for list screens; on entry it hides the list and points its taps at OnItemTapped.
+/// Base for list screens; on entry it hides the list and points its taps at OnItemTapped, and once
+/// entered it lays the stored rows out again.
 /// </summary>
 public abstract class ListView : View {
     protected ListPrefab listPrefab;
 
-    /// <summary>
-    /// The object the view's own rows are made under (the view itself), and the row its list is
-    /// made of.
-    /// </summary>
-    protected GameObject rowsPrefab;
-    protected GameObject itemPrefab;
-
     private int _lastTopTime = 0;
 
-    private float _listPosition;
+    /// <summary>
+    /// The rows' data, laid out by _RefreshList with the row prefab listItem_Prefab.
+    /// </summary>
+    protected List<object> storedItemList = new List<object>();
+    protected GameObject listItem_Prefab;
+    float _restoredPosition;
+
+    /// <summary>
+    /// The row prefab, and the object rows made by the view itself go under: the view.
+    /// </summary>
+    protected GameObject itemPrefab {
+        get { return listItem_Prefab; }
+        set { listItem_Prefab = value; }
+    }
+
+    protected GameObject rowsPrefab {
+        get { return gameObject; }
+    }
 
     /// <summary>
     /// The data the screen was last opened with; a setup without data keeps it.
     /// </summary>
-    private View.ViewData _screenData;
+    View.ViewData _screenData;
+
+    /// <summary>
+    /// The list, as it scrolls.
+    /// </summary>
+    protected ListPrefab scrollView_SSSNS { get { return listPrefab; } }
 
     public override void Setup(View.ViewData data) {
         base.Setup(data);
@@ -35,11 +52,8 @@ public abstract class ListView : View {
         listPrefab.onItemTapped = OnItemTapped;
     }
 
-    /// <summary>
-    /// The list laid out while the view was set up shows once it is on screen.
-    /// </summary>
     public override void OnEnterDidFinish() {
-        listPrefab.gameObject.SetActive(true);
+        _RefreshList();
     }
 
     public abstract void OnItemTapped(object data, ScrollMenuOption listOption) ;
@@ -52,20 +66,46 @@ public abstract class ListView : View {
     }
 
     /// <summary>
-    /// Makes the view's list (from the global list prefab) to open at storedPosition, the top with
-    /// none; a title given names the view's title bar.
+    /// Puts a list from the shared list prefab on the view in place of the one it had, its areas
+    /// under it, to open at restoredPosition (the top with none); the title is the view's.
     /// </summary>
-    protected void InitList(float? storedPosition, string title) {
-        rowsPrefab = gameObject;
-        _listPosition = storedPosition.Default(0f);
-        if (!string.IsNullOrEmpty(title))
-            _titleName = title;
-        if (listPrefab == null)
-            _NewList();
+    protected void InitList(float? restoredPosition, string title) {
+        if (listPrefab != null)
+            Destroy(listPrefab.gameObject);
+        _restoredPosition = restoredPosition.Default(0f);
+        _titleName = title;
+        listPrefab = ((GameObject)Instantiate(Core.instance.importGlobalPrefab.ListPrefab)).GetComponent<ListPrefab>();
+        listPrefab.transform.parent = transform;
+        listPrefab.dragDetectionLayer = _ListArea("dragDetectionLayer");
+        listPrefab.scrollArea = _ListArea("scrollArea");
+        listPrefab.canvasArea = _ListArea("canvasArea");
+        listPrefab.itemsContainer = _ListArea("itemsContainer");
+        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+        listPrefab.scrollAreaRect = screen;
+        listPrefab.canvasAreaRect = screen;
+        listPrefab.onItemTapped = OnItemTapped;
+    }
+
+    GameObject _ListArea(string name) {
+        GameObject area = new GameObject(name);
+        area.transform.parent = listPrefab.transform;
+        return area;
     }
 
     /// <summary>
-    /// Drops the list and the rows made under the view, for new ones.
+    /// Lays the stored rows out in a new list and shows it; a row is as high as its renderer.
+    /// </summary>
+    protected virtual void _RefreshList() {
+        InitList(_restoredPosition, _titleName);
+        ListViewAdapter adapter = new ListViewAdapter();
+        foreach (object item in storedItemList)
+            adapter.Add(item);
+        listItem_Prefab.GetOrAddComponent<MeshRenderer>();
+        listPrefab.Setup(adapter, listItem_Prefab, _restoredPosition);
+    }
+
+    /// <summary>
+    /// Drops the rows made under the view, for new ones.
     /// </summary>
     protected void _RenewAdapter() {
         for (int i = rowsPrefab.transform.childCount - 1; i >= 0; i--) {
@@ -75,24 +115,12 @@ public abstract class ListView : View {
                 Destroy(row.gameObject);
             }
         }
-        Destroy(listPrefab.gameObject);
-        _NewList();
-    }
-
-    /// <summary>
-    /// Lays the adapter's data out in a new list, a row of itemPrefab each, and shows it.
-    /// </summary>
-    protected void _SetupList(ListViewAdapter adapter) {
-        _RenewAdapter();
-        listPrefab.onItemTapped = OnItemTapped;
-        listPrefab.gameObject.SetActive(true);
-        listPrefab.Setup(adapter, itemPrefab, _listPosition);
     }
 
     /// <summary>
     /// Puts the rows made for the view under it, each named by its place.
     /// </summary>
-    protected void _attachItemsToView(System.Collections.Generic.List<GameObject> items) {
+    protected void _attachItemsToView(List<GameObject> items) {
         for (int i = 0; i < items.Count; i++) {
             items[i].transform.parent = rowsPrefab.transform;
             items[i].name = "ListView[Item " + i + "]";
@@ -107,25 +135,8 @@ public abstract class ListView : View {
         int place = 0;
         foreach (Transform row in rowsPrefab.transform) {
             if (row.GetComponent<ScrollMenuOption>() != null)
-                row.localPosition = new Vector3(0, _listPosition - place++, 0);
+                row.localPosition = new Vector3(0, _restoredPosition - place++, 0);
         }
-    }
-
-    /// <summary>
-    /// A list under the view, with its drag layer, scroll area, canvas and rows' container, as
-    /// high as the screen.
-    /// </summary>
-    void _NewList() {
-        listPrefab = new GameObject("list").AddComponent<ListPrefab>();
-        listPrefab.transform.parent = transform;
-        listPrefab.dragDetectionLayer = new GameObject("dragDetectionLayer");
-        listPrefab.scrollArea = new GameObject("scrollArea");
-        listPrefab.canvasArea = new GameObject("canvasArea");
-        listPrefab.itemsContainer = new GameObject("itemsContainer");
-        foreach (GameObject area in new[] { listPrefab.dragDetectionLayer, listPrefab.scrollArea, listPrefab.canvasArea, listPrefab.itemsContainer })
-            area.transform.parent = listPrefab.transform;
-        listPrefab.scrollAreaRect = new Rect(0, 0, OutputScaler.designWidth, Screen.height);
-        listPrefab.canvasAreaRect = new Rect(0, 0, OutputScaler.designWidth, Screen.height);
     }
 
     /// <summary>
@@ -154,7 +165,7 @@ public abstract class ListView : View {
     /// Opens the monster profile the screen's data holds for the tapped row.
     /// </summary>
     protected void _OnItemTapped(object data, ScrollMenuOption listOption) {
-        View.ViewData profile = (View.ViewData)GetScreenData().getItem(CONST.VIEW_DATA.MONSTER_PROFILE_DATA);
+        View.ViewData profile = GetScreenData().getItem(CONST.VIEW_DATA.MONSTER_PROFILE_DATA);
         TransitionCanvasFade.FadeOutLoad<View_RankingMonsterProfile>(Constant.scenes_monsterProfile, profile, 0.2f, false);
     }
 

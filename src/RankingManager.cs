@@ -169,20 +169,18 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     {
         List<string> openIds = PlatformFriendDataManager.instance.GetPlatformFriend.ConvertAll(profile => profile.openId);
         Dictionary<string, string> fields = new Dictionary<string, string> { { "openIds", string.Join(",", openIds.ToArray()) } };
-        ServerCom.Call("ranking", fields, (code, answer) =>
+        ServerCom.Call("ranking", fields, json =>
         {
-            if (code != 0)
-            {
-                if (onFail != null)
-                {
-                    onFail();
-                }
-                return;
-            }
-            this.deserializeFromData(JsonMapper.ToObject<RankingManager.Data>(answer));
+            this.deserializeFromData(JsonMapper.ToObject<RankingManager.Data>(json.ToJson()));
             if (onSuccess != null)
             {
                 onSuccess();
+            }
+        }, message =>
+        {
+            if (onFail != null)
+            {
+                onFail();
             }
         });
     }
@@ -215,9 +213,15 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     public void SendStaminaToPlayerWithUID(int uid, Action onSuccess, Action onFail)
     {
         Dictionary<string, string> fields = new Dictionary<string, string> { { "toUid", uid.ToString() } };
-        ServerCom.Call("sendStamina", fields, (code, answer) =>
+        ServerCom.Call("sendStamina", fields, json =>
         {
-            this.ReceiveSendStaminaToPlayerRespond(code, JsonMapper.ToObject<TencentSendStaminaData>(answer), onSuccess, onFail);
+            this.ReceiveSendStaminaToPlayerRespond((int)json["code"], JsonMapper.ToObject<TencentSendStaminaData>(json.ToJson()), onSuccess, onFail);
+        }, message =>
+        {
+            if (onFail != null)
+            {
+                onFail();
+            }
         });
     }
 

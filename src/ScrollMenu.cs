@@ -1,6 +1,14 @@
 namespace ScrollMenu
 {
     /// <summary>
+    /// Where a list scrolls to.
+    /// </summary>
+    public enum ScrollPosition
+    {
+        TOP
+    }
+
+    /// <summary>
     /// A row's menu: its data, and what a tap on the row calls with the data and the row.
     /// </summary>
     public class ScrollMenu

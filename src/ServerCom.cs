@@ -10,7 +10,7 @@ public static class ServerCom
 	/// The player signed in.
 	public static User user;
 
-	/// The last answer of a call.
+	/// The last answer to a call.
 	public static string lastAnswer;
 
 	/// Logs the signed-in social account into the game: the player comes back with a session.
@@ -26,31 +26,55 @@ public static class ServerCom
 				return;
 			}
 			user = new User(json);
-			_Responded(json);
 			onSuccess(user);
 		});
 	}
 
-	/// Makes the call for the signed-in player: onAnswer gets the answer's code (0: done) and the
-	/// answer itself. The player it carries becomes the signed-in player's data.
-	public static void Call(string call, Dictionary<string, string> fields, Action<int, string> onAnswer)
+	/// Makes the call with the fields. A success brings the signed-in player up to date from the
+	/// answer's player before onSuccess has the answer; a refusal hands its message to onError.
+	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
 	{
 		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
 			lastAnswer = answer;
-			BaseJson json = JsonMapper.ToObject<BaseJson>(answer);
-			if (json.code == 0 && json.user != null)
+			JsonData json = JsonMapper.ToObject(answer);
+			if ((int)json["code"] != 0)
 			{
-				user.SetInfo(json.user);
-				_Responded(json);
+				if (onError != null)
+					onError((string)json["message"]);
+				return;
 			}
-			onAnswer(json.code, answer);
+			user.SetInfo(JsonMapper.ToObject<GameJSON.User>(json["user"].ToJson()));
+			onSuccess(json);
 		});
 	}
 
-	/// The server has answered with the player: its time is kept, and the observers told.
-	static void _Responded(BaseJson json)
+	/// Asks for the log of the purchases made.
+	public static void GetTransactionLog(Action onSuccess, Action onFail)
 	{
-		UserDataManager.instance.playerData.cloudData.serverTime = json.serverTime;
-		MH.NotificationService.PostNotification(MH.MNotificationIndex.UserPlayerRespond);
+		Call("transactions", new Dictionary<string, string>(), json => onSuccess(), message => {
+			if (onFail != null)
+				onFail();
+		});
+	}
+
+	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
+	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battle", fields, json => {
+			List<Wave> waves = new List<Wave>();
+			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
+				waves.Add(new Wave(wave));
+			onSuccess(waves);
+		}, onError);
+	}
+
+	/// The floor is won: the player comes back with its loot and exp.
+	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battleWin", fields, json => onSuccess(), onError);
 	}
 }

@@ -1,10 +1,13 @@
-using UnityEngine;
-
 /// <summary>
-/// Objects the whole game shares: the pool the rows take their card icons from.
+/// The game's shared stores: the data store, which holds the game's data, and the card icons' pool.
 /// </summary>
 public static class Singleton
 {
+	public static DataStore dataStore = new DataStore();
+
+	/// <summary>
+	/// The pool the rows take their card icons from.
+	/// </summary>
 	public static readonly IconPool iconPool = new IconPool();
 
 	public class IconPool
@@ -12,9 +15,14 @@ public static class Singleton
 		/// <summary>
 		/// A card icon under parent.
 		/// </summary>
-		public GridViewDataCardIcon Pop(Transform parent)
+		public GridViewDataCardIcon Pop(UnityEngine.Transform parent)
 		{
 			return NGUITools.AddChild(parent.gameObject, Core.instance.importGlobalPrefab.GridViewDataCardIcon).GetComponent<GridViewDataCardIcon>();
 		}
 	}
+}
+
+public class DataStore
+{
+	public GameData m_data = new GameData();
 }

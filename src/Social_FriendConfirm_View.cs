@@ -25,11 +25,8 @@ public class Social_FriendConfirm_View : ListView
         haveLeftButton = true;
         haveRightButton = true;
         InitList(_storedPosition, "");
-        itemPrefab = Core.instance.importGlobalPrefab.ScrollMenuOptionHelper;
-        ListViewAdapter adapter = new ListViewAdapter();
-        foreach (Helper request in ServerCom.user.friendRequests)
-            adapter.Add(new ScrollMenuOptionHelper.Content(request, SortType.NONE, ScrollMenuOptionHelper.Content.Type.REQUEST));
-        _SetupList(adapter);
+        listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionHelper;
+        storedItemList = ServerCom.user.friendRequests.ConvertAll<object>(request => new ScrollMenuOptionHelper.Content(request, SortType.NONE, ScrollMenuOptionHelper.Content.Type.REQUEST));
     }
 
     public override void SetupTitleBar()
@@ -86,17 +83,18 @@ public class Social_FriendConfirm_View : ListView
     private void _Answer(string call, Helper helper)
     {
         _lastRequest = ServerCom.user.friendRequests.Count == 1;
-        ServerCom.Call(call, new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, (code, answer) => {
-            if (code != 0)
+        ServerCom.Call(call, new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, json => {
+            if (_lastRequest)
             {
-                DialogBuilder db = new DialogBuilder(helper.userName, LitJson.JsonMapper.ToObject(answer)["message"].ToString());
-                db.AddButton("OK");
-                db.Show();
-            }
-            else if (_lastRequest)
                 BackPressed();
-            else
-                Setup(null);
+                return;
+            }
+            Setup(null);
+            _RefreshList();
+        }, message => {
+            DialogBuilder db = new DialogBuilder(helper.userName, message);
+            db.AddButton("OK");
+            db.Show();
         });
     }
 

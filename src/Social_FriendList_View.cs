@@ -57,9 +57,9 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
         haveRightButton = true;
         _rightBtnName = _currentSortType.ToString();
         InitList(_storedPosition, "");
-        itemPrefab = Core.instance.importGlobalPrefab.ScrollMenuOptionHelper;
+        listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionHelper;
         FriendManager.instance.RequestFriendList(false);
-        _RefreshList();
+        _RenewAdapter();
     }
     
     public override void SetupTitleBar()
@@ -94,14 +94,24 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
 
     private void _RemoveFriend(Helper helper)
     {
-        ServerCom.Call("removeFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, (code, answer) => _RefreshList());
+        ServerCom.Call("removeFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, json => _RefreshList(), null);
     }
     
+    protected void _RefreshList()
+    {
+        _RenewAdapter();
+        base._RefreshList();
+    }       
     /// <summary>
-    /// Puts the friends in the chosen order: by level or by last play, highest first, or by
+    /// Adapter that feeds friend rows to the list; _RenewAdapter replaces it.
+    /// </summary>
+    private ListViewAdapter adapter;
+
+    /// <summary>
+    /// The rows of the friends in the chosen order: by level or by last play, highest first, or by
     /// attribute.
     /// </summary>
-    protected void _RefreshList()
+    private void _RenewAdapter()
     {
         List<Helper> friends = ServerCom.user.friends;
         if (_currentSortType == SortType.LEVEL)
@@ -110,19 +120,7 @@ public class Social_FriendList_View : ListView, IMNotificationObserver
             friends.Sort((a, b) => b.lastlogin.CompareTo(a.lastlogin));
         else
             friends.Sort((a, b) => a.attribute.CompareTo(b.attribute));
-        _RenewAdapter();
-    }       
-    /// <summary>
-    /// Adapter that feeds friend rows to the list; _RenewAdapter replaces it.
-    /// </summary>
-    private ListViewAdapter adapter;
-
-    private void _RenewAdapter()
-    {
-        adapter = new ListViewAdapter();
-        foreach (Helper friend in ServerCom.user.friends)
-            adapter.Add(new ScrollMenuOptionHelper.Content(friend, _currentSortType, ScrollMenuOptionHelper.Content.Type.FRIEND));
-        _SetupList(adapter);
+        storedItemList = friends.ConvertAll<object>(friend => new ScrollMenuOptionHelper.Content(friend, _currentSortType, ScrollMenuOptionHelper.Content.Type.FRIEND));
 	}
 
     public override void OnExitDidFinish()

@@ -48,26 +48,26 @@ public class Social_ID_View : View
     {
         _CloseKeyboard();
         container.SetLock(true);
-        ServerCom.Call("searchFriend", new Dictionary<string, string> { { "uid", str } }, (code, answer) => {
+        ServerCom.Call("searchFriend", new Dictionary<string, string> { { "uid", str } }, json => {
             container.SetLock(false);
-            JsonData json = JsonMapper.ToObject(answer);
-            if (code != 0)
-            {
-                _Tell(json["message"].ToString());
-                return;
-            }
             Helper helper = new Helper(JsonMapper.ToObject<GameJSON.Helper>(json["helper"].ToJson()));
             DialogBuilder db = new DialogBuilder(helper.userName, "Send " + helper.userName + " (Lv." + helper.level + ") a friend request?");
             db.AddButton("Send", () => _SendFriendRequest(helper, ResetNameField));
             db.AddButton("Cancel");
             db.Show();
+        }, message => {
+            container.SetLock(false);
+            _Tell(message);
         });
     }
 
     private void _SendFriendRequest(Helper helper, System.Action onComplete)
     {
-        ServerCom.Call("addFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, (code, answer) => {
-            _Tell(code == 0 ? "Friend request sent to " + helper.userName + "." : JsonMapper.ToObject(answer)["message"].ToString());
+        ServerCom.Call("addFriend", new Dictionary<string, string> { { "uid", helper.uid.ToString() } }, json => {
+            _Tell("Friend request sent to " + helper.userName + ".");
+            onComplete();
+        }, message => {
+            _Tell(message);
             onComplete();
         });
     }

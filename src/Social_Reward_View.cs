@@ -23,13 +23,12 @@ public class Social_Reward_View : ListView
     {
         base.Setup(data);
         InitList(_storedPosition, "");
-        itemPrefab = Core.instance.importGlobalPrefab.ScrollMenuOptionReward;
-        ServerCom.Call("rewards", new Dictionary<string, string>(), (code, answer) => {
-            ListViewAdapter adapter = new ListViewAdapter();
-            foreach (GameJSON.Reward reward in JsonMapper.ToObject<GameJSON.Reward[]>(JsonMapper.ToObject(answer)["rewards"].ToJson()))
-                adapter.Add(new Reward(reward));
-            _SetupList(adapter);
-        });
+        listItem_Prefab = Core.instance.importGlobalPrefab.ScrollMenuOptionReward;
+        ServerCom.Call("rewards", new Dictionary<string, string>(), json => {
+            storedItemList.Clear();
+            foreach (GameJSON.Reward reward in JsonMapper.ToObject<GameJSON.Reward[]>(json["rewards"].ToJson()))
+                storedItemList.Add(new Reward(reward));
+        }, null);
     }
 
     public override void BackPressed()
@@ -44,7 +43,7 @@ public class Social_Reward_View : ListView
     {
         Reward reward = (Reward)data;
         _lastReward = ServerCom.user.newReward == 1;
-        ServerCom.Call("claimReward", new Dictionary<string, string> { { "rewardId", reward.rewardId.ToString() } }, (code, answer) => _ClaimedReward());
+        ServerCom.Call("claimReward", new Dictionary<string, string> { { "rewardId", reward.rewardId.ToString() } }, json => _ClaimedReward(), null);
     }
 
     /// <summary>
@@ -54,9 +53,12 @@ public class Social_Reward_View : ListView
     private void _ClaimedReward()
     {
         if (_lastReward)
+        {
             BackPressed();
-        else
-            Setup(null);
+            return;
+        }
+        Setup(null);
+        _RefreshList();
     }
 
 #endregion

@@ -52,6 +52,41 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "battle":
+				onAnswer(Battle(fields));
+				break;
+			case "battleWin":
+				onAnswer(BattleWin(fields));
+				break;
+			case "world":
+				onAnswer(World());
+				break;
+			case "enterFloor":
+				onAnswer(EnterFloor(fields));
+				break;
+			case "shop":
+				onAnswer(ShopOffers());
+				break;
+			case "recoverStamina":
+			case "extendBox":
+			case "extendFriend":
+				onAnswer(Spend(call));
+				break;
+			case "draw":
+				onAnswer(Draw(fields));
+				break;
+			case "purchaseOptions":
+				onAnswer(PurchaseOptions());
+				break;
+			case "purchase":
+				onAnswer(Purchase(fields));
+				break;
+			case "transactions":
+				onAnswer(Transactions());
+				break;
+			case "report":
+				onAnswer(Report(fields));
+				break;
 			case "friends":
 				onAnswer(PlayerAnswer(new JsonData()));
 				break;
@@ -112,7 +147,6 @@ public static partial class GameServer {
 		answer["code"] = 0;
 		answer["message"] = "";
 		answer["user"] = UserWithCards(user);
-		answer["serverTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		return answer.ToJson();
 	}
 

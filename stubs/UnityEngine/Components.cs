@@ -67,10 +67,24 @@ namespace UnityEngine
 
         float HalfHeight(float dist) => orthographic ? orthographicSize : dist * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
+        /// <summary>The ray from the camera through the screen point.</summary>
+        public Ray ScreenPointToRay(Vector3 p)
+        {
+            Vector3 origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0));
+            return new Ray(origin, ScreenToWorldPoint(new Vector3(p.x, p.y, 1)) - origin);
+        }
+
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float hh = HalfHeight(p.z), nx = (p.x / Screen.width) * 2f - 1f, ny = (p.y / Screen.height) * 2f - 1f;
             return transform.TransformPoint(new Vector3(nx * hh * aspect, ny * hh, p.z));
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 l = transform.InverseTransformPoint(p);
+            float hh = HalfHeight(l.z);
+            return new Vector3((l.x / (hh * aspect) + 1f) / 2f * Screen.width, (l.y / hh + 1f) / 2f * Screen.height, l.z);
         }
     }
 
@@ -148,6 +162,7 @@ namespace UnityEngine
         public void Stop(string name) { var s = this[name]; s.enabled = false; s.time = 0; }
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
         public void Sample() { }
+        public void Rewind(string name) => this[name].time = 0;
         internal override void OnCloned(Component source) { states = new Dictionary<string, AnimationState>(); }
     }
 

@@ -13,13 +13,18 @@ namespace UnityEngine
 
     public static class Debug
     {
-        static void Write(string prefix, object message) => Console.Error.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
+        static void Write(string prefix, object message, LogType type = LogType.Log)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            Console.Error.WriteLine(prefix + text);
+            Application.logCallback?.Invoke(text, "", type);
+        }
         public static void Log(object message) => Write("", message);
-        public static void LogWarning(object message) => Write("Warning: ", message);
-        public static void LogError(object message) => Write("Error: ", message);
+        public static void LogWarning(object message) => Write("Warning: ", message, LogType.Warning);
+        public static void LogError(object message) => Write("Error: ", message, LogType.Error);
         public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
         public static void LogFormat(Object context, string format, params object[] args) => Write("", string.Format(format, args));
-        public static void LogException(Exception exception) => Write("Exception: ", exception);
+        public static void LogException(Exception exception) => Write("Exception: ", exception, LogType.Exception);
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true) { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
@@ -36,6 +41,10 @@ namespace UnityEngine
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        internal static LogCallback logCallback;
+        /// <summary>The one handler every log message goes to (a new one replaces the last).</summary>
+        public static void RegisterLogCallback(LogCallback handler) => logCallback = handler;
     }
 
     public static class Screen
@@ -57,10 +66,15 @@ namespace UnityEngine
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => default(Touch);
         public static bool multiTouchEnabled { get; set; } = true;
-        public static Vector3 mousePosition => Vector3.zero;
-        public static bool GetMouseButton(int button) => false;
-        public static bool GetMouseButtonDown(int button) => false;
-        public static bool GetMouseButtonUp(int button) => false;
+        /// <summary>The device's tilt, gravity in g (x to the right); flat by default, set by the host.</summary>
+        public static Vector3 acceleration { get; set; }
+        // The mouse (the first finger): its screen position and its button, now and in the last frame.
+        internal static Vector3 _mouse;
+        internal static bool _button, _buttonBefore;
+        public static Vector3 mousePosition => _mouse;
+        public static bool GetMouseButton(int button) => button == 0 && _button;
+        public static bool GetMouseButtonDown(int button) => button == 0 && _button && !_buttonBefore;
+        public static bool GetMouseButtonUp(int button) => button == 0 && !_button && _buttonBefore;
         public static bool GetKeyDown(string name) => false;
     }
 
@@ -96,9 +110,37 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => false;
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { hitInfo = default(RaycastHit); return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        /// <summary>The nearest active box collider the ray meets within maxDistance (layers aside).</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            hitInfo = default(RaycastHit);
+            float best = maxDistance;
+            bool hit = false;
+            foreach (var o in Engine.FindObjects(typeof(BoxCollider), false, false))
+            {
+                var box = (BoxCollider)o;
+                if (!box.enabled) continue;
+                // In the box's space, a step of 1 along dir is a step of 1 along the ray in the world.
+                Matrix4x4 toLocal = box.transform.worldToLocalMatrix;
+                Vector3 origin = toLocal.MultiplyPoint3x4(ray.origin), dir = toLocal.MultiplyPoint3x4(ray.origin + ray.direction) - origin;
+                Vector3 min = box.center - box.size / 2, max = box.center + box.size / 2;
+                float near = 0, far = best;
+                for (int a = 0; a < 3 && near <= far; a++)
+                {
+                    if (Mathf.Abs(dir[a]) < 1e-9f) { if (origin[a] < min[a] || origin[a] > max[a]) near = far + 1; continue; }
+                    float t1 = (min[a] - origin[a]) / dir[a], t2 = (max[a] - origin[a]) / dir[a];
+                    near = Mathf.Max(near, Mathf.Min(t1, t2));
+                    far = Mathf.Min(far, Mathf.Max(t1, t2));
+                }
+                if (near > far) continue;
+                best = near;
+                hit = true;
+                hitInfo = new RaycastHit { point = ray.GetPoint(near), distance = near, _collider = box };
+            }
+            return hit;
+        }
     }
 
     public static class Profiler
