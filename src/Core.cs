@@ -276,6 +276,8 @@ public partial class Core : MonoBehaviour {
 		Application.targetFrameRate = productionTargetFPS;		
 
 		gameObject.AddComponent<MainController>();
+		gameObject.AddComponent<CutsceneAnimationController>();
+		gameObject.AddComponent<StateManager>();
 	}
 	
 	void Update() {
@@ -323,6 +325,7 @@ public partial class Core : MonoBehaviour {
 		}
 		
 		var monster = new Monster(vMonster);
+		ShowStory(monster.monsterId, vMonster);
 		
 		HighHudDataRefresher.SetActive(false);
 		

@@ -52,6 +52,21 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
+				break;
 			case "battle":
 				onAnswer(Battle(fields));
 				break;
