@@ -54,6 +54,14 @@ public class BaseUser
         get { return name; }
     }
 
+    /// <summary>
+    /// The social accounts the user signs in with: the player's own; none known of others.
+    /// </summary>
+    public string[] availableSocialTypes
+    {
+        get { return this == ServerCom.user ? new[] { AccountManager.GetSocialType().ToLower() } : new string[0]; }
+    }
+
     public void SetInfo(GameJSON.BaseUser user)
     {
         uid = user.uid;

@@ -32,6 +32,11 @@ public class ListViewAdapter {
     /// </summary>
     public List<GameObject> views = new List<GameObject>();
 
+    /// <summary>
+    /// The view a tap on the data opens, when the adapter names one.
+    /// </summary>
+    public System.Type viewType;
+
     public ListViewAdapter() {
     }
 
@@ -65,6 +70,12 @@ public class ListViewAdapter {
         }
     }
 
+    public ListViewAdapter(List<object> data, System.Type viewType) {
+        foreach (object item in data)
+            Add(item);
+        this.viewType = viewType;
+    }
+
     /// <summary>
     /// Does the same as Add; headers are not treated differently.
     /// </summary>
@@ -81,6 +92,20 @@ public class ListViewAdapter {
     /// </summary>
     public void Add(object data) {
         dataList.Add(new DataWithAction(data, () => { }));
+    }
+
+    /// <summary>
+    /// The items' layout: their margin, and the step from one row to the next.
+    /// </summary>
+    public MarginPosition margin;
+    public UnityEngine.Vector3 step;
+
+    /// <summary>
+    /// Sets the layout of the items of the prefab kind; the lists here have one kind.
+    /// </summary>
+    public void AddSettingsForPrefab(MarginPosition margin, int prefabKind, UnityEngine.Vector3 step) {
+        this.margin = margin;
+        this.step = step;
     }
 
     public void Reverse()
