@@ -26,6 +26,15 @@ public static class Language {
 		{ "HYPHEN", " - " },
 		{ "SUGGEST_STAR", "Suggested $1 stars" },
 		{ "ZONE_LOCKED", "$1 opens once the stage before it is cleared." },
+		{ "$1_STAR", "$1 stars" },
+		{ "SEND_STAMINA", "Send stamina" },
+		{ "friend_send", "Sent" },
+		{ "friend_sent", "Sent today" },
+		{ "LeaderBoard_Text_Send", "Send" },
+		{ "InBox_info_SentNum", " sent" },
+		{ "InBox_info_NoGift", "No gifts" },
+		{ "bonus_gift_collect", "Collect your friends' gifts" },
+		{ "bonus_gift_quick_all", "Collect all" },
 	};
 
 	/// <summary>

@@ -45,7 +45,6 @@ public partial class LeaderBoard
 	private void _RefreshList()
 	{
 		base._RenewAdapter();
-		this.sendBalance = RankingManager.instance.sendBalance;
 		this.tData = new LeaderBoardDataGroup();
 		this.tData.SetUsers(RankingManager.instance.rankingRecords);
 		this.SetList();

@@ -99,13 +99,13 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 		{
 			// The header gets the player's own rank: the index of the isSelf entry. If no entry is
 			// self, this is -1, which Content turns into position 0.
-			LeaderBoardItem.Content item = new LeaderBoardItem.Content(this.sendBalance, this.tData.users.IndexOf(this.tData.users.Find((LeaderBoardData data) => data.isSelf)), new Action(this.UpdateList));
+			LeaderBoardItem.Content item = new LeaderBoardItem.Content(this.tData.users.Count, this.tData.users.IndexOf(this.tData.users.Find((LeaderBoardData data) => data.isSelf)), new Action(this.UpdateList));
 			// Header first, then one row per user; the header-skip logic in the notification
 			// handler depends on this order.
 			this._itemList.Add(NGUITools.AddChild(this.rowsPrefab, this.itemPrefab));
 			this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = item;
 			ScrollMenu.ScrollMenu scrollMenu = new ScrollMenu.ScrollMenu(item, base.onItemTapped);
-			this._itemList[this._itemList.Count - 1].AddComponent<ScrollMenuOption>().setMenuOption(scrollMenu);
+			this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(scrollMenu);
 
 			foreach (LeaderBoardData user in this.tData.users)
 			{
@@ -113,7 +113,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 				this._itemList.Add(NGUITools.AddChild(this.rowsPrefab, this.itemPrefab));
 				this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = item2;
 				ScrollMenu.ScrollMenu scrollMenu2 = new ScrollMenu.ScrollMenu(item2, base.onItemTapped);
-				this._itemList[this._itemList.Count - 1].AddComponent<ScrollMenuOption>().setMenuOption(scrollMenu2);
+				this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(scrollMenu2);
 			}
 		}
 	}

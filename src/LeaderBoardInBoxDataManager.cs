@@ -14,7 +14,7 @@ public class LeaderBoardInBoxDataManager
     /// <summary>
     /// The message shown on entering the inbox, before it is refreshed.
     /// </summary>
-    public const string POPUP_MESSAGE_NO_UPDATE = "INBOX_NO_UPDATE";
+    public const string POPUP_MESSAGE_NO_UPDATE = "Tap OK to update your gifts.";
 
     public Texture2D _characterTexture2D;
 

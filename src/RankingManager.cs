@@ -41,10 +41,6 @@ public class RankingManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
     public int sendBalance
     {
-        get
-        {
-            return this._sendBalance;
-        }
         set
         {
             this._sendBalance = value;

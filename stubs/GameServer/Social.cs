@@ -95,8 +95,10 @@ public static partial class GameServer {
 		if ((int)JsonMapper.ToObject(refused)["code"] != 0)
 			return refused;
 		JsonData player = state["players"][IndexOf(state["players"], Uid(fields))];
-		if (!player.Keys.Contains("requestedBy"))
+		if (!player.Keys.Contains("requestedBy")) {
 			player["requestedBy"] = new JsonData();
+			player["requestedBy"].SetJsonType(JsonType.Array);
+		}
 		if (IndexOf(player["requestedBy"], (int)state["user"]["uid"]) >= 0)
 			return Error(409, "request already sent");
 		JsonData request = new JsonData();
@@ -216,12 +218,12 @@ public static partial class GameServer {
 		return PlayerAnswer(answer);
 	}
 
-	/// Stamina goes to a friend once a day, up to the day's number of gifts.
+	/// Stamina goes to a player of the ranking once a day, up to the day's number of gifts.
 	static string SendStamina(Dictionary<string, string> fields) {
 		int uid;
 		int.TryParse(fields["toUid"], out uid);
-		if (IndexOf(state["user"]["friends"], uid) < 0)
-			return Error(404, "not a friend");
+		if (IndexOf(state["ranking"], uid) < 0 || uid == (int)state["user"]["uid"])
+			return Error(404, "no such friend");
 		JsonData sent = Daily("staminaSent", "uids");
 		if (IndexOf(sent["uids"], uid) >= 0)
 			return Error(409, "stamina already sent to this friend today");

@@ -7,7 +7,7 @@ public class tk2dSpriteCollectionData : MonoBehaviour
     /// <summary>Sprite names in id order; a sprite's id is its index here.</summary>
     public string[] spriteNames = new string[0];
 
-    public Material material;
+    public Material material = new Material(Shader.Find("Standard"));
 
     /// <summary>The number of sprites.</summary>
     public int Count { get { return spriteNames.Length; } }
