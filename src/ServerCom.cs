@@ -92,27 +92,6 @@ public static class ServerCom
 		});
 	}
 
-	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
-	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
-	{
-		Dictionary<string, string> fields = new Dictionary<string, string>();
-		fields["floorId"] = floorId.ToString();
-		Call("battle", fields, json => {
-			List<Wave> waves = new List<Wave>();
-			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
-				waves.Add(new Wave(wave));
-			onSuccess(waves);
-		}, onError);
-	}
-
-	/// The floor is won: the player comes back with its loot and exp.
-	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
-	{
-		Dictionary<string, string> fields = new Dictionary<string, string>();
-		fields["floorId"] = floorId.ToString();
-		Call("battleWin", fields, json => onSuccess(), onError);
-	}
-
 	/// The fields queued for the next profile update (AddFieldPair).
 	static Dictionary<string, string> _fieldPairs = new Dictionary<string, string>();
 
@@ -140,5 +119,26 @@ public static class ServerCom
 		Dictionary<string, string> fields = _fieldPairs;
 		_fieldPairs = new Dictionary<string, string>();
 		Call("updateProfile", fields, json => onSuccess(), onError);
+	}
+
+	/// The floor's waves of enemies for its battle, each enemy with its monster's data.
+	public static void Battle(int floorId, Action<List<Wave>> onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battle", fields, json => {
+			List<Wave> waves = new List<Wave>();
+			foreach (GameJSON.Wave wave in JsonMapper.ToObject<GameJSON.Wave[]>(json["waves"].ToJson()))
+				waves.Add(new Wave(wave));
+			onSuccess(waves);
+		}, onError);
+	}
+
+	/// The floor is won: the player comes back with its loot and exp.
+	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = new Dictionary<string, string>();
+		fields["floorId"] = floorId.ToString();
+		Call("battleWin", fields, json => onSuccess(), onError);
 	}
 }

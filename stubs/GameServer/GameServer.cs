@@ -54,21 +54,6 @@ public static partial class GameServer {
 			case "messages":
 				onAnswer(Messages());
 				break;
-			case "storyMonsters":
-				onAnswer(StoryMonsters());
-				break;
-			case "sevenDays":
-				onAnswer(SevenDays());
-				break;
-			case "sevenDaysClaim":
-				onAnswer(ClaimSevenDays());
-				break;
-			case "fixedTimeReward":
-				onAnswer(FixedTimeReward());
-				break;
-			case "fixedTimeRewardClaim":
-				onAnswer(ClaimFixedTimeReward(fields));
-				break;
 			case "battle":
 				onAnswer(Battle(fields));
 				break;
@@ -101,8 +86,41 @@ public static partial class GameServer {
 			case "transactions":
 				onAnswer(Transactions());
 				break;
+			case "updateProfile":
+				onAnswer(UpdateProfile(fields));
+				break;
+			case "inventory":
+				onAnswer(Box());
+				break;
+			case "sell":
+				onAnswer(Sell(fields));
+				break;
+			case "merge":
+				onAnswer(Merge(fields));
+				break;
+			case "evolve":
+				onAnswer(Evolve(fields));
+				break;
+			case "teams":
+				onAnswer(SetTeams(fields));
+				break;
 			case "report":
 				onAnswer(Report(fields));
+				break;
+			case "storyMonsters":
+				onAnswer(StoryMonsters());
+				break;
+			case "sevenDays":
+				onAnswer(SevenDays());
+				break;
+			case "sevenDaysClaim":
+				onAnswer(ClaimSevenDays());
+				break;
+			case "fixedTimeReward":
+				onAnswer(FixedTimeReward());
+				break;
+			case "fixedTimeRewardClaim":
+				onAnswer(ClaimFixedTimeReward(fields));
 				break;
 			case "friends":
 				onAnswer(PlayerAnswer(new JsonData()));
@@ -139,24 +157,6 @@ public static partial class GameServer {
 				break;
 			case "claimInbox":
 				onAnswer(ClaimInbox(fields));
-				break;
-			case "updateProfile":
-				onAnswer(UpdateProfile(fields));
-				break;
-			case "inventory":
-				onAnswer(Box());
-				break;
-			case "sell":
-				onAnswer(Sell(fields));
-				break;
-			case "merge":
-				onAnswer(Merge(fields));
-				break;
-			case "evolve":
-				onAnswer(Evolve(fields));
-				break;
-			case "teams":
-				onAnswer(SetTeams(fields));
 				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
