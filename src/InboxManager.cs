@@ -20,7 +20,7 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
     private int _claimExpiry;
 
     /// <summary>
-    /// claimMaximum, claimBalance and claimExpiry are write-only; they only set the backing fields.
+    /// claimMaximum and claimExpiry are write-only; they only set the backing fields.
     /// </summary>
     public int claimMaximum
     {

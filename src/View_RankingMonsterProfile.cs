@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 /// <summary>
 /// The monster profile of a player of the friends' ranking: their ranking row (name, level,
