@@ -64,7 +64,7 @@ public class SocialTests : System.IDisposable {
 		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap Middle");
 		Assert.Equal(ViewIndex.SOCIAL_MENU, ViewController.currentView.viewIdentifier);
-		Assert.Equal(0, ServerCom.user.friendRequests.Count);
+		Assert.Empty(ServerCom.user.friendRequests);
 		Assert.Equal(new[] { 100002, 100003 }, ServerCom.user.friends.ConvertAll(friend => friend.uid).ToArray());
 	}
 
