@@ -29,6 +29,15 @@ public static class Language {
 		{ "EMAIL_TITLE_GAME_ISSUE", "A problem in the game" },
 		{ "EMAIL_TITLE_ACCOUNT_ISSUE", "A problem with my account" },
 		{ "EMAIL_TITLE_OTHER", "Something else" },
+		{ "$1_STAR", "$1 stars" },
+		{ "SEND_STAMINA", "Send stamina" },
+		{ "friend_send", "Sent" },
+		{ "friend_sent", "Sent today" },
+		{ "LeaderBoard_Text_Send", "Send" },
+		{ "InBox_info_SentNum", " sent" },
+		{ "InBox_info_NoGift", "No gifts" },
+		{ "bonus_gift_collect", "Collect your friends' gifts" },
+		{ "bonus_gift_quick_all", "Collect all" },
 	};
 
 	/// <summary>

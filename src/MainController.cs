@@ -68,6 +68,9 @@ public class MainController : MonoBehaviour
         _instance = this;
         AddLogic(MessageManager.instance);
         AddLogic(FixedTimeRewardManager.instance);
+        AddLogic(FriendManager.instance);
+        AddLogic(RankingManager.instance);
+        AddLogic(InboxManager.instance);
     }
 
     void OnApplicationFocus()
