@@ -90,6 +90,9 @@ public class Labyrinth : JO
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
+		// The move timer counts the share of the move time left, on the bar's full width.
+		timeBar.maxValue = 1;
+		timeBar.oriXScale = 1;
 		playerGetDamageDisplay = NumberDisplay<PlayerGetDamageDisplay>("playerGetDamageDisplay");
 		playerGetHealDisplay = NumberDisplay<PlayerGetHealDisplay>("playerGetHealDisplay");
 	}
@@ -108,6 +111,7 @@ public class Labyrinth : JO
 
 	IEnumerator Start()
 	{
+		PauseManager.instance.UnPause();
 		SetTeam();
 		bool ready = false;
 		ServerCom.Battle(GameDynamicData.data.userInfo.currDungeon, w => { waves = w; ready = true; }, error => { Debug.LogError(error); ready = true; });
@@ -176,8 +180,9 @@ public class Labyrinth : JO
 	IEnumerator FightWave()
 	{
 		battleScene.ShowWave(waves[waveIndex]);
-		SkillInstance.EnemyAppearedEvent(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnterBattleZoneEvent();
 		yield return new WaitForSeconds(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnemyAppearedEvent();
 		SkillInstance.ActivateSkillAfterEnemyAppearEvent();
 
 		while (true)
@@ -192,6 +197,7 @@ public class Labyrinth : JO
 			yield return StartCoroutine(battleScene.EnemyRound());
 			playerGetDamageDisplay.EndAllDamage();
 			SkillInstance.EndWholeRoundEvent();
+			battleScene.CountStatusTurns();
 			InactivatePuzzle.StartLighten();
 			if (hp <= 0)
 				yield break;
