@@ -68,12 +68,12 @@ public class ActiveSkillInfoBox : MonoBehaviour {
 		if (!canDisplay)
 			return;
 		ActiveSkillInfoBox.playerMonster = playerMonster;
-		NormalSkill skill = playerMonster.card.normalSkill;
+		ActiveSkill skill = playerMonster.activeSkill;
 		_monsterNameTKText.text = playerMonster.card.monsterId.ToString();
 		_attackTKText.text = playerMonster.foolInstance.BASE_PHYS_ATK.ToString();
 		_elementTKText.text = playerMonster.element.ToString();
-		_skillNameTKText[0].text = skill != null ? skill.skillId.ToString() : "";
-		_turnLeftTKText[0].text = skill != null ? skill.minCoolDown.ToString() : "";
+		_skillNameTKText[0].text = skill != null ? SkillDescription.Get(skill.activeSkillType) : "";
+		_turnLeftTKText[0].text = skill != null ? playerMonster.skillTurnsLeft.ToString() : "";
 		_skillNameTKText[1].text = _turnLeftTKText[1].text = "";
 		tkSlicedSpriteT.gameObject.SetActive(true);
 		displayed = true;

@@ -5,9 +5,12 @@ using UnityEngine;
 /// </summary>
 public class AddEnemyCD : EnemyStatusActiveSkill {
 	public AddEnemyCD (int notUsed, int id) {
+		activeSkillType = SkillDescription.AddEnemyCD;
+		_id = id;
 	}
 
 	public override void Activate (PlayerMonsterInstance playerMonster)
 	{
+		ActivateOnEnemies(enemyInstance => new AddEnemyCDStatus(_id));
 	}
 }

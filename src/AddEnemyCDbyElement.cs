@@ -9,8 +9,13 @@ public class AddEnemyCDbyElement : EnemyStatusActiveSkill {
 	private int[] _element;
 	
 	public AddEnemyCDbyElement (int round, int[] element, int id) {
+		activeSkillType = SkillDescription.AddEnemyCDbyElement;
+		_round = round;
+		_element = element;
+		_id = id;
 	}
 
 	public override void Activate (PlayerMonsterInstance playerMonster) {
+		ActivateOnEnemies(enemyInstance => System.Array.IndexOf(_element, enemyInstance.enemyData.element) >= 0 ? new AddEnemyCDbyElementStatus(_round, _id) : null);
 	}
 }

@@ -5,9 +5,13 @@ using UnityEngine;
 /// </summary>
 public class AttackAllAS : PlayerStatusActiveSkill {
 	public AttackAllAS (int numOfTurn, int id) {
+		activeSkillType = SkillDescription.AttackAllAS;
+		_numOfTurn = numOfTurn;
+		_id = id;
 	}
 
 	public override void Activate (PlayerMonsterInstance playerMonster)
 	{
+		new AttackAllPlayerStatus(_numOfTurn, _id).Activate();
 	}
 }

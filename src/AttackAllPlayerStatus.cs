@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class AttackAllPlayerStatus : PlayerStatus {
 	public AttackAllPlayerStatus (int numOfTurn, int id) {
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -9,9 +11,14 @@ public class AttackAllPlayerStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {	
+		SkillInstance.lab.attackAll++;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.lab.attackAll--;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	//for save

@@ -150,6 +150,21 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Damage as it is, no skill changing it and no defence taking its part, to the enemy the team
+	/// attacks (or the one given).
+	/// </summary>
+	public void AlterToEnemyDamageForced(float damage)
+	{
+		AlterToEnemyDamageForced(SkillInstance.lab.enemyInstance, damage);
+	}
+
+	public void AlterToEnemyDamageForced(EnemyInstance enemyInstance, float damage)
+	{
+		enemyInstance.GetHurt((int)damage);
+		ShowDamage(enemyInstance, (int)damage);
+	}
+
+	/// <summary>
 	/// The damage shows over the enemy, drifting up and away.
 	/// </summary>
 	void ShowDamage(EnemyInstance enemyInstance, int damage)

@@ -23,7 +23,16 @@ public class BurningStatus : EnemyStatus {
 	
 	private float _damagePercent;
 	
+	/// <summary>
+	/// The element a burning enemy takes (the board's fire).
+	/// </summary>
+	const int FIRE = 1;
+	
 	public BurningStatus (int numOfTurn, float damagePercent, int id, PlayerMonsterInstance playerMonster) {
+		this.numOfTurn = numOfTurn;
+		_damagePercent = damagePercent;
+		this.id = id;
+		_monsterFaceTex = playerMonster.JFaceMaterial != null ? playerMonster.JFaceMaterial.mainTexture : null;
 	}
 
 	//for save and load, same as __template
@@ -31,9 +40,20 @@ public class BurningStatus : EnemyStatus {
 	}	
 	
 	public override void Activate(EnemyInstance enemyInstance) {	
+		this.enemyInstance = _enemyInstance = enemyInstance;
+		_oriElement = enemyInstance.enemyData.element;
+		battleScene.AddRoundAffectData(this);
 	}
 	
+	/// <summary>
+	/// The enemy catches fire: it takes the fire's element, the fire showing on it.
+	/// </summary>
 	public override void Activate2(EnemyInstance enemyInstance) {
+		enemyInstance.enemyData.element = FIRE;
+		SkillInstance.SkillChangeElementEvent(enemyInstance, FIRE);
+		GameObject fire = new GameObject("fireStatic");
+		fire.transform.parent = enemyInstance.transform;
+		fireStatic = fire.AddComponent<ParticleSystem>();
 	}
 	
 	/// <summary>
@@ -41,12 +61,21 @@ public class BurningStatus : EnemyStatus {
 	/// round for its animation.
 	/// </summary>
 	public override void FunctionCalledEachEnemyRound(EnemyInstance enemyInstance, ref float delayTime) {
+		if (!enemyInstance.JIsAlive())
+			return;
+		battleScene.AlterToEnemyDamageForced(enemyInstance, enemyInstance.enemyData.maxHp * _damagePercent);
+		delayTime += TimeConfig.SPERATE_ENEMYATTACK;
 	}
 
 	/// <summary>
 	/// Must put back the original element and stop fireStatic.
 	/// </summary>
 	public override void DeActivate() {
+		_enemyInstance.enemyData.element = _oriElement;
+		SkillInstance.SkillChangeElementEvent(_enemyInstance, _oriElement);
+		Object.Destroy(fireStatic.gameObject);
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	//for save

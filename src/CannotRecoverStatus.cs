@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class CannotRecoverStatus : PlayerStatus {
 	public CannotRecoverStatus (int numOfTurn, int id) {
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -12,9 +14,14 @@ public class CannotRecoverStatus : PlayerStatus {
 	}	
 
 	public override void Activate() {
+		SkillInstance.alterPlayerHPEvent += StopRecover;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.alterPlayerHPEvent -= StopRecover;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>

@@ -82,4 +82,12 @@ public partial class Card
     {
         get { return normalSkill; }
     }
+
+    /// <summary>
+    /// How strongly its active skill acts: its skill's level (1 at the least).
+    /// </summary>
+    public float JActySkillExtent
+    {
+        get { return System.Math.Max(1, skillLevel); }
+    }
 }

@@ -8,9 +8,15 @@ public class ChangeAttackElementAndSingleAttackUp : PlayerStatusActiveSkill {
 	private int _element;
 
 	public ChangeAttackElementAndSingleAttackUp (int numOfTurn, int element, float damagePercent, int id) {
+		activeSkillType = SkillDescription.ChangeAttackElementAndSingleAttackUp;
+		_numOfTurn = numOfTurn;
+		_element = element;
+		_damagePercent = damagePercent;
+		_id = id;
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonster)
 	{
+		new ChangeAttackElementAndSingleAttackUpStatus(_numOfTurn, _element, _damagePercent, _id).Activate();
 	}
 }

@@ -11,6 +11,10 @@ public class ChangeAttackElementAndSingleAttackUpStatus : PlayerStatus {
 	
 	
 	public ChangeAttackElementAndSingleAttackUpStatus (int numOfTurn, int element, float damagePercent, int id) {
+		this.numOfTurn = numOfTurn;
+		_element = element;
+		_damagePercent = damagePercent;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -18,9 +22,17 @@ public class ChangeAttackElementAndSingleAttackUpStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
+		SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+		SkillInstance.performEnemyAttackEvent += performEnemyAttackFunc;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+		SkillInstance.performEnemyAttackEvent -= performEnemyAttackFunc;
+		performEnemyAttackFunc();
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
@@ -28,9 +40,20 @@ public class ChangeAttackElementAndSingleAttackUpStatus : PlayerStatus {
 	/// the enemy turn.
 	/// </summary>
 	void PerformPlayerAttackFunc() {
+		foreach (PlayerMonsterInstance playerMonster in SkillInstance.lab.playerMonsterInstArray)
+			playerMonster.element = _element;
+		// A round of a single combo hits harder.
+		_comboCount = SkillInstance.lab.combo;
+		if (_comboCount == 1)
+			SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent);
 	}
 	
+	/// <summary>
+	/// The team's monsters take back their cards' elements.
+	/// </summary>
 	void performEnemyAttackFunc() {
+		foreach (PlayerMonsterInstance playerMonster in SkillInstance.lab.playerMonsterInstArray)
+			playerMonster.element = playerMonster.card.element;
 	}
 	
 	//for save

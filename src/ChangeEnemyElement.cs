@@ -11,9 +11,14 @@ public class ChangeEnemyElement : EnemyStatusActiveSkill {
 	private int _numofTurn;
 	
 	public ChangeEnemyElement (int id, int element, int numofTurn) {
+		activeSkillType = SkillDescription.ChangeEnemyElement;
+		_id = id;
+		_element = element;
+		_numofTurn = numofTurn;
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonsterInstance)
 	{
+		ActivateOnEnemies(enemyInstance => new ChangeEnemyElementStatus(_numofTurn, _element, _id));
 	}
 }

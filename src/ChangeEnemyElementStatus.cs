@@ -17,6 +17,9 @@ public class ChangeEnemyElementStatus : EnemyStatus {
 	bool isRestoring = false;
 	
 	public ChangeEnemyElementStatus (int numOfTurn, int changeToElement, int id) {
+		this.numOfTurn = numOfTurn;
+		_changeToElement = changeToElement;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -28,10 +31,15 @@ public class ChangeEnemyElementStatus : EnemyStatus {
 	/// enemy has finished activating.
 	/// </summary>
 	public override void Activate (EnemyInstance enemyInstance) {
+		this.enemyInstance = _enemyInstance = enemyInstance;
+		_oriElement = enemyInstance.enemyData.element;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	//called when all enemy in front finished activating stuff
 	public override void Activate2 (EnemyInstance enemyInstance) {
+		enemyInstance.enemyData.element = _changeToElement;
+		SkillInstance.SkillChangeElementEvent(enemyInstance, _changeToElement);
 	}
 	
 	/// <summary>
@@ -39,6 +47,10 @@ public class ChangeEnemyElementStatus : EnemyStatus {
 	/// element already changed.
 	/// </summary>
 	public override void DeActivate() {	
+		_enemyInstance.enemyData.element = _oriElement;
+		SkillInstance.SkillChangeElementEvent(_enemyInstance, _oriElement);
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 
 	//for save

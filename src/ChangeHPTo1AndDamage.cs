@@ -7,9 +7,18 @@ public class ChangeHPTo1AndDamage : ActiveSkill { //playerstatus skill or enemy 
 	private float _damagePercent;
 	
 	public ChangeHPTo1AndDamage (float damagePercent) {
+		activeSkillType = SkillDescription.ChangeHPTo1AndDamage;
+		_damagePercent = damagePercent;
 	}
 
+	/// <summary>
+	/// The team is left 1 HP; every enemy alive takes the caster's attack times damagePercent.
+	/// </summary>
 	public override void Activate (PlayerMonsterInstance playerMonster)
 	{
+		lab.ChangeHP(1 - lab.hp);
+		foreach (EnemyInstance enemyInstance in lab.battleScene.enemyInstances)
+			if (enemyInstance.JIsAlive())
+				lab.battleScene.DamageEnemy(playerMonster, enemyInstance, playerMonster.foolInstance.BASE_PHYS_ATK * _damagePercent, playerMonster.element, AttackType.IsActiveSkillDamageDuringPuzzleRound);
 	}
 }

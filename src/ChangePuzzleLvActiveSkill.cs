@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Raises the level of gems of one element through changePuzzleToLv2Matching. It plays the sound
+/// Raises the level of gems of one element through changePuzzleElementToLv2. It plays the sound
 /// and animation every time, whatever the result.
 /// </summary>
 public class ChangePuzzleLvActiveSkill : ActiveSkill
@@ -15,7 +15,7 @@ public class ChangePuzzleLvActiveSkill : ActiveSkill
 
     public override void Activate(PlayerMonsterInstance playerMonster)
     {
-        lab.puzzleManager.changePuzzleToLv2Matching(_element);
+        lab.puzzleManager.changePuzzleElementToLv2(_element);
 
         Labyrinth.audioManager.PlayOneShot(Labyrinth.audioManager.skillGreenFlower3);
 

@@ -18,9 +18,20 @@ public class DragonAttackUpAndReduceDamage : PlayerStatusActiveSkill {
 	/// with the same meaning.
 	/// </summary>
 	public DragonAttackUpAndReduceDamage (int numOfTurn, int damgeUp, float reduceDamagePercent, int race, bool endTurnDamage, float endTurnAttackPercent, bool considerDefence, int element, int id) {
+		activeSkillType = SkillDescription.DragonAttackUpAndReduceDamage;
+		_numOfTurn = numOfTurn;
+		_damgeUp = damgeUp;
+		_reduceDamagePercent = reduceDamagePercent;
+		_race = race;
+		_endTurnDamage = endTurnDamage;
+		_endTurnAttackPercent = endTurnAttackPercent;
+		_considerDefence = considerDefence;
+		_element = element;
+		_id = id;
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonster)
 	{
+		new DragonAttackUpAndReduceDamageStatus(_numOfTurn, _damgeUp, _reduceDamagePercent, _race, _endTurnDamage, _endTurnAttackPercent, _considerDefence, _element, _id, playerMonster).Activate();
 	}
 }

@@ -8,9 +8,14 @@ public class DropHeartToDropOtherAS : PlayerStatusActiveSkill {
 	int _element;
 	
 	public DropHeartToDropOtherAS (int element, int numOfTurn, int id) {
+		activeSkillType = SkillDescription.DropHeartToDropOtherAS;
+		_element = element;
+		_numOfTurn = numOfTurn;
+		_id = id;
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonsterInstance)
 	{
+		new DropHeartToDropOtherASStatus(_element, _numOfTurn, _id).Activate();
 	}
 }

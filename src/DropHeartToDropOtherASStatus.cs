@@ -9,6 +9,9 @@ public class DropHeartToDropOtherASStatus : PlayerStatus {
 	int[] canOnlyDropThisElement;
 
 	public DropHeartToDropOtherASStatus (int element, int numOfTurn, int id) {
+		_element = element;
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}	
 	
 	//for save and load, same as __template
@@ -16,9 +19,15 @@ public class DropHeartToDropOtherASStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {	
+		changeDropChanceObject = new ChangeDropChanceObject(ActivateDelegate, DeactivateDelegate, 0);
+		RemovePuzzleGemChanceController.AddElementDropChange(changeDropChanceObject);
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		DeactivateDelegate();
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
@@ -30,7 +39,17 @@ public class DropHeartToDropOtherASStatus : PlayerStatus {
 		PuzzleManager.puzzleAppearanceControllerS.canOnlyDropThisElement = null;
 	}
 	
+	/// <summary>
+	/// The heart's share of the drops goes to the element: the others drop as before, hearts not at
+	/// all.
+	/// </summary>
 	void ActivateDelegate() {
+		canOnlyDropThisElement = new int[PuzzleManager.MAX_ELEMENT];
+		for (int i = 0; i < canOnlyDropThisElement.Length; i++)
+			canOnlyDropThisElement[i] = 1;
+		canOnlyDropThisElement[ConfigPuzzle.HEART] = 0;
+		canOnlyDropThisElement[_element]++;
+		PuzzleManager.puzzleAppearanceControllerS.canOnlyDropThisElement = canOnlyDropThisElement;
 	}
 	
 	//for save

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class GoodLuckDropASStatus : PlayerStatus {
 	public GoodLuckDropASStatus (int numOfTurn, int id) {
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -9,15 +11,23 @@ public class GoodLuckDropASStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {	
+		SkillInstance.fingerUpEvent += FingerUpFunc;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.fingerUpEvent -= FingerUpFunc;
+		PuzzleManager.puzzleAppearanceControllerS.dropLv2 = false;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
 	/// Runs when the finger is lifted, after the player's move.
 	/// </summary>
 	void FingerUpFunc() {
+		// The gems that drop after the move come at level 2.
+		PuzzleManager.puzzleAppearanceControllerS.dropLv2 = true;
 	}
 	
 	//for save

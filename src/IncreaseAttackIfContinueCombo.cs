@@ -6,9 +6,11 @@ using UnityEngine;
 /// </summary>
 public class IncreaseAttackIfContinueCombo : PlayerStatusActiveSkill {
 	public IncreaseAttackIfContinueCombo (int id) {
+		activeSkillType = SkillDescription.IncreaseAttackIfContinueCombo;
+		_id = id;
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonserInstance)
-	{
+	{		new IncreaseAttackIfContinueComboStatus(_id).Activate();
 	}
 }

@@ -8,6 +8,9 @@ public class IncreaseAttackIfContinueComboStatus : PlayerStatus {
 	float currentAttackIncreasePercent;
 	
 	public IncreaseAttackIfContinueComboStatus (int id) {
+		this.id = id;
+		// No turns are given: it lasts the battle.
+		numOfTurn = int.MaxValue;
 	}
 	
 	//for save and load, same as __template
@@ -15,12 +18,21 @@ public class IncreaseAttackIfContinueComboStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
+		SkillInstance.alterToEnemyDamageEvent += _FunctionCalledDuringEnemyDamage;
+		SkillInstance.endWholeRoundEvent += _FunctionCalledDuringPlayerRound;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.alterToEnemyDamageEvent -= _FunctionCalledDuringEnemyDamage;
+		SkillInstance.endWholeRoundEvent -= _FunctionCalledDuringPlayerRound;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 
 	void _FunctionCalledDuringEnemyDamage(PlayerMonsterInstance attacker, ref float damage, int element, EnemyInstance enemyInstance, ref bool ignoreElement, bool isTesting, int attackType = -1) {
+		if ((attackType & AttackType.DEFAULT_TYPE) != 0)
+			damage *= 1 + currentAttackIncreasePercent;
 	}
 	
 	/// <summary>
@@ -28,7 +40,11 @@ public class IncreaseAttackIfContinueComboStatus : PlayerStatus {
 	/// </summary>
 	void _FunctionCalledDuringPlayerRound()
 	{
-
+		// A round of combos adds one more combo's effect; a round without breaks the chain.
+		if (SkillInstance.lab.combo > 0)
+			currentAttackIncreasePercent += GemAI.EFFECT_COMBO_AMOUNT;
+		else
+			currentAttackIncreasePercent = 0;
 	}
 	
 	//for save

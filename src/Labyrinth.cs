@@ -20,6 +20,12 @@ public class Labyrinth : JO
 	public SkillEffect skillEffect;
 	public ActiveSkillInfoBox activeSkillInfoBox;
 	public BottomGradient bottomGradient;
+	public ActiveSkillControl activeSkillControl;
+
+	/// <summary>
+	/// The battle's sounds: the skills play theirs on it.
+	/// </summary>
+	public static AudioManager audioManager;
 
 	/// <summary>
 	/// The numbers of the team's hp going down and up.
@@ -84,9 +90,15 @@ public class Labyrinth : JO
 	public List<Wave> waves;
 	public int waveIndex;
 
+	/// <summary>
+	/// While more than 0, each team monster's attack hits every enemy alive (AttackAllPlayerStatus).
+	/// </summary>
+	public int attackAll;
+
 	protected virtual void Awake()
 	{
 		SkillInstance.lab = this;
+		audioManager = gameObject.AddComponent<AudioManager>();
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
@@ -192,6 +204,7 @@ public class Labyrinth : JO
 			yield return StartCoroutine(battleScene.EnemyRound());
 			playerGetDamageDisplay.EndAllDamage();
 			SkillInstance.EndWholeRoundEvent();
+			battleScene.CountStatusTurns();
 			InactivatePuzzle.StartLighten();
 			if (hp <= 0)
 				yield break;
@@ -204,7 +217,7 @@ public class Labyrinth : JO
 	IEnumerator PlayerRound()
 	{
 		combo = 0;
-		playerDamageManager.Clear();
+		enemyInstance = battleScene.FirstAlive();
 		DataPackageFloorLevelManager.instance.currentRound.value = round;
 		DataPackageFloorLevelManager.instance.startNormalRound.value = round;
 		SkillInstance.StartProcessPlayerRoundEvent();
@@ -248,6 +261,10 @@ public class Labyrinth : JO
 				break;
 			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * playerMonster.damageMultipier;
 			battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
+			if (attackAll > 0)
+				foreach (EnemyInstance other in battleScene.enemyInstances)
+					if (other != enemyInstance && other.JIsAlive())
+						battleScene.DamageEnemy(playerMonster, other, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
 			yield return new WaitForSeconds(TimeConfig.SPERATE_PLAYERATTACK);
 		}
 
@@ -268,10 +285,31 @@ public class Labyrinth : JO
 		float heal = 0;
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
 			heal += playerMonster.recover;
-		heal *= magnitude * ComboMultiplier();
-		SkillInstance.AlterPlayerHPEvent(ref heal, false);
+		Recover(heal * magnitude * ComboMultiplier(), false);
+	}
+
+	/// <summary>
+	/// Heals the team, as the skills change the heal (none while a status stops it, unless forced).
+	/// </summary>
+	public void Recover(float heal, bool forceHeal)
+	{
+		SkillInstance.AlterPlayerHPEvent(ref heal, forceHeal);
 		ChangeHP((int)heal);
 		playerGetHealDisplay.GetHeal((int)heal);
+	}
+
+	/// <summary>
+	/// A skill used: its caster's face shows over the board for a moment, then the skill's big effect
+	/// (effectID of the skill effects) over the enemies.
+	/// </summary>
+	public void playPlayerActiveSkillAnimation(Material faceMaterial, int effectID)
+	{
+		GameObject face = new GameObject("activeSkillFace");
+		face.transform.parent = transform;
+		face.AddComponent<MeshRenderer>().material = faceMaterial;
+		Destroy(face, TimeConfig.LONG_SKILLEFFECT);
+		if (effectID < skillEffect.bigEffect.Length)
+			skillEffect.largeEffect(effectID, 0);
 	}
 
 	/// <summary>

@@ -8,6 +8,9 @@ public class LessBloodMoreAttackStatus : PlayerStatus {
 	float _maxIncreasePercentMinusOne;
 	
 	public LessBloodMoreAttackStatus (float maxIncreasePercent, int numOfTurn, int id) {
+		_maxIncreasePercentMinusOne = maxIncreasePercent - 1;
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 
 	//for save and load, same as __template
@@ -15,15 +18,24 @@ public class LessBloodMoreAttackStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
+		SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 
 	/// <summary>
 	/// Works out the bonus from current HP just before each player attack.
 	/// </summary>
 	void PerformPlayerAttackFunc(){
+		Labyrinth lab = SkillInstance.lab;
+		float missing = 1 - (float)lab.hp / lab.maxHp;
+		// In percent, as the multiplier takes it.
+		SkillInstance.MultiplyPlayerDamageBeforeAttack(_maxIncreasePercentMinusOne * missing * 100);
 	}
 	
 	//for save

@@ -8,6 +8,10 @@ public class MaxAttackForRacePlayerStatus : PlayerStatus {
 	float _damagePercent;
 	
 	public MaxAttackForRacePlayerStatus (int[] race, float damagePercent, int numOfTurn, int id) {
+		_race = race;
+		_damagePercent = damagePercent;
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -15,15 +19,22 @@ public class MaxAttackForRacePlayerStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
+		SkillInstance.performPlayerAttack2Event += PerformPlayerAttack2Func;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.performPlayerAttack2Event -= PerformPlayerAttack2Func;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
 	/// Hooked to the second attack step, so it runs after the first attack changes.
 	/// </summary>
 	void PerformPlayerAttack2Func() {
+		foreach (int race in _race)
+			SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_damagePercent, null, race);
 	}
 	
 	//for save

@@ -9,6 +9,9 @@ public class NotDropElementASStatus : PlayerStatus {
 	int[] canOnlyDropThisElement;
 	
 	public NotDropElementASStatus (int element, int numOfTurn, int id) {
+		_element = element;
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -16,9 +19,15 @@ public class NotDropElementASStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {	
+		changeDropChanceObject = new ChangeDropChanceObject(ActivateDelegate, DeactivateDelegate, 0);
+		RemovePuzzleGemChanceController.AddElementDropChange(changeDropChanceObject);
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		DeactivateDelegate();
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	void DeactivateDelegate() {

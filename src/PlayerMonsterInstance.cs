@@ -28,6 +28,22 @@ public class PlayerMonsterInstance
     /// </summary>
     public PlayerMonsterStats foolInstance = new PlayerMonsterStats();
 
+    /// <summary>
+    /// Its active skill (ActiveSkillControl sets it from its card's skill), the rounds it still needs
+    /// to charge, and the face it shows in the team.
+    /// </summary>
+    public ActiveSkill activeSkill;
+    public int skillTurnsLeft;
+    public UnityEngine.Material JFaceMaterial;
+
+    /// <summary>
+    /// The card it is, as the skills read it.
+    /// </summary>
+    public Card PlayerMonster
+    {
+        get { return card; }
+    }
+
     public PlayerMonsterInstance(Card card)
     {
         this.card = card;

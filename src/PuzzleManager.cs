@@ -39,6 +39,11 @@ public class PuzzleManager : Puzzle
 	bool _released;
 	float _moveTimeLeft;
 
+	/// <summary>
+	/// What drops onto the board, as the skills change it.
+	/// </summary>
+	public static PuzzleAppearanceController puzzleAppearanceControllerS;
+
 	public static void _resetState()
 	{
 	}
@@ -46,6 +51,7 @@ public class PuzzleManager : Puzzle
 	void Awake()
 	{
 		puzzle = this;
+		puzzleAppearanceControllerS = new PuzzleAppearanceController();
 		MatchElementController.instance = new MatchElementController();
 		MatchElementController.numOfElementType = MAX_ELEMENT;
 		gameObject.AddComponent<TouchController>();
@@ -132,6 +138,85 @@ public class PuzzleManager : Puzzle
 	}
 
 	/// <summary>
+	/// The board's gems, by cell.
+	/// </summary>
+	public List<PuzzleGem> JCompletePuzzle
+	{
+		get { return new List<PuzzleGem>(gems); }
+	}
+
+	/// <summary>
+	/// The gems of one element become another's; the number that did.
+	/// </summary>
+	public int changePuzzleElement(int fromElement, int toElement)
+	{
+		int count = 0;
+		foreach (PuzzleGem gem in gems)
+		{
+			if (gem.element != fromElement)
+				continue;
+			gem.changeElement(toElement);
+			count++;
+		}
+		return count;
+	}
+
+	/// <summary>
+	/// The gems of one element become hearts at level 2, until changeAllPuzzleLv2Back.
+	/// </summary>
+	public void changePuzzleElementToHeart(int element)
+	{
+		foreach (PuzzleGem gem in gems)
+		{
+			if (gem.element != element)
+				continue;
+			gem.lv = 2;
+			gem.addedLvThisRound = true;
+			gem.changeElement(ConfigPuzzle.HEART);
+		}
+	}
+
+	/// <summary>
+	/// The gems changeElementToHeart raised go back to level 1.
+	/// </summary>
+	public void changeAllPuzzleLv2Back()
+	{
+		foreach (PuzzleGem gem in gems)
+		{
+			if (!gem.addedLvThisRound)
+				continue;
+			gem.addedLvThisRound = false;
+			gem.MinusLv();
+		}
+	}
+
+	public void changeAllPuzzleToLv2()
+	{
+		foreach (PuzzleGem gem in gems)
+			changePuzzleLv(gem, 2);
+	}
+
+	public void changePuzzleElementToLv2(int element)
+	{
+		foreach (PuzzleGem gem in gems)
+			if (gem.element == element)
+				changePuzzleLv(gem, 2);
+	}
+
+	public void changePuzzleToNonLv2(int element)
+	{
+		foreach (PuzzleGem gem in gems)
+			if (gem.element == element)
+				changePuzzleLv(gem, 1);
+	}
+
+	static void changePuzzleLv(PuzzleGem gem, int lv)
+	{
+		gem.lv = lv;
+		gem.UpdateAppearance();
+	}
+
+	/// <summary>
 	/// The player's round on the board: the board takes a move, then eats its combos.
 	/// </summary>
 	public IEnumerator PlayRound()
@@ -140,6 +225,9 @@ public class PuzzleManager : Puzzle
 		_acceptTouch = true;
 		while (!_released)
 			yield return null;
+		// The last move's magnitudes stay until this move's gems are eaten (a skill used before the
+		// move reads them).
+		SkillInstance.lab.playerDamageManager.Clear();
 		yield return StartCoroutine(EatCombos());
 	}
 
@@ -271,7 +359,7 @@ public class PuzzleManager : Puzzle
 				bottom--;
 			}
 			for (; bottom >= 0; bottom--)
-				NewGem(bottom * NUM_COLUMN + x).ChangeElementBeforeMoveDown();
+				puzzleAppearanceControllerS.Drop(NewGem(bottom * NUM_COLUMN + x));
 		}
 		// The board lists its gems by cell again.
 		foreach (PuzzleGem gem in gems)

@@ -7,6 +7,9 @@ public class RecoverWhenAttackStatus : PlayerStatus {
 	private float _damagePercent;
 	
 	public RecoverWhenAttackStatus (int numOfTurn, float damagePercent, int id) {
+		this.numOfTurn = numOfTurn;
+		_damagePercent = damagePercent;
+		this.id = id;
 	}
 
 	//for save and load, same as __template
@@ -14,15 +17,21 @@ public class RecoverWhenAttackStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
+		SkillInstance.getHurtDamageEvent += AlterEnemyDamage;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.getHurtDamageEvent -= AlterEnemyDamage;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 		
 	/// <summary>
 	/// Receives damage by value, so it can read the hit but not change it.
 	/// </summary>
 	void AlterEnemyDamage (PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType) {
+		SkillInstance.lab.Recover(damage * _damagePercent, false);
 	}
 	
 	//for save

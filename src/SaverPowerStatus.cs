@@ -8,6 +8,9 @@ public class SaverPowerStatus : PlayerStatus {
 	private float _damgeUpPercent;
 	
 	public SaverPowerStatus (int numOfTurn, float damgeUpPercent, int id) {
+		this.numOfTurn = numOfTurn;
+		_damgeUpPercent = damgeUpPercent;
+		this.id = id;
 	}
 	
 	//for save and load, same as __template
@@ -19,12 +22,18 @@ public class SaverPowerStatus : PlayerStatus {
 	/// turns run out.
 	/// </summary>
 	public override void Activate() {
+		SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
+		SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 	
 	void PerformPlayerAttackFunc() {
+		SkillInstance.MultiplyPlayerDamageBeforeAttack(_damgeUpPercent);
 	}
 	
 	//for save

@@ -145,6 +145,14 @@ public abstract class SkillInstance
         }
         playerFaceHint.Clear();
     }
+    /// <summary>
+    /// A skill's coroutine runs on the battle.
+    /// </summary>
+    protected static Coroutine StartCoroutine(System.Collections.IEnumerator routine)
+    {
+        return lab.StartCoroutine(routine);
+    }
+
     #region constructor
     /// <summary>
     /// Puts the skills' shared state back for a new battle (reInitEvent): the base's is the save

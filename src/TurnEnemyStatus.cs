@@ -12,6 +12,8 @@ public class TurnEnemyStatus : EnemyStatus {
 	bool skipActivate2 = false;
 	
 	public TurnEnemyStatus (int numOfTurn, int id) {
+		this.numOfTurn = numOfTurn;
+		this.id = id;
 	}
 
 	//for save and load, same as __template
@@ -22,13 +24,23 @@ public class TurnEnemyStatus : EnemyStatus {
 	/// First activation step; on a restore the second step is skipped using skipActivate2.
 	/// </summary>
 	public override void Activate(EnemyInstance enemyInstance) {
-		
+		this.enemyInstance = _enemyInstance = enemyInstance;
+		SkillInstance.separateEnemyAttackEvent += SeparateEnemyAttackEvent;
+		battleScene.AddRoundAffectData(this);
 	}
 
 	public override void DeActivate() {
+		SkillInstance.separateEnemyAttackEvent -= SeparateEnemyAttackEvent;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 		
+	/// <summary>
+	/// The enemy does not attack while the status lasts.
+	/// </summary>
 	void SeparateEnemyAttackEvent(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime){
+		if (enemyInstance == _enemyInstance)
+			enemyStillPerformAttack = false;
 	}
 	
 	//for save

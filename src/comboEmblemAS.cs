@@ -12,8 +12,14 @@ public class comboEmblemAS : EnemyStatusActiveSkill {
 	/// The constructor takes maxMultiplier, but the stored field is maxMultiplier minus one.
 	/// </summary>
 	public comboEmblemAS(int numOfTurnUntilMax, float maxMultiplier, int belowThisCombo, int id){
+		activeSkillType = SkillDescription.comboEmblemAS;
+		this.numOfTurnUntilMax = numOfTurnUntilMax;
+		maxMultiplierMinusOne = maxMultiplier - 1;
+		this.belowThisCombo = belowThisCombo;
+		_id = id;
 	}
 	
 	public override void Activate(PlayerMonsterInstance playerMonserInstance){
+		ActivateOnEnemies(enemyInstance => new comboEmblemASStatus(numOfTurnUntilMax, maxMultiplierMinusOne, belowThisCombo, _id));
 	}
 }

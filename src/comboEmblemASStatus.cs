@@ -17,6 +17,12 @@ public class comboEmblemASStatus : EnemyStatus {
 	int numOfRoundPassed;
 
 	public comboEmblemASStatus(int numOfTurnUntilMax, float maxMultiplierMinusOne, int belowThisCombo, int id){
+		this.numOfTurnUntilMax = numOfTurnUntilMax;
+		this.maxMultiplierMinusOne = maxMultiplierMinusOne;
+		this.belowThisCombo = belowThisCombo;
+		this.id = id;
+		// No turns are given: it lasts the battle.
+		numOfTurn = int.MaxValue;
 	}
 	
 	//for save and load, same as __template
@@ -24,17 +30,34 @@ public class comboEmblemASStatus : EnemyStatus {
 	}	
 	
 	public override void Activate(EnemyInstance enemyInstance){
+		this.enemyInstance = _enemyInstance = enemyInstance;
+		SkillInstance.alterToEnemyDamageEvent += _FunctionCalledDuringEnemyDamage;
+		SkillInstance.startProcessPlayerRoundEvent += _FunctionCalledDuringPlayerRound;
+		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate(){
+		SkillInstance.alterToEnemyDamageEvent -= _FunctionCalledDuringEnemyDamage;
+		SkillInstance.startProcessPlayerRoundEvent -= _FunctionCalledDuringPlayerRound;
+		battleScene.RemoveRoundAffectData(this);
+		thisStatusIsRemovedFunc();
 	}
 
 	//for damage changing and move cost
 	void _FunctionCalledDuringEnemyDamage(PlayerMonsterInstance attacker, ref float damage, int element, EnemyInstance enemyInstance, ref bool ignoreElement, bool isTesting, int attackType = -1){
+		if (enemyInstance != _enemyInstance)
+			return;
+		// Combos of belowThisCombo or more break the emblem: its count starts again.
+		if (SkillInstance.lab.combo >= belowThisCombo) {
+			numOfRoundPassed = 0;
+			return;
+		}
+		damage *= 1 + maxMultiplierMinusOne * Mathf.Min(numOfRoundPassed, numOfTurnUntilMax) / numOfTurnUntilMax;
 	}
 	
 	//for reseting numOfRoundPassed
 	void _FunctionCalledDuringPlayerRound(){	
+		numOfRoundPassed++;
 	}
 	
 	//for save
