@@ -102,6 +102,9 @@ public class Labyrinth : JO
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
+		// The move timer counts the share of the move time left, on the bar's full width.
+		timeBar.maxValue = 1;
+		timeBar.oriXScale = 1;
 		playerGetDamageDisplay = NumberDisplay<PlayerGetDamageDisplay>("playerGetDamageDisplay");
 		playerGetHealDisplay = NumberDisplay<PlayerGetHealDisplay>("playerGetHealDisplay");
 	}
@@ -120,6 +123,7 @@ public class Labyrinth : JO
 
 	IEnumerator Start()
 	{
+		PauseManager.instance.UnPause();
 		SetTeam();
 		bool ready = false;
 		ServerCom.Battle(GameDynamicData.data.userInfo.currDungeon, w => { waves = w; ready = true; }, error => { Debug.LogError(error); ready = true; });
@@ -188,8 +192,9 @@ public class Labyrinth : JO
 	IEnumerator FightWave()
 	{
 		battleScene.ShowWave(waves[waveIndex]);
-		SkillInstance.EnemyAppearedEvent(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnterBattleZoneEvent();
 		yield return new WaitForSeconds(TimeConfig.LONG_ENEMYAPPEAR);
+		SkillInstance.EnemyAppearedEvent();
 		SkillInstance.ActivateSkillAfterEnemyAppearEvent();
 
 		while (true)
