@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LitJson;
 
 /// <summary>
 /// The player's actions that the server carries out.
@@ -13,14 +12,9 @@ public static class EventActionManager {
 	/// </summary>
 	public static void ClaimReward(int rewardId, Reward.Type rewardType, Action<Reward.Type, int> onClaimed) {
 		Dictionary<string, string> fields = new Dictionary<string, string> { { "rewardId", rewardId.ToString() } };
-		GameServer.Request(Core.Config.API_Base_URL + "/fixedTimeRewardClaim", fields, answer => {
-			GameJSON.BaseJson json = JsonMapper.ToObject<GameJSON.BaseJson>(answer);
-			if (json.code != 0)
-				return;
-			ServerCom.user = new User(json);
+		ServerCom.Call("fixedTimeRewardClaim", fields, json => {
 			MH.NotificationService.PostNotification(MH.MNotificationIndex.UserPlayerRespond);
-			JsonData reward = JsonMapper.ToObject(answer);
-			onClaimed((Reward.Type)(int)reward["rewardType"], (int)reward["rewardValue"]);
-		});
+			onClaimed((Reward.Type)(int)json["rewardType"], (int)json["rewardValue"]);
+		}, null);
 	}
 }

@@ -12,6 +12,7 @@ public partial class Preferences_GameManual_Sub_View : ListView
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		InitList(_storedPosition, _PAGE_TITLE);
 	}
 	
 	public override void BackPressed()

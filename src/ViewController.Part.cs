@@ -7,7 +7,7 @@ using UnityEngine;
 public partial class ViewController
 {
 	public const ViewIndex OVERLAY_CARD = ViewIndex.OVERLAY_CARD_INFO;
-	public const ViewIndex OVERLAY_SCROLLMESSAGE_MANUAL = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
+	public const ViewIndex OVERLAY_SCROLLMESSAGE_MANUAL = ViewIndex.PREFERENCES_GAME_MANUAL_SUB;
 	public const ViewIndex OVERLAY_SCROLLMESSAGE_PREFERENCE = ViewIndex.PREFERENCES_GAME_MANUAL_CONTENT;
 
 	public static ViewController Instance {
@@ -33,6 +33,11 @@ public partial class ViewController
 		if (currentView != null)
 			currentView.BackPressed();
 	}
+
+	/// <summary>
+	/// Set while a switch with data goes on: the view is then set up once, with its data.
+	/// </summary>
+	bool _setupWithData;
 
 	/// <summary>
 	/// True once the view's object has been loaded into the stand-by area.
@@ -73,15 +78,23 @@ public partial class ViewController
 		}
 		onBackPressed = PopView;
 
-		nextView.Setup(null);
+		if (!_setupWithData)
+			nextView.Setup(null);
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}
 
 	/// <summary>
-	/// Opens the view vi over the current one, which the back key (or PopView) returns to.
+	/// Opens the view vi over the current one, which the back key (or PopView) returns to. The
+	/// card overlay (OVERLAY_CARD) is the card options put over the current view: the card of the
+	/// data's object1, with the option of its object2.
 	/// </summary>
 	public void PushView(ViewIndex vi, View.ViewData data = null) {
+		if (vi == OVERLAY_CARD) {
+			CardOptions_View.Load();
+			CardOptions_View.Prompt(ServerCom.user, (Card)data.object1, (CardOptions_View.Option)data.object2);
+			return;
+		}
 		if (data == null)
 			SwitchView(vi);
 		else

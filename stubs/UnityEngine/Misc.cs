@@ -40,7 +40,13 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+        /// The URLs opened, in order.
+        public static readonly List<string> openedURLs = new List<string>();
+        public static void OpenURL(string url)
+        {
+            openedURLs.Add(url);
+            Debug.Log("OpenURL " + url);
+        }
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         internal static LogCallback logCallback;
         /// <summary>The one handler every log message goes to (a new one replaces the last).</summary>
