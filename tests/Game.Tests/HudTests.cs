@@ -49,7 +49,7 @@ public class HudTests : System.IDisposable {
 		Transform box = lab.activeSkillInfoBox.transform;
 		Assert.True(box.gameObject.activeSelf);
 		Assert.Equal("260", box.Find("attack").GetComponent<TextMesh>().text);
-		Assert.Equal("201", box.Find("skillName1").GetComponent<TextMesh>().text);
+		Assert.Equal("Turns the gems of one element into another", box.Find("skillName1").GetComponent<TextMesh>().text);
 		Assert.Equal(1f, box.GetComponent<tk2dSlicedSprite>().color.a);
 		ActiveSkillInfoBox.UnDisplay();
 		Program.Run(0.3f);
