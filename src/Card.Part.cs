@@ -189,4 +189,12 @@ public partial class Card
             STEP2_SELECT_HELPER
         }
     }
+
+    /// <summary>
+    /// How strongly its active skill acts: its skill's level (1 at the least).
+    /// </summary>
+    public float JActySkillExtent
+    {
+        get { return System.Math.Max(1, skillLevel); }
+    }
 }
