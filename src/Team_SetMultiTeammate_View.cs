@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TinyUser;
 
 
 public class Team_SetMultiTeammate_View : Inventory_Selection_View
@@ -40,36 +39,103 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
     {
         set
         {
-            
+            _gridViewData.sortType = value;
         }
     }
 
+    /// <summary>
+    /// The teams as the player sets them, kept by the server on the right button; the team shown
+    /// (its tab's index), and its tabs.
+    /// </summary>
+    private Team[] _teams;
+    private int _team;
+    private List<TeamTabButton_Prefab> _tabs = new List<TeamTabButton_Prefab>();
+
     protected override void _SetAvailableSortType(SortType sortType)
     {
-        
+        _availableSortType = new List<SortType> { sortType };
+        _sortType = sortType;
     }
 
+    /// <summary>
+    /// The player's cards, several to pick for the team shown; a tab a team ("team_1" ...) to
+    /// switch to it; left picks the team's leader, right keeps the teams.
+    /// </summary>
     public override void Setup(ViewData data = null)
     {
-        
+        base.Setup(data);
+        _selection = new SelectionGridView(true, ServerCom.user.teamSize);
+        _SetAvailableSortType(SortType.LEVEL);
+        haveBackButton = haveLeftButton = haveRightButton = true;
+        _leftBtnName = "Leader";
+        _rightBtnName = "Save";
+        for (int i = _tabs.Count; i < ServerCom.user.teams.Length; i++)
+        {
+            TeamTabButton_Prefab tab = NGUITools.AddChild(gameObject, Resources.Load<GameObject>("TeamTabButton_Prefab")).GetComponent<TeamTabButton_Prefab>();
+            tab.name = "team_" + (i + 1);
+            tab.index = i;
+            tab.gameObject.GetOrAddComponent<Button>().onClick = btn => {
+                _team = tab.index;
+                _RefreshList();
+            };
+            _tabs.Add(tab);
+        }
     }
 
+    /// <summary>
+    /// The teams as the server keeps them.
+    /// </summary>
     public override void WillEnter()
     {
-       
+        _teams = System.Array.ConvertAll(ServerCom.user.teams, team => new Team(team));
+        base.WillEnter();
+        refreshTeamSize();
     }     
 
+    /// <summary>
+    /// The team shown fills at most the team size: more picks are not taken.
+    /// </summary>
     private void refreshTeamSize()
     {           
-        
+        _selection.max = ServerCom.user.teamSize;
+    }
+
+    public override float GetStoredPosition()
+    {
+        return _storedPosition;
+    }
+
+    protected override bool _ShowFilter()
+    {
+        return false;
+    }
+
+    protected override List<SortType> _GetAvailableSortType()
+    {
+        return _availableSortType;
+    }
+
+    protected override SortType _GetCurrentSortType()
+    {
+        return _gridViewData.sortType;
+    }
+
+    protected override List<DataCardIcon> _CreateDataCardList()
+    {
+        return _DataCardList(ServerCom.user.inventory.cards.Values);
     }
 
 	/// <summary>
-	/// Each grid item gets its lock or selected state as it is created.
+	/// Each grid item gets its lock or selected state as it is created, and its place in the team
+	/// shown on top (1 the leader).
 	/// </summary>
 	public override void OnItemInit(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
         _InitItemState(data, prefab);
+        prefab.addOn.topText_TC.text = "";
+        foreach (KeyValuePair<int, Card> place in _teams[_team].cards)
+            if (place.Value == data.card)
+                prefab.addOn.topText_TC.text = (place.Key + 1).ToString();
 	}
 
     /// <summary>
@@ -96,7 +162,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
             // several teams is marked once.
             for (int i = 0; i < TeamManager.Team.Count; i++)
             {
-                if (TeamManager.Team[i].count > 0 && TeamManager.Team[i].cards[0].id == card.id)
+                if (TeamManager.Team[i].count > 0 && TeamManager.Team[i].cards[0].cardId == card.cardId)
                 {
                     prefab.Selected();
                     break;
@@ -106,20 +172,50 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
         }
     }
 
+	/// <summary>
+	/// A card of the team shown leaves it; another takes its first empty place, while there is one.
+	/// </summary>
 	protected override void _MultiSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
-
-       
-
+        Dictionary<int, Card> cards = _teams[_team].cards;
+        foreach (KeyValuePair<int, Card> place in cards)
+            if (place.Value == data.card)
+            {
+                cards.Remove(place.Key);
+                _RefreshList();
+                return;
+            }
+        for (int place = 0; place < _selection.max; place++)
+            if (!cards.ContainsKey(place))
+            {
+                cards[place] = data.card;
+                break;
+            }
+        _RefreshList();
     }
 
     
      
+	/// <summary>
+	/// The server keeps the teams as set.
+	/// </summary>
 	public override void RightPressed()
     {
-        
+        StartCoroutine(BackendEx.SetTeams(_teams, ServerCom.user.teamSize, result => {
+            if (result == null)
+                return;
+            Toast.instance.ShowMessage("Teams saved");
+            WillEnter();
+        }));
     }
 
+    /// <summary>
+    /// To the pick of the shown team's leader.
+    /// </summary>
+    public override void LeftPressed()
+    {
+        ViewController.SwitchView(ViewIndex.TEAM_SELECTION_SINGLE, new ViewData(_team, 0));
+    }
 
 	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
@@ -128,7 +224,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
 
     public override void BackPressed()
     {
-       
+       base.BackPressed();
     }
 }   
 
@@ -157,23 +253,65 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     {
         set
         {
-           
+           _gridViewData.sortType = value;
         }
     }
 
+    /// <summary>
+    /// The team and the place the card is picked for.
+    /// </summary>
+    private int _team;
+    private int _place;
+
     protected override void _SetAvailableSortType(SortType sortType)
     {
-        
+        _availableSortType = new List<SortType> { sortType };
+        _sortType = sortType;
     }
 
+    /// <summary>
+    /// The player's cards, one to pick for the place (object1) of the team (object0).
+    /// </summary>
     public override void Setup(ViewData data = null)
     {
-       
+       base.Setup(data);
+       _SetAvailableSortType(SortType.LEVEL);
+       haveBackButton = true;
+       if (data != null)
+       {
+           _team = (int)data.object0;
+           _place = (int)data.object1;
+       }
     }
 
     public override void WillEnter()
     {
-        
+        base.WillEnter();
+    }
+
+    public override float GetStoredPosition()
+    {
+        return _storedPosition;
+    }
+
+    protected override bool _ShowFilter()
+    {
+        return false;
+    }
+
+    protected override List<SortType> _GetAvailableSortType()
+    {
+        return _availableSortType;
+    }
+
+    protected override SortType _GetCurrentSortType()
+    {
+        return _gridViewData.sortType;
+    }
+
+    protected override List<DataCardIcon> _CreateDataCardList()
+    {
+        return _DataCardList(ServerCom.user.inventory.cards.Values);
     }
 
     public override void OnItemInit(DataCardIcon data, GridViewDataCardIcon prefab)
@@ -187,15 +325,27 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     }
 
     
+   	/// <summary>
+   	/// The card takes the place (leaving any other place of the team), the server keeps the
+   	/// teams, and the view goes back.
+   	/// </summary>
    	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
-       
+       Team[] teams = System.Array.ConvertAll(ServerCom.user.teams, team => new Team(team));
+       foreach (KeyValuePair<int, Card> place in new Dictionary<int, Card>(teams[_team].cards))
+           if (place.Value == data.card)
+               teams[_team].cards.Remove(place.Key);
+       teams[_team].cards[_place] = data.card;
+       StartCoroutine(BackendEx.SetTeams(teams, ServerCom.user.teamSize, result => {
+           if (result != null)
+               BackPressed();
+       }));
 	}
 
 
     public override void BackPressed()
     {
-       
+       base.BackPressed();
     }
 
     #region Tutorial

@@ -35,4 +35,87 @@ public class CardBoxTests : System.IDisposable {
 		Assert.True(picked.isHelperCard);
 		Assert.Equal("Aqua Hound", picked.cardName);
 	}
+
+	[Fact]
+	public void FooterSwitchesFromTheWorldMapToTheCardBoxAndTheTeamsAndIsHiddenOnTheLanding() {
+		PlayerDataTests.ResetGame();
+		Program.Boot();
+		Assert.Null(Program.FindActive("inventoryBtn"));
+
+		Program.Execute("tap background_GO");
+		Program.Execute("tap inventoryBtn");
+		Assert.Equal(ViewIndex.INVENTORY_TAB_LIST, ViewController.currentView.viewIdentifier);
+		Program.Execute("tap teamBtn");
+		Assert.Equal(ViewIndex.TEAM_SELECTION_MULTI, ViewController.currentView.viewIdentifier);
+		Program.Execute("tap worldMapBtn");
+		Assert.Equal(ViewIndex.WORLDMAP_WORLD_MAP, ViewController.currentView.viewIdentifier);
+	}
+
+	static string BotText(int item) {
+		return GameObject.Find("ListView[Item " + item + "]").GetComponent<GridViewDataCardIcon>().addOn.BotText_TC.text;
+	}
+
+	[Fact]
+	public void CardBoxListsTheCardsSortedAndFilteredAndATappedCardShowsItsOptionsAndFigures() {
+		SignIn();
+		Program.Execute("tap inventoryBtn");
+		Assert.Equal(new[] { "Lv.MAX", "Lv.4", "Lv.1" }, new[] { BotText(0), BotText(1), BotText(2) });
+
+		Program.Execute("tap sort_Btn");
+		Assert.Contains("\"HP\"", Program.Screen());
+		Assert.Equal("642_HP_VALUE", BotText(1));
+
+		Program.Execute("tap menuBtn_R");
+		Program.Execute("tap Fire");
+		Program.Execute("tap confirm_Button");
+		Assert.Null(GameObject.Find("ListView[Item 1]"));
+		Assert.Equal("100_HP_VALUE", BotText(0));
+		InventoryFilter.Clear();
+
+		Program.Execute("tap sort_Btn");
+		Program.Execute("tap ListView[Item 1]");
+		string screen = Program.Screen();
+		Assert.Contains("title_TC \"Aqua Hound\"", screen);
+		Assert.Contains("atk_TC \"259\"", screen);
+		Assert.Contains("rank_TM \"Rank 12\"", screen);
+		Program.Execute("tap exit");
+		Assert.DoesNotContain("Aqua Hound", Program.Screen());
+	}
+
+	[Fact]
+	public void SaleOfThePickedCardsAddsTheirCoinsAndTakesThemFromTheBox() {
+		SignIn();
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("tap menuBtn_L");
+		Program.Execute("tap ListView[Item 0]");
+		Assert.Contains("sellPrice_TC \"100\"", Program.Screen());
+
+		Program.Execute("tap menuBtn_R");
+		Program.Execute("tap Left");
+		Assert.Equal(12600, (int)ServerUser["coin"]);
+		Assert.Equal(12600, ServerCom.user.coin);
+		Assert.Equal(2, ServerUser["cards"].Count);
+		Assert.Null(GameObject.Find("ListView[Item 0]"));
+		Assert.Contains("sellCount_TC \"0\"", Program.Screen());
+	}
+
+	[Fact]
+	public void TeamsSetInTheTeamViewAreKeptByTheServerAndShownAfterARestart() {
+		SignIn();
+		Program.Execute("tap teamBtn");
+		Program.Execute("tap team_3");
+		Program.Execute("tap ListView[Item 2]");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap menuBtn_R");
+		Assert.Equal("[1,2,0,0,0]", ServerUser["teams"][0].ToJson());
+		Assert.Equal("[3,1,0,0,0]", ServerUser["teams"][2].ToJson());
+
+		PlayerDataTests.Reboot();
+		Program.Boot();
+		Program.Execute("tap background_GO");
+		Program.Execute("tap teamBtn");
+		Program.Execute("tap team_3");
+		Assert.Equal("1", GameObject.Find("ListView[Item 2]").GetComponent<GridViewDataCardIcon>().addOn.topText_TC.text);
+		Assert.Same(ServerCom.user.inventory.cards[1], ServerCom.user.teams[2].cards[1]);
+	}
 }
