@@ -118,4 +118,31 @@ public class CardBoxTests : System.IDisposable {
 		Assert.Equal("1", GameObject.Find("ListView[Item 2]").GetComponent<GridViewDataCardIcon>().addOn.topText_TC.text);
 		Assert.Same(ServerCom.user.inventory.cards[1], ServerCom.user.teams[2].cards[1]);
 	}
+
+	[Fact]
+	public void AFullBoxStopsTheHelperPickAndOffersTheShopsExtensionOrTheSaleOrOnlyTheExtension() {
+		PlayerDataTests.ResetGame();
+		ServerUser["inventoryCapacity"] = 3;
+		Program.Boot();
+		Program.Execute("tap background_GO");
+		ViewController.SwitchView(ViewIndex.INVENTORY_HELPERSELECTION);
+		Program.Run(1);
+		Assert.Contains("GENERAL_BOXFULL", Program.Screen());
+		Program.Execute("tap IDS_KR_POPUP_INVENTORYCARD_BUTTON02");
+		Assert.Equal(ViewIndex.INVENTORY_SELL, ViewController.currentView.viewIdentifier);
+		Assert.DoesNotContain("GENERAL_BOXFULL", Program.Screen());
+
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("tap IDS_KR_POPUP_INVENTORYCARD_BUTTON01");
+		Assert.Equal(ViewIndex.SHOP_MENU, ViewController.currentView.viewIdentifier);
+		Assert.DoesNotContain("LoadingIndicatorView", Program.Screen());
+
+		bool back = false;
+		ServerCom.user.teams[2].cards[0] = ServerCom.user.inventory.cards[3];
+		new InventoryRequire(() => back = true);
+		Program.Run(0.1f);
+		Assert.DoesNotContain("GENERAL_BOXFULL", Program.Screen());
+		Program.Execute("tap Middle");
+		Assert.True(back);
+	}
 }
