@@ -78,6 +78,7 @@ public class BootLoader : MonoBehaviour {
 		GameServer.GetConfig(Core.Config.API_Config_Base_URL, config => {
 			Core.Config.API_Base_URL = (string)config["API_Base_URL"];
 			Core.Config.Patch_Server_URL = (string)config["Patch_Server_URL"];
+			Core.Config.helpdeskUrl = (string)config["helpdeskUrl"];
 			tcMinVersion = (float)config["tcMinVersion"];
 			OnSuccessGetConfig();
 		});

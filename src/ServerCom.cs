@@ -52,4 +52,33 @@ public static class ServerCom
 				onFail();
 		});
 	}
+
+	/// The fields queued for the next profile update (AddFieldPair).
+	static Dictionary<string, string> _fieldPairs = new Dictionary<string, string>();
+
+	/// Queues a field of the player's profile for the next UpdatePlayerProfile.
+	public static void AddFieldPair(string key, string value)
+	{
+		_fieldPairs[key] = value;
+	}
+
+	/// Updates the player's profile with the name, locale and attribute given (null: kept).
+	public static void UpdatePlayerProfile(string name, string locale, string attribute, Action onSuccess, Action<string> onError)
+	{
+		if (name != null)
+			AddFieldPair("name", name);
+		if (locale != null)
+			AddFieldPair("locale", locale);
+		if (attribute != null)
+			AddFieldPair("attribute", attribute);
+		UpdatePlayerProfile(onSuccess, onError);
+	}
+
+	/// Sends the queued profile fields; the player comes back with them.
+	public static void UpdatePlayerProfile(Action onSuccess, Action<string> onError)
+	{
+		Dictionary<string, string> fields = _fieldPairs;
+		_fieldPairs = new Dictionary<string, string>();
+		Call("updateProfile", fields, json => onSuccess(), onError);
+	}
 }

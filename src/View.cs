@@ -17,6 +17,12 @@ public class View : iMonoBehaviour {
 	public bool blockFooter;
 	
 	protected string _titleName;
+
+	/// <summary>
+	/// The view's titles, the first on top, and the line of help under them.
+	/// </summary>
+	protected List<string> _titles;
+	protected string _subTitle;
 	
 	public bool isRequireUI = false;
 	
@@ -110,10 +116,10 @@ public class View : iMonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves the view the way the back key does.
+	/// Leaves the view the way the base back key does, whatever the view's own BackPressed does.
 	/// </summary>
 	public virtual void Exit() {
-		BackPressed();
+		ViewController.Back();
 	}
 
 	public virtual void RightPressed() {
@@ -139,7 +145,17 @@ public class View : iMonoBehaviour {
 		XftWeightIndicator.Instance.setupTutorial();
 	}
 
-	protected View.ViewData viewData { set { _viewData = value; } }
+	/// <summary>
+	/// What the view was opened with.
+	/// </summary>
+	public View.ViewData viewData { get { return _viewData; } protected set { _viewData = value; } }
+
+	/// <summary>
+	/// The text of the key in the player's language.
+	/// </summary>
+	protected string _l(string key) {
+		return Language.Get(key);
+	}
 	
 #endregion
 	
