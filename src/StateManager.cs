@@ -9,6 +9,15 @@ public class StateManager : UnityEngine.MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Which of the screen's layouts (0 to 3) the guides point in.
+	/// </summary>
+	public int seed;
+
+	public int GetSeed() {
+		return seed;
+	}
+
+	/// <summary>
 	/// To a menu scene, a view of the Core scene here, with its data; the loading indicator, if
 	/// shown, goes once the view is on screen.
 	/// </summary>
