@@ -10,6 +10,11 @@ public class GameStateEx {
 	public Card.Monster.Steps currentStep;
 	public Card.Monster.Steps previousStep;
 	public Card selectedCard;
+
+	/// <summary>
+	/// The cards picked to go into the selected card (upgrade or evolve), in the order picked.
+	/// </summary>
+	public List<Card> selectedAssistCards = new List<Card>();
 	public readonly Action<tk2dUIItem> onSelect;
 	public readonly Action<tk2dUIItem> onToggle;
 
@@ -18,6 +23,10 @@ public class GameStateEx {
 	public GameStateEx(Action<tk2dUIItem> onSelect, Action<tk2dUIItem> onToggle) {
 		this.onSelect = onSelect;
 		this.onToggle = onToggle;
+	}
+
+	public List<int> GetSelectedAssistCardUid() {
+		return selectedAssistCards.ConvertAll(card => card.cardId);
 	}
 
 	public void mySelectedState(Dictionary<Card.Monster.Steps, Action> states) {

@@ -16,12 +16,32 @@ public class Inventory_Upgrade_Selection_Single_View : Inventory_Selection_View
 	
 	public override void SetStoredPosition(float i)
 	{
-		
+		_storedPosition = i;
 	}
 	
 	public static void ResetStoredPosition()
 	{
-		
+		_storedPosition = 0;
+	}
+
+	public override float GetStoredPosition()
+	{
+		return _storedPosition;
+	}
+
+	protected override bool _ShowFilter()
+	{
+		return false;
+	}
+
+	protected override List<SortType> _GetAvailableSortType()
+	{
+		return _availableSortType;
+	}
+
+	protected override SortType _GetCurrentSortType()
+	{
+		return _gridViewData.sortType;
 	}
 	
 	
@@ -30,12 +50,23 @@ public class Inventory_Upgrade_Selection_Single_View : Inventory_Selection_View
 	
 	protected override void _SetAvailableSortType( SortType sortType )
 	{
-		
+		_availableSortType = new List<SortType> { sortType };
+		_sortType = sortType;
 	}
 	
+	/// <summary>
+	/// The player's cards below their top level, one to pick as the card to upgrade.
+	/// </summary>
 	public override void Setup(View.ViewData data = null)
 	{
-		
+		base.Setup(data);
+		_SetAvailableSortType(SortType.LEVEL);
+		haveBackButton = true;
+	}
+
+	protected override List<DataCardIcon> _CreateDataCardList()
+	{
+		return _DataCardList(new List<Card>(ServerCom.user.inventory.cards.Values).FindAll(card => card.level < card.maxLevel));
 	}
 	
 	public override void OnItemInit( DataCardIcon data, GridViewDataCardIcon prefab )
@@ -48,14 +79,19 @@ public class Inventory_Upgrade_Selection_Single_View : Inventory_Selection_View
 		
 	}
 
+	/// <summary>
+	/// The card picked is the one to upgrade, with no card to feed it yet; back to the upgrade.
+	/// </summary>
 	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab )
 	{
-		
+		Managers.LobbyScene.selectedCard = data.card;
+		Managers.LobbyScene.selectedAssistCards.Clear();
+		BackPressed();
 	}
 
 	public override void BackPressed()
 	{
-		
+		base.BackPressed();
 	}
 	
 	

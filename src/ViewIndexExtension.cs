@@ -32,6 +32,7 @@ public static class ViewIndexExtension {
 		{ ViewIndex.INVENTORY_UPGRADE_SELECTION_MULTI_VIEW, "Inventory/Inventory_Upgrade_Selection_Multi_View" },
 		{ ViewIndex.INVENTORY_EVOLVE, "Inventory/Inventory_Evolve_View" },
 		{ ViewIndex.INVENTORY_HELPERSELECTION, "Inventory/Inventory_HelperSelection_View" },
+		{ ViewIndex.INVENTORY_UPGRADE_ANIM, "Inventory/Inventory_Upgrade_ResultV2" },
 		{ ViewIndex.INVENTORY_EVOLVE_ANIM, "Inventory/EvolveAnimation_View" },
 		{ ViewIndex.INVENTORY_UPGRADE_RESULT, "Inventory/Inventory_Upgrade_Result" },
 		{ ViewIndex.INVENTORY_SELL, "Inventory/Inventory_Sell_View" },

@@ -1,0 +1,5 @@
+/// <summary>
+/// The upgrade panel's bar of the card's exp.
+/// </summary>
+public class UpgradeExpBar : ProgressBar {
+}
