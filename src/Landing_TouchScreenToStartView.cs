@@ -192,6 +192,12 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	// A new player signs in with QQ (or with the QQ/WeChat buttons beside).
 	private void Registration()
 	{
+		// A first start with no tutorial progress starts the tutorial, with its owl.
+		if (TutorialController.currentStepIndex == 0)
+		{
+			TutorialController.Init();
+			Owl.CreateOnce();
+		}
 		TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
 	}
 
@@ -202,7 +208,14 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	{
 		ServerCom.Login(method, param, user => {
 			AccountManager.SaveAccount(user.uid, method, param["openId"]);
-			ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
+			SPConfigManager.LoadConfig();
+			// The day's first sign-in claims the calendar's day: the daily message shows the
+			// calendar, which stays over the world map.
+			ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP, () => ServerCom.ClaimSevenDays(days =>
+				Core.ShowDailyMessage(() => {
+					Calendar_Prefab.Show();
+					ViewController.Back();
+				})));
 		}, error => SocialAuthFailed());
 	}
 

@@ -26,4 +26,13 @@ public class StateManager : UnityEngine.MonoBehaviour {
 		while (stack.Count > 0)
 			stack.Pop();
 	}
+
+	/// <summary>
+	/// Which of the screen's layouts (0 to 3) the guides point in.
+	/// </summary>
+	public int seed;
+
+	public int GetSeed() {
+		return seed;
+	}
 }
