@@ -10,6 +10,7 @@ public class WorldMapTests : System.IDisposable {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
 	}
 
 	[Fact]
@@ -69,16 +70,18 @@ public class WorldMapTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void AnOpenFloorIsEnteredForItsStaminaAndLoadsThePlayScene() {
+	public void AnOpenFloorGoesToTheHelperPickThenIsEnteredForItsStaminaAndLoadsThePlayScene() {
 		SignIn();
 		Program.Execute("tap SPECIAL");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
+		Assert.IsType<Inventory_HelperSelection_View>(ViewController.currentView);
+		Program.Execute("tap ListView[Item 0]");
 		Assert.Contains("\"You do not have enough stamina. Restore it with a diamond?\"", Program.Screen());
 		Program.Execute("tap Middle");
 		Assert.Equal(18, ServerCom.user.currentStamina);
-		Assert.IsType<WorldMap_Floor_View>(ViewController.currentView);
 
+		Program.Execute("back");
 		Program.Execute("back");
 		Program.Execute("back");
 		Program.Execute("tap WATER");
@@ -87,9 +90,11 @@ public class WorldMapTests : System.IDisposable {
 		Assert.Contains("\"No entries left for this floor today.\"", Program.Screen());
 		Program.Execute("tap Left");
 		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item 0]");
 		Program.Run(2);
 		Assert.Equal(13, ServerCom.user.currentStamina);
 		Assert.Equal(3, GameDynamicData.data.userInfo.currDungeon);
+		Assert.Equal(9001, GameDynamicData.data.userInfo.helperCard.cardId);
 		Assert.NotNull(UnityEngine.GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
 	}
 
