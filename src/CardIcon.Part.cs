@@ -36,7 +36,7 @@ public partial class CardIcon
         // The icon collections, one a blur mode, are art: the blank placeholder prefab has a
         // blank one.
         if (cardIcon.tk2dIcons.Length == 0)
-            cardIcon.tk2dIcons = new[] { cardIcon_GO.AddComponent<tk2dSpriteCollectionData>() };
+            cardIcon.tk2dIcons = new[] { Resources.Load<tk2dSpriteCollectionData>("tk2dSpriteCollectionData") };
         return cardIcon;
     }
 

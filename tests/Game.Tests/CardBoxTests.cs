@@ -13,11 +13,12 @@ public class CardBoxTests : System.IDisposable {
 		get { return GameServer.state["user"]; }
 	}
 
-	/// Signed in, on the world map.
+	/// Signed in, on the world map, the day's calendar closed.
 	static void SignIn() {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
 	}
 
 	[Fact]
@@ -43,6 +44,7 @@ public class CardBoxTests : System.IDisposable {
 		Assert.Null(Program.FindActive("inventoryBtn"));
 
 		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
 		Program.Execute("tap inventoryBtn");
 		Assert.Equal(ViewIndex.INVENTORY_TAB_LIST, ViewController.currentView.viewIdentifier);
 		Program.Execute("tap teamBtn");
@@ -125,6 +127,7 @@ public class CardBoxTests : System.IDisposable {
 		ServerUser["inventoryCapacity"] = 3;
 		Program.Boot();
 		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
 		ViewController.SwitchView(ViewIndex.INVENTORY_HELPERSELECTION);
 		Program.Run(1);
 		Assert.Contains("GENERAL_BOXFULL", Program.Screen());
