@@ -59,8 +59,10 @@ public partial class CardOptions_View : MonoBehaviour
 		set
 		{
 			backToSettingMode = false;
-			// Helper cards use their own prefab; a new icon is made on every assignment and
-			// nothing here destroys the previous one.
+			// Helper cards use their own prefab; a new icon is made on every assignment, in
+			// place of the previous one.
+			if (_cardIcon != null)
+				Destroy(_cardIcon.gameObject);
 			_cardIcon = (GridViewDataCardIcon)Instantiate(value.isHelperCard ? GameDataController.helperCardItemPrefab : GameDataController.cardItemPrefab);
 			_cardIcon.transform.parent = cardIconContainer_T;
 			// The z of -1 draws the icon in front of its container.

@@ -38,9 +38,7 @@ public class EvolveEffect_CardRevert : MonoBehaviour
 			{
 				// Recolours every live particle each frame.
 				lightParticles[i].color = new Color(1f, 0f, 0f, 1f);
-				// The particle struct is passed by value, so the position change does not reach
-				// the array; only the colour is written back.
-				MoveSingleParticle(lightParticles[i]);
+				MoveSingleParticle(ref lightParticles[i]);
 			}
 			
 			// SetParticles sets the particle system to match the Particle array
@@ -50,7 +48,7 @@ public class EvolveEffect_CardRevert : MonoBehaviour
 		yield break;
 	}
 
-	private void MoveSingleParticle(ParticleSystem.Particle p)
+	private void MoveSingleParticle(ref ParticleSystem.Particle p)
 	{
 		// Unity's particle lifetime is the remaining time, so progress runs from 1 down to 0.
 		float progress = ((float)p.lifetime) / p.startLifetime;

@@ -8,4 +8,11 @@ public static class GameState {
 	public static View getCurrentView() {
 		return ViewController.currentView;
 	}
+
+	/// <summary>
+	/// The lobby's card-picking state.
+	/// </summary>
+	public static GameStateEx current {
+		get { return Managers.LobbyScene; }
+	}
 }

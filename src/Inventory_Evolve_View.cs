@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using P31RestKit;
-using Holoville.HOTween;
-using SmartLocalization;
 
 /// <summary>
 /// Evolve screen: checks materials, reloads the inventory, then asks the server to evolve.
@@ -14,6 +11,7 @@ public class Inventory_Evolve_View : View
 	public Prefab_MonsterSelectionStatusView baseMonster;
 	public Prefab_MonsterSelectionStatusView targetMonster;
 	public TextContent		 	targetMonster_TC;
+	public OptionContainer		_optionContainer;
 
 	private int _canEvolve;
 
@@ -31,15 +29,17 @@ public class Inventory_Evolve_View : View
 		StartCoroutine(
 			BackendEx.GetUserAuthInventory(
 				( inventory ) => {
-					// On failure this returns without hiding the loading indicator.
-					if( inventory == null ) return;
+					if( inventory == null ) {
+						LoadingIndicatorView.Hide();
+						return;
+					}
 					
 					FromServer.UpDateUserAuthInventory( inventory );
 					
 					
 					// The base card may be gone after the reload; stop here instead of sending a
 					// stale uid.
-					if( PlayerAsset.CardUidList.Contains( (int)Managers.LobbyScene.selectedCard.uid ) == false )
+					if( PlayerAsset.CardUidList.Contains( (int)Managers.LobbyScene.selectedCard.cardId ) == false )
 					{
 						LoadingIndicatorView.Hide();
 						Toast.instance.ShowMessage( _l("IDS_TS_BODY_UNABLE_COMPOUND") );
@@ -48,7 +48,7 @@ public class Inventory_Evolve_View : View
 					
 					StartCoroutine(
 						BackendEx.EvolveMonster(
-							Managers.LobbyScene.selectedCard.uid,
+							Managers.LobbyScene.selectedCard.cardId,
 							( result ) => {
 								LoadingIndicatorView.Hide();
 								// A null result leaves the screen as it is; success replaces the
@@ -67,16 +67,18 @@ public class Inventory_Evolve_View : View
 	public override void Setup(ViewData data = null)
 	{
 		base.Setup(data);
+		haveBackButton = true;
 		
 		// A new state object for each setup; both delegates cast it to the evolve state manager,
 		// so it must be that type.
-		Managers.LobbyScene = new GameStateEx
+		Managers.LobbyScene = new Inventory_Evolve_StateMangager
 			(
 					(tk2dUIItem card) => ((Inventory_Evolve_StateMangager)Managers.LobbyScene).OnBaseMonsterSelectDelegate(card)
 					, (tk2dUIItem card) => ((Inventory_Evolve_StateMangager)Managers.LobbyScene).OnMaterialMonsterToggleDelegate(card)
 			);
 
 		// data must be Inventory_Evolve_ViewData, or the cast throws.
+		Managers.LobbyScene.selectedCard = ((Inventory_Evolve_ViewData)data).card;
 		if( ((Inventory_Evolve_ViewData)data).isSelectBaseMonster ){
 			((Inventory_Evolve_StateMangager)Managers.LobbyScene).to( Inventory_Evolve_StateMangager.Step.SELECT_BASE_MONSTER );
 		}else{
@@ -85,9 +87,8 @@ public class Inventory_Evolve_View : View
 
 		Managers.LobbyScene.started();
 
-		// Read from currentView's data, not from the data argument; equipped cards hide the
-		// inventory button.
-		bool equipped = ((Inventory_Evolve_ViewData)Managers.currentView.viewData).card.baseGroupType == BaseGroupType.Equipped;
+		// Equipped cards hide the inventory button.
+		bool equipped = ((Inventory_Evolve_ViewData)data).card.baseGroupType == BaseGroupType.Equipped;
 		SetActiveInventoryButton ( !equipped );
 	}
 
@@ -108,8 +109,33 @@ public class Inventory_Evolve_View : View
 		int materialMaxCount = Managers.PlayerDataManager.GetComposeAssistMaxCount();
 		_optionContainer.infoMessage.Refresh (string.Format(_l("IDS_KR_MSG_INVENTORY_TAKEN_FRIEND_CARD_02"), materialMaxCount));
 		base.WillEnter ();
+		_ShowEvolution ();
 
 
+	}
+
+	/// <summary>
+	/// The card, what it evolves into, and the material cards picked.
+	/// </summary>
+	void _ShowEvolution()
+	{
+		Card card = Managers.LobbyScene.selectedCard;
+		baseMonster.Setup(card);
+		targetMonster_TC.text = "No." + card.evolveMonsterId;
+		evolveBox.Setup(Managers.LobbyScene.selectedAssistCards);
+	}
+
+	/// <summary>
+	/// The left button goes to the card box.
+	/// </summary>
+	void SetActiveInventoryButton(bool active)
+	{
+		haveLeftButton = active;
+	}
+
+	public override void LeftPressed()
+	{
+		ViewController.SwitchView(ViewIndex.INVENTORY_TAB_LIST);
 	}
 
 	public override void BackPressed()

@@ -39,6 +39,16 @@ public class SingleButton_Prefab : Button {
 		return this;
 	}
 
+	/// <summary>
+	/// The label (and the one while pressed: the same here), the tap action, and whether the button
+	/// takes taps; it looks as its type says.
+	/// </summary>
+	public void Setup(string label, string pressedLabel, Action action, ButtonType buttonType, bool isEnabled) {
+		SetInfo(label, action);
+		if (!isEnabled)
+			Disable();
+	}
+
 	public void Enable() {
 		_disabled = false;
 	}

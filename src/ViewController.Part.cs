@@ -35,6 +35,11 @@ public partial class ViewController
 	}
 
 	/// <summary>
+	/// The data the view switched to is opened with (SwitchView with data).
+	/// </summary>
+	View.ViewData _nextData;
+
+	/// <summary>
 	/// True once the view's object has been loaded into the stand-by area.
 	/// </summary>
 	bool _IsViewExist(ViewIndex in_ViewIndex) {
@@ -73,7 +78,9 @@ public partial class ViewController
 		}
 		onBackPressed = PopView;
 
-		nextView.Setup(null);
+		// A view opened with data is set up with it from the start.
+		nextView.Setup(_nextData);
+		_nextData = null;
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}

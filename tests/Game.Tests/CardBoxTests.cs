@@ -148,4 +148,65 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap Middle");
 		Assert.True(back);
 	}
+
+	[Fact]
+	public void UpgradeForecastsTheCardFedThePicksAndTheServerRaisesItsLevelAsTheResultsShow() {
+		SignIn();
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap Upgrade");
+		Program.Execute("tap slot1");
+		Program.Execute("tap ListView[Item 0]");
+		Assert.Contains("exp_TC \"500\"", Program.Screen());
+		Program.Execute("tap menuBtn_R");
+		Assert.Contains("lv_new_data_TC \"6\"", Program.Screen());
+		Assert.Contains("cost_TC \"500 / 12500\"", Program.Screen());
+
+		Program.Execute("tap menuBtn_R");
+		JsonData card = ServerUser["cards"][1];
+		Assert.Equal(800, (int)card["exp"]);
+		Assert.Equal(6, (int)card["level"]);
+		Assert.Equal(2, ServerUser["cards"].Count);
+		Assert.Equal(12000, (int)ServerUser["coin"]);
+		Assert.Contains("hp_plus_data_TC \"94\"", Program.Screen());
+
+		Program.Execute("tap clickDection_Btn");
+		string screen = Program.Screen();
+		Assert.Contains("monsterLevel_TC \"Lv.6\"", screen);
+		Assert.Contains("monsterHP_TC \"736 (+94)\"", screen);
+		Program.Execute("tap wholeScreen");
+		Assert.Equal(ViewIndex.INVENTORY_UPGRADE, ViewController.currentView.viewIdentifier);
+		Assert.Contains("lv_origin_data_TC \"6\"", Program.Screen());
+	}
+
+	[Fact]
+	public void EvolveRefusesACardWithoutItsMaterialsOrBelowItsTopLevelAndEvolvesOneWithThem() {
+		PlayerDataTests.ResetGame();
+		ServerUser["cards"][0]["level"] = 9;
+		Program.Boot();
+		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("tap ListView[Item 1]");
+		Program.Execute("tap Evolve");
+		Program.Execute("tap button01");
+		Assert.Contains("\"IDS_WK13_CBODY_SEL_UPGRADE_MONSTER\"", Program.Screen());
+
+		Program.Execute("back");
+		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap Evolve");
+		Assert.Contains("materials_TC \"Ember Seed\"", Program.Screen());
+		Program.Execute("tap button01");
+		Assert.Contains("\"the card is not at its top level\"", Program.Screen());
+		Assert.Equal(1, (int)ServerUser["cards"][0]["monsterId"]);
+
+		ServerUser["cards"][0]["level"] = 10;
+		Program.Execute("tap button01");
+		Program.Run(2);
+		Assert.Equal(2, (int)ServerUser["cards"][0]["monsterId"]);
+		Assert.Equal(2, ServerUser["cards"].Count);
+		Assert.Equal(ViewIndex.INVENTORY_TAB_LIST, ViewController.currentView.viewIdentifier);
+		Assert.Contains("title_TC \"Aqua Hound\"", Program.Screen());
+		Assert.Contains("level_TC \"1\"", Program.Screen());
+	}
 }
