@@ -9,7 +9,7 @@ public class CardIcon_SparkAnimation : iMonoBehaviour
     {
         this.onComplete = onComplete;
         //播放怪物爆炸音效
-        AudioManager.PlayFXOn(DefaultAudioMap.Inst.monsterBoom);
+        soundManager.Instance.sfxPlay("monsterBoom");
 
         SetActive(true);
         gameObject.animation.Stop();
