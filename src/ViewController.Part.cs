@@ -80,7 +80,6 @@ public partial class ViewController
 
 		// A view opened with data is set up with it from the start.
 		nextView.Setup(_nextData);
-		_nextData = null;
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}

@@ -101,6 +101,7 @@ public partial class ViewController : MonoBehaviour
 	public static void SwitchView(ViewIndex in_ViewIndex, View.ViewData data) {
         Instance._nextData = data;
         Instance._SwitchView(in_ViewIndex, null);
+        Instance._nextData = null;
         Instance.nextView.Setup(data);
     }
 
