@@ -32,6 +32,38 @@ public partial class AudioController
     }
 
     /// <summary>
+    /// The controller is the one Core carries; it makes its channels at once.
+    /// </summary>
+    void Awake()
+    {
+        _instance = this;
+        _Init();
+    }
+
+    /// <summary>
+    /// The music and the effects channels, which the settings set; null before the controller
+    /// exists.
+    /// </summary>
+    public static BGM bgm
+    {
+        get { return _instance == null ? null : _instance._bgm; }
+    }
+
+    public static SFX sfx
+    {
+        get { return _instance == null ? null : _instance._sfx; }
+    }
+
+    /// <summary>
+    /// Plays the track on the music channel.
+    /// </summary>
+    public static void PlayMusic(TOS.BgmId bgmId)
+    {
+        if (_instance != null)
+            _instance._bgm.Play(bgmId);
+    }
+
+    /// <summary>
     /// The channel of the category, or null before the controller exists.
     /// </summary>
     static Channel _ChannelOf(string category)
@@ -78,7 +110,7 @@ public partial class AudioController
     {
         SFX sfx = _ChannelOf(audioId) as SFX;
         if (sfx != null)
-            sfx.Play(Resources.Load<AudioClip>(audioId));
+            sfx.Play((TOS.SfxId)System.Enum.Parse(typeof(TOS.SfxId), audioId));
     }
 
     public static void setVolume(string category, float volume)

@@ -10,8 +10,17 @@ public partial class AudioController : iMonoBehaviour
     private BGM _bgm;
     private SFX _sfx;
 
+    /// <summary>
+    /// Makes the two channels, with the player's settings kept on the device.
+    /// </summary>
     void _Init()
     {
+        _bgm = new BGM(this);
+        _sfx = new SFX(this);
+        _bgm.enabled = PlayerPrefs.GetInt(OptionDialog_Prefab.MUSIC_ON_KEY, 1) == 1;
+        _bgm.defaultVolume = PlayerPrefs.GetFloat(OptionDialog_Prefab.MUSIC_VOLUME_KEY, 1);
+        _sfx.enabled = PlayerPrefs.GetInt(OptionDialog_Prefab.SOUND_ON_KEY, 1) == 1;
+        _sfx.defaultVolume = PlayerPrefs.GetFloat(OptionDialog_Prefab.SOUND_VOLUME_KEY, 1);
     }
 
     /// <summary>
@@ -31,22 +40,45 @@ public partial class AudioController : iMonoBehaviour
         protected abstract void _OnDisEnable();
         protected abstract AudioSource _GetSource();
 
+        bool _enabled = true;
+        float _volume = 1;
+
         public Channel(AudioController audioController)
         {
+            _audioController = audioController;
+            _audioSource = audioController.gameObject.AddComponent<AudioSource>();
+            _defaultVolume = 1;
         }
 
         public bool enabled
         {
+            get { return _enabled; }
             set
             {
+                _enabled = value;
+                if (value)
+                    _OnEnable();
+                else
+                    _OnDisEnable();
             }
         }
 
+        /// <summary>
+        /// The share of the default volume the channel plays at: 1 is the default volume, 0 silence.
+        /// </summary>
         public float volume
         {
+            get { return _volume; }
             set
             {
+                _volume = value;
+                _GetSource().volume = value * _defaultVolume;
             }
+        }
+
+        public AudioSource source
+        {
+            get { return _GetSource(); }
         }
 
         /// <summary>
@@ -54,25 +86,32 @@ public partial class AudioController : iMonoBehaviour
         /// </summary>
         public void Pause()
         {
+            _GetSource().Pause();
         }
 
         public void Resume()
         {
+            _GetSource().UnPause();
         }
 
         public void Stop()
         {
+            _GetSource().Stop();
         }
 
         public float defaultVolume
         {
+            get { return _defaultVolume; }
             set
             {
+                _defaultVolume = value;
+                volume = _volume;
             }
         }
 
         public void SetPitch(float pitch)
         {
+            _GetSource().pitch = pitch;
         }
     }
 
@@ -83,24 +122,45 @@ public partial class AudioController : iMonoBehaviour
         /// </summary>
         private TOS.BgmId _lastBgmId;
 
+        const float FADE_TIME = 1f;
+
         protected override void _OnDisEnable()
         {
+            Pause();
         }
 
         protected override void _OnEnable()
         {
+            Resume();
         }
 
+        /// <summary>
+        /// Plays the track looped, fading in from the volume the channel is at; the track playing
+        /// already goes on. With the music off it waits, paused.
+        /// </summary>
         public void Play(TOS.BgmId bgmId)
         {
+            AudioSource source = _GetSource();
+            if (source.isPlaying && bgmId == _lastBgmId)
+                return;
+            _lastBgmId = bgmId;
+            ResourcesManager.AudioLoader.BGM.Preload(bgmId);
+            source.clip = ResourcesManager.AudioLoader.BGM.audioClip;
+            source.loop = true;
+            source.Play();
+            if (!enabled)
+                Pause();
+            FadeIn();
         }
 
         public void FadeOut(Action onComplete = null)
         {
+            _Fade(0, onComplete);
         }
 
         public void FadeIn(Action onComplete = null)
         {
+            _Fade(1, onComplete);
         }
 
         /// <summary>
@@ -108,6 +168,12 @@ public partial class AudioController : iMonoBehaviour
         /// </summary>
         void _Fade(float toVolume, Action onComplete = null)
         {
+            LeanTween.value(_audioController.gameObject, volume, toVolume, FADE_TIME)
+                .setOnUpdate(value => volume = value)
+                .setOnComplete(() => {
+                    if (onComplete != null)
+                        onComplete();
+                });
         }
     }
 
@@ -120,24 +186,39 @@ public partial class AudioController : iMonoBehaviour
         private AudioClip _lastClip;
         private float _lastClipTime;
 
+        /// <summary>
+        /// The same clip again within this time of its last play would sound twice at once.
+        /// </summary>
+        const float SAME_CLIP_TIME = 0.1f;
+
         protected override void _OnDisEnable()
         {
+            _GetSource().mute = true;
         }
 
         protected override void _OnEnable()
         {
+            _GetSource().mute = false;
         }
 
         public void PlayPitch(TOS.SfxId audioId, float pitch)
         {
+            SetPitch(pitch);
+            Play(audioId);
         }
 
         public void Play(TOS.SfxId audioId)
         {
+            Play(Resources.Load<AudioClip>(audioId.ToString()));
         }
 
         public void Play(AudioClip audioClip)
         {
+            if (audioClip == _lastClip && Time.time - _lastClipTime < SAME_CLIP_TIME)
+                return;
+            _lastClip = audioClip;
+            _lastClipTime = Time.time;
+            _GetSource().PlayOneShot(audioClip);
         }
 
         /// <summary>
@@ -145,10 +226,12 @@ public partial class AudioController : iMonoBehaviour
         /// </summary>
         public void PlayAfter(TOS.SfxId audioId, float time)
         {
+            PlayAfter(Resources.Load<AudioClip>(audioId.ToString()), time);
         }
 
         public void PlayAfter(AudioClip audioClip, float time)
         {
+            LeanTween.delayedCall(_audioController.gameObject, time, param => Play(audioClip));
         }
     }
 }

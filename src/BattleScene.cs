@@ -228,6 +228,7 @@ public class BattleScene : MonoBehaviour
 			SkillInstance.SeparateEnemyAttackEvent(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			if (performAttack)
 			{
+				Sound.play(Sound.thisScript.monsterAttack);
 				MakePlayerGetHurt(enemyInstance, enemyInstance.enemyData.enemyAttack, enemyInstance.enemyData.element, true, false);
 				enemyInstance.enemyData.cd = enemyInstance.enemyData.attackDuration;
 			}

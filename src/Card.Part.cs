@@ -197,4 +197,49 @@ public partial class Card
     {
         get { return System.Math.Max(1, skillLevel); }
     }
+
+    /// <summary>
+    /// A card the player has not looked at yet.
+    /// </summary>
+    public bool isNew
+    {
+        get { return !viewed; }
+        set { viewed = !value; }
+    }
+
+    /// <summary>
+    /// The card's two skills as the team's info shows them: the first its active skill (its name
+    /// from the localisation terms, SKILL_id, and what it does), the second its leader skill
+    /// (LEADER_SKILL_id and its text, put in the format given). A skill's code tells which it is:
+    /// an active skill's is its id, a leader skill's its id below 0.
+    /// </summary>
+    public string GetSkill1Title()
+    {
+        return I2.Loc.ScriptLocalization.Get("SKILL_" + normalSkill.skillId);
+    }
+
+    public string GetSkill1Desc()
+    {
+        return SkillDescription.Get(ActiveSkillGenerator.GetActiveSkillWithID(normalSkill.skillId).activeSkillType);
+    }
+
+    public int GetSkill1HashCode()
+    {
+        return normalSkill.skillId;
+    }
+
+    public string GetSkill2Title()
+    {
+        return I2.Loc.ScriptLocalization.Get("LEADER_SKILL_" + leaderSkill.skillId);
+    }
+
+    public string GetSkill2Desc(string format = "{0}")
+    {
+        return string.Format(format, I2.Loc.ScriptLocalization.Get("LEADER_SKILL_" + leaderSkill.skillId + "_content"));
+    }
+
+    public int GetSkill2HashCode()
+    {
+        return -leaderSkill.skillId;
+    }
 }

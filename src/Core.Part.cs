@@ -34,11 +34,19 @@ public partial class Core {
 		return Mathf.Max(0, Mathf.Min((int)(-spanToTime / costMolecule), limit));
 	}
 
-	/// Leaves the play scene for the world map.
-	void _GamePlayExit() {
+	/// Leaves the play scene, and its music, for the world map; the dungeon's views (the play
+	/// scene's and the menus over it) leave the way back.
+	internal void _GamePlayExit() {
 		Destroy(GameObject.Find(Config.SceneName.GAMEPLAY_SCENE));
 		HighHudDataRefresher.SetActive(true);
+		AudioController.StopPlaylist();
 		ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
+		OverlayStackManager.OverlayStack stack = OverlayStackManager.instance.getStack();
+		foreach (ViewIndex vi in new System.Collections.Generic.List<ViewIndex>(stack.getElements())) {
+			if (vi != ViewIndex.POPEYE_INDEX && !vi.ToString().StartsWith("OVERLAY_GAMEPLAY"))
+				break;
+			stack.Pop();
+		}
 	}
 
 	public static void ShowMessageFromStory(System.Action onComplete) {

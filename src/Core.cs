@@ -278,6 +278,7 @@ public partial class Core : MonoBehaviour {
 		gameObject.AddComponent<MainController>();
 		gameObject.AddComponent<CutsceneAnimationController>();
 		gameObject.AddComponent<StateManager>();
+		gameObject.AddComponent<AudioController>();
 	}
 	
 	void Update() {
@@ -346,13 +347,15 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, instance._GamePlayExit, error => {
+		DungeonBattleModel.instance.stage.phase = DungeonBattle.Phase.WIN;
+		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, ATDGeneralSingletonMB<GameControllerWorld>.Instance.findOfferModeMB.coins, RewardReceiver.StageClear, error => {
 			Debug.LogError(error);
 			instance._GamePlayExit();
 		});
 	}
 	
 	public static void GamePlayDefeat() {
+		DungeonBattleModel.instance.stage.phase = DungeonBattle.Phase.LOSE;
 		instance._GamePlayExit();
 	}
 	#endregion

@@ -49,6 +49,14 @@ public class Floor
         get { return !isLocked && floorRemainCount > 0; }
     }
 
+    /// <summary>
+    /// The floor's number in its stage, from 1.
+    /// </summary>
+    public int no
+    {
+        get { return new List<int>(Singleton.dataStore.m_data.GetStage(stageId).floors.Keys).IndexOf(floorId) + 1; }
+    }
+
     public ScrollMenuOptionFloor.Status status
     {
         get { return isCleared ? ScrollMenuOptionFloor.Status.CLEAR : ScrollMenuOptionFloor.Status.NEW; }

@@ -69,6 +69,22 @@ public class GameData
 	}
 
 	/// <summary>
+	/// The floor of that id, or null when no stage has it.
+	/// </summary>
+	public Floor GetFloor(int floorId)
+	{
+		foreach (Zone zone in CataloguePtr.instance.zones)
+			if (zone != null)
+				foreach (Stage stage in zone.stages.Values)
+				{
+					Floor floor;
+					if (stage.floors.TryGetValue(floorId, out floor))
+						return floor;
+				}
+		return null;
+	}
+
+	/// <summary>
 	/// The master of the item: an item's id is its ItemDataMaster.Type.
 	/// </summary>
 	public ItemDataMaster GetItemMaster(int itemId)

@@ -4,4 +4,8 @@
 /// </summary>
 public class GamePlay : Labyrinth
 {
+	/// <summary>
+	/// Set once the treasure room's chest is picked up.
+	/// </summary>
+	public bool openTreasureSucceed;
 }

@@ -49,6 +49,25 @@ public class GridViewDataCardIcon : GridOption
     /// The id of the cell's card, and the grid the cell is in.
     /// </summary>
     public int cardID;
+
+    /// <summary>
+    /// The cell's data as a team's slot shows it: the card, or none (an empty slot). A slot made
+    /// without a container holds the icon itself.
+    /// </summary>
+    public DataCardIcon item
+    {
+        set
+        {
+            if (container_GO == null)
+                container_GO = gameObject;
+            Init(value ?? new DataCardIcon(DataCardIcon.Type.NONE));
+        }
+    }
+
+    /// <summary>
+    /// Whether the slot holds a card that can open.
+    /// </summary>
+    public bool canUnfold;
     [NonSerialized] public GridPrefab prefabList;
 
     /// <summary>

@@ -23,6 +23,15 @@ public class Labyrinth : JO
 	public ActiveSkillControl activeSkillControl;
 
 	/// <summary>
+	/// The battle's sounds (Sound's and Sound1's clips), the dungeon's menu bar and its treasure
+	/// rooms.
+	/// </summary>
+	public Sound sound;
+	public Sound1 sound1;
+	public DiamondMenu_View diamondMenu;
+	public GameControllerWorld world;
+
+	/// <summary>
 	/// The battle's sounds: the skills play theirs on it.
 	/// </summary>
 	public static AudioManager audioManager;
@@ -132,16 +141,24 @@ public class Labyrinth : JO
 		if (waves == null || waves.Count == 0)
 			yield break;
 
+		DungeonBattleModel.instance.Enter(waves);
+		AudioController.setVolume("SE", 1);
 		SkillInstance.ReInitEvent();
 		bottomGradient.Setup();
 		DataPackageFloorLevelManager.instance.startFloorLevel.value = GameDynamicData.data.userInfo.currDungeon;
 		isPlaying = true;
 		for (waveIndex = 0; waveIndex < waves.Count; waveIndex++)
 		{
+			if (waves[waveIndex].treasure)
+			{
+				yield return StartCoroutine(world.findOfferModeMB.TreasureRoom(gamePlay));
+				continue;
+			}
 			yield return StartCoroutine(FightWave());
 			if (hp <= 0)
 			{
 				End();
+				Sound.play(Sound1.instance.gameOver);
 				Core.GamePlayDefeat();
 				yield break;
 			}
@@ -149,6 +166,7 @@ public class Labyrinth : JO
 			SkillInstance.EndBattleZoneEvent(ref skipEndBattleZone);
 		}
 		End();
+		Sound.play(Sound1.instance.victory);
 		Core.GamePlayVictory();
 	}
 
@@ -192,6 +210,7 @@ public class Labyrinth : JO
 	IEnumerator FightWave()
 	{
 		battleScene.ShowWave(waves[waveIndex]);
+		AudioController.PlayMusic(waves[waveIndex].alert ? TOS.BgmId.BOSS : TOS.BgmId.BATTLE);
 		SkillInstance.EnterBattleZoneEvent();
 		yield return new WaitForSeconds(TimeConfig.LONG_ENEMYAPPEAR);
 		SkillInstance.EnemyAppearedEvent();
@@ -230,6 +249,7 @@ public class Labyrinth : JO
 
 		if (combo > 0)
 		{
+			Sound.play(Sound.thisScript.eatGemClip);
 			yield return StartCoroutine(PlayerAttack());
 			Heal();
 		}
@@ -266,6 +286,7 @@ public class Labyrinth : JO
 				break;
 			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * playerMonster.damageMultipier;
 			battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
+			Sound.play(Sound.thisScript.hitMonster);
 			if (attackAll > 0)
 				foreach (EnemyInstance other in battleScene.enemyInstances)
 					if (other != enemyInstance && other.JIsAlive())
@@ -287,6 +308,7 @@ public class Labyrinth : JO
 		float magnitude = playerDamageManager.attackType[ConfigPuzzle.HEART];
 		if (magnitude <= 0)
 			return;
+		Sound.play(Sound.thisScript.heal);
 		float heal = 0;
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
 			heal += playerMonster.recover;

@@ -13,7 +13,10 @@ public class Overlay_GamePlay_MainMenu_TopTips : iMonoBehaviour
 	
 	public void Start ()
 	{
-		backButton.SetButtonConditions(false);
+		nextButton.AddCallback(Next);
+		nextButton2.AddCallback(Next);
+		backButton.AddCallback(Back);
+		backButton.SetAccessible(false);
 		// Set here and cleared by any manual step; nothing shown reads it.
 		_autoChange = true;
 	}
@@ -26,10 +29,10 @@ public class Overlay_GamePlay_MainMenu_TopTips : iMonoBehaviour
 		// leaves the index at -1.
 		if(currentIndex >= spritesName.Length - 1){
 			currentIndex = spritesName.Length - 1;
-			nextButton.SetButtonConditions(false);
-			nextButton2.SetButtonConditions(false);
+			nextButton.SetAccessible(false);
+			nextButton2.SetAccessible(false);
 		}
-		backButton.SetButtonConditions(true);
+		backButton.SetAccessible(true);
 		_ChangeSprite();
 	}
 
@@ -41,10 +44,10 @@ public class Overlay_GamePlay_MainMenu_TopTips : iMonoBehaviour
 		// buttons.
 		if(currentIndex <= 0){
 			currentIndex = 0;
-			backButton.SetButtonConditions(false);
+			backButton.SetAccessible(false);
 		}
-		nextButton.SetButtonConditions(true);
-		nextButton2.SetButtonConditions(true);
+		nextButton.SetAccessible(true);
+		nextButton2.SetAccessible(true);
 		_ChangeSprite();
 	}
 

@@ -30,6 +30,12 @@ public class Overlay_GamePlay_MainMenu_View : View
 
 	public float cardOptionPadding;
 
+	/// <summary>
+	/// The tips the menu pages through: their pictures' names.
+	/// </summary>
+	public Overlay_GamePlay_MainMenu_TopTips topTips;
+	private static readonly string[] TIPS = { "tips_01", "tips_02", "tips_03" };
+
 	public override void WillEnter()
 	{
 		base.WillEnter();
@@ -44,6 +50,41 @@ public class Overlay_GamePlay_MainMenu_View : View
 		stageName_TM.text = I2.Loc.ScriptLocalization.STAGE + ":" + DungeonBattleModel.instance.assault.missionStage.no;
 		floorName_TM.text = I2.Loc.ScriptLocalization.FLOOR + ":" + DungeonBattleModel.instance.assault.missionFloor.no;
 		battleName_TM.text = I2.Loc.ScriptLocalization.WAVE + ":" + DungeonBattleModel.instance.assault.battles.Length;
+		_SetupOptions();
+	}
+
+	/// <summary>
+	/// Once for the menu: the tips, and the options, a button each, cardOptionPadding apart: back
+	/// into the dungeon, the team's info, the settings, and quitting.
+	/// </summary>
+	private void _SetupOptions()
+	{
+		if(_instance == this)
+			return;
+		_instance = this;
+		topTips.spritesName = TIPS;
+		Option[] options = {
+			new Option(ScriptLocalization.RESUME, delegate { DiamondMenu_View.InvokeStartDungeon(null); Exit(); }),
+			new Option(ScriptLocalization.TEAM, delegate { ViewController.instance.PushView(ViewIndex.OVERLAY_GAMEPLAY_TEAM_INFO, new View.ViewData(null, DungeonBattleModel.instance.assault)); }),
+			new Option(ScriptLocalization.SETTINGS, delegate { ViewController.instance.PushView(ViewIndex.OVERLAY_GAMEPLAY_SETTING); }),
+			new Option(ScriptLocalization.QUIT, BackPressed)
+		};
+		for(int i = 0; i < options.Length; ++i)
+		{
+			GameObject option_GO = new GameObject(options[i].title);
+			option_GO.transform.parent = transform;
+			option_GO.transform.localPosition = new Vector3(0, -i * cardOptionPadding, 0);
+			option_GO.AddComponent<TextMesh>().text = options[i].title;
+			option_GO.AddComponent<Button>().AddCallback(options[i].action);
+		}
+	}
+
+	/// <summary>
+	/// Quits the dungeon, as the quit prompt confirms: the floor is lost, back to the world map.
+	/// </summary>
+	private void ExitToCity()
+	{
+		Core.GamePlayDefeat();
 	}
 
 	private void _QuitGameConfirmation()

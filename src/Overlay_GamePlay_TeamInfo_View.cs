@@ -19,6 +19,7 @@ public class Overlay_GamePlay_TeamInfo_View : View
 	public override void Setup(View.ViewData data = null)
 	{
 		base.Setup(data);
+		haveBackButton = haveRightButton = true;
 		// The six slot components are added once; a second Setup reuses them instead of adding
 		// duplicates.
 		if(teamItems == null)
@@ -34,12 +35,12 @@ public class Overlay_GamePlay_TeamInfo_View : View
 	}
 
 	/// <summary>
-	/// Marks the helper card as seen when the view is destroyed; needs _data.object1 to be a
+	/// Marks the helper card as seen when the view is destroyed; needs _viewData.object1 to be a
 	/// DungeonAssault.
 	/// </summary>
 	public void OnDestroy()
 	{
-		DungeonAssault assault = _data.object1 as DungeonAssault;
+		DungeonAssault assault = _viewData.object1 as DungeonAssault;
 		if(assault.helperCard != null)
 		{
 			StopCoroutine("PopUpNewHelper");
@@ -73,7 +74,7 @@ public class Overlay_GamePlay_TeamInfo_View : View
 			teamItems[i].canUnfold = canUnfold;
 		}
 		
-		DungeonAssault assault = _data.object1 as DungeonAssault;
+		DungeonAssault assault = _viewData.object1 as DungeonAssault;
 		// The helper is shown only when the deck has at least two cards; with fewer, the helper
 		// slot is empty.
 		DataCardIcon helperData = currentDeck.numCards >= 2 ? new DataCardIcon(assault.helperCard) : null;

@@ -134,11 +134,13 @@ public static class ServerCom
 		}, onError);
 	}
 
-	/// The floor is won: the player comes back with its loot and exp.
-	public static void BattleWin(int floorId, Action onSuccess, Action<string> onError)
+	/// The floor is won, with the coins of its treasure chests: the player comes back with its loot
+	/// and exp; the answer tells the coins and exp gained and the loot.
+	public static void BattleWin(int floorId, int treasureCoins, Action<JsonData> onSuccess, Action<string> onError)
 	{
 		Dictionary<string, string> fields = new Dictionary<string, string>();
 		fields["floorId"] = floorId.ToString();
-		Call("battleWin", fields, json => onSuccess(), onError);
+		fields["treasure"] = treasureCoins.ToString();
+		Call("battleWin", fields, onSuccess, onError);
 	}
 }

@@ -24,6 +24,8 @@ public class Sound : JO {
     private void Awake() {
         // The static instance is only set once Awake has run, so callers must not use it earlier.
         thisScript = this;
+        // The battle's effects play on the effects channel, with the player's sound settings.
+        audioSourceEffect = new AudioSource[] { AudioController.sfx.source };
     }
 
     /// <summary>

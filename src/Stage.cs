@@ -105,6 +105,12 @@ public class Stage
         get { return !isLocked; }
     }
 
+    /// The stage's number in its zone, from 1.
+    public int no
+    {
+        get { return new List<int>(CataloguePtr.instance.zones[zoneId].stages.Keys).IndexOf(stageId) + 1; }
+    }
+
     /// Cleared, else new; a stage of the special zone is an extra one.
     public ScrollMenuOptionStage.Status status
     {

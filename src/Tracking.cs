@@ -39,6 +39,25 @@ public static class Tracking
 
 	public static class Log
 	{
+		public static class ModelLog
+		{
+			/// <summary>
+			/// A floor entered: its area, stage and floor.
+			/// </summary>
+			public static void LogMissionStageFloorIn(int areaId, int stageNo, int floorNo)
+			{
+				Debug.Log("[Tracking] floor in " + areaId + "/" + stageNo + "/" + floorNo);
+			}
+
+			/// <summary>
+			/// A floor left: cleared (won), or quit.
+			/// </summary>
+			public static void LogMissionStageFloorOut(int areaId, int stageNo, int floorNo, bool cleared)
+			{
+				Debug.Log("[Tracking] floor out " + areaId + "/" + stageNo + "/" + floorNo + (cleared ? " cleared" : " quit"));
+			}
+		}
+
 		public static class GameLog
 		{
 			/// <summary>

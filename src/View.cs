@@ -42,6 +42,11 @@ public class View : iMonoBehaviour {
 	/// What the view hands on when it exits.
 	/// </summary>
 	public object _functionParam;
+
+	/// <summary>
+	/// Set from the view's leaving until it enters again.
+	/// </summary>
+	public bool exiting;
 	
 
 #region initial setup
@@ -82,6 +87,7 @@ public class View : iMonoBehaviour {
 
 #region Entering the view
 	public virtual void WillEnter() {
+		exiting = false;
 	}
 
 	public virtual void OnEnterDidFinish() {
@@ -90,6 +96,7 @@ public class View : iMonoBehaviour {
 
 #region Leaving the view
 	public virtual void WillExit() {
+		exiting = true;
 		SwitchingView();
 	}
 

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 public class Wave
 {
     public bool alert;
+    /// <summary>
+    /// A treasure room (TreasureController's chest) rather than enemies.
+    /// </summary>
+    public bool treasure;
     public List<Enemy> enemies;
 
     public Wave()
@@ -13,6 +17,7 @@ public class Wave
     public Wave(GameJSON.Wave data)
     {
         alert = data.alert;
+        treasure = data.treasure;
         enemies = new List<Enemy>();
         foreach (GameJSON.Wave.Enemy enemyData in data.enemies ?? new GameJSON.Wave.Enemy[0])
         {

@@ -10,6 +10,14 @@ public class Zone
     };
 
     public int zoneId;
+
+    /// <summary>
+    /// A zone is an area of the world; its id is the area's.
+    /// </summary>
+    public int areaId
+    {
+        get { return zoneId; }
+    }
     public string name;
     public Dictionary<int, Stage> stages;
     public Dictionary<int, Story> stories;

@@ -5,6 +5,7 @@ namespace GameJSON
     public class Wave
     {
         public bool alert;
+        public bool treasure;
         public Enemy[] enemies;
 
         public class Enemy : Monster

@@ -41,6 +41,13 @@ namespace ResourcesManager {
 					Preload(bgmId);
 			}
 
+			/// <summary>
+			/// The music the last Preload loaded.
+			/// </summary>
+			public static AudioClip audioClip {
+				get { return _Instance._lastAudioClip; }
+			}
+
 			public static void Unload() {
 				_Instance._lastAudioClip = null;
 			}

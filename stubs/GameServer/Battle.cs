@@ -40,24 +40,37 @@ public static partial class GameServer {
 	}
 
 	/// The floor is won: the player gets each enemy's kill coins (its monster's, at its level) and
-	/// loot (coins, diamonds, a new card of a monster, an item) and the floor's exp.
+	/// loot (coins, diamonds, a new card of a monster, an item), the coins of the treasure chests
+	/// opened (as coin loot) and the floor's exp. The answer tells the coins and exp gained and the
+	/// loot.
 	static string BattleWin(Dictionary<string, string> fields) {
 		JsonData floor = FindFloor(state, int.Parse(fields["floorId"]));
 		if (floor == null)
 			return Error(404, "no floor " + fields["floorId"]);
 		JsonData user = state["user"];
+		int coin = (int)user["coin"], exp = (int)user["exp"];
+		JsonData loot = new JsonData();
+		loot.SetJsonType(JsonType.Array);
 		JsonData waves = floor["waves"];
 		for (int i = 0; i < waves.Count; i++) {
 			for (int j = 0; j < waves[i]["enemies"].Count; j++) {
 				JsonData enemy = CardWithMonster(waves[i]["enemies"][j]);
 				user["coin"] = (int)user["coin"] + (int)enemy["baseKillCoin"] + (int)enemy["incKillCoin"] * ((int)enemy["level"] - 1);
 				if (enemy.Keys.Contains("loot"))
-					GiveLoot(user, enemy["loot"]);
+					loot.Add(enemy["loot"]);
 			}
 		}
+		if (fields.ContainsKey("treasure") && int.Parse(fields["treasure"]) > 0)
+			loot.Add(JsonMapper.ToObject("{\"type\":\"coin\",\"id\":0,\"amount\":" + int.Parse(fields["treasure"]) + "}"));
+		for (int i = 0; i < loot.Count; i++)
+			GiveLoot(user, loot[i]);
 		if (floor.Keys.Contains("exp"))
 			user["exp"] = (int)user["exp"] + (int)floor["exp"];
-		return Answer(new JsonData());
+		JsonData answer = new JsonData();
+		answer["coin"] = (int)user["coin"] - coin;
+		answer["exp"] = (int)user["exp"] - exp;
+		answer["loot"] = loot;
+		return Answer(answer);
 	}
 
 	static void GiveLoot(JsonData user, JsonData loot) {

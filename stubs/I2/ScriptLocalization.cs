@@ -140,5 +140,28 @@ namespace I2.Loc
 		public static string REGEN => Get();
 		public static string LEVEL => Get();
 		public static string ID => Get();
+
+		// The in-dungeon menus: the main menu's labels and options, the quit prompt, the settings, the
+		// stage-clear reward and the team's skills.
+		public static string STAGE => Get();
+		public static string FLOOR => Get();
+		public static string WAVE => Get();
+		public static string RESUME => Get();
+		public static string TEAM => Get();
+		public static string SETTINGS => Get();
+		public static string QUIT => Get();
+		public static string CONFIRM_QUIT_TITLE => Get();
+		public static string CONFIRM_QUIT_DESC => Get();
+		public static string YES => Get();
+		public static string MUSIC => Get();
+		public static string SOUND => Get();
+		public static string ON => Get();
+		public static string OFF => Get();
+		public static string STAGE_CLEAR => Get();
+		public static string LOOT => Get();
+		public static string COIN => Get();
+		public static string EXP => Get();
+		public static string ACTIVE_SKILL => Get();
+		public static string LEADER_SKILL => Get();
 	}
 }

@@ -174,8 +174,33 @@ public static class Program {
 			return "hp " + enemy.enemyData.hp + "/" + enemy.enemyData.maxHp + " cd " + enemy.enemyData.cd;
 		if (c is Labyrinth battle)
 			return "hp " + battle.hp + "/" + battle.maxHp;
+		if (c is Overlay_GamePlay_MainMenu_TopTips tips)
+			return "tip " + (tips.currentIndex + 1) + "/" + tips.spritesName.Length;
+		if (c is AudioSource source)
+			return SoundOf(source);
 		return null;
 	}
+
+	/// What an audio source has sounded since the last listing, as the player hears it: the music
+	/// it is playing, its volume (muted or not) and the effects it has played.
+	static string SoundOf(AudioSource source) {
+		heard.TryGetValue(source, out int before);
+		heard[source] = source.played.Count;
+		var effects = source.played.GetRange(before, source.played.Count - before).FindAll(clip => clip != source.clip);
+		if (!source.isPlaying && effects.Count == 0)
+			return null;
+		var sb = new StringBuilder();
+		if (source.isPlaying)
+			sb.Append("music ").Append(source.clip.name).Append(", ");
+		sb.Append("volume ").Append(source.volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
+		if (source.mute)
+			sb.Append(", muted");
+		if (effects.Count > 0)
+			sb.Append(", effects ").Append(string.Join(" ", effects.ConvertAll(clip => clip.name)));
+		return sb.ToString();
+	}
+
+	static readonly System.Collections.Generic.Dictionary<AudioSource, int> heard = new System.Collections.Generic.Dictionary<AudioSource, int>();
 
 	/// The text a text mesh (the engine's, the 2D Toolkit's or the game's bitmap text) shows.
 	static string TextOf(Component c) {

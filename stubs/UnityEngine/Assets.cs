@@ -75,7 +75,7 @@ namespace UnityEngine
                 {
                     string n = LastPart(path);
                     var t = FindBehaviourType(n);
-                    cache[key] = o = new GameObject(n, true, false);
+                    cache[key] = o = new GameObject(n, true, false) { onDemand = true };
                     if (t != null) AddAndFill((GameObject)o, t, new List<Type>(), 0);
                 }
                 var go = (GameObject)o;
@@ -153,12 +153,16 @@ namespace UnityEngine
                         else if (ft == typeof(GameObject))
                         {
                             if (cur is Object u && u) continue;
-                            f.SetValue(target, Load(f.Name, typeof(GameObject)));
+                            // xxx_GO named after a prefab class Xxx_Prefab is that prefab's object, held as a child.
+                            var held = f.Name.EndsWith("_GO") && f.Name.Length > 3 ? FindBehaviourType(char.ToUpper(f.Name[0]) + f.Name.Substring(1, f.Name.Length - 4) + "_Prefab") : null;
+                            if (held != null && depth < 4 && !path.Contains(held)) f.SetValue(target, AddAndFill(Child(owner, f.Name), held, path, depth + 1).gameObject);
+                            else f.SetValue(target, Load(f.Name, typeof(GameObject)));
                         }
                         else if (cur != null) continue;
                         else if (ft == typeof(string)) f.SetValue(target, "");
                         else if (ft == typeof(AnimationCurve)) f.SetValue(target, new AnimationCurve());
                         else if (ft == typeof(Material)) f.SetValue(target, new Material());
+                        else if (ft == typeof(AudioClip)) f.SetValue(target, Load(f.Name, ft));
                         else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
                         else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft != typeof(object) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
@@ -178,7 +182,7 @@ namespace UnityEngine
 
         static GameObject Child(GameObject owner, string name)
         {
-            var g = new GameObject(name, owner.template, false);
+            var g = new GameObject(name, owner.template, false) { onDemand = true };
             g.transform.SetParentRaw(owner.transform);
             return g;
         }

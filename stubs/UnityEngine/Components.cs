@@ -168,16 +168,31 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        bool playing;
+        bool playing, paused;
+        float position, startedAt;
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
+        public bool mute { get; set; }
         public bool isPlaying => playing;
-        public void Play() => playing = clip != null;
-        public void Stop() => playing = false;
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+        /// <summary>What the source has sounded, in order: each Play of its clip and each one-shot, muted ones left out.</summary>
+        public readonly List<AudioClip> played = new List<AudioClip>();
+        /// <summary>The playback position: it runs while playing; a pause keeps it, a stop rewinds it.</summary>
+        public float time => playing ? position + Time.time - startedAt : position;
+        public void Play()
+        {
+            if (clip == null) return;
+            if (!paused) position = 0;
+            playing = true; paused = false; startedAt = Time.time;
+            Sound(clip);
+        }
+        public void Pause() { if (playing) { position = time; playing = false; paused = true; } }
+        public void UnPause() { if (paused) { playing = true; paused = false; startedAt = Time.time; } }
+        public void Stop() { playing = paused = false; position = 0; }
+        public void PlayOneShot(AudioClip clip) => Sound(clip);
+        public void PlayOneShot(AudioClip clip, float volumeScale) => Sound(clip);
+        void Sound(AudioClip c) { if (c != null && !mute) played.Add(c); }
     }
 
     public class Collider : Component

@@ -279,7 +279,7 @@ namespace UnityEngine
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
             var g = new GameObject(src._name, false, false);
-            g._activeSelf = src._activeSelf; g.layer = src.layer; g.isStatic = src.isStatic;
+            g._activeSelf = src._activeSelf; g.layer = src.layer; g.isStatic = src.isStatic; g.onDemand = src.onDemand;
             g.transform.CopyLocal(src.transform);
             map[src] = g; map[src.transform] = g.transform;
             foreach (var c in src.components)

@@ -80,6 +80,13 @@ namespace UnityEngine
             {
                 Transform found = null;
                 foreach (var c in cur.children) if (!c.destroyed && c.name == part) { found = c; break; }
+                if (found == null && cur.gameObject.onDemand)
+                {
+                    // A prefab made on demand has the children the code looks up by path, blank.
+                    var g = new GameObject(part, cur.gameObject.template, !cur.gameObject.template) { onDemand = true };
+                    g.transform.SetParentRaw(cur);
+                    found = g.transform;
+                }
                 if (found == null) return null;
                 cur = found;
             }
