@@ -25,7 +25,7 @@ public class DialogBuilder
     /// Title and Message setters turn null into an empty string; ScrollText keeps null as given.
     /// </summary>
     internal string _title;
-    internal string _message;
+    internal string _message = "";
     private string _scrollText;
 
     internal bool _alignCenter = false,

@@ -52,14 +52,18 @@ public class GridViewDataCardIcon : GridOption
 
     /// <summary>
     /// The cell's data as a team's slot shows it: the card, or none (an empty slot). A slot made
-    /// without a container holds the icon itself.
+    /// bare (added to its place) holds the icon itself, with its level text under it.
     /// </summary>
     public DataCardIcon item
     {
         set
         {
             if (container_GO == null)
+            {
                 container_GO = gameObject;
+                addOn = new AddOn { BotText_TC = new GameObject("BotText_TC").AddComponent<TextContent>() };
+                addOn.BotText_TC.transform.parent = transform;
+            }
             Init(value ?? new DataCardIcon(DataCardIcon.Type.NONE));
         }
     }

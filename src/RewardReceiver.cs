@@ -22,11 +22,12 @@ public static class RewardReceiver
 	}
 
 	/// <summary>
-	/// The reward's dialog closes and the play scene is left.
+	/// The reward's dialog closes and the play scene is left, once the step back the overlay's exit
+	/// queued has run.
 	/// </summary>
 	public static void AfterStageClear()
 	{
 		DialogBuilder.Hide();
-		Core.instance._GamePlayExit();
+		Loom.DispatchToMainThread(Core.instance._GamePlayExit);
 	}
 }

@@ -40,10 +40,13 @@ public partial class ViewController
 	bool _setupWithData;
 
 	/// <summary>
-	/// True once the view's object has been loaded into the stand-by area.
+	/// True once the view's object has been loaded, while it is there (a view that destroys itself,
+	/// as the reward overlay does, is loaded again).
 	/// </summary>
 	bool _IsViewExist(ViewIndex in_ViewIndex) {
-		return _viewDictionary != null && _viewDictionary.ContainsKey(in_ViewIndex);
+		string name;
+		return _viewDictionary != null && _viewDictionary.TryGetValue(in_ViewIndex, out name)
+			&& (standByViewsArea_T.Find(name) != null || currentViewLayer_T.Find(name) != null);
 	}
 
 	/// <summary>
@@ -59,7 +62,7 @@ public partial class ViewController
 			loadViewObj = (GameObject)Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
 			loadViewObj.name = in_ViewIndex.ToString();
 			MoveViewToStandByViewsArea(loadViewObj);
-			_viewDictionary.Add(in_ViewIndex, loadViewObj.name);
+			_viewDictionary[in_ViewIndex] = loadViewObj.name;
 			loadedView.Add(in_ViewIndex);
 		}
 

@@ -62,7 +62,7 @@ namespace UnityEngine
         internal Transform _transform;
         internal bool _activeSelf = true;
         internal bool template;
-        /// <summary>Part of a prefab made on demand (or a copy of one): Transform.Find makes the children it looks for.</summary>
+        /// <summary>Part of a prefab made on demand (or a copy of one): Transform.Find makes the children it looks for by path.</summary>
         internal bool onDemand;
         internal bool dontDestroy;
         public int layer { get; set; }

@@ -80,9 +80,9 @@ namespace UnityEngine
             {
                 Transform found = null;
                 foreach (var c in cur.children) if (!c.destroyed && c.name == part) { found = c; break; }
-                if (found == null && cur.gameObject.onDemand)
+                if (found == null && cur.gameObject.onDemand && n.Contains("/"))
                 {
-                    // A prefab made on demand has the children the code looks up by path, blank.
+                    // A prefab made on demand has the children the code looks up in it by path, blank.
                     var g = new GameObject(part, cur.gameObject.template, !cur.gameObject.template) { onDemand = true };
                     g.transform.SetParentRaw(cur);
                     found = g.transform;

@@ -119,6 +119,9 @@ public class BattleTests : System.IDisposable {
 			Program.Execute("drag gem8 gem2");
 			Program.Run(3);
 		}
+		// The floor's reward shows over the play scene; back ends it.
+		Assert.IsType<Overlay_GamePlay_Reward_View>(ViewController.currentView);
+		Program.Execute("back");
 
 		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
