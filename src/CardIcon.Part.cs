@@ -61,6 +61,6 @@ public partial class CardIcon
     /// </summary>
     public void SetSelectHelper()
     {
-        PlayAnimationShinning();
+        PlayAnimationShinningFast();
     }
 }

@@ -180,7 +180,7 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 
 	public override void SetupTutorial()
 	{
-		
+		base.SetupTutorial();
 	}
 	
 	
