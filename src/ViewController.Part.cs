@@ -35,9 +35,9 @@ public partial class ViewController
 	}
 
 	/// <summary>
-	/// The data the view switched to is opened with (SwitchView with data).
+	/// Set while a switch with data goes on: the view is then set up once, with its data.
 	/// </summary>
-	View.ViewData _nextData;
+	bool _setupWithData;
 
 	/// <summary>
 	/// True once the view's object has been loaded into the stand-by area.
@@ -78,16 +78,23 @@ public partial class ViewController
 		}
 		onBackPressed = PopView;
 
-		// A view opened with data is set up with it from the start.
-		nextView.Setup(_nextData);
+		if (!_setupWithData)
+			nextView.Setup(null);
 
 		switchFlowStep = SwitchFlowStep.TRIGGER_SWITCH_VIEW;
 	}
 
 	/// <summary>
-	/// Opens the view vi over the current one, which the back key (or PopView) returns to.
+	/// Opens the view vi over the current one, which the back key (or PopView) returns to. The
+	/// card overlay (OVERLAY_CARD) is the card options put over the current view: the card of the
+	/// data's object1, with the option of its object2.
 	/// </summary>
 	public void PushView(ViewIndex vi, View.ViewData data = null) {
+		if (vi == OVERLAY_CARD) {
+			CardOptions_View.Load();
+			CardOptions_View.Prompt(ServerCom.user, (Card)data.object1, (CardOptions_View.Option)data.object2);
+			return;
+		}
 		if (data == null)
 			SwitchView(vi);
 		else
