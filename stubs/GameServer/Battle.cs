@@ -40,11 +40,13 @@ public static partial class GameServer {
 	}
 
 	/// The floor is won: the player gets each enemy's kill coins (its monster's, at its level) and
-	/// loot (coins, diamonds, a new card of a monster, an item) and the floor's exp.
+	/// loot (coins, diamonds, a new card of a monster, an item) and the floor's exp; the floor counts
+	/// as cleared (the world's next stage opens once its stage's floors are).
 	static string BattleWin(Dictionary<string, string> fields) {
 		JsonData floor = FindFloor(state, int.Parse(fields["floorId"]));
 		if (floor == null)
 			return Error(404, "no floor " + fields["floorId"]);
+		floor["cleared"] = true;
 		JsonData user = state["user"];
 		JsonData waves = floor["waves"];
 		for (int i = 0; i < waves.Count; i++) {

@@ -112,6 +112,7 @@ public class BattleTests : System.IDisposable {
 	public void TheLastWaveBeatenWinsTheFloorsLootAndExpAndTheWorldMapComesBack() {
 		Labyrinth lab = EnterFloor();
 		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
+		GameServer.state["world"]["floors"][0]["cleared"] = false;
 		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
 			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
 				enemy.enemyData.hp = 1;
@@ -125,6 +126,7 @@ public class BattleTests : System.IDisposable {
 		// Kill coins: two level-1 monster 3 (3 each), a level-3 monster 1 (5 + 1 * 2); its loot 50.
 		Assert.Equal(coin + 3 + 3 + 7 + 50, ServerCom.user.coin);
 		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
+		Assert.True((bool)GameServer.state["world"]["floors"][0]["cleared"]);
 	}
 
 	[Fact]
