@@ -17,13 +17,17 @@ public class BattleTests : System.IDisposable {
 		3, 4, 5, 1, 2, 3,
 		4, 5, 1, 2, 3, 4 };
 
-	/// Signs in and enters the first floor of the first stage from the world map, as a player would.
+	/// Signs in and enters the first floor of the first stage from the world map, as a player would,
+	/// with the friend's helper: here a water monster (1) at level 1.
 	internal static Labyrinth EnterFloor() {
 		PlayerDataTests.ResetGame();
+		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
+		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		Program.Execute("tap Left");
 		Program.Execute("tap WATER");
+		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Run(2);
@@ -39,7 +43,8 @@ public class BattleTests : System.IDisposable {
 	[Fact]
 	public void ADraggedGemMakesALineThatTheWaterTeamEatsAndHitsTheEnemyWithThenTheEnemiesAnswer() {
 		Labyrinth lab = EnterFloor();
-		Assert.Equal(650 + 642, lab.maxHp);
+		// The first team's two cards and the helper.
+		Assert.Equal(650 + 642 + 200, lab.maxHp);
 		Assert.Equal(lab.maxHp, lab.hp);
 		EnemyInstance first = lab.battleScene.enemyInstances[0];
 		Assert.Equal(300, first.enemyData.hp);
@@ -65,10 +70,10 @@ public class BattleTests : System.IDisposable {
 			SkillInstance.performPlayerAttackEvent -= onAttack;
 		}
 
-		// Each water monster (attack 260) hits the first enemy alive; three level-1 water gems
-		// make a magnitude of 1, and further combos raise it.
+		// Each water monster (the team's two of attack 260, and the helper of 80) hits the first
+		// enemy alive; three level-1 water gems make a magnitude of 1, and further combos raise it.
 		Assert.True(expected >= 260);
-		Assert.Equal(2, hits.Count);
+		Assert.Equal(3, hits.Count);
 		Assert.Equal((int)expected, (int)hits[0]);
 		int[] hp = { 300, 300 };
 		foreach (float hit in hits)
@@ -107,6 +112,7 @@ public class BattleTests : System.IDisposable {
 	public void TheLastWaveBeatenWinsTheFloorsLootAndExpAndTheWorldMapComesBack() {
 		Labyrinth lab = EnterFloor();
 		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
+		GameServer.state["world"]["floors"][0]["cleared"] = false;
 		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
 			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
 				enemy.enemyData.hp = 1;
@@ -120,6 +126,7 @@ public class BattleTests : System.IDisposable {
 		// Kill coins: two level-1 monster 3 (3 each), a level-3 monster 1 (5 + 1 * 2); its loot 50.
 		Assert.Equal(coin + 3 + 3 + 7 + 50, ServerCom.user.coin);
 		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
+		Assert.True((bool)GameServer.state["world"]["floors"][0]["cleared"]);
 	}
 
 	[Fact]
