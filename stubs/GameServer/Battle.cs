@@ -41,12 +41,14 @@ public static partial class GameServer {
 
 	/// The floor is won: the player gets each enemy's kill coins (its monster's, at its level) and
 	/// loot (coins, diamonds, a new card of a monster, an item), the coins of the treasure chests
-	/// opened (as coin loot) and the floor's exp. The answer tells the coins and exp gained and the
+	/// opened (as coin loot) and the floor's exp; the floor counts as cleared (the world's next
+	/// stage opens once its stage's floors are). The answer tells the coins and exp gained and the
 	/// loot.
 	static string BattleWin(Dictionary<string, string> fields) {
 		JsonData floor = FindFloor(state, int.Parse(fields["floorId"]));
 		if (floor == null)
 			return Error(404, "no floor " + fields["floorId"]);
+		floor["cleared"] = true;
 		JsonData user = state["user"];
 		int coin = (int)user["coin"], exp = (int)user["exp"];
 		JsonData loot = new JsonData();
