@@ -31,18 +31,26 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 
 	public AllDamage1ExceptRecover()
 	{
+		_magnitude = new List<float>();
 	}
 
 	public override void Activate(EnemyInstance enemyInstance)
 	{
+		_enemyInstance = enemyInstance;
+		HealBossEffect_Preb = (GameObject)Resources.Load("Battle/HealBossEffect");
+		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+		SkillInstance.getAlterPlayerHPEvent += _theFunction2;
 	}
 
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 
 	public void DeActivate()
 	{
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		SkillInstance.getAlterPlayerHPEvent -= _theFunction2;
 	}
 
 	/// <summary>
@@ -50,10 +58,22 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 	/// </summary>
 	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
+		if (enemyInstance != _enemyInstance || blockMakeDamage1)
+			return;
+		damage = 1;
+		oldDamage = 1;
 	}
 
+	/// <summary>
+	/// The team's heal (after the skills have changed it) hurts the enemy as much.
+	/// </summary>
 	private void _theFunction2(float magnitude)
 	{
+		if (magnitude <= 0 || !_enemyInstance.JIsAlive())
+			return;
+		_magnitude.Add(magnitude);
+		_enemyInstance.GetHurt((int)magnitude);
+		PlayEffect(magnitude);
 	}
 
 	/// <summary>
@@ -61,5 +81,10 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 	/// </summary>
 	public void PlayEffect(object obj)
 	{
+		GameObject effect = (GameObject)Object.Instantiate(HealBossEffect_Preb);
+		effect.transform.parent = _enemyInstance.transform;
+		effect.transform.localPosition = Vector3.zero;
+		HealBossEffect_PS = effect.GetComponent<ParticleSystem>();
+		Object.Destroy(effect, TimeConfig.BEFOREDIETIME);
 	}
 }

@@ -5,10 +5,10 @@ using UnityEngine;
 /// <summary>
 /// The enemies' side of the battle: the enemies of the wave being fought, the damage the team deals
 /// them and the enemies' round, with the hooks enemy abilities and statuses attach to:
-/// - the before-attacked functions run before each hit on an enemy and can stop it;
 /// - modifyAttackValueDelegate changes the damage of each hit after the enemy's defence;
-/// - the can-enemy-attack functions run before an enemy whose cooldown is over attacks, and can
-///   stop the attack or hold the round;
+/// - the can-enemy-attack and before-attacked functions run before an enemy whose cooldown is over
+///   attacks the team, and can stop the attack or hold the round;
+/// - the after-round functions run when the enemies' round is over;
 /// - roundAffectDatas holds the statuses in force: each enemies' round runs their round hooks,
 ///   and each round they last takes one of their turns (the last one deactivates them).
 /// </summary>
@@ -89,7 +89,9 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The enemies of a wave take their places, in a row, in place of the last wave's.
+	/// The enemies of a wave take their places, in a row, in place of the last wave's (the team of
+	/// the boss fight by row, the first four in the summon slots); then their attributes come into
+	/// force.
 	/// </summary>
 	public void ShowWave(Wave wave)
 	{
@@ -106,6 +108,15 @@ public class BattleScene : MonoBehaviour
 			enemyInstance.Init(this, wave.enemies[i], i);
 			enemyInstances.Add(enemyInstance);
 		}
+		CaveBossFightSceneScript.realTeam = new EnemySlot[BattleConstants.NUM_BATTLE_ROW];
+		for (int i = 0; i < BattleConstants.NUM_BATTLE_ROW; i++)
+			CaveBossFightSceneScript.realTeam[i] = new EnemySlot { enemyInstance = i < enemyInstances.Count ? enemyInstances[i] : null };
+		battleBackground.teamSummon1 = CaveBossFightSceneScript.realTeam[0];
+		battleBackground.teamSummon2 = CaveBossFightSceneScript.realTeam[1];
+		battleBackground.teamSummon3 = CaveBossFightSceneScript.realTeam[2];
+		battleBackground.teamSummon4 = CaveBossFightSceneScript.realTeam[3];
+		foreach (EnemyInstance enemyInstance in enemyInstances)
+			enemyInstance.ActivateAttributes();
 	}
 
 	public EnemyInstance FirstAlive()
@@ -122,20 +133,12 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One hit of the team on an enemy: the before-attacked functions may stop it; the skills change
-	/// the damage (SkillInstance's alterToEnemyDamage events), the enemy's defence takes its part
+	/// One hit of the team on an enemy: the skills change the damage (SkillInstance's alterToEnemyDamage events), the enemy's defence takes its part
 	/// (one point at least goes through), the skills and the enemy's hooks change what is left, and
 	/// the enemy loses it.
 	/// </summary>
 	public void DamageEnemy(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
 	{
-		bool performAttack = true;
-		float delayTime = 0;
-		foreach (VoidDelegateEIBoolRefFloat function in _beforeAttackedFunctions.ToArray())
-			function(enemyInstance, ref performAttack, ref delayTime);
-		if (!performAttack)
-			return;
-
 		bool ignoreElement = false;
 		SkillInstance.AlterToEnemyDamageEvent(attacker, ref damage, element, enemyInstance, ref ignoreElement, false, attackType);
 		float oldDamage = damage;
@@ -145,6 +148,8 @@ public class BattleScene : MonoBehaviour
 			modifyAttackValueDelegate(attacker, ref damage, ref oldDamage, element, enemyInstance, false, attackType);
 
 		enemyInstance.GetHurt((int)damage);
+		if (enemyInstance.enemyData.pmiHurt != null)
+			enemyInstance.enemyData.pmiHurt(attacker, enemyInstance, damage, element, attackType);
 		SkillInstance.GetHurtDamageEvent(attacker, enemyInstance, damage, element, attackType);
 		ShowDamage(enemyInstance, (int)damage);
 	}
@@ -174,6 +179,8 @@ public class BattleScene : MonoBehaviour
 	public void MakePlayerGetHurt(EnemyInstance enemyInstance, float damage, int element, bool directAttack, bool isTesting)
 	{
 		SkillInstance.AlterToPlayerDamageEvent(ref damage, enemyInstance, element, directAttack, isTesting);
+		if (enemyInstance != null && enemyInstance.enemyData.pmiAlterToPlayerDamage != null)
+			enemyInstance.enemyData.pmiAlterToPlayerDamage(ref damage, enemyInstance, element, directAttack, 0, false, false, isTesting);
 		if (isTesting)
 			return;
 		SkillInstance.GetHurtDamage2Event(enemyInstance, damage, element);
@@ -199,11 +206,19 @@ public class BattleScene : MonoBehaviour
 				continue;
 			bool performAttack = true;
 			float additionalSeparateTime = 0;
+			foreach (VoidDelegateEIBoolRefFloat function in _beforeAttackedFunctions.ToArray())
+				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			foreach (VoidDelegateEIBoolRefFloat function in _canEnemyAttackFunctions.ToArray())
 				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			SkillInstance.SeparateEnemyAttackEvent(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			if (performAttack)
 			{
+				if (normalAPRunOnetimeFunc != null)
+				{
+					VoidDelegate function = normalAPRunOnetimeFunc;
+					normalAPRunOnetimeFunc = null;
+					function();
+				}
 				MakePlayerGetHurt(enemyInstance, enemyInstance.enemyData.enemyAttack, enemyInstance.enemyData.element, true, false);
 				enemyInstance.enemyData.cd = enemyInstance.enemyData.attackDuration;
 			}
@@ -212,6 +227,8 @@ public class BattleScene : MonoBehaviour
 				yield break;
 		}
 		yield return new WaitForSeconds(TimeConfig.WAIT_ENDENEMYATTACK);
+		foreach (VoidDelegate function in _afterProcessPlayerRoundFuncs.ToArray())
+			function();
 	}
 
 	/// <summary>
@@ -241,5 +258,130 @@ public class BattleScene : MonoBehaviour
 	public IEnumerator _setMonsterPosition(Transform target, float x, float y, float time, float delay, EnemyInstance enemyInstance)
 	{
 		yield break;
+	}
+
+	/// <summary>
+	/// The enemy abilities' side: the board's events, the call at a move of gems, the call once at
+	/// the next enemy's attack, the statuses added by kind, the functions run after each round and
+	/// at a restore of the battle's data.
+	/// </summary>
+	public BoardEventObjects BoardEventObjects = new BoardEventObjects();
+	public VoidDelegate notDoFuncInMoveGem;
+	public VoidDelegate normalAPRunOnetimeFunc;
+	public int[] s_AddStatusCounter = new int[System.Enum.GetValues(typeof(StatusConstants)).Length];
+	List<VoidDelegate> _afterProcessPlayerRoundFuncs = new List<VoidDelegate>();
+	List<VoidDelegate> _restoreDataFuncs = new List<VoidDelegate>();
+
+	/// <summary>
+	/// The least id of the poison statuses; the seconds an enemy's move takes to answer.
+	/// </summary>
+	public const int minPoison = 0;
+	public float _enemyMoveRepsonse = TimeConfig.SPERATE_ENEMYATTACK;
+
+	/// <summary>
+	/// The team in battle, and its gauge (the hp bar) where the heals it gets fly to.
+	/// </summary>
+	public List<PlayerMonsterInstance> playerMonsters
+	{
+		get { return new List<PlayerMonsterInstance>(SkillInstance.lab.playerMonsterInstArray); }
+	}
+
+	public Transform _sgu
+	{
+		get { return SkillInstance.lab.hpBar.transform; }
+	}
+
+	public void AddFunctionToAfterProcessPlayerRoundFunc(VoidDelegate function)
+	{
+		_afterProcessPlayerRoundFuncs.Add(function);
+	}
+
+	public void RemoveFunctionToAfterProcessPlayerRoundFunc(VoidDelegate function)
+	{
+		_afterProcessPlayerRoundFuncs.Remove(function);
+	}
+
+	public void AddFunctionToRestoreDataFunc(VoidDelegate function)
+	{
+		_restoreDataFuncs.Add(function);
+	}
+
+	public void RemoveFunctionToRestoreDataFunc(VoidDelegate function)
+	{
+		_restoreDataFuncs.Remove(function);
+	}
+
+	/// <summary>
+	/// The point distance units above the target.
+	/// </summary>
+	public Vector3 _calculateTargetPosition(float distance, GameObject target)
+	{
+		return target.transform.position + Vector3.up * distance;
+	}
+
+	/// <summary>
+	/// A status icon of the battle (its id) over the enemies, shown or not.
+	/// </summary>
+	public BattleStatusScript addStatus(int id, bool show)
+	{
+		GameObject go = new GameObject("status" + id);
+		go.transform.parent = transform;
+		go.SetActive(show);
+		return go.AddComponent<BattleStatusScript>();
+	}
+
+	/// <summary>
+	/// An enemy's attack move of that pattern over frames, without starting an attack of its round.
+	/// </summary>
+	public void DoAttackUtilWithoutStart(int attackPattern, EnemyInstance enemyInstance, int frames)
+	{
+		enemyInstance._defaultAttack(frames <= 0);
+	}
+
+	/// <summary>
+	/// After delay seconds the screen takes the colour (r, g, b) for fadeIn, stay and fadeOut
+	/// seconds: an object over the scene while it lasts.
+	/// </summary>
+	public void MakeScreenColorWhite(int id, float fadeIn, float stay, float fadeOut, float delay, int r, int g, int b)
+	{
+		StartCoroutine(Util.CallWithDelay(() =>
+		{
+			GameObject go = new GameObject("screenColor");
+			go.transform.parent = transform;
+			go.AddComponent<MeshRenderer>().material.color = new Color32((byte)r, (byte)g, (byte)b, 255);
+			Destroy(go, fadeIn + stay + fadeOut);
+		}, delay));
+	}
+
+	/// <summary>
+	/// Runs the function with its arguments time seconds from now, as a step of the effect id.
+	/// </summary>
+	public void AddExecFunctionInIdDelegate(System.Action<float, int> function, int id, float time, float a, int b)
+	{
+		StartCoroutine(Util.CallWithDelay(() => function(a, b), time));
+	}
+
+	public void AddExecFunctionInIdDelegate(System.Action<bool> function, int id, float time, bool a)
+	{
+		StartCoroutine(Util.CallWithDelay(() => function(a), time));
+	}
+
+	public void AddExecFunctionInIdDelegate(System.Action<float> function, int id, float time, float a)
+	{
+		StartCoroutine(Util.CallWithDelay(() => function(a), time));
+	}
+
+	public void AddExecFunctionInIdDelegate(System.Action<int, float, System.Func<PlayerMonsterInstance, float>, System.Func<PlayerMonsterInstance, float>, int, int, bool, bool, bool, bool> function,
+		int id, float time, int a, float b, System.Func<PlayerMonsterInstance, float> c, System.Func<PlayerMonsterInstance, float> d, int e, int f, bool g, bool h, bool i, bool j)
+	{
+		StartCoroutine(Util.CallWithDelay(() => function(a, b, c, d, e, f, g, h, i, j), time));
+	}
+
+	/// <summary>
+	/// An effect's call to let the enemies' round go on as soon as their moves are done: the round
+	/// here keeps no wait of its own for it to drop.
+	/// </summary>
+	public void setNoDelayWhenEnemyIsDone(float time)
+	{
 	}
 }

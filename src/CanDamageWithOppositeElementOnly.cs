@@ -42,14 +42,29 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 
 	public override void Activate(EnemyInstance enemyInstance)
 	{
+		_enemyInstance = enemyInstance;
+		currentElement = enemyInstance.enemyData.element;
+		elementIcon_Preb = (GameObject)Resources.Load("NGUI/ElementIcon");
+		elementIcon_GO = (GameObject)Object.Instantiate(elementIcon_Preb);
+		elementIcon_T = elementIcon_GO.transform;
+		elementIcon_T.parent = enemyInstance.enemyImage.getChild("EnemyIcon");
+		elementIcon_T.localPosition = Vector3.zero;
+		DoPlayParticleEffect(enemyInstance, currentElement);
+
+		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+		_enemyInstance.battleScene.AddBeforeAttackedFunction(_theFunction3);
 	}
 
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 
 	public void DeActivate()
 	{
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		_enemyInstance.battleScene.RemoveBeforeAttackedFunction(_theFunction3);
+		Object.Destroy(elementIcon_GO);
 	}
 
 	/// <summary>
@@ -58,14 +73,23 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 	/// </summary>
 	public override void Save(int[] saveArray, ref int saveArrayCounter)
 	{
+		saveArray[saveArrayCounter++] = currentElement;
 	}
 
 	public override void Load(int[] saveArray)
 	{
+		currentElement = saveArray[0];
 	}
 
+	/// <summary>
+	/// A hit on this enemy of any element but the one strong against its current one does nothing.
+	/// </summary>
 	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
+		if (enemyInstance != _enemyInstance || element == ConfigPuzzle.OPPOSITE_ELEMENT[currentElement])
+			return;
+		damage = 0;
+		oldDamage = 0;
 	}
 
 	/// <summary>
@@ -73,10 +97,21 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 	/// </summary>
 	private void _theFunction3(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
+		if (enemyInstance != _enemyInstance)
+			return;
+		// Each of its attacks, it takes the next element (of the five, the heart left out).
+		isAttackTurn = true;
+		currentElement = (currentElement + 1) % ConfigPuzzle.HEART;
+		enemyInstance.enemyData.element = currentElement;
+		DoPlayParticleEffect(enemyInstance, currentElement);
 	}
 
+	/// <summary>
+	/// The icon over the enemy shows its element (Element0 to Element4).
+	/// </summary>
 	public void DoPlayParticleEffect(EnemyInstance enemyInstance, int element)
 	{
+		elementIcon_GO.name = "Element" + element;
 	}
 
 	public void EffectUpdate()

@@ -107,6 +107,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()
@@ -125,7 +126,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 		NGUITools.Destroy(elementIcon_GO);
 	}
 	
-	void PerformPlayerAttackFunc()
+	void PerformPlayerAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
 		// Attaches the damage hook for one attack only; _theFunction unsubscribes itself after it
 		// runs.
@@ -218,6 +219,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 			}
 		}
 
-
+		// The damage hook it decided goes on for the team's next hit.
+		PerformPlayerAttackFunc(enemyInstance, ref enemyStillPerformAttack, ref additionalSeparateTime);
 	}
 }

@@ -78,7 +78,9 @@ public class CannotDamageIfHasChild : EnemyAttribute
 	void _theFunction( PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1 )
 	{
 		// When all four hp values are zero, damage is forced to exactly 1 and the hook removes
-		// itself.
+		// itself. Only the hits on this enemy count, not those on its summons.
+		if (enemyInstance != _enemyInstance)
+			return;
 		if(_children[0].enemyData.hp != 0 || _children[1].enemyData.hp != 0 ||
 		   _children[2].enemyData.hp != 0 || _children[3].enemyData.hp != 0)
 		{
@@ -103,8 +105,10 @@ public class CannotDamageIfHasChild : EnemyAttribute
 				oldDamage = damage * 0;
 			}
 
-			// Disables the Summon at the index equal to the number of living summons.
-			summon_instance[childrenCounter].isEnabled = false;
+			// Disables the Summon at the index equal to the number of living summons (none while
+			// all four live).
+			if (childrenCounter < summon_instance.Length)
+				summon_instance[childrenCounter].isEnabled = false;
 
 			_enemyInstance.battleScene.addRoundAffectData(_enemyInstance);
 
@@ -120,6 +124,7 @@ public class CannotDamageIfHasChild : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()

@@ -146,6 +146,7 @@ public class DamageWithFixedCombo : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()
@@ -263,11 +264,11 @@ public class DamageWithFixedCombo : EnemyAttribute
 	
 	void EatComboEvent(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatenGem, ref float percent, ref float additonalPercentToMagnitude)
 	{
-		// Without Lv2, an eat whose first gem has colour 1 is ignored; eatenGem must hold at least
-		// one gem.
+		// Without Lv2, an eat whose first gem is of element 1 (fire) is ignored; eatenGem must hold
+		// at least one gem.
 		if (_isLv2 == false)
 		{
-			if (eatenGem[0].color == 1)
+			if (eatenGem[0].element == 1)
 			{
 				return;
 			}
@@ -465,5 +466,13 @@ public class DamageWithFixedCombo : EnemyAttribute
 	void EndWholeRoundFuncFromRestore()
 	{
 		_goalCombo = _newGoalCombo;
+	}
+
+	/// <summary>
+	/// A move of gems starts: a new goal is rolled.
+	/// </summary>
+	void StartMoveGemFunction()
+	{
+		_newGoalCombo = Random.Range( _minGoalCombo, _maxGoalCombo + 1 );
 	}
 }

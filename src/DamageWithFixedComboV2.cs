@@ -147,6 +147,7 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	void DeActivate()
@@ -262,9 +263,9 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 	{
 		if(_isLv2 == false)
 		{
-			// Without Lv2, an eat whose first gem has colour 1 is ignored; eatenGem must hold at
-			// least one gem.
-			if (eatenGem[0].color == 1)
+			// Without Lv2, an eat whose first gem is of element 1 (fire) is ignored; eatenGem must
+			// hold at least one gem.
+			if (eatenGem[0].element == 1)
 			{
 				return;
 			}

@@ -16,6 +16,8 @@ public class DelayedFuncCallWithOdinReference : MonoBehaviour
 
 	VoidDelegateEIFI _voidFunction;
 
+	PlayerMonsterInstance _attacker;
+
 	public void setPointerObject(object pointerObject)
 	{
 		_pointerObject = pointerObject;
@@ -31,9 +33,36 @@ public class DelayedFuncCallWithOdinReference : MonoBehaviour
 		_selfDestroy = true;
 	}
 
+	public void setNonSelfDestroy()
+	{
+		_selfDestroy = false;
+	}
+
 	public void setVoidFunction(VoidDelegateEIFI voidFunction)
 	{
 		_voidFunction = voidFunction;
+	}
+
+	public void setVoidFunction(System.Action<PlayerMonsterInstance, EnemyInstance, float, int> voidFunction)
+	{
+		_voidFunction = (attacker, enemyInstance, damage, element, attackType) => voidFunction(attacker, enemyInstance, damage, element);
+	}
+
+	/// <summary>
+	/// The frame loop times the call in any case: nothing more accurate to set up.
+	/// </summary>
+	public void setUseMoreAccurateSetupCanvasDelegate()
+	{
+	}
+
+	/// <summary>
+	/// The call's purple gem goes from the attacker to the enemy (its particles fromParticle, then
+	/// toParticle): the call gets both.
+	/// </summary>
+	public void setParticleCreationPurpleGem(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, int fromParticle, int toParticle)
+	{
+		_attacker = attacker;
+		_pointerObject = enemyInstance;
 	}
 
 	void Update()
@@ -45,7 +74,7 @@ public class DelayedFuncCallWithOdinReference : MonoBehaviour
 			return;
 		VoidDelegateEIFI function = _voidFunction;
 		_voidFunction = null;
-		function(null, _pointerObject as EnemyInstance, 0, 0, 0);
+		function(_attacker, _pointerObject as EnemyInstance, 0, 0, 0);
 		if (_selfDestroy)
 			Destroy(this);
 	}

@@ -7,6 +7,14 @@ using UnityEngine;
 public class EnemyImage : MonoBehaviour
 {
 	/// <summary>
+	/// Whether the image shows.
+	/// </summary>
+	public bool mIsActive
+	{
+		get { return gameObject.activeInHierarchy; }
+	}
+
+	/// <summary>
 	/// Moves the image's local position to target over time seconds.
 	/// </summary>
 	public IEnumerator moveToTargetPosition(Vector3 target, float time)

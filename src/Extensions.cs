@@ -18,6 +18,33 @@ public static class Extensions {
 	}
 
 	/// <summary>
+	/// The child of that name (a path), its object, its component T, and all the children in order.
+	/// </summary>
+	public static Transform getChild(this Component component, string name) {
+		return component.transform.Find(name);
+	}
+
+	public static GameObject getChildGameObject(this Component component, string name) {
+		Transform child = component.transform.Find(name);
+		return child != null ? child.gameObject : null;
+	}
+
+	public static GameObject getChildGameObject(this GameObject gameObject, string name) {
+		return gameObject.transform.getChildGameObject(name);
+	}
+
+	public static T getComponent<T>(this Component component) where T : Component {
+		return component.GetComponent<T>();
+	}
+
+	public static Transform[] getChildArray(this Transform transform) {
+		Transform[] children = new Transform[transform.childCount];
+		for (int i = 0; i < children.Length; i++)
+			children[i] = transform.GetChild(i);
+		return children;
+	}
+
+	/// <summary>
 	/// The value, or fallback when it is not set.
 	/// </summary>
 	public static T Default<T>(this T? value, T fallback) where T : struct {

@@ -1,4 +1,6 @@
+using System.Collections;
 using UnityEngine;
+using BattleScript = BattleScene;
 
 /// <summary>
 /// Enemy attribute that, when a hit would take the enemy below its remaining HP, attaches extra
@@ -65,6 +67,7 @@ public class IncreaseAttackWhenLowHPEA : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	void DeActivate()
@@ -90,9 +93,42 @@ public class IncreaseAttackWhenLowHPEA : EnemyAttribute
 		_enemyInstance.enemyData.pmiAlterToPlayerDamage += AlterToPlayerDamageFunction;
 	}
 	
+	/// <summary>
+	/// Once a hit leaves the enemy's hp below its share _doubleAttackWhenBloodIsLowerThan, its attack
+	/// doubles, for good.
+	/// </summary>
 	void GetHurtDamageFunc(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
 	{
+		if (enemyInstance.enemyData.hp >= enemyInstance.enemyData.maxHp * _doubleAttackWhenBloodIsLowerThan)
+			return;
+		enemyInstance.enemyData.enemyAttack *= 2;
+		_enemyInstance.enemyData.pmiHurt -= GetHurtDamageFunc;
+	}
 
+	/// <summary>
+	/// A status id not in use.
+	/// </summary>
+	int getNewAvailableStatusId()
+	{
+		return BattleStatusContainer.instance.getAvailableId();
+	}
+
+	/// <summary>
+	/// A moment after the hit, the low-hp attack attaches: the enemy's attack doubles.
+	/// </summary>
+	IEnumerator delayAttachPas()
+	{
+		yield return new WaitForSeconds(TimeConfig.SPERATE_ENEMYATTACK);
+		_enemyInstance.enemyData.enemyAttack *= 2;
+	}
+
+	/// <summary>
+	/// At its next attack the enemy hits twice.
+	/// </summary>
+	void attachTwoDir()
+	{
+		_enemyInstance.battleScene.s_AddStatusCounter[(int) StatusConstants.hitPerTurnDoubleStatus]++;
+		StartCoroutine(delayedEnemyAttacker2(_enemyInstance, .4f));
 	}
 
 	void EffectChange()

@@ -1,12 +1,10 @@
 /// <summary>
-/// Looks up the enemies of the battle layout by their index.
+/// The battle's layout: the enemies by their place in the wave, counted from 1.
 /// </summary>
-public class LevelEditorLittleBattleLayoutScript
+public static class LevelEditorLittleBattleLayoutScript
 {
-	public static EnemyInstance[] enemyInstances;
-
 	public static EnemyInstance _EnemyIndexToEnemyInstance(int index)
 	{
-		return enemyInstances[index];
+		return SkillInstance.lab.battleScene.enemyInstances[index - 1];
 	}
 }

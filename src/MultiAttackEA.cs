@@ -18,6 +18,7 @@ public class MultiAttackEA : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	void DeActivate()

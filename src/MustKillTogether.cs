@@ -35,6 +35,7 @@ public partial class MustKillTogether : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()

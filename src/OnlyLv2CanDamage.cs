@@ -26,14 +26,25 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// </summary>
 	public OnlyLv2CanDamage(bool useDiablo)
 	{
+		_useDiablo = useDiablo;
 	}
 
+	/// <summary>
+	/// Each round the shield is up; a combo with a level 2 gem brings it down for the round's attack.
+	/// </summary>
 	public override void Activate(EnemyInstance enemyInstance)
 	{
+		_enemyInstance = enemyInstance;
+		sheild_preb = (GameObject)Resources.Load("Battle/Sheild");
+		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+		SkillInstance.eatComboEvent += EatComboFunc;
+		SkillInstance.startProcessPlayerRoundEvent += Effect3;
+		Effect3();
 	}
 
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 
 	/// <summary>
@@ -41,6 +52,10 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// </summary>
 	public void DeActivate()
 	{
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		SkillInstance.eatComboEvent -= EatComboFunc;
+		SkillInstance.startProcessPlayerRoundEvent -= Effect3;
+		RemoveEffect();
 	}
 
 	/// <summary>
@@ -49,14 +64,42 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// </summary>
 	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
+		if (enemyInstance != _enemyInstance || canDamage)
+			return;
+		damage = 0;
+		oldDamage = 0;
 	}
 
+	void EatComboFunc(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatenGem, ref float percent, ref float additonalPercentToMagnitude)
+	{
+		if (numEatenLv2 == 0)
+			return;
+		canDamage = true;
+		Effect();
+	}
+
+	/// <summary>
+	/// The shield shows over the enemy while it is up.
+	/// </summary>
 	private void Effect(ActiveSkill activeSkill = null)
 	{
+		if (sheild == null)
+		{
+			sheild = (GameObject)Object.Instantiate(sheild_preb);
+			sheild.name = "Sheild";
+			sheild.transform.parent = _enemyInstance.transform;
+			sheild.transform.localPosition = Vector3.zero;
+		}
+		NGUITools.SetActive(sheild, !canDamage);
 	}
 
+	/// <summary>
+	/// A new round: the shield is up again.
+	/// </summary>
 	private void Effect3()
 	{
+		canDamage = false;
+		Effect();
 	}
 
 	private void Efefct2(ref float delayTime)
@@ -65,5 +108,6 @@ public class OnlyLv2CanDamage : EnemyAttribute
 
 	private void RemoveEffect()
 	{
+		Object.Destroy(sheild);
 	}
 }

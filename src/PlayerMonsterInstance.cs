@@ -28,6 +28,24 @@ public class PlayerMonsterInstance
     /// </summary>
     public PlayerMonsterStats foolInstance = new PlayerMonsterStats();
 
+    /// <summary>
+    /// Its attack in use; where it stands in the battle: the team's hp bar, which its monsters share.
+    /// </summary>
+    public int atk
+    {
+        get { return foolInstance.BASE_PHYS_ATK; }
+    }
+
+    public UnityEngine.Transform _standby
+    {
+        get { return SkillInstance.lab.hpBar.transform; }
+    }
+
+    public UnityEngine.GameObject gameObject
+    {
+        get { return _standby.gameObject; }
+    }
+
     public PlayerMonsterInstance(Card card)
     {
         this.card = card;

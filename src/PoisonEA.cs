@@ -70,10 +70,12 @@ public class PoisonEA : EnemyAttribute
 		// The status lasts 2 turns with id 0; it is handed the prefab so it can reload that prefab
 		// by name.
 		poisonStatus = new PoisonEAStatus(2, 0, _enemyInstance, _damagePercentRelateToHP, hpEffectGO);
+		poisonStatus.Activate();
 	}
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	void DeActivate()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using BattleScript = BattleScene;
 
 /// <summary>
 /// Round status that, while the partner enemy still has HP, schedules a poison attack dealing a
@@ -46,8 +47,10 @@ public class PoisonEAStatus : PlayerStatus
 
 		for(int i = 0; i < BattleConstants.NUM_BATTLE_ROW; i++)
 		{
-			if(CaveBossFightSceneScript.realTeam[i].enemyInstance._id == _enemyInstance._id
-			   && CaveBossFightSceneScript.realTeam[i].enemyInstance._id != _enemyInstance._id)
+			// The other enemies of the same monster in the wave show the poison too.
+			if(CaveBossFightSceneScript.realTeam[i].enemyInstance != null
+			   && CaveBossFightSceneScript.realTeam[i].enemyInstance._id == _enemyInstance._id
+			   && CaveBossFightSceneScript.realTeam[i].enemyInstance != _enemyInstance)
 			{
 				GameObject hpEffect = (GameObject) GameObject.Instantiate(hpEffectGO);
 

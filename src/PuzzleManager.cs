@@ -152,6 +152,8 @@ public class PuzzleManager : Puzzle
 		_heldGem = gems[pos];
 		_moveTimeLeft = TimeConfig.TIMEBAR_COUNTDOWNTIME;
 		SkillInstance.StartMoveGemEvent();
+		if (SkillInstance.lab.battleScene.notDoFuncInMoveGem != null)
+			SkillInstance.lab.battleScene.notDoFuncInMoveGem();
 		_followMouse.MyStart(_heldGem);
 		SkillInstance.lab.timeBar.start(_moveTimeLeft);
 	}
@@ -175,6 +177,14 @@ public class PuzzleManager : Puzzle
 		_nextFakePuzzleGem = (_nextFakePuzzleGem + 1) % _fakePuzzleGems.Length;
 		fake.myT.localPosition = JUGridArray.GetPosByXYPos(pos % NUM_COLUMN, pos / NUM_COLUMN);
 		fake.moveToPos(pos, from, pos < from, other);
+	}
+
+	/// <summary>
+	/// The board's place in the world, where effects from the board start.
+	/// </summary>
+	public Vector3 createCenterPosition()
+	{
+		return transform.position;
 	}
 
 	public void FingerUp()
@@ -224,7 +234,8 @@ public class PuzzleManager : Puzzle
 
 	/// <summary>
 	/// One combo: its gems' magnitude (each gem's level multiplier, three level-one gems making 1)
-	/// goes to its element for the team's attack, as the skills on eatComboEvent change it.
+	/// goes to its element for the team's attack, as the skills on eatComboEvent and the board's
+	/// events (before and after its gems go) change it.
 	/// </summary>
 	void EatCombo(List<PuzzleGem> combo)
 	{
@@ -240,6 +251,8 @@ public class PuzzleManager : Puzzle
 			pos += gem.myT.position / combo.Count;
 		}
 		int element = combo[0].element;
+		BoardEventObjects boardEvents = SkillInstance.lab.battleScene.BoardEventObjects;
+		boardEvents.Trigger(TriggerType.beforeEatGem, combo.Count, numEatenLv2, element, pos, combo.ToArray(), ref percent, ref additonalPercentToMagnitude);
 		SkillInstance.EatComboEvent(combo.Count, numEatenLv2, element, pos, combo.ToArray(), ref percent, ref additonalPercentToMagnitude);
 		SkillInstance.lab.playerDamageManager.attackType[element] += percent + additonalPercentToMagnitude;
 		SkillInstance.lab.combo++;
@@ -250,6 +263,7 @@ public class PuzzleManager : Puzzle
 			gems[gem.pos] = null;
 			Destroy(gem.myGO);
 		}
+		boardEvents.Trigger(TriggerType.afterEatGem, combo.Count, numEatenLv2, element, pos, combo.ToArray(), ref percent, ref additonalPercentToMagnitude);
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -27,6 +28,7 @@ public class RetributeEA : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()
@@ -43,8 +45,10 @@ public class RetributeEA : EnemyAttribute
 		accumulatedDamage += _enemyInstance.enemyData.getPMIHurt( damage, -2, attacker );
 	}
 	
-	void PerformEnemyAttackFunction()
+	void PerformEnemyAttackFunction(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
+		// The delayed moves return the total stored until now.
+		float accumulatedDamage = this.accumulatedDamage;
 		float additionalAmount = ((0.08f) + (0.01f));
 		
 		StartCoroutine(delayedEnemyDo2( _enemyInstance, additionalAmount, (pmi, e, c) =>
@@ -74,11 +78,70 @@ public class RetributeEA : EnemyAttribute
 		
 		// The total is cleared after every attack and again at round end, so nothing carries over
 		// into the next round.
-		accumulatedDamage = 0;
+		this.accumulatedDamage = 0;
 	}
 	
 	void EndWholeRoundFunction()
 	{
 		accumulatedDamage = 0;
+	}
+
+	/// <summary>
+	/// After delay seconds, for the team's leader and the enemy: the first step, then the next.
+	/// </summary>
+	IEnumerator delayedEnemyDo2(EnemyInstance enemyInstance, float delay, System.Action<PlayerMonsterInstance, EnemyInstance, float> first, System.Action<PlayerMonsterInstance, EnemyInstance, float> then)
+	{
+		yield return new WaitForSeconds(delay);
+		first(SkillInstance.lab.playerMonsterInstArray[0], enemyInstance, delay);
+		then(SkillInstance.lab.playerMonsterInstArray[0], enemyInstance, delay);
+	}
+
+	/// <summary>
+	/// After delay seconds, the enemy's action with the amount.
+	/// </summary>
+	IEnumerator delayedEnemyDo2(EnemyInstance enemyInstance, float delay, System.Action<EnemyInstance, float> action, float amount)
+	{
+		yield return new WaitForSeconds(delay);
+		action(enemyInstance, amount);
+	}
+
+	/// <summary>
+	/// The enemy gathers the damage it stored: its image shakes.
+	/// </summary>
+	void meshCombineAction(PlayerMonsterInstance playerMonster, EnemyInstance enemyInstance, float time)
+	{
+		enemyInstance.StartCoroutine(enemyInstance.AnimateGettingHurt(time));
+	}
+
+	/// <summary>
+	/// The stored damage passes the board's centre on its way: its art is not in the build.
+	/// </summary>
+	void _onePointPass(PlayerMonsterInstance playerMonster, EnemyInstance enemyInstance, float time)
+	{
+	}
+
+	/// <summary>
+	/// The particles of a move (named by their kind) go from the board's centre by step, one step
+	/// each time / (number + 1) seconds, then end.
+	/// </summary>
+	IEnumerator _createAccumMove(PlayerMonsterInstance playerMonster, EnemyInstance enemyInstance, Vector3 step, int number, float amount, float time, StatusConstants particle, float damage, bool loop, System.Action<GameObject> onEnd)
+	{
+		GameObject go = new GameObject(particle.ToString());
+		go.transform.position = enemyInstance.gemShow.createCenterPosition() + battleScene.transform.position;
+		for (int i = 0; i <= number; i++)
+		{
+			go.transform.position += step;
+			yield return new WaitForSeconds(time / (number + 1));
+		}
+		onEnd(go);
+		Object.Destroy(go);
+	}
+
+	/// <summary>
+	/// The returned damage hits the team, through its defence (the skills that change the damage).
+	/// </summary>
+	void setDamageWithDefenseCalculationAndComboLogic(EnemyInstance enemyInstance, float damage)
+	{
+		battleScene.MakePlayerGetHurt(enemyInstance, damage, enemyInstance.enemyData.element, true, false);
 	}
 }

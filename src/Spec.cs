@@ -108,6 +108,12 @@ public class Enemy : Monster
 
     public Characteristic characteristic;
 
+    /// <summary>
+    /// Its traits as the floor gives them: each trait's kind, then its values (EnemyInstance reads
+    /// them).
+    /// </summary>
+    public int[] traits;
+
     public bool steadyAttackDuration;
 
     private int _overrideHP;
@@ -140,7 +146,24 @@ public class Enemy : Monster
 
         CannotDamageIfHasChild,
 
-        MustKillTogether
+        MustKillTogether,
+
+        /// <summary>
+        /// The other attributes, each by its class (EnemyAttribute.initEnemyAttribute makes them).
+        /// </summary>
+        CanDamageWithOppositeElementOnlyV2,
+
+        DamageWithFixedCombo,
+
+        DamageWithFixedComboV2,
+
+        IncreaseAttackWhenLowHP,
+
+        MultiAttack,
+
+        Poison,
+
+        Retribute
     }
 }
 public delegate EnemyAttribute EnemyAttributeDelegate();

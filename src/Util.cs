@@ -37,4 +37,28 @@ public class Util
             bounds.Encapsulate(renderer.bounds);
         return bounds;
     }
+
+    /// <summary>A coroutine that scales the transform from one scale to another over time seconds.</summary>
+    public static IEnumerator ScaleTransformToTargetScale(Transform transform, Vector3 from, Vector3 to, float time)
+    {
+        for (float timePassed = 0; timePassed < time; timePassed += Time.deltaTime)
+        {
+            transform.localScale = Vector3.Lerp(from, to, timePassed / time);
+            yield return null;
+        }
+        transform.localScale = to;
+    }
+
+    /// <summary>A coroutine that moves the transform's local position to target over time seconds, after delay.</summary>
+    public static IEnumerator MoveLocalPositionToTarget(Transform transform, Vector3 target, float time, float delay)
+    {
+        yield return new WaitForSeconds(delay);
+        Vector3 from = transform.localPosition;
+        for (float timePassed = 0; timePassed < time; timePassed += Time.deltaTime)
+        {
+            transform.localPosition = Vector3.Lerp(from, target, timePassed / time);
+            yield return null;
+        }
+        transform.localPosition = target;
+    }
 }

@@ -18,6 +18,8 @@ public class Wave
         {
             Enemy enemy = new Enemy(enemyData);
             enemy.level = enemyData.level;
+            enemy.characteristic = (Enemy.Characteristic)enemyData.characteristic;
+            enemy.traits = enemyData.traits;
             if (enemyData.loot != null)
                 enemy.lootItem = new Loot(enemyData.loot);
             enemies.Add(enemy);

@@ -11,6 +11,9 @@ namespace GameJSON
         {
             public int level;
             public LootItem loot;
+            /// Its attribute (Enemy.Characteristic) and its traits, if it has any.
+            public int characteristic;
+            public int[] traits;
         }
     }
 }

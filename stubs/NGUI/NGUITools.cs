@@ -23,4 +23,14 @@ public static class NGUITools
         }
         return go;
     }
+
+    public static bool GetActive(GameObject go)
+    {
+        return go != null && go.activeInHierarchy;
+    }
+
+    public static void Destroy(Object obj)
+    {
+        if (obj != null) Object.Destroy(obj);
+    }
 }

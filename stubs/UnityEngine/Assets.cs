@@ -77,6 +77,7 @@ namespace UnityEngine
                     var t = FindBehaviourType(n);
                     cache[key] = o = new GameObject(n, true, false);
                     if (t != null) AddAndFill((GameObject)o, t, new List<Type>(), 0);
+                    else AddArtParts((GameObject)o, n);
                 }
                 var go = (GameObject)o;
                 if (type != null && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
@@ -171,6 +172,30 @@ namespace UnityEngine
                     }
                     catch (Exception e) { Debug.LogWarning("Prefab field " + t.Name + "." + f.Name + " not filled: " + (e.InnerException ?? e).Message); }
                 }
+        }
+
+        /// <summary>
+        /// The parts of the game's art prefabs (with no MonoBehaviour of their name) that its code
+        /// reaches into: child paths, a ":Type" giving the part that component.
+        /// </summary>
+        static readonly Dictionary<string, string[]> artParts = new Dictionary<string, string[]>
+        {
+            { "Enemy Icon", new[] { "Glow", "Ring", "DimPurpleShow:ParticleSystem" } },
+            { "ElementIcon", new[] { "TE_New/Element:tk2dSprite" } },
+            { "FieldParticle", new[] { ":FieldAnimation" } },
+        };
+
+        static void AddArtParts(GameObject go, string name)
+        {
+            if (!artParts.TryGetValue(name, out var parts)) return;
+            foreach (var part in parts)
+            {
+                string[] p = part.Split(':');
+                GameObject target = go;
+                foreach (var n in p[0].Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    target = target.transform.Find(n)?.gameObject ?? Child(target, n);
+                if (p.Length > 1) AddAndFill(target, FindBehaviourType(p[1]) ?? engineAssembly.GetType("UnityEngine." + p[1]), new List<Type>(), 0);
+            }
         }
 
         static GameObject Child(GameObject owner, string name)
