@@ -89,9 +89,10 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The enemies of a wave take their places, in a row, in place of the last wave's (the team of
-	/// the boss fight by row, the first four in the summon slots); then their attributes come into
-	/// force.
+	/// The enemies of a wave take their places, in a row, in place of the last wave's; the enemy
+	/// team (CaveBossFightSceneScript.realTeam, by place, a slot at each place of a wave even past its
+	/// enemies) and the layout's enemies (LevelEditorLittleBattleLayoutScript) are theirs, the next
+	/// four after the first in the summon slots; then their attributes come into force.
 	/// </summary>
 	public void ShowWave(Wave wave)
 	{
@@ -108,13 +109,18 @@ public class BattleScene : MonoBehaviour
 			enemyInstance.Init(this, wave.enemies[i], i);
 			enemyInstances.Add(enemyInstance);
 		}
-		CaveBossFightSceneScript.realTeam = new EnemySlot[BattleConstants.NUM_BATTLE_ROW];
-		for (int i = 0; i < BattleConstants.NUM_BATTLE_ROW; i++)
-			CaveBossFightSceneScript.realTeam[i] = new EnemySlot { enemyInstance = i < enemyInstances.Count ? enemyInstances[i] : null };
-		battleBackground.teamSummon1 = CaveBossFightSceneScript.realTeam[0];
-		battleBackground.teamSummon2 = CaveBossFightSceneScript.realTeam[1];
-		battleBackground.teamSummon3 = CaveBossFightSceneScript.realTeam[2];
-		battleBackground.teamSummon4 = CaveBossFightSceneScript.realTeam[3];
+		LevelEditorLittleBattleLayoutScript.enemyInstances = enemyInstances.ToArray();
+		CaveBossFightSceneScript.realTeam = new EnemySlot[Mathf.Max(BattleConstants.NUM_BATTLE_ROW, enemyInstances.Count)];
+		for (int i = 0; i < CaveBossFightSceneScript.realTeam.Length; i++)
+		{
+			CaveBossFightSceneScript.realTeam[i] = new EnemySlot();
+			if (i < enemyInstances.Count)
+				CaveBossFightSceneScript.realTeam[i].enemyInstance = enemyInstances[i];
+		}
+		battleBackground.teamSummon1 = CaveBossFightSceneScript.realTeam[1];
+		battleBackground.teamSummon2 = CaveBossFightSceneScript.realTeam[2];
+		battleBackground.teamSummon3 = CaveBossFightSceneScript.realTeam[3];
+		battleBackground.teamSummon4 = CaveBossFightSceneScript.realTeam[4];
 		foreach (EnemyInstance enemyInstance in enemyInstances)
 			enemyInstance.ActivateAttributes();
 	}

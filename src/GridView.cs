@@ -7,6 +7,23 @@ using UnityEngine;
 public abstract class GridView : View {
     protected GridPrefab gridPrefab;
 
+    /// <summary>
+    /// The title's panel, and the cell _RefreshList lays the grid's data out with.
+    /// </summary>
+    public ContainerObject titleDialog_CO;
+    protected GameObject gridItem_Prefab;
+
+    /// <summary>
+    /// The grid, made if the view has none yet.
+    /// </summary>
+    protected GridPrefab gridDisplay {
+        get {
+            if (gridPrefab == null)
+                _NewGrid();
+            return gridPrefab;
+        }
+    }
+
     private int _lastTopTime = 0;
 
     public override void SetupTitleBar() {
@@ -31,13 +48,61 @@ public abstract class GridView : View {
     public override void WillEnter() {
         if (_lastTopTime != 0)
             UnityUtil.AssertDisplayGood(_lastTopTime, GameTimer.currentTime, "GridView WillEnter");
+        // The view's grid is made on its first entry: the shared grid prefab under the view.
+        if (gridPrefab == null)
+            _NewGrid();
         gridPrefab.gameObject.SetActive(false);
         gridPrefab.onItemTapped = OnItemTapped;
         _RefreshList();
     }
 
-    public abstract void OnItemTapped(object data, GridOption gridOption) ;
+    public virtual void OnItemTapped(object data, GridOption gridOption) {
+    }
 
-    protected abstract void _RefreshList() ;
-    protected abstract bool _ShowFilter() ;
+    /// <summary>
+    /// A new grid in place of the old one, for the view to lay its new data out in; the grid
+    /// fills the view (the title bar of the size given is not drawn over it here).
+    /// </summary>
+    protected void _RenewAdapter(MenuTitleBarSize titleSize) {
+        Destroy(gridPrefab.gameObject);
+        _NewGrid();
+    }
+
+    void _NewGrid() {
+        gridPrefab = NGUITools.AddChild(gameObject, Core.instance.importGlobalPrefab.GridPrefab).GetComponent<GridPrefab>();
+        gridPrefab.dragDetectionLayer = _GridArea("dragDetectionLayer");
+        gridPrefab.scrollArea = _GridArea("scrollArea");
+        gridPrefab.canvasArea = _GridArea("canvasArea");
+        gridPrefab.itemsContainer = _GridArea("itemsContainer");
+        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+        gridPrefab.scrollAreaRect = screen;
+        gridPrefab.canvasAreaRect = screen;
+        gridPrefab._itemWidth = 1;
+        gridPrefab.onItemTapped = OnItemTapped;
+    }
+
+    GameObject _GridArea(string name) {
+        GameObject area = new GameObject(name);
+        area.transform.parent = gridPrefab.transform;
+        return area;
+    }
+
+    /// <summary>
+    /// Lays the grid's data out, a cell of gridItem_Prefab each, and shows the grid.
+    /// </summary>
+    protected virtual void _RefreshList() {
+        gridItem_Prefab.GetOrAddComponent<MeshRenderer>();
+        gridItem_Prefab.GetOrAddComponent<BoxCollider>();
+        gridPrefab.Setup(gridPrefab.adapter, gridItem_Prefab, ITEMS_PER_ROW, 0);
+        gridPrefab.gameObject.SetActive(true);
+    }
+
+    const int ITEMS_PER_ROW = 5;
+
+    /// <summary>
+    /// Whether the grid has a filter on its tab bar; none by default.
+    /// </summary>
+    protected virtual bool _ShowFilter() {
+        return false;
+    }
 }

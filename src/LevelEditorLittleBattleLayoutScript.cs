@@ -1,10 +1,12 @@
 /// <summary>
-/// The battle's layout: the enemies by their place in the wave, counted from 1.
+/// Looks up the enemies of the battle layout by their index.
 /// </summary>
-public static class LevelEditorLittleBattleLayoutScript
+public class LevelEditorLittleBattleLayoutScript
 {
+	public static EnemyInstance[] enemyInstances;
+
 	public static EnemyInstance _EnemyIndexToEnemyInstance(int index)
 	{
-		return SkillInstance.lab.battleScene.enemyInstances[index - 1];
+		return enemyInstances[index];
 	}
 }

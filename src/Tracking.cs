@@ -9,10 +9,23 @@ public static class Tracking
 	public static class Tag
 	{
 		public const string separator = "/";
+		public const string contact1 = "gameIssue";
+		public const string contact2 = "accountIssue";
 
 		public static class page
 		{
 			public const string gamePlay_Home_diamond = "gamePlay/home/diamond";
+			public const string preference_changeName = "preference/changeName";
+			public const string preference_ContactUs = "preference/contactUs";
+			public const string preference_credits = "preference/credits";
+			public const string preference_gameCenter = "preference/gameCenter";
+			public const string manual_Page1 = "preference/manual/1";
+			public const string manual_Page2 = "preference/manual/2";
+			public const string manual_Page3 = "preference/manual/3";
+			public const string manual_Page4 = "preference/manual/4";
+			public const string manual_Page5 = "preference/manual/5";
+			public const string manual_Page6 = "preference/manual/6";
+			public const string manual_Alpha = "preference/manual/page";
 		}
 
 		public static class ViewTracking

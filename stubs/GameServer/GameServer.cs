@@ -6,10 +6,12 @@ using LitJson;
 
 public static partial class GameServer {
 	/// The config the server hands to a booting client: where its services are (empty: this
-	/// stand-in, in process; patches: the patch server stand-in) and the lowest client version it serves.
+	/// stand-in, in process; patches: the patch server stand-in; the helpdesk site: this machine) and
+	/// the lowest client version it serves.
 	public static readonly Dictionary<string, object> config = new Dictionary<string, object> {
 		{ "API_Base_URL", "" },
 		{ "Patch_Server_URL", PatchServer.url },
+		{ "helpdeskUrl", "http://localhost/helpdesk" },
 		{ "tcMinVersion", 2.0f },
 	};
 
@@ -83,6 +85,24 @@ public static partial class GameServer {
 				break;
 			case "transactions":
 				onAnswer(Transactions());
+				break;
+			case "updateProfile":
+				onAnswer(UpdateProfile(fields));
+				break;
+			case "inventory":
+				onAnswer(Box());
+				break;
+			case "sell":
+				onAnswer(Sell(fields));
+				break;
+			case "merge":
+				onAnswer(Merge(fields));
+				break;
+			case "evolve":
+				onAnswer(Evolve(fields));
+				break;
+			case "teams":
+				onAnswer(SetTeams(fields));
 				break;
 			case "report":
 				onAnswer(Report(fields));

@@ -116,6 +116,9 @@ namespace UnityEngine
 
         static Component AddAndFill(GameObject go, Type t, List<Type> path, int depth)
         {
+            foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (rt != null && rt.Assembly != engineAssembly && go.GetComponent(rt) == null) AddAndFill(go, rt, path, depth);
             var c = Engine.AddComponentRaw(go, Engine.ConcreteType(t));
             if (c == null || c.GetType().Assembly == engineAssembly) return c;
             path.Add(t);
@@ -159,7 +162,7 @@ namespace UnityEngine
                         else if (ft == typeof(Material)) f.SetValue(target, new Material());
                         else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
-                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
+                        else if (ft.IsClass && !ft.IsAbstract && ft != typeof(string) && ft != typeof(object) && ft.Assembly != engineAssembly && !typeof(Delegate).IsAssignableFrom(ft)
                                  && ft.IsDefined(typeof(SerializableAttribute), false) && !path.Contains(ft) && depth < 4
                                  && ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                         {
