@@ -139,9 +139,10 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One hit of the team on an enemy: the skills change the damage (SkillInstance's alterToEnemyDamage events), the enemy's defence takes its part
-	/// (one point at least goes through), the skills and the enemy's hooks change what is left, and
-	/// the enemy loses it.
+	/// One hit of the team on an enemy: the skills change the damage (SkillInstance's
+	/// alterToEnemyDamage events), the enemy's defence takes its part (one point at least goes
+	/// through), the skills and the enemy's hooks change what is left, and the enemy loses it (its
+	/// pmiHurt hook runs).
 	/// </summary>
 	public void DamageEnemy(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
 	{
@@ -179,8 +180,9 @@ public class BattleScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An attack on the team (enemyInstance: its attacker, if any): the skills change its damage,
-	/// and the team's hp loses it. A test (isTesting) changes nothing.
+	/// An attack on the team (enemyInstance: its attacker, if any): the skills and the attacker's
+	/// pmiAlterToPlayerDamage hook change its damage, and the team's hp loses it. A test (isTesting)
+	/// changes nothing.
 	/// </summary>
 	public void MakePlayerGetHurt(EnemyInstance enemyInstance, float damage, int element, bool directAttack, bool isTesting)
 	{
@@ -268,8 +270,8 @@ public class BattleScene : MonoBehaviour
 
 	/// <summary>
 	/// The enemy abilities' side: the board's events, the call at a move of gems, the call once at
-	/// the next enemy's attack, the statuses added by kind, the functions run after each round and
-	/// at a restore of the battle's data.
+	/// the next enemy's attack, the statuses added by kind, the functions run after each round, and
+	/// those kept for a restore of the battle's data (a battle here is never restored).
 	/// </summary>
 	public BoardEventObjects BoardEventObjects = new BoardEventObjects();
 	public VoidDelegate notDoFuncInMoveGem;
