@@ -204,14 +204,15 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 
 	void SeparateEnemyAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
-		// Every pass overwrites currentElement, so the last player monster alone decides it: 1
-		// when 30% of its atk beats oldhp, e.g. atk 500 gives 150 > 120.
+		// currentElement is 1 once a player monster's 30% of atk beats oldhp, e.g. atk 500 gives
+		// 150 > 120; else 0.
 		for (int i = 0; i < _enemyInstance.battleScene.playerMonsters.Count; i++)
 		{
 			if (_enemyInstance.battleScene.playerMonsters[i].atk * 0.3f >
 				_enemyInstance.enemyData.oldhp)
 			{
 				currentElement = 1;
+				break;
 			}
 			else
 			{

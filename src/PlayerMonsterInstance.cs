@@ -29,6 +29,22 @@ public class PlayerMonsterInstance
     public PlayerMonsterStats foolInstance = new PlayerMonsterStats();
 
     /// <summary>
+    /// Its active skill (ActiveSkillControl sets it from its card's skill), the rounds it still needs
+    /// to charge, and the face it shows in the team.
+    /// </summary>
+    public ActiveSkill activeSkill;
+    public int skillTurnsLeft;
+    public UnityEngine.Material JFaceMaterial;
+
+    /// <summary>
+    /// The card it is, as the skills read it.
+    /// </summary>
+    public Card PlayerMonster
+    {
+        get { return card; }
+    }
+
+    /// <summary>
     /// Its attack in use; where it stands in the battle: the team's hp bar, which its monsters share.
     /// </summary>
     public int atk

@@ -10,6 +10,9 @@ public static class ServerCom
 	/// The player signed in.
 	public static User user;
 
+	/// The last answer to a call.
+	public static string lastAnswer;
+
 	/// Logs the signed-in social account into the game: the player comes back with a session.
 	public static void Login(string socialType, Dictionary<string, string> param, Action<User> onSuccess, Action<string> onError)
 	{
@@ -67,6 +70,7 @@ public static class ServerCom
 	public static void Call(string call, Dictionary<string, string> fields, Action<JsonData> onSuccess, Action<string> onError)
 	{
 		GameServer.Request(Core.Config.API_Base_URL + "/" + call, fields, answer => {
+			lastAnswer = answer;
 			JsonData json = JsonMapper.ToObject(answer);
 			if ((int)json["code"] != 0)
 			{

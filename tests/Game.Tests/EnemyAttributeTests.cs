@@ -19,10 +19,13 @@ public class EnemyAttributeTests : System.IDisposable {
 		hurts.Add(damage);
 	}
 
-	/// Enters the first floor with its first wave made of these enemies ("monsterId characteristic"),
-	/// as the server's floor data gives them; the first one is returned.
+	/// Enters the first floor (as BattleTests.EnterFloor does) with its first wave made of these
+	/// enemies ("monsterId characteristic traits"), as the server's floor data gives them; the first
+	/// one is returned.
 	static EnemyInstance Enter(params string[] enemies) {
 		PlayerDataTests.ResetGame();
+		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
+		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
 		JsonData wave = new JsonData();
 		wave.SetJsonType(JsonType.Array);
 		foreach (string enemy in enemies) {
@@ -34,6 +37,7 @@ public class EnemyAttributeTests : System.IDisposable {
 		Program.Execute("tap background_GO");
 		Program.Execute("tap Left");
 		Program.Execute("tap WATER");
+		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Run(2);
