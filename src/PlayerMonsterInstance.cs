@@ -44,6 +44,24 @@ public class PlayerMonsterInstance
         get { return card; }
     }
 
+    /// <summary>
+    /// Its attack in use; where it stands in the battle: the team's hp bar, which its monsters share.
+    /// </summary>
+    public int atk
+    {
+        get { return foolInstance.BASE_PHYS_ATK; }
+    }
+
+    public UnityEngine.Transform _standby
+    {
+        get { return SkillInstance.lab.hpBar.transform; }
+    }
+
+    public UnityEngine.GameObject gameObject
+    {
+        get { return _standby.gameObject; }
+    }
+
     public PlayerMonsterInstance(Card card)
     {
         this.card = card;
