@@ -198,7 +198,8 @@ public class BattleScene : MonoBehaviour
 
 	/// <summary>
 	/// The enemies' round: the statuses' round hooks run, then each enemy's cooldown counts down and
-	/// an enemy at zero attacks the team (unless a hook stops it) and starts its cooldown again.
+	/// an enemy at zero attacks the team (unless a hook or the enemies' rage stops it) and starts its
+	/// cooldown again.
 	/// </summary>
 	public IEnumerator EnemyRound()
 	{
@@ -216,6 +217,9 @@ public class BattleScene : MonoBehaviour
 			float additionalSeparateTime = 0;
 			foreach (VoidDelegateEIBoolRefFloat function in _canEnemyAttackFunctions.ToArray())
 				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
+			float holdChance = SkillInstance.lab.monsterRageInfo.addDisableAttackChance;
+			if (holdChance > 0 && Random.value < holdChance)
+				performAttack = false;
 			SkillInstance.SeparateEnemyAttackEvent(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			if (performAttack)
 			{

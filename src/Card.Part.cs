@@ -90,4 +90,17 @@ public partial class Card
     {
         get { return System.Math.Max(1, skillLevel); }
     }
+
+    /// <summary>
+    /// The monster it is, and its hp: in battle, the full hp of the team it fights in.
+    /// </summary>
+    public Monster monster
+    {
+        get { return this; }
+    }
+
+    public int JHP
+    {
+        get { return instance != null ? instance.JTotalHP : totalHp; }
+    }
 }

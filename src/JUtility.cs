@@ -16,4 +16,12 @@ public static class JUtility
         go.layer = parent.layer;
         return go;
     }
+
+    /// <summary>
+    /// Whether an attack's type (AttackType flags) carries the flag.
+    /// </summary>
+    public static bool AttackTypeMatch(int attackType, int flag)
+    {
+        return (attackType & flag) != 0;
+    }
 }

@@ -95,10 +95,64 @@ public class Labyrinth : JO
 	/// </summary>
 	public int attackAll;
 
+	/// <summary>
+	/// The party skills' side of the battle: in force (_activated) from its start to its end; the
+	/// enemies' rage (the chance that an enemy holds its attack); the leader skill's call when a
+	/// party skill brings its round forward; the monster whose skill has just acted.
+	/// </summary>
+	[System.NonSerialized]
+	public bool _activated;
+	public MonsterRageInfo monsterRageInfo = new MonsterRageInfo();
+	public VoidDelegate skillReadyEvent;
+	[System.NonSerialized]
+	public PlayerMonsterInstance currentActivatedPlayerMonster;
+	public event System.Action<SkillOutcome> OnSkillExcuteEvent;
+
+	/// <summary>
+	/// The team attacks: SkillInstance's performPlayerAttackEvent.
+	/// </summary>
+	public event VoidDelegate OnAttackPlayerEvent
+	{
+		add { SkillInstance.performPlayerAttackEvent += value; }
+		remove { SkillInstance.performPlayerAttackEvent -= value; }
+	}
+
+	/// <summary>
+	/// The share of the team's hp left.
+	/// </summary>
+	public float playerMHPRemain
+	{
+		get { return (float)hp / maxHp; }
+	}
+
+	/// <summary>
+	/// A skill's outcome has acted for a monster of the team.
+	/// </summary>
+	public void SkillExcuted(SkillOutcome skillOutcome, PlayerMonsterInstance playerMonster)
+	{
+		currentActivatedPlayerMonster = playerMonster;
+		if (OnSkillExcuteEvent != null)
+			OnSkillExcuteEvent(skillOutcome);
+	}
+
+	/// <summary>
+	/// An entry joins the pool the dropping gems come from, or leaves it.
+	/// </summary>
+	public void SetNewGemPool(Match3.GemColorType colorType)
+	{
+		GemAI.gemPool.Add(colorType);
+	}
+
+	public void RemoveSpecificGemPool(Match3.GemColorType colorType)
+	{
+		GemAI.gemPool.Remove(colorType);
+	}
+
 	protected virtual void Awake()
 	{
 		SkillInstance.lab = this;
 		audioManager = gameObject.AddComponent<AudioManager>();
+		gameObject.AddComponent<MainLoop>();
 		gamePlay = this as GamePlay;
 		// The play scene stands before the camera, at the enemies' distance from it.
 		transform.position = new Vector3(0, 0, TimeConfig.ENEMY_DISTANCE_FROM_CAMERA);
@@ -130,6 +184,7 @@ public class Labyrinth : JO
 			yield break;
 
 		SkillInstance.ReInitEvent();
+		new TrainerBook(this);
 		bottomGradient.Setup();
 		DataPackageFloorLevelManager.instance.startFloorLevel.value = GameDynamicData.data.userInfo.currDungeon;
 		isPlaying = true;
@@ -261,7 +316,7 @@ public class Labyrinth : JO
 			enemyInstance = battleScene.FirstAlive();
 			if (enemyInstance == null)
 				break;
-			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * playerMonster.damageMultipier;
+			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * (playerMonster.damageMultipier + playerMonster.addDamageMultipier);
 			battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
 			if (attackAll > 0)
 				foreach (EnemyInstance other in battleScene.enemyInstances)
@@ -286,7 +341,7 @@ public class Labyrinth : JO
 			return;
 		float heal = 0;
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
-			heal += playerMonster.recover;
+			heal += playerMonster.recover * (1 + playerMonster.addRecoverMPMultipier);
 		Recover(heal * magnitude * ComboMultiplier(), false);
 	}
 

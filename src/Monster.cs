@@ -17,6 +17,15 @@ public class Monster
     };
     public RacialType type;
     public int attribute;
+    /// <summary>
+    /// The elements as the board counts them (the attribute less one); NONE for a monster without
+    /// a second element.
+    /// </summary>
+    public enum Element
+    {
+        NONE = -1, WATER, FIRE, EARTH, LIGHT, DARK
+    };
+    public Element subElement = Element.NONE;
     public int star;
     public enum RareType
     {
@@ -32,6 +41,10 @@ public class Monster
 
     public LeaderSkill leaderSkill;
     public NormalSkill normalSkill;
+    /// <summary>
+    /// The party skill the monster brings to a team (a TrainerBook.SkillType; 0 none).
+    /// </summary>
+    public int partySkillId;
 
     protected int baseMergeExp;
     protected int incMergeExp;
@@ -102,6 +115,7 @@ public class Monster
         expType = monsterData.expType;
         attackDuration = monsterData.attackDuration;
         leaderSkill = new LeaderSkill(monsterData.leaderSkillId);
+        partySkillId = monsterData.partySkillId;
         if (monsterData.normalSkill != null)
             normalSkill = new NormalSkill(monsterData.normalSkill);
         baseMergeExp = monsterData.baseMergeExp;
@@ -163,6 +177,11 @@ public class Monster
     public Monster(MonsterTable.Monster tableMonster)
     {
         monsterId = tableMonster.monsterId;
+    }
+
+    public Element element
+    {
+        get { return (Element)(attribute - 1); }
     }
 
     public int shadowType

@@ -180,9 +180,13 @@ public partial class PuzzleGem : JO
 		myR.material.SetFloat("_Level", lv);
 	}
 	
+	/// <summary>
+	/// A gem that drops: of an element of the drop pool (GemAI), at level 2 as often as its
+	/// element's Lv2DropRate says, else at level 1.
+	/// </summary>
 	public void ChangeElementBeforeMoveDown()
 	{
-		element = JU.randomI(MatchElementController.numOfElementType);
+		element = GemAI.RandomElement();
 		ChangeElementBeforeMoveDown(element);
 	}
 	
@@ -190,8 +194,7 @@ public partial class PuzzleGem : JO
 	{
 		this.element = element;
 		
-		// the new one is always lv 1
-		lv = 1;
+		lv = GemAI.Lv2DropRate[element] > 0 && Random.Range(0, 100) < GemAI.Lv2DropRate[element] ? 2 : 1;
 	}
 	
 	public static void StaticInit(Mesh[] m)

@@ -238,7 +238,7 @@ public class PuzzleManager : Puzzle
 			return;
 		_acceptTouch = false;
 		_heldGem = gems[pos];
-		_moveTimeLeft = TimeConfig.TIMEBAR_COUNTDOWNTIME;
+		_moveTimeLeft = ConfigPuzzleDamage.MOVEGEM_TIME + PlayerDataManager.ExtraTimeTurnGem;
 		SkillInstance.StartMoveGemEvent();
 		_followMouse.MyStart(_heldGem);
 		SkillInstance.lab.timeBar.start(_moveTimeLeft);

@@ -16,4 +16,14 @@ public class ReInitHelper
     public int[] overrideCD;
 
     public PlayerMonsterStats[] p_inits;
+
+    /// <summary>
+    /// The attack figures the multipliers start from are the team's cards' own again.
+    /// </summary>
+    public void Reinit()
+    {
+        p_inits = new PlayerMonsterStats[overrideTeamCardsExcludeHelper.Length];
+        for (int i = 0; i < p_inits.Length; i++)
+            p_inits[i] = overrideTeamCardsExcludeHelper[i].instance.foolInstance;
+    }
 }

@@ -21,6 +21,21 @@ public class SC_AteNumColor  : SkillCondition
 		eatenElement = new bool[7] { false, false, false, false, false, false, false };
 	}
 	
+	public override BoolDelegate Activate()
+	{
+		SkillInstance.eatComboEvent += EatComboFunc;
+		SkillInstance.endWholeRoundEvent += EndWholeRoundFunc;
+		return IsValid;
+	}
+
+	/// <summary>
+	/// Met when the round has eaten _num colours (or more, when _isAboveOK).
+	/// </summary>
+	protected override bool IsValid()
+	{
+		return _isAboveOK ? _elementCount >= _num : _elementCount == _num;
+	}
+
 	public override void DeActivate()
 	{
 	    SkillInstance.eatComboEvent -= EatComboFunc;

@@ -91,4 +91,24 @@ public static class SkillDescription
 		string text;
 		return _texts.TryGetValue(id < EraseGemAndDamage ? id : EraseGemAndDamage, out text) ? text : "";
 	}
+
+	/// <summary>
+	/// The passive skills' groups (PassiveSkill2.groupId: the key of the stat buff a passive keeps
+	/// on its caster): a skill's id in the passive skill table, or for a skill of one race its
+	/// group's base and the race.
+	/// </summary>
+	public const int groupID_PowerUpIfHadnotAttack = 149;
+	public const int groupID_AddAttack_moveGemTime = 151;
+	public const int groupID_RecoverHpByDamageRace = 1000;
+	public const int groupID_DamageUpByRaceHP = 1100;
+
+	public static int getGroupID_RecoverHpByDamageRace(int race)
+	{
+		return groupID_RecoverHpByDamageRace + race;
+	}
+
+	public static int getGroupID_DamageUpByRaceHP(int race)
+	{
+		return groupID_DamageUpByRaceHP + race;
+	}
 }

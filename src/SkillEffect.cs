@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class SkillEffect : JO
@@ -31,6 +32,37 @@ public class SkillEffect : JO
 
 
 	public static SkillEffect instance = null;
+
+	/// <summary>
+	/// The passive skills whose text shows (by their index, as SkillEffect_PowerUpIfHadnotAttack).
+	/// </summary>
+	public const int SkillEffect_PowerUpIfHadnotAttack = 0;
+	public bool[] activatedArray = new bool[1];
+
+	/// <summary>
+	/// A skill's text fades in (or out and away) over half a second.
+	/// </summary>
+	public static IEnumerator textFadeIn(Transform text_T, JText jtext)
+	{
+		return textFade(text_T, jtext, 0, 1);
+	}
+
+	public static IEnumerator textFadeOut(Transform text_T, JText jtext)
+	{
+		return textFade(text_T, jtext, 1, 0);
+	}
+
+	static IEnumerator textFade(Transform text_T, JText jtext, float from, float to)
+	{
+		text_T.gameObject.SetActive(true);
+		Material material = jtext.GetComponent<Renderer>().material;
+		for (float time = 0; time < 0.5f; time += Time.deltaTime)
+		{
+			material.color = new Color(material.color.r, material.color.g, material.color.b, Mathf.Lerp(from, to, time / 0.5f));
+			yield return null;
+		}
+		text_T.gameObject.SetActive(to > 0);
+	}
 	/// <summary>
 	/// The battle's skill effects; each big effect shows once, in a row over the enemies' feet, until
 	/// a skill sets it otherwise.

@@ -125,6 +125,11 @@ public class Enemy : Monster
     {
     }
 
+    public int race
+    {
+        get { return (int)type; }
+    }
+
     public enum Characteristic
     {
         /// <summary>

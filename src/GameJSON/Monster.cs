@@ -17,6 +17,7 @@ namespace GameJSON
         public int expType;
         public int attackDuration;
         public int leaderSkillId;
+        public int partySkillId;
         public NormalSkill normalSkill;
         public int baseMergeExp;
         public int incMergeExp;
