@@ -50,8 +50,8 @@ public class AddAttackRecoverToRace : PartySkill
 		for (int j = 0; j < _playerMonsters.Count; j++)
 			if (_playerMonsters[j].monsterPocket.race == _race)
 			{
-				_playerMonsters[j].addDamageMultipier = 0f;
-				_playerMonsters[j].addRecoverMPMultipier = 0f;
+				_playerMonsters[j].addDamageMultipier -= _attackPercent[numMatchTypeActivated - MATCH_REQUIREMENT_FOR_SKILL];
+				_playerMonsters[j].addRecoverMPMultipier -= _recoverPercent[numMatchTypeActivated - MATCH_REQUIREMENT_FOR_SKILL];
 			}
 	}
 }

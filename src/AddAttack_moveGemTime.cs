@@ -9,6 +9,7 @@ public class AddAttack_moveGemTime : PassiveSkill2
 {
     private float _addedTime;
     private float _damagePercent;
+    private float _totalAddedTime;
     private PlayerMonsterInstance _caster;
 
     public AddAttack_moveGemTime(float damageRate, float addedTime) : base(SkillDescription.groupID_AddAttack_moveGemTime)
@@ -28,6 +29,8 @@ public class AddAttack_moveGemTime : PassiveSkill2
     {
         SkillInstance.endWholeRoundEvent -= EndWholeRoundFunc;
         SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        PlayerDataManager.PLAYER_STAT_AR[((int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM) - 1] -= _totalAddedTime;
+        _totalAddedTime = 0;
     }
 
     private void EndWholeRoundFunc()
@@ -37,6 +40,7 @@ public class AddAttack_moveGemTime : PassiveSkill2
         // The stored total is rounded to two decimals so that repeated float adds do not build up
         // error. With 1.10 and 0.15 added, the stored value is 1.25.
         PlayerDataManager.PLAYER_STAT_AR[((int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM) - 1] = (float)Math.Round((oldExtraTime + _addedTime), 2);
+        _totalAddedTime += _addedTime;
     }
 
     private void PerformPlayerAttackFunc()

@@ -27,8 +27,8 @@ public class AddIDAttackCriticalHPPS : PartySkill
 	}
 
 	/// <summary>
-	/// Nothing is applied until the player's attack event fires. From then on, every attack applies
-	/// the multipliers again.
+	/// Nothing is applied until the player's attack event fires. The first attack applies the
+	/// multipliers, once, until DeActivate.
 	/// </summary>
 	public override void Activate(int num, List<int> cardIDs, int id)
 	{
@@ -39,10 +39,20 @@ public class AddIDAttackCriticalHPPS : PartySkill
 	public override void DeActivate()
 	{
 		_battleController.OnAttackPlayerEvent -= this.PerformPlayerAttackFunc;
+		if (validPlayerMonsters == null)
+			return;
+		foreach (PlayerMonsterInstance playerMonster in validPlayerMonsters)
+		{
+			playerMonster.damageMultipier /= _attackPercent[numMatchTypeActivated - MATCH_REQUIREMENT_FOR_SKILL];
+			playerMonster.hpMultipier /= (1f + _hpPercent[numMatchTypeActivated - MATCH_REQUIREMENT_FOR_SKILL]);
+		}
+		validPlayerMonsters = null;
 	}
 
 	void PerformPlayerAttackFunc()
 	{
+		if (validPlayerMonsters != null)
+			return;
 		HashSet<int> monsterID = new HashSet<int>();
 
 		// With _nonRepeatID set, every team monster is chosen.

@@ -11,6 +11,7 @@ public class AddMoveGemTimeAndAttack : PassiveSkill2
     private float _extraTimeRate;
     private float _attackRate;
     private float increasedTime;
+    private float _totalIncreasedTime;
 
     public AddMoveGemTimeAndAttack(float extraTimeRate, float attackRate, int groupID) : base(groupID)
     {
@@ -30,6 +31,8 @@ public class AddMoveGemTimeAndAttack : PassiveSkill2
     {
         SkillInstance.endWholeRoundEvent -= EndWholeRoundFunc;
         SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        PlayerDataManager.PLAYER_STAT_AR[((int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM) - 1] -= _totalIncreasedTime;
+        _totalIncreasedTime = 0;
     }
 
     private void EndWholeRoundFunc()
@@ -43,6 +46,7 @@ public class AddMoveGemTimeAndAttack : PassiveSkill2
 
         float oldExtraTime = (float)PlayerDataManager.PLAYER_STAT_AR[((int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM) - 1];
         PlayerDataManager.PLAYER_STAT_AR[((int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM) - 1] = (float)Math.Round((oldExtraTime + increasedTime), 2);
+        _totalIncreasedTime += increasedTime;
     }
 
     private void PerformPlayerAttackFunc()

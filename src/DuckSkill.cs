@@ -13,10 +13,14 @@ public class DuckSkill : PartySkill
 	{
 		base.Activate(num, cardIDs, id);
 		ReduceLeaderCD();
+		_battleController.OnSkillExcuteEvent += GetEvent;
 	}
 
 	public override void DeActivate()
 	{
+		_battleController.OnSkillExcuteEvent -= GetEvent;
+		if (tbook.leaderSkillModifier is ChangeColorEffectLSModifier)
+			((ChangeColorEffectLSModifier)tbook.leaderSkillModifier).addCooldown += numMatchTypeActivated - MATCH_REQUIREMENT_FOR_SKILL;
 	}
 
 	/// <summary>

@@ -5,6 +5,7 @@ public class IncreaseAttackWhenLowHPPS : PartySkill
 {
 	private float[] _maxDamagePercent;
 	private float damagePercent;
+	private bool _applied;
 
 	public IncreaseAttackWhenLowHPPS(float maxDamagePercent2, float maxDamagePercent3, float maxDamagePercent4, float maxDamagePercent5, float maxDamagePercent6)
 	{
@@ -28,14 +29,22 @@ public class IncreaseAttackWhenLowHPPS : PartySkill
 	public override void DeActivate()
 	{
 		_battleController.OnAttackPlayerEvent -= PerformPlayerAttackFunc;
+		if (!_applied)
+			return;
+		_applied = false;
+		for (int i = 0; i < _playerMonsters.Count; i++)
+			_playerMonsters[i].damageMultipier /= damagePercent;
 	}
 
 	/// <summary>
-	/// This runs on every player attack event and multiplies each monster's damageMultipier again
-	/// each time.
+	/// This runs on the first player attack event and multiplies each monster's damageMultipier
+	/// once, until DeActivate.
 	/// </summary>
 	private void PerformPlayerAttackFunc()
 	{
+		if (_applied)
+			return;
+		_applied = true;
 		for (int i = 0; i < _playerMonsters.Count; i++)
 		{
 			_playerMonsters[i].damageMultipier *= damagePercent;

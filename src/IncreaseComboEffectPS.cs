@@ -31,5 +31,9 @@ public class IncreaseComboEffectPS : PartySkill
 	public override void DeActivate()
 	{
 		GemAI.EFFECT_COMBO_AMOUNT -= _increasePercent;
+
+		for (int j = 0; j < _playerMonsters.Count; j++)
+			for(int i = 0; i < GemAI.COMBO_EFFECT_LIMIT; i++)
+				_playerMonsters[j].damageMultipier /= (1f + _increasePercent);
 	}
 }

@@ -26,5 +26,8 @@ public class IncreaseLv2GemEffectPS : PartySkill
 	public override void DeActivate()
 	{
 		GemAI.LevelMultiplier[1] -= _increasePercent;
+
+		for (int j = 0; j < _playerMonsters.Count; j++)
+			_playerMonsters[j].damageMultipier /= (1f + _increasePercent);
 	}
 }

@@ -27,6 +27,7 @@ public class IncreaseDamageBasedOnHPAndElement : PassiveSkill2
     PlayerMonsterInstance _caster;
     float _betterElementPercent;
     float _sameElementPercent;
+    float _hpRate;
 
     public IncreaseDamageBasedOnHPAndElement(float betterElementPercent, float sameElementPercent)
     {
@@ -40,20 +41,35 @@ public class IncreaseDamageBasedOnHPAndElement : PassiveSkill2
     /// </summary>
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        _element = caster.element;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+        SkillInstance.alterToEnemyDamageEvent += AlterToEnemyDamageFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        SkillInstance.alterToEnemyDamageEvent -= AlterToEnemyDamageFunc;
     }
 
     void PerformPlayerAttackFunc()
     {
+        _hpRate = lab.playerMHPRemain;
     }
 
     void AlterToEnemyDamageFunc(PlayerMonsterInstance attacker, ref float damage,
         int element, EnemyInstance enemyInstance,
         ref bool ignoreElement, bool isTesting, int attackType = -1)
     {
+        // The caster's element hits harder the more hp the team has: more on an enemy it is strong
+        // against, less on one of its own element.
+        if (attacker == null || element != _element)
+            return;
+        if (ConfigPuzzle.OPPOSITE_ELEMENT[enemyInstance.enemyData.element] == element)
+            damage *= 1 + _betterElementPercent / 100 * _hpRate;
+        else if (enemyInstance.enemyData.element == element)
+            damage *= 1 + _sameElementPercent / 100 * _hpRate;
     }
 }
 public class AugmentOppositeElementDamage : PassiveSkill2
@@ -70,16 +86,22 @@ public class AugmentOppositeElementDamage : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToEnemyDamageEvent += AlterToEnemyDamageFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToEnemyDamageEvent -= AlterToEnemyDamageFunc;
     }
 
     void AlterToEnemyDamageFunc(PlayerMonsterInstance attacker, ref float damage,
         int element, EnemyInstance enemyInstance,
         ref bool ignoreElement, bool isTesting, int attackType = -1)
     {
+        // The element's hits on an enemy it is strong against.
+        if (element == _element && ConfigPuzzle.OPPOSITE_ELEMENT[enemyInstance.enemyData.element] == element)
+            damage *= _multiplier;
     }
 
     void theFunction()
@@ -97,10 +119,13 @@ public class RecoverWhenAttacked : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
     }
 
     bool isRecover;
@@ -109,6 +134,11 @@ public class RecoverWhenAttacked : PassiveSkill2
         bool directAttack, int ignoreReduceDamage, 
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // Each hit heals the team by a share of its damage.
+        if (isTesting || damage <= 0)
+            return;
+        isRecover = true;
+        lab.Recover(damage * _recoverPercent / 100, false);
     }
 }
 
@@ -125,20 +155,32 @@ public class RetributeOne : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent += _separateEnemeyAttakTime;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent -= _separateEnemeyAttakTime;
     }
 
     void _functionCalledWhenDamagePlayer(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // The caster strikes back at the enemy that hit, with a share of the hit.
+        if (isTesting || enemyInstance == null || !enemyInstance.JIsAlive())
+            return;
+        lab.battleScene.DamageEnemy(_caster, enemyInstance, damage * _multiplier, _element, AttackType.EXTENDATTACK_ENEMY);
     }
 
     void _separateEnemeyAttakTime(EnemyInstance enemyInstance, ref bool canAttack, ref float time)
     {
+        // The strike back takes its time after the enemy's attack.
+        if (canAttack)
+            time += TimeConfig.SPERATE_PLAYERATTACK;
     }
 
 }
@@ -153,20 +195,32 @@ public class RetributeOpposite : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent += _separateEnemeyAttakTime;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent -= _separateEnemeyAttakTime;
     }
 
     void _functionCalledWhenDamagePlayer(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // The caster strikes back at the enemy that hit, with a share of the hit.
+        if (isTesting || enemyInstance == null || !enemyInstance.JIsAlive())
+            return;
+        lab.battleScene.DamageEnemy(_caster, enemyInstance, damage * _multiplier, ConfigPuzzle.OPPOSITE_ELEMENT[enemyInstance.enemyData.element], AttackType.EXTENDATTACK_ENEMY);
     }
 
     void _separateEnemeyAttakTime(EnemyInstance enemyInstance, ref bool canAttack, ref float time)
     {
+        // The strike back takes its time after the enemy's attack.
+        if (canAttack)
+            time += TimeConfig.SPERATE_PLAYERATTACK;
     }
 }
 public class RetributeAll : PassiveSkill2
@@ -180,20 +234,34 @@ public class RetributeAll : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent += _separateEnemeyAttakTime;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
+        SkillInstance.separateEnemyAttackEvent -= _separateEnemeyAttakTime;
     }
 
     void _functionCalledWhenDamagePlayer(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // The caster strikes back at every enemy alive, with a share of the hit.
+        if (isTesting || enemyInstance == null)
+            return;
+        foreach (EnemyInstance enemy in lab.battleScene.enemyInstances.ToArray())
+            if (enemy.JIsAlive())
+                lab.battleScene.DamageEnemy(_caster, enemy, damage * _multiplier, _caster.element, AttackType.EXTENDATTACK_ENEMY);
     }
 
     void _separateEnemeyAttakTime(EnemyInstance enemyInstance, ref bool canAttack, ref float time)
     {
+        // The strike back takes its time after the enemy's attack.
+        if (canAttack)
+            time += TimeConfig.SPERATE_PLAYERATTACK;
     }
 
 }
@@ -209,10 +277,12 @@ public class AugmentComboEffect : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        GemAI.EFFECT_COMBO_AMOUNT += _oneSkillIncreasePercent / 100;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        GemAI.EFFECT_COMBO_AMOUNT -= _oneSkillIncreasePercent / 100;
     }
 }
 
@@ -226,38 +296,54 @@ public class DecreaseDamageAccordingToHP : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
     }
 
     void _functionCalledWhenDamagePlayer(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // The hits take the share of the team's hp that is left.
+        if ((ignoreReduceDamage & IgnoreDamageType.IGNORE_REDUCE_DAMGE_FOR_PASSIVESKILL) != 0)
+            return;
+        damage *= lab.playerMHPRemain;
     }
 }
 public class DecreaseDamageAccordingToHPV2 : PassiveSkill2
 {
     PlayerMonsterInstance _caster;
+    float _maxDecreaseDamagePercent;
 
     public DecreaseDamageAccordingToHPV2(float maxDecreaseDamagePercent)
     {
+        _maxDecreaseDamagePercent = maxDecreaseDamagePercent;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += _functionCalledWhenDamagePlayer;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= _functionCalledWhenDamagePlayer;
     }
 
     void _functionCalledWhenDamagePlayer(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // The hits lose more the less hp the team has, up to the most at none left.
+        if ((ignoreReduceDamage & IgnoreDamageType.IGNORE_REDUCE_DAMGE_FOR_PASSIVESKILL) != 0)
+            return;
+        damage *= 1 - _maxDecreaseDamagePercent / 100 * (1 - lab.playerMHPRemain);
     }
 }
 public class IncreaseAttackAccordingToHP : PassiveSkill2
@@ -274,10 +360,16 @@ public class IncreaseAttackAccordingToHP : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        RunBeforeAttack(theFunction);
+        SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        StopBeforeAttack();
+        SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
+        SkillInstance.UnDisplayPlayerFaceHint(_caster);
     }
 
     /// <summary>
@@ -285,11 +377,18 @@ public class IncreaseAttackAccordingToHP : PassiveSkill2
     /// </summary>
     IEnumerator theFunction()
     {
+        if (lab.playerMHPRemain * 100 < _belowHPPercent)
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
         yield return null;
     }
 
     void GetAlterPlayerHPFunc(float magnitude)
     {
+        // The caster's face hints while the team's hp is low enough.
+        if (lab.playerMHPRemain * 100 < _belowHPPercent)
+            SkillInstance.DisplayPlayerFaceHint(_caster);
+        else
+            SkillInstance.UnDisplayPlayerFaceHint(_caster);
     }
 }
 public class AugmentDamageWhenSingleEnemy : PassiveSkill2
@@ -302,14 +401,24 @@ public class AugmentDamageWhenSingleEnemy : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 
     void PerformPlayerAttackFunc()  
     {
+        // The team's attack doubles on the last enemy alive.
+        int alive = 0;
+        foreach (EnemyInstance enemyInstance in lab.battleScene.enemyInstances)
+            if (enemyInstance.JIsAlive())
+                alive++;
+        if (alive == 1)
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(100, _caster);
     }
 
 }
@@ -327,14 +436,18 @@ public class AddSpecificElementDamage : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 
     void PerformPlayerAttackFunc() 
     {
+        SkillInstance.MultiplyPlayerElementDamageBeforeAttack(_damagePercent, _caster, _element);
     }
 
 }
@@ -352,15 +465,21 @@ public class ReduceSpecificElementDamage : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamageEvent += functionCalledPlayerTakeDamage;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamageEvent -= functionCalledPlayerTakeDamage;
     }
 
     void functionCalledPlayerTakeDamage(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage, bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        if (element != _element || (ignoreReduceDamage & IgnoreDamageType.IGNORE_REDUCE_DAMGE_FOR_PASSIVESKILL) != 0)
+            return;
+        damage *= 1 - _damagePercent / 100;
     }
 }
 public class IncreaseSpecificRaceDamage : PassiveSkill2
@@ -391,16 +510,19 @@ public class IncreaseSpecificRaceDamage : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_damagePercent, _caster, _race, _race2);
         yield return null;
-
     }
 }
 public class ElementAlsoActAsHeart : PassiveSkill2
@@ -427,11 +549,19 @@ public class ElementAlsoActAsHeart : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
-
+        // One instance of an element acts; the others count until it is taken off.
+        if (activatedElement[_element]++ > 0)
+            return;
+        _caster[_element] = caster;
+        SkillInstance.eatComboEvent += _jump;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        if (--activatedElement[_element] > 0)
+            return;
+        _caster[_element] = null;
+        SkillInstance.eatComboEvent -= _jump;
     }
 
     void effectanimation()
@@ -441,7 +571,9 @@ public class ElementAlsoActAsHeart : PassiveSkill2
 
     void _jump(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatenGem, ref float percent, ref float additonalPercentToMagnitude)
     {
-
+        // The element's gems eaten heal as hearts too.
+        if (element == _element)
+            lab.playerDamageManager.attackType[ConfigPuzzle.HEART] += percent;
     }
 
     /// <summary>
@@ -450,7 +582,9 @@ public class ElementAlsoActAsHeart : PassiveSkill2
     /// </summary>
     public override void ReInit()
     {
-
+        base.ReInit();
+        System.Array.Clear(_caster, 0, _caster.Length);
+        System.Array.Clear(activatedElement, 0, activatedElement.Length);
     }
 }
 public class HealEveryTurn : PassiveSkill2
@@ -464,15 +598,19 @@ public class HealEveryTurn : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.finishDamageEnemyEvent += _functionCalledEachTurn;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.finishDamageEnemyEvent -= _functionCalledEachTurn;
     }
 
     void _functionCalledEachTurn(ref float delayTime)
     {
-
+        // After the team's attack, a share of its full hp back.
+        lab.Recover(lab.maxHp * _recoverPercent / 100, false);
     }
 }
 public class AddExtraFullAttack : PassiveSkill2
@@ -487,14 +625,19 @@ public class AddExtraFullAttack : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.finishDamageEnemyEvent += _functionCalledAfterPlayerAttack;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.finishDamageEnemyEvent -= _functionCalledAfterPlayerAttack;
     }
 
     void _functionCalledAfterPlayerAttack(ref float delayTime)
     {
+        StartCoroutine(_performExtraAttack());
+        delayTime += TimeConfig.SPERATE_PLAYERATTACK * lab.playerMonsterInstArray.Length;
     }
 
     /// <summary>
@@ -502,12 +645,23 @@ public class AddExtraFullAttack : PassiveSkill2
     /// </summary>
     IEnumerator _performExtraAttack()
     {
-        yield return null;
+        // Each monster that attacked hits the first enemy alive again, with a share of its attack.
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+        {
+            EnemyInstance enemyInstance = lab.battleScene.FirstAlive();
+            if (enemyInstance == null)
+                yield break;
+            float damage = FullAttackOf(playerMonster) * _damagePercent / 100;
+            if (damage <= 0)
+                continue;
+            lab.battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.EXTENDATTACK_ENEMY);
+            yield return _countingDelayDamage();
+        }
     }
 
     IEnumerator _countingDelayDamage()
     {
-        yield return null;
+        yield return new WaitForSeconds(TimeConfig.SPERATE_PLAYERATTACK);
     }
 }
 public class ExtraFullAttackBasedOnEnemyHP : PassiveSkill2
@@ -524,24 +678,40 @@ public class ExtraFullAttackBasedOnEnemyHP : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.finishDamageEnemyEvent += _functionCalledAfterPlayerAttack;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.finishDamageEnemyEvent -= _functionCalledAfterPlayerAttack;
     }
 
     void _functionCalledAfterPlayerAttack(ref float delayTime)
     {
+        StartCoroutine(_performExtraAttack());
+        delayTime += TimeConfig.SPERATE_PLAYERATTACK * lab.playerMonsterInstArray.Length;
     }
 
     IEnumerator _performExtraAttack()
     {
-        yield return null;
+        // An enemy with no more than its share of hp left takes the team's attack again.
+        EnemyInstance enemyInstance = lab.battleScene.FirstAlive();
+        if (enemyInstance == null || enemyInstance.enemyData.hp * 100 > _hpPercentForExtraAttack * enemyInstance.enemyData.maxHp)
+            yield break;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+        {
+            float damage = FullAttackOf(playerMonster) * _damagePercent / 100;
+            if (damage <= 0 || !enemyInstance.JIsAlive())
+                continue;
+            lab.battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.EXTENDATTACK_ENEMY);
+            yield return _countingDelayDamage(enemyInstance);
+        }
     }
 
     IEnumerator _countingDelayDamage(EnemyInstance enmyInstance)
     {
-        yield return null;
+        yield return new WaitForSeconds(TimeConfig.SPERATE_PLAYERATTACK);
     }
 }
 public class CanSurviveWhenHPOver : PassiveSkill2
@@ -556,16 +726,22 @@ public class CanSurviveWhenHPOver : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.alterToPlayerDamage3Event += _functionCalledWhenPlayerTakeDamage;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.alterToPlayerDamage3Event -= _functionCalledWhenPlayerTakeDamage;
     }
 
     void _functionCalledWhenPlayerTakeDamage(ref float damage, EnemyInstance enemyInstance, int element,
         bool directAttack, int ignoreReduceDamage,
         bool ignoreIncreaseDamage, bool ignoreSideEffect, bool isTesting)
     {
+        // With enough hp, a deadly hit leaves the team 1.
+        if (lab.hp * 100 >= _overPercent * lab.maxHp && damage >= lab.hp)
+            damage = lab.hp - 1;
     }
 }
 public class CriticalHit : PassiveSkill2
@@ -573,6 +749,7 @@ public class CriticalHit : PassiveSkill2
     float _chance;
     float _damagePercent;
     bool _addLowBlood;
+    float _lowBloodChance;
     PlayerMonsterInstance _caster;
     /// <summary>
     /// addLowBlood is optional and off by default, so two-argument calls keep the plain critical
@@ -588,50 +765,85 @@ public class CriticalHit : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        // A critical hit of the team, more likely the lower its hp with addLowBlood.
+        GetAlterPlayerHPFunc(0);
+        if (Random.Range(0, 100) < _chance + _lowBloodChance)
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
         yield return null;
     }
 
     void GetAlterPlayerHPFunc(float magnitude)
     {
+        _lowBloodChance = _addLowBlood ? (1 - lab.playerMHPRemain) * 100 : 0;
     }
 }
 public class CriticalHitByCombo : PassiveSkill2
 {
+    float _chance;
+    float _comboChance;
+    float _damagePercent;
+    bool _addLowBlood;
+    float _lowBlood;
+    float _bonusChance;
+    float _lowBloodChance;
+    PlayerMonsterInstance _caster;
+
     /// <summary>
     /// Every parameter after damagePercent is optional. lowBlood and bonusChance default to 0,
     /// which adds nothing.
     /// </summary>
     public CriticalHitByCombo(float chance, float comboChance, float damagePercent, bool addLowBlood = false, float lowBlood = 0, float bonusChance = 0)
     {
+        _chance = chance;
+        _comboChance = comboChance;
+        _damagePercent = damagePercent;
+        _addLowBlood = addLowBlood;
+        _lowBlood = lowBlood;
+        _bonusChance = bonusChance;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        RunBeforeAttack(theFunction);
+        SkillInstance.enterBattleZoneEvent += EnterBattleZoneFunc;
+        SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        StopBeforeAttack();
+        SkillInstance.enterBattleZoneEvent -= EnterBattleZoneFunc;
+        SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
     }
 
     IEnumerator theFunction()
     {
+        // A critical hit, more likely with each combo (and below the low hp, by bonusChance).
+        if (Random.Range(0, 100) < _chance + _comboChance * lab.combo + _lowBloodChance)
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
         yield return null;
     }
 
     void EnterBattleZoneFunc()
     {
+        GetAlterPlayerHPFunc(0);
     }
 
     void GetAlterPlayerHPFunc(float magnitude)
     {
+        _lowBloodChance = _addLowBlood && lab.playerMHPRemain * 100 < _lowBlood ? _bonusChance : 0;
     }
 }
 public class IncreaseRecoverBasedOnRace : PassiveSkill2
@@ -647,10 +859,12 @@ public class IncreaseRecoverBasedOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.race == _race, _increasePercent / 100);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.race == _race, -_increasePercent / 100);
     }
 }
 public class IncreaseHPBasedOnRace : PassiveSkill2
@@ -669,10 +883,13 @@ public class IncreaseHPBasedOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _addedHP = (int)(HPOf(pm => pm.race == _race) * _increasePercent / 100);
+        ChangeMaxHP((int)_addedHP);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        ChangeMaxHP(-(int)_addedHP);
     }
 }
 public class IncreaseRecoverAttack : PassiveSkill2
@@ -686,14 +903,20 @@ public class IncreaseRecoverAttack : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        AddRecover(pm => true, _increasePercent / 100);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => true, -_increasePercent / 100);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerDamageBeforeAttack(_increasePercent, _caster);
         yield return null;
     }
 }
@@ -711,14 +934,20 @@ public class IncreaseRecoverAttackBaseOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        AddRecover(pm => pm.race == _race, _increasePercent / 100);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.race == _race, -_increasePercent / 100);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;
     }
 }
@@ -739,10 +968,21 @@ public class IncreaseFixedRecoverBasedOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _addedRecover = 0;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+            {
+                playerMonster.recover += _increaseValue;
+                _addedRecover += _increaseValue;
+            }
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+                playerMonster.recover -= _increaseValue;
+        _addedRecover = 0;
     }
 }
 public class IncreaseAttackFixedRecoverBasedOnRace : PassiveSkill2
@@ -763,14 +1003,29 @@ public class IncreaseAttackFixedRecoverBasedOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        _addedRecover = 0;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+            {
+                playerMonster.recover += _increaseValue;
+                _addedRecover += _increaseValue;
+            }
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+                playerMonster.recover -= _increaseValue;
+        _addedRecover = 0;
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 
     void PerformPlayerAttackFunc()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_damageIncrease, _caster, _race);
     }
 }
 public class MustDropLv2GemV2 : PassiveSkill2
@@ -797,20 +1052,30 @@ public class MustDropLv2GemV2 : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        _numGemAte = 0;
+        SkillInstance.eatComboEvent += EatComboFunc;
+        SkillInstance.eventCalledBeforeNewGemMoveDown += _functionCalledWhenEndEachGemMoveDown;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.eatComboEvent -= EatComboFunc;
+        SkillInstance.eventCalledBeforeNewGemMoveDown -= _functionCalledWhenEndEachGemMoveDown;
+        GemAI.Lv2DropRate[_element] = 0;
     }
 
     void EatComboFunc(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatenGem, ref float percent, ref float additonalPercentToMagnitude)
     {
-
+        if (element == _element)
+            _numGemAte += numEaten;
     }
 
     void _functionCalledWhenEndEachGemMoveDown()
     {
-
+        // When the element's gems were eaten, its gems that drop next are level 2 at the drop rate.
+        GemAI.Lv2DropRate[_element] = _willDropLv2 && _numGemAte > 0 ? _dropRate : 0;
+        _numGemAte = 0;
     }
 }
 public class DecreaseTimeAddAttack : PassiveSkill2
@@ -837,18 +1102,28 @@ public class DecreaseTimeAddAttack : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        DecreaseTime();
+        SkillInstance.performPlayerAttackEvent += PlayerAttack;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        PlayerDataManager.PLAYER_STAT_AR[(int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM - 1] += _decreasedTime;
+        _decreasedTime = 0;
+        SkillInstance.performPlayerAttackEvent -= PlayerAttack;
     }
 
     void DecreaseTime()
     {
+        float time = ConfigPuzzleDamage.MOVEGEM_TIME + PlayerDataManager.ExtraTimeTurnGem;
+        _decreasedTime = Mathf.Max(0, Mathf.Min(time * _timePercent / 100, time - _minTime));
+        PlayerDataManager.PLAYER_STAT_AR[(int)PlayerDataManager.PlayerPropertyEnum.EXTRATIME_TURN_GEM - 1] -= _decreasedTime;
     }
 
     void PlayerAttack()
     {
+        SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
     }
 }
 public class LowerHPHigherAttakPS : PassiveSkill2
@@ -861,19 +1136,24 @@ public class LowerHPHigherAttakPS : PassiveSkill2
     float _maxIncreasePercentMinusOne;
     public LowerHPHigherAttakPS(float maxIncreasePercent)
     {
-
+        _maxIncreasePercentMinusOne = maxIncreasePercent - 1;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        // At no hp left the attack is maxIncreasePercent times, at full hp as it is.
+        SkillInstance.MultiplyPlayerDamageBeforeAttack(_maxIncreasePercentMinusOne * (1 - lab.playerMHPRemain) * 100, _caster);
         yield return null;
     }
 }
@@ -890,28 +1170,35 @@ public class IncreaseRecoverBasedOnElement : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.element == _element, _increasePercent / 100);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.element == _element, -_increasePercent / 100);
     }
 }
 public class IncreaseHPBasedOnElement : PassiveSkill2
 {
     int _element;
     float _increasePercent;
+    float _addedHP;
 
     public IncreaseHPBasedOnElement(int element, float increasePercent)
     {
+        _element = element;
         _increasePercent = increasePercent;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _addedHP = (int)(HPOf(pm => pm.element == _element) * _increasePercent / 100);
+        ChangeMaxHP((int)_addedHP);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        ChangeMaxHP(-(int)_addedHP);
     }
 }
 public class IncreaseRecoverAttackOn2Race : PassiveSkill2
@@ -930,14 +1217,20 @@ public class IncreaseRecoverAttackOn2Race : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        AddRecover(pm => pm.race == _race || pm.race == _race2, _increasePercent / 100);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.race == _race || pm.race == _race2, -_increasePercent / 100);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race, _race2);
         yield return null;
     }
 }
@@ -957,14 +1250,20 @@ public class IncreaseRecoverAttackOnElement : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        AddRecover(pm => pm.element == _element, _increaseRecoverPercent / 100);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.element == _element, -_increaseRecoverPercent / 100);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerElementDamageBeforeAttack(_increaseAttackPercent, _caster, _element);
         yield return null;
     }
 }
@@ -984,14 +1283,20 @@ public class IncreaseRecoverAttackOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        AddRecover(pm => pm.race == _race, _increaseRecoverPercent / 100);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        AddRecover(pm => pm.race == _race, -_increaseRecoverPercent / 100);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increaseAttackPercent, _caster, _race);
         yield return null;
     }
 }
@@ -1013,14 +1318,22 @@ public class IncreaseHpAttackOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        // The race's hp added is kept in _increasedRecover, to take back.
+        _caster = caster;
+        _increasedRecover = (int)(HPOf(pm => pm.race == _race) * _increaseHPPercent / 100);
+        ChangeMaxHP((int)_increasedRecover);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        ChangeMaxHP(-(int)_increasedRecover);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increaseAttackPercent, _caster, _race);
         yield return null;
     }
 }
@@ -1040,18 +1353,30 @@ public class IncreaseConstantHpAttackOnRace : PassiveSkill2
         _race = race;
         _increasePercent = increasePercent;
         _IncreaseConstantHp = IncreaseConstantHp;
+        this.groupId = groupId;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        // Each monster of the race adds the constant hp.
+        _caster = caster;
+        _addedHP = 0;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+                _addedHP += _IncreaseConstantHp;
+        ChangeMaxHP((int)_addedHP);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        ChangeMaxHP(-(int)_addedHP);
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;
     }
 
@@ -1072,20 +1397,37 @@ public class Element1AlsoActAsElement2 : PassiveSkill2
         _element = element;
         _element2 = element2;
         _extraElementPercent = extraElementPercent;
+        groupId = groupID;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        Total = Element1AlsoActAsElementTotal.instance;
+        if (Total == null)
+        {
+            Total = lab.gameObject.AddComponent<Element1AlsoActAsElementTotal>();
+            Total.Init();
+        }
+        for (int i = 0; i < _element.Length; i++)
+            Total.SetValue(_element[i], _element2[i], _extraElementPercent);
     }
 
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        for (int i = 0; i < _element.Length; i++)
+            Total.SetValue(_element[i], _element2[i], -_extraElementPercent);
+        foreach (float percent in Total.element1AlsoActAsElementList)
+            if (percent != 0)
+                return;
+        Total.DeActive();
     }
 
     public override void ReInit()
     {
-
+        base.ReInit();
+        if (Element1AlsoActAsElementTotal.instance != null)
+            Element1AlsoActAsElementTotal.instance.DeActive();
     }
 
 }
@@ -1111,22 +1453,39 @@ public class Element1AlsoActAsElementTotal : MonoBehaviour
 
     public void Init()
     {
+        instance = this;
+        SkillInstance.eatComboEvent += AddPower;
     }
 
     public void SetValue(int basicElement, int actElement, float percent)
     {
+        element1AlsoActAsElementList[basicElement, actElement] += percent;
     }
 
     public void SetBockElementGem(int element, bool isTrue)
     {
+        bockElementGem[element] = isTrue;
     }
 
     public void DeActive()
     {
+        SkillInstance.eatComboEvent -= AddPower;
+        System.Array.Clear(element1AlsoActAsElementList, 0, element1AlsoActAsElementList.Length);
+        System.Array.Clear(bockElementGem, 0, bockElementGem.Length);
+        if (instance == this)
+            instance = null;
     }
 
     public void AddPower(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatenGem, ref float percent, ref float additonalPercentToMagnitude)
     {
+        // The element's gems count for the other elements too, by their percent; a blocked element's
+        // gems count only for them.
+        float eaten = percent;
+        for (int actElement = 0; actElement <= PowerUp.MAX_ELEMENT_NUMBER; actElement++)
+            if (element1AlsoActAsElementList[element, actElement] != 0)
+                SkillInstance.lab.playerDamageManager.attackType[actElement] += eaten * element1AlsoActAsElementList[element, actElement] / 100;
+        if (bockElementGem[element])
+            percent = 0;
     }
 }
 public class IncreaseAbility : PassiveSkill2
@@ -1153,19 +1512,63 @@ public class IncreaseAbility : PassiveSkill2
         _increaseAttackPercent = increaseAttackPercent;
     }
 
+    /// <summary>
+    /// A team monster of one of the races or elements.
+    /// </summary>
+    bool Matches(int i)
+    {
+        PlayerMonsterInstance playerMonster = lab.playerMonsterInstArray[i];
+        return System.Array.IndexOf(_race, playerMonster.race) >= 0 || System.Array.IndexOf(_element, playerMonster.element) >= 0;
+    }
+
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        _addedHP = 0;
+        System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+        for (int i = 0; i < lab.playerMonsterInstArray.Length; i++)
+        {
+            IncreaseHpRecover(i);
+            if (Matches(i))
+                ids.Add(lab.playerMonsterInstArray[i].monsterID);
+        }
+        monsterID = ids.ToArray();
+        ChangeMaxHP((int)_addedHP);
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        for (int i = 0; i < lab.playerMonsterInstArray.Length; i++)
+            DecreaseHpRecover(i);
+        ChangeMaxHP(-(int)_addedHP);
+        StopBeforeAttack();
     }
 
-    private void IncreaseHpRecover(int i) { }
-    private void DecreaseHpRecover(int i) { }
-    private void IncreaseAttack(int i, ref bool useSkill) { }
+    private void IncreaseHpRecover(int i)
+    {
+        if (!Matches(i))
+            return;
+        _addedHP += (int)(lab.playerMonsterInstArray[i].hp * _increaseHPPercent / 100);
+        lab.playerMonsterInstArray[i].addRecoverMPMultipier += _increaseRecoverPercent / 100;
+    }
+    private void DecreaseHpRecover(int i)
+    {
+        if (Matches(i))
+            lab.playerMonsterInstArray[i].addRecoverMPMultipier -= _increaseRecoverPercent / 100;
+    }
+    private void IncreaseAttack(int i, ref bool useSkill)
+    {
+        if (Matches(i) && !lab.playerMonsterInstArray[i].IS_DEAD())
+            useSkill = true;
+    }
     IEnumerator theFunction()
     {
+        bool useSkill = false;
+        for (int i = 0; i < lab.playerMonsterInstArray.Length; i++)
+            IncreaseAttack(i, ref useSkill);
+        if (useSkill)
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(_increaseAttackPercent, monsterID, _caster);
         yield return null;
     }
 }
@@ -1186,34 +1589,52 @@ public class MultiPassiveSkill : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        foreach (PassiveSkill2 passiveSkill in _passiveSkillArray)
+            passiveSkill.Activate(caster);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        for (int i = _passiveSkillArray.Length - 1; i >= 0; i--)
+            _passiveSkillArray[i].DeActivate(caster);
     }
 }
 public class IncreaseConstantAttackByTypeAndAttackOnRace : PassiveSkill2
 {
     int _race;
     float _increasePercent;
+    int _increaseConstantAttack;
     PlayerMonsterInstance _caster;
 
     public IncreaseConstantAttackByTypeAndAttackOnRace(int race, float increasePercent, int IncreaseConstantAttackByType, int groupId)
     {
         _race = race;
         _increasePercent = increasePercent;
+        _increaseConstantAttack = IncreaseConstantAttackByType;
+        this.groupId = groupId;
     }
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        // The race's monsters start each attack from a constant more.
+        _caster = caster;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+                playerMonster.foolInstance._TEMP_PHYS_ATK += _increaseConstantAttack;
+        RunBeforeAttack(theFunction);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (playerMonster.race == _race)
+                playerMonster.foolInstance._TEMP_PHYS_ATK -= _increaseConstantAttack;
+        StopBeforeAttack();
     }
 
     IEnumerator theFunction()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;
     }
 }
@@ -1230,14 +1651,18 @@ public class MoreBloodMoreAttack : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 
     void PerformPlayerAttackFunc()
     {
+        SkillInstance.MultiplyPlayerDamageBeforeAttack(_maxDamagePercent * lab.playerMHPRemain, _caster);
     }
 }
 
@@ -1252,18 +1677,30 @@ public class LessBloodMoreAttackLinear : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+        SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
+        SkillInstance.UnDisplayPlayerFaceHint(_caster);
     }
 
     void PerformPlayerAttackFunc()
     {
+        SkillInstance.MultiplyPlayerDamageBeforeAttack(_maxDamagePercent * (1 - lab.playerMHPRemain), _caster);
     }
 
     void GetAlterPlayerHPFunc(float magnitude)
     {
+        // The caster's face hints while the team has lost hp.
+        if (lab.playerMHPRemain < 1)
+            SkillInstance.DisplayPlayerFaceHint(_caster);
+        else
+            SkillInstance.UnDisplayPlayerFaceHint(_caster);
     }
 }
 public class AddGodAttackAndAllDefence : PassiveSkill2
@@ -1297,14 +1734,20 @@ public class AddGodAttackAndAllDefence : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+        SkillInstance.alterToPlayerDamageEvent += AlterToPlayerDamageFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        SkillInstance.alterToPlayerDamageEvent -= AlterToPlayerDamageFunc;
     }
 
     void PerformPlayerAttackFunc()
     {
+        SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_damagePercent, _caster, _race, _race2);
     }
 
     void AlterToPlayerDamageFunc(ref float damage, EnemyInstance enemyInstance, int element,
@@ -1312,6 +1755,9 @@ public class AddGodAttackAndAllDefence : PassiveSkill2
             bool ignoreIncreaseDamage, bool ignoreSideEffect, 
         bool isTesting)
     {
+        if ((ignoreReduceDamage & IgnoreDamageType.IGNORE_REDUCE_DAMGE_FOR_PASSIVESKILL) != 0)
+            return;
+        damage *= 1 - _damagePercentWhenDefence / 100;
     }
 }
 
@@ -1326,6 +1772,7 @@ public class AddDropSpecificElementChanceAndAttack : PassiveSkill2
     float damagePercent;
     PlayerMonsterInstance caster;
     public int groupID;
+    Match3.GemColorType poolEntry;
 
     public AddDropSpecificElementChanceAndAttack(int element, float damagePercent, int groupID)
     {
@@ -1336,14 +1783,22 @@ public class AddDropSpecificElementChanceAndAttack : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        // The element drops as often again, and its monsters hit harder.
+        this.caster = caster;
+        poolEntry = new Match3.GemColorType(element, GemAI.TypeColor[element].weight);
+        lab.SetNewGemPool(poolEntry);
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        lab.RemoveSpecificGemPool(poolEntry);
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 
     void PerformPlayerAttackFunc()
     {
+        SkillInstance.MultiplyPlayerElementDamageBeforeAttack(damagePercent, caster, element);
     }
 
     IEnumerator theFunction()
@@ -1365,6 +1820,7 @@ public class IncreaseAttackIfHighGemNum : PassiveSkill2
     bool _isOnlySameElement;
     PlayerMonsterInstance _caster;
     bool haveEatenEnoughGem;
+    int _gemsEaten;
     bool _isCountHeart;
     int _race;
     /// <summary>
@@ -1393,19 +1849,37 @@ public class IncreaseAttackIfHighGemNum : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
+        _caster = caster;
+        SkillInstance.eatComboEvent += EatComboFunc;
+        SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
+        SkillInstance.endWholeRoundEvent += EndWholeRoundFunc;
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
     {
+        SkillInstance.eatComboEvent -= EatComboFunc;
+        SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        SkillInstance.endWholeRoundEvent -= EndWholeRoundFunc;
+        EndWholeRoundFunc();
     }
 
     void EndWholeRoundFunc()
     {
-
+        haveEatenEnoughGem = false;
+        _gemsEaten = 0;
     }
 
     void PerformPlayerAttackFunc()
     {
+        // Enough gems eaten this round: the attack (of the race, if one is set) rises by damagePercent;
+        // else by the basic percent, if one is set.
+        float damagePercent = haveEatenEnoughGem ? _damagePercent : _basicDamagePercent;
+        if (damagePercent <= 0)
+            return;
+        if (_race >= 0)
+            SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(damagePercent, _caster, _race);
+        else
+            SkillInstance.MultiplyPlayerDamageBeforeAttack(damagePercent, _caster);
     }
 
     IEnumerator theFunction()
@@ -1415,6 +1889,11 @@ public class IncreaseAttackIfHighGemNum : PassiveSkill2
 
     void EatComboFunc(int numEaten, int numEatenLv2, int element, Vector3 pos, PuzzleGem[] eatemGem, ref float percent, ref float additonalPercentToMagnitude)
     {
-
+        // In one combo of an element (isOnlySameElement), or in all the round's combos.
+        if (!_isCountHeart && element == ConfigPuzzle.HEART)
+            return;
+        _gemsEaten = _isOnlySameElement ? numEaten : _gemsEaten + numEaten;
+        if (_gemsEaten >= _gemNum)
+            haveEatenEnoughGem = true;
     }
 }

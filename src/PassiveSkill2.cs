@@ -185,6 +185,63 @@ public abstract class PassiveSkill2 : SkillInstance
     }
 
     /// <summary>
+    /// A routine the skill runs before each of the team's attacks (its first step, up to its first
+    /// yield, takes effect on that attack).
+    /// </summary>
+    VoidDelegate _beforeAttack;
+
+    protected void RunBeforeAttack(System.Func<System.Collections.IEnumerator> routine)
+    {
+        _beforeAttack = () => StartCoroutine(routine());
+        performPlayerAttackEvent += _beforeAttack;
+    }
+
+    protected void StopBeforeAttack()
+    {
+        performPlayerAttackEvent -= _beforeAttack;
+    }
+
+    /// <summary>
+    /// The team's full hp grows by amount (its hp too), or shrinks (its hp down to the new full hp).
+    /// </summary>
+    protected static void ChangeMaxHP(int amount)
+    {
+        lab.maxHp += amount;
+        lab.ChangeHP(Mathf.Max(amount, 0));
+    }
+
+    /// <summary>
+    /// The team's monsters that match get a share more of their recovery (less, for a share below 0).
+    /// </summary>
+    protected static void AddRecover(System.Predicate<PlayerMonsterInstance> match, float share)
+    {
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (match(playerMonster))
+                playerMonster.addRecoverMPMultipier += share;
+    }
+
+    /// <summary>
+    /// The hp of the team's monsters that match.
+    /// </summary>
+    protected static int HPOf(System.Predicate<PlayerMonsterInstance> match)
+    {
+        int hp = 0;
+        foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+            if (match(playerMonster))
+                hp += playerMonster.hp;
+        return hp;
+    }
+
+    /// <summary>
+    /// A team monster's whole attack of the round, as the battle's attack deals it.
+    /// </summary>
+    protected static float FullAttackOf(PlayerMonsterInstance playerMonster)
+    {
+        return playerMonster.foolInstance.BASE_PHYS_ATK * lab.playerDamageManager.attackType[playerMonster.element]
+            * lab.ComboMultiplier() * (playerMonster.damageMultipier + playerMonster.addDamageMultipier);
+    }
+
+    /// <summary>
     /// A copy of an object of the scene (the skill's texts and effects).
     /// </summary>
     protected static Object Instantiate(Object original)

@@ -77,6 +77,8 @@ public class PowerUpIfHadnotAttack : PassiveSkill2
 
         SkillInstance.endWholeRoundEvent -= theFunction;
         SkillInstance.performPlayerAttackEvent -= CheckAttack;
+        _caster.RemoveStatBuffSkill(SkillDescription.groupID_PowerUpIfHadnotAttack, totalAddDamagePercent);
+        Reset();
     }
 
     private void AddPower()
@@ -99,6 +101,7 @@ public class PowerUpIfHadnotAttack : PassiveSkill2
         {
             hadAttack = false;
             Reset();
+            AddPower();
             return;
         }
         else

@@ -38,6 +38,7 @@ public class SO_ChanceToResetCDImmediately : SkillOutcome
             {
                 // The cooldown reset and turn refund only happen when someone is listening for the
                 // result.
+                Excuted(_playerMonsterInstance);
                 if (eventCalledWhenConditionMet != null)
                 {
                     _playerMonsterInstance.StartSkillChargeTime = Time.time;

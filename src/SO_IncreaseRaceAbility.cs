@@ -4,6 +4,7 @@ public class SO_IncreaseRaceAbility : SkillOutcome
 {
     private int[] _race;
     private float _attackRate;
+    private PlayerMonsterInstance _playerMonsterInstance;
 
     public SO_IncreaseRaceAbility(int[] race, float attackRate)
     {
@@ -13,6 +14,7 @@ public class SO_IncreaseRaceAbility : SkillOutcome
 
     protected override void Activate(PlayerMonsterInstance playerMonsterInstance)
     {
+        _playerMonsterInstance = playerMonsterInstance;
         SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
@@ -26,7 +28,8 @@ public class SO_IncreaseRaceAbility : SkillOutcome
         if (_isValidDelegate())
         {
             for (int i = 0; i < _race.Length; i++)
-                SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_attackRate, null, _race[i]);
+                SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_attackRate, _playerMonsterInstance, _race[i]);
+            Excuted(_playerMonsterInstance);
         }
     }
 }
