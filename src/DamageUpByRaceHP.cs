@@ -32,6 +32,8 @@ public class DamageUpByRaceHP : PassiveSkill2
         SkillInstance.enterBattleZoneEvent -= EnterBattleZoneFunc;
         SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
         SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        _caster.RemoveStatBuffSkill(SkillDescription.getGroupID_DamageUpByRaceHP(_race),
+            _damagePercent, 0, 0, 0, 0, 0);
     }
 
     private void EnterBattleZoneFunc()

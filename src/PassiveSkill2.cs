@@ -98,8 +98,8 @@ public abstract class PassiveSkill2 : SkillInstance
     public static void InitPassiveSkill()
     {
         initPassiveSkill = new PassiveSkillDelegate[157];
-        initPassiveSkill[101] = () => new AugmentDamageWhenSingleEnemy();
-        initPassiveSkill[102] = () => new ElementAlsoActAsHeart(0);
+        initPassiveSkill[101] = () => new ChangeColorEffectLSModifier(3, 6);
+        initPassiveSkill[102] = () => new AugmentDamageWhenSingleEnemy();
         initPassiveSkill[103] = () => new EmptyPassiveSkill();
         initPassiveSkill[104] = () => new IncreaseDamageBasedOnHPAndElement(50, 25);
         initPassiveSkill[105] = () => new AugmentOppositeElementDamage(0, 1.5f);
@@ -151,7 +151,7 @@ public abstract class PassiveSkill2 : SkillInstance
         initPassiveSkill[151] = () => new AddAttack_moveGemTime(30, 0.5f);
         initPassiveSkill[152] = () => new AddMoveGemTimeAndAttack(0.1f, 30, 152);
         initPassiveSkill[153] = () => new DamageUpByRaceHP(4, 0.5f, 30);
-        initPassiveSkill[154] = () => new ChangeColorEffectLSModifier(3, 6);
+        initPassiveSkill[154] = () => new ElementAlsoActAsHeart(0);
         initPassiveSkill[155] = () => new OutcomePassiveSkill(new SC_AteNumColor(3, false, true), new SO_IncreaseRaceAbility(new int[] { 1 }, 50));
         initPassiveSkill[156] = () => new OutcomePassiveSkill(new SC_AteNumColor(2, false, true), new SO_ChanceToResetCDImmediately(30));
     }

@@ -100,7 +100,7 @@ public class RecoverHpByDamageRace : PassiveSkill2
             if (recoverCount + curHp >= SkillInstance.lab.playerMonsterInstArray[0].JTotalHP)
             {
                 recoverCount = 0;
-                SkillInstance.AlterPlayerHPEvent(ref totalDamage, true);
+                SkillInstance.lab.Recover(totalDamage, true);
             }
         }
         else
@@ -114,7 +114,7 @@ public class RecoverHpByDamageRace : PassiveSkill2
                 if (CSamSung.instance.isInTurnOfHeal == true)
                     CSamSung.instance.heal = CSamSung.instance.heal + totalDamage;
                 else
-                    SkillInstance.AlterPlayerHPEvent(ref totalDamage, true);
+                    SkillInstance.lab.Recover(totalDamage, true);
                 return;
             }
             if (hadMax == true)
@@ -135,7 +135,7 @@ public class RecoverHpByDamageRace : PassiveSkill2
             if (curHp + recoverCount >= _maxRecoverPercent * SkillInstance.lab.playerMonsterInstArray[0].JTotalHP)
             {
                 recoverCount = 0;
-                SkillInstance.AlterPlayerHPEvent(ref totalDamage, true);
+                SkillInstance.lab.Recover(totalDamage, true);
                 hadMax = true;
             }
         }
