@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The game's data: the world the player plays (its zones in the catalogue, their stages and
-/// floors), the item masters and the master figures.
+/// floors), the item masters and the master figures, and the players' social friends.
 /// </summary>
 public class GameData
 {
@@ -14,6 +14,17 @@ public class GameData
 	}
 
 	public Master master = new Master();
+
+	/// <summary>
+	/// The players' friends on the social platforms, by their social id, with their unread
+	/// messages.
+	/// </summary>
+	public static readonly Dictionary<int, SocialFriend> GlobalFriends = new Dictionary<int, SocialFriend>();
+
+	public class SocialFriend
+	{
+		public int new_message_badge_count;
+	}
 
 	/// <summary>
 	/// Takes the world the server answered: each zone into the catalogue at its Zone.Type, each

@@ -6,10 +6,12 @@ using LitJson;
 
 public static partial class GameServer {
 	/// The config the server hands to a booting client: where its services are (empty: this
-	/// stand-in, in process; patches: the patch server stand-in) and the lowest client version it serves.
+	/// stand-in, in process; patches: the patch server stand-in; the helpdesk site: this machine) and
+	/// the lowest client version it serves.
 	public static readonly Dictionary<string, object> config = new Dictionary<string, object> {
 		{ "API_Base_URL", "" },
 		{ "Patch_Server_URL", PatchServer.url },
+		{ "helpdeskUrl", "http://localhost/helpdesk" },
 		{ "tcMinVersion", 2.0f },
 	};
 
@@ -84,6 +86,24 @@ public static partial class GameServer {
 			case "transactions":
 				onAnswer(Transactions());
 				break;
+			case "updateProfile":
+				onAnswer(UpdateProfile(fields));
+				break;
+			case "inventory":
+				onAnswer(Box());
+				break;
+			case "sell":
+				onAnswer(Sell(fields));
+				break;
+			case "merge":
+				onAnswer(Merge(fields));
+				break;
+			case "evolve":
+				onAnswer(Evolve(fields));
+				break;
+			case "teams":
+				onAnswer(SetTeams(fields));
+				break;
 			case "report":
 				onAnswer(Report(fields));
 				break;
@@ -101,6 +121,42 @@ public static partial class GameServer {
 				break;
 			case "fixedTimeRewardClaim":
 				onAnswer(ClaimFixedTimeReward(fields));
+				break;
+			case "friends":
+				onAnswer(PlayerAnswer(new JsonData()));
+				break;
+			case "removeFriend":
+				onAnswer(RemoveFriend(fields));
+				break;
+			case "acceptFriend":
+				onAnswer(AnswerRequest(fields, true));
+				break;
+			case "rejectFriend":
+				onAnswer(AnswerRequest(fields, false));
+				break;
+			case "searchFriend":
+				onAnswer(SearchFriend(fields));
+				break;
+			case "addFriend":
+				onAnswer(AddFriend(fields));
+				break;
+			case "rewards":
+				onAnswer(Rewards());
+				break;
+			case "claimReward":
+				onAnswer(ClaimReward(fields));
+				break;
+			case "ranking":
+				onAnswer(Ranking(fields));
+				break;
+			case "sendStamina":
+				onAnswer(SendStamina(fields));
+				break;
+			case "inbox":
+				onAnswer(Inbox());
+				break;
+			case "claimInbox":
+				onAnswer(ClaimInbox(fields));
 				break;
 			default:
 				onAnswer(Error(404, "unknown call " + call));
@@ -147,9 +203,9 @@ public static partial class GameServer {
 			if ((int)cards[i]["cardId"] == (int)result["helperCardId"])
 				result["helperCard"] = cards[i];
 		}
-		JsonData friends = result["friends"];
-		for (int i = 0; i < friends.Count; i++)
-			friends[i]["helperCard"] = CardWithMonster(friends[i]["helperCard"]);
+		foreach (string list in new[] { "friends", "friendRequests" })
+			for (int i = 0; i < result[list].Count; i++)
+				result[list][i]["helperCard"] = CardWithMonster(result[list][i]["helperCard"]);
 		return result;
 	}
 
