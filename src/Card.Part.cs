@@ -201,7 +201,7 @@ public partial class Card
     /// <summary>
     /// The monster it is, and its hp: in battle, the full hp of the team it fights in.
     /// </summary>
-    public Monster monster
+    public global::Monster monster
     {
         get { return this; }
     }

@@ -42,8 +42,8 @@ public abstract class PassiveSkill2 : SkillInstance
 
     /// <summary>
     /// The battle's start: the passives of the leader's leader skill and of the helper's (if any)
-    /// come into force, the lower activatePSPriority first. The leader is the caster whose attack
-    /// multipliers take effect (ReInitHelper) and whose hits the leader skill follows.
+    /// come into force, the lower activatePSPriority first. The leader casts both: it is the caster
+    /// whose attack multipliers take effect (ReInitHelper) and whose hits the leader skill follows.
     /// </summary>
     public static void ActivatePassiveSkill(PlayerMonsterInstance leader, PlayerMonsterInstance helper)
     {
@@ -60,7 +60,7 @@ public abstract class PassiveSkill2 : SkillInstance
             while (at < _passiveSkills.Count && _passiveSkills[at].activatePSPriority <= passiveSkill.activatePSPriority)
                 at++;
             _passiveSkills.Insert(at, passiveSkill);
-            _casters.Insert(at, caster);
+            _casters.Insert(at, leader);
         }
         active = true;
         for (int i = 0; i < _passiveSkills.Count; i++)

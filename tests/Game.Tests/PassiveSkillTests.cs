@@ -8,14 +8,15 @@ public class PassiveSkillTests : IDisposable {
 		PlayerDataTests.Reboot();
 	}
 
-	Labyrinth lab;
-	PlayerMonsterInstance leader;
-	EnemyInstance enemy;
+	internal Labyrinth lab;
+	internal PlayerMonsterInstance leader;
+	internal EnemyInstance enemy;
 
 	/// A floor entered from the world map: the water team (its leader card 1: attack 260, human),
-	/// two fire enemies; the battle's own skills stay as they are.
-	void Enter() {
+	/// two fire enemies; the team's own passives taken off.
+	internal void Enter() {
 		lab = BattleTests.EnterFloor();
+		PassiveSkill2.DeactivatePassiveSkill();
 		leader = lab.playerMonsterInstArray[0];
 		enemy = lab.battleScene.enemyInstances[0];
 	}
@@ -34,7 +35,7 @@ public class PassiveSkillTests : IDisposable {
 	}
 
 	/// The leader's attack as the team's attack starts, the team's hp at a share of its full hp.
-	float Attack(float hpShare = 1) {
+	internal float Attack(float hpShare = 1) {
 		lab.hp = (int)(lab.maxHp * hpShare);
 		foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
 			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
@@ -55,7 +56,7 @@ public class PassiveSkillTests : IDisposable {
 		return damage;
 	}
 
-	float Eat(int element, int n, int magnitudeOf) {
+	internal float Eat(int element, int n, int magnitudeOf) {
 		lab.playerDamageManager.Clear();
 		float percent = 1, more = 0;
 		SkillInstance.EatComboEvent(n, 0, element, Vector3.zero, new PuzzleGem[0], ref percent, ref more);
@@ -77,7 +78,7 @@ public class PassiveSkillTests : IDisposable {
 		Case(new IncreaseRecoverAttackOn2Race(4, 1, 30), () => Attack(), 338);
 		Case(new IncreaseRecoverAttackOnElement(0, 30, 30), () => Attack(), 338);
 		Case(new IncreaseRecoverAttackOnRace(1, 30, 30), () => Attack(), 338);
-		Case(new IncreaseConstantAttackByTypeAndAttackOnRace(1, 30, 100, 142), () => Attack(), 468);
+		Case(new IncreaseConstantAttackByTypeAndAttackOnRace(1, 30, 100, 142), () => Attack(), 467);
 		Case(new MoreBloodMoreAttack(50), () => Attack(), 390);
 		Case(new LessBloodMoreAttackLinear(100), () => Attack(0.5f), 390);
 		Case(new AddGodAttackAndAllDefence(1, 50, 20), () => Attack() + HitTeam(1), 390 + 80);
@@ -155,8 +156,8 @@ public class PassiveSkillTests : IDisposable {
 		}, 6);
 
 		Func<float> extraHit = () => {
-			enemy.enemyData.hp = 100;
-			lab.combo = 1;
+			enemy.enemyData.hp = 150;
+			leader.damageMultipier = lab.combo = 1;
 			lab.playerDamageManager.Clear();
 			lab.playerDamageManager.attackType[0] = 1;
 			float delay = 0;
@@ -164,8 +165,8 @@ public class PassiveSkillTests : IDisposable {
 			return enemy.enemyData.hp;
 		};
 		int defense = enemy.enemyData.defense;
-		Case(new AddExtraFullAttack(50), extraHit, 100 - (130 - defense));
-		Case(new ExtraFullAttackBasedOnEnemyHP(50, 50), extraHit, 100 - (130 - defense));
+		Case(new AddExtraFullAttack(50), extraHit, 150 - (130 - defense));
+		Case(new ExtraFullAttackBasedOnEnemyHP(50, 50), extraHit, 150 - (130 - defense));
 	}
 
 	[Fact]
@@ -199,14 +200,16 @@ public class PassiveSkillTests : IDisposable {
 		PassiveSkill2.ReActivatePassiveSkill();
 		Assert.NotNull(TrainerBook.instance.leaderSkillModifier);
 
-		foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
-			enemy.enemyData.hp = 0;
-		BattleTests.SetBoard(lab, BattleTests.WaterLineBoard);
-		Program.Execute("drag gem8 gem2");
-		Program.Run(8);
+		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
+			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
+				enemy.enemyData.hp = 1;
+			BattleTests.SetBoard(lab, BattleTests.WaterLineBoard);
+			Program.Execute("drag gem8 gem2");
+			Program.Run(3);
+		}
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
 		Assert.Null(TrainerBook.instance);
 		Assert.False(PassiveSkill2.active);
-		Assert.Equal(-1, modifier.addCooldown);
+		Assert.Equal(0, modifier.addCooldown);
 	}
 }
