@@ -49,13 +49,13 @@ public class DamageUpByRaceHP : PassiveSkill2
         // 1000 HP or less.
         if (SkillInstance.lab.playerMonsterInstArray[0].JCurHP <= _hpPercent * SkillInstance.lab.playerMonsterInstArray[0].PlayerMonster.JHP)
         {
-            if (_caster.CachedRace == _race)
+            if (_caster.CachedRace != _race)
                 _caster.RemoveStatBuffSkill(SkillDescription.getGroupID_DamageUpByRaceHP(_race),
                     _damagePercent, 0, 0, 0, 0, 0);
         }
         else
         {
-            if (_caster.CachedRace == _race)
+            if (_caster.CachedRace != _race)
                 _caster.AddStatBuffSkill(SkillDescription.getGroupID_DamageUpByRaceHP(_race),
                     _damagePercent, 0, 0, 0, 0, 0);
         }
@@ -63,15 +63,15 @@ public class DamageUpByRaceHP : PassiveSkill2
 
     private void PerformPlayerAttackFunc()
     {
-        if (_caster.CachedRace == _race)
+        if (_caster.CachedRace != _race)
         {
-            // When the caster is of _race, the caster is passed, so the bonus applies only if it
-            // is the ReInitHelper caster.
+            // When the caster's race differs from _race, the caster is passed, so the bonus
+            // applies only if it is the ReInitHelper caster.
             SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
         }
         else
         {
-            // With no caster passed, this scales only when the ReInitHelper caster is null.
+            // With no caster passed, this scales whichever caster is registered.
             SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent);
         }
     }

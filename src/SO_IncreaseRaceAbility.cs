@@ -28,7 +28,7 @@ public class SO_IncreaseRaceAbility : SkillOutcome
         if (_isValidDelegate())
         {
             for (int i = 0; i < _race.Length; i++)
-                SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_attackRate, _playerMonsterInstance, _race[i]);
+                SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_attackRate, null, _race[i]);
             Excuted(_playerMonsterInstance);
         }
     }

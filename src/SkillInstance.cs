@@ -506,9 +506,9 @@ public abstract class SkillInstance
     /// </summary>
     public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper = null)
     {
-        // Only the caster registered with ReInitHelper may scale attacks. With the default null,
-        // this matches only when that caster is null.
-        if(jumper != ReInitHelper.instance.caster)
+        // Only the caster registered with ReInitHelper may scale attacks; a call with no caster
+        // (the default null) scales them too.
+        if (jumper != null && jumper != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -531,7 +531,7 @@ public abstract class SkillInstance
     public static void MultiplyPlayerElementDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper, int element1,
     int element2 = -1)
     {
-        if (jumper != ReInitHelper.instance.caster)
+        if (jumper != null && jumper != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -556,7 +556,7 @@ public abstract class SkillInstance
     public static void MultiplyPlayerRaceDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper, int race1,
         int race2 = -1)
     {
-        if (jumper !=  ReInitHelper.instance.caster)
+        if (jumper != null && jumper != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -580,7 +580,7 @@ public abstract class SkillInstance
     /// </summary>
     public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, int[] playerMonsterID, PlayerMonsterInstance jumper = null)
     {
-        if (jumper != ReInitHelper.instance.caster)
+        if (jumper != null && jumper != ReInitHelper.instance.caster)
         {
             return;
         }

@@ -85,7 +85,7 @@ public class PassiveSkillTests : IDisposable {
 		Case(new AddDropSpecificElementChanceAndAttack(0, 30, 146), () => Attack() + GemAI.gemPool.Count, 338 + 7);
 		Case(new IncreaseAttackIfHighGemNum(5, 50, true), () => { Eat(0, 5, 0); return Attack(); }, 390);
 		Case(new NoAttackAddDamage(new[] { 50 }, 148), () => Attack(), 390);
-		Case(new DamageUpByRaceHP(1, 0.5f, 30), () => { SkillInstance.EnterBattleZoneEvent(); return Attack() + leader.damageMultipier; }, 338 + 31);
+		Case(new DamageUpByRaceHP(4, 0.5f, 30), () => { SkillInstance.EnterBattleZoneEvent(); return Attack() + leader.damageMultipier; }, 338 + 31);
 		Case(new MultiPassiveSkill(new PassiveSkill2[] { new AddSpecificElementDamage(0, 50) }), () => Attack(), 390);
 		Case(new DecreaseTimeAddAttack(20, 50, 2), () => Attack() + PlayerDataManager.ExtraTimeTurnGem, 390 - 1);
 		Case(new AddAttack_moveGemTime(30, 0.5f), () => { SkillInstance.EndWholeRoundEvent(); return Attack() + PlayerDataManager.ExtraTimeTurnGem; }, 338 + 0.5f);
