@@ -12,8 +12,8 @@ public class PassiveSkillTests : IDisposable {
 	internal PlayerMonsterInstance leader;
 	internal EnemyInstance enemy;
 
-	/// A floor entered from the world map: the water team (its leader card 1: attack 260, human),
-	/// two fire enemies; the team's own passives taken off.
+	/// A floor entered from the world map: the water team of humans (its leader card 1: attack 260)
+	/// with a water helper, two fire enemies; the team's own passives taken off.
 	internal void Enter() {
 		lab = BattleTests.EnterFloor();
 		PassiveSkill2.DeactivatePassiveSkill();
@@ -102,8 +102,11 @@ public class PassiveSkillTests : IDisposable {
 		Case(new IncreaseHPBasedOnRace(1, 50), () => lab.maxHp, full + full / 2);
 		Case(new IncreaseHPBasedOnElement(0, 50), () => lab.maxHp, full + full / 2);
 		Case(new IncreaseHpAttackOnRace(1, 30, 30), () => lab.maxHp + Attack(), (int)(full * 0.3f) + full + 338);
-		Case(new IncreaseConstantHpAttackOnRace(1, 30, 500, 138), () => lab.maxHp + Attack(), full + 1000 + 338);
-		Case(new IncreaseAbility(new[] { 4 }, new[] { 0 }, 30, 30, 30), () => lab.maxHp + leader.addRecoverMPMultipier + Attack(), full + (int)(650 * 0.3f) + (int)(642 * 0.3f) + 0.3f + 338);
+		Case(new IncreaseConstantHpAttackOnRace(1, 30, 500, 138), () => lab.maxHp + Attack(), full + 500 * lab.playerMonsterInstArray.Length + 338);
+		int added = 0;
+		foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
+			added += (int)(playerMonster.hp * 0.3f);
+		Case(new IncreaseAbility(new[] { 4 }, new[] { 0 }, 30, 30, 30), () => lab.maxHp + leader.addRecoverMPMultipier + Attack(), full + added + 0.3f + 338);
 		Case(new IncreaseRecoverBasedOnRace(1, 50), () => leader.addRecoverMPMultipier, 0.5f);
 		Case(new IncreaseRecoverBasedOnElement(0, 50), () => leader.addRecoverMPMultipier, 0.5f);
 		Case(new IncreaseFixedRecoverBasedOnRace(1, 50), () => leader.recover, leader.recover + 50);
@@ -173,17 +176,13 @@ public class PassiveSkillTests : IDisposable {
 	public void TheLeadersAndHelpersPassivesAndThePartySkillAreInForceForTheBattleOnly() {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
-		GameDynamicData.data.userInfo.helperCard = ServerCom.user.friends[0].helperCard;
-		Program.Execute("tap WATER");
-		Program.Execute("tap ListView[Item 0]");
-		Program.Execute("tap ListView[Item 0]");
+		foreach (string tap in new[] { "background_GO", "Left", "WATER", "ListView[Item 0]", "ListView[Item 0]", "ListView[Item 0]" })
+			Program.Execute("tap " + tap);
 		Program.Run(2);
 		lab = SkillInstance.lab;
 
 		// The leader (card 1) turns the board's gems to water every third round, one round sooner
-		// after the first for the two cards that bring the party skill; the helper (monster 2)
+		// after the first for the cards that bring the party skill; the friend's helper (monster 2)
 		// doubles the attack on a lone enemy.
 		var modifier = Assert.IsType<ChangeColorEffectLSModifier>(TrainerBook.instance.leaderSkillModifier);
 		Assert.Equal(-1, modifier.addCooldown);
