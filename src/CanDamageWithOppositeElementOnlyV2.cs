@@ -107,6 +107,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 	
 	public override void DeActivate(ref bool skipEnd)
 	{
+		DeActivate();
 	}
 	
 	public void DeActivate()
@@ -125,7 +126,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 		NGUITools.Destroy(elementIcon_GO);
 	}
 	
-	void PerformPlayerAttackFunc()
+	void PerformPlayerAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
 		// Attaches the damage hook for one attack only; _theFunction unsubscribes itself after it
 		// runs.
@@ -203,14 +204,15 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 
 	void SeparateEnemyAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
-		// Every pass overwrites currentElement, so the last player monster alone decides it: 1
-		// when 30% of its atk beats oldhp, e.g. atk 500 gives 150 > 120.
+		// currentElement is 1 once a player monster's 30% of atk beats oldhp, e.g. atk 500 gives
+		// 150 > 120; else 0.
 		for (int i = 0; i < _enemyInstance.battleScene.playerMonsters.Count; i++)
 		{
 			if (_enemyInstance.battleScene.playerMonsters[i].atk * 0.3f >
 				_enemyInstance.enemyData.oldhp)
 			{
 				currentElement = 1;
+				break;
 			}
 			else
 			{
@@ -218,6 +220,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 			}
 		}
 
-
+		// The damage hook it decided goes on for the team's next hit.
+		PerformPlayerAttackFunc(enemyInstance, ref enemyStillPerformAttack, ref additionalSeparateTime);
 	}
 }
