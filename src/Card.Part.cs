@@ -199,6 +199,19 @@ public partial class Card
     }
 
     /// <summary>
+    /// The monster it is, and its hp: in battle, the full hp of the team it fights in.
+    /// </summary>
+    public global::Monster monster
+    {
+        get { return this; }
+    }
+
+    public int JHP
+    {
+        get { return instance != null ? instance.JTotalHP : totalHp; }
+    }
+
+    /// <summary>
     /// A card the player has not looked at yet.
     /// </summary>
     public bool isNew

@@ -32,6 +32,8 @@ public class DamageUpByRaceHP : PassiveSkill2
         SkillInstance.enterBattleZoneEvent -= EnterBattleZoneFunc;
         SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
         SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
+        _caster.RemoveStatBuffSkill(SkillDescription.getGroupID_DamageUpByRaceHP(_race),
+            _damagePercent, 0, 0, 0, 0, 0);
     }
 
     private void EnterBattleZoneFunc()
@@ -69,7 +71,7 @@ public class DamageUpByRaceHP : PassiveSkill2
         }
         else
         {
-            // With no caster passed, this scales only when the ReInitHelper caster is null.
+            // With no caster passed, this scales whichever caster is registered.
             SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent);
         }
     }
