@@ -206,6 +206,8 @@ public class PassiveSkillTests : IDisposable {
 			Program.Execute("drag gem8 gem2");
 			Program.Run(3);
 		}
+		// The floor's reward shows first; back ends it.
+		Program.Execute("back");
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
 		Assert.Null(TrainerBook.instance);
 		Assert.False(PassiveSkill2.active);
