@@ -122,8 +122,8 @@ public static partial class GameServer {
 		return PlayerAnswer(answer);
 	}
 
-	/// The reward is added to the player: diamonds, coins, friend points, stamina or a card (of
-	/// the monster its value names).
+	/// The reward is added to the player: diamonds, coins, friend points, stamina recovered to full
+	/// (AddReward), or a card (of the monster its value names).
 	static string ClaimReward(Dictionary<string, string> fields) {
 		JsonData user = state["user"];
 		JsonData rewards = state["rewards"];
@@ -136,16 +136,10 @@ public static partial class GameServer {
 		int value = (int)reward["rewardValue"];
 		switch ((Reward.Type)(int)reward["rewardType"]) {
 			case Reward.Type.DIAMOND:
-				user["diamond"] = (int)user["diamond"] + value;
-				break;
 			case Reward.Type.COIN:
-				user["coin"] = (int)user["coin"] + value;
-				break;
 			case Reward.Type.FRIENDPOINT:
-				user["friendPoint"] = (int)user["friendPoint"] + value;
-				break;
 			case Reward.Type.RECOVERY:
-				user["currentStamina"] = (int)user["currentStamina"] + value;
+				AddReward((int)reward["rewardType"], value);
 				break;
 			case Reward.Type.CARD:
 				int cardId = 1;

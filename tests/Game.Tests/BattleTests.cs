@@ -18,11 +18,14 @@ public class BattleTests : System.IDisposable {
 		4, 5, 1, 2, 3, 4 };
 
 	/// Signs in and enters the first floor of the first stage from the world map, as a player would,
-	/// with the friend's helper: here a water monster (1) at level 1.
-	internal static Labyrinth EnterFloor() {
+	/// with the friend's helper: here a water monster (1) at level 1. arrange, if given, changes the
+	/// server's data before the boot.
+	internal static Labyrinth EnterFloor(System.Action arrange = null) {
 		PlayerDataTests.ResetGame();
 		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
 		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
+		if (arrange != null)
+			arrange();
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		Program.Execute("tap Left");

@@ -13,17 +13,9 @@ public class CardBoxTests : System.IDisposable {
 		get { return GameServer.state["user"]; }
 	}
 
-	/// Signed in, on the world map, the day's calendar closed.
-	static void SignIn() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
-	}
-
 	[Fact]
 	public void HelperPickListsTheFriendsHelperCardsAndHandsOnTheOneTapped() {
-		SignIn();
+		WorldMapTests.SignIn();
 		Card picked = null;
 		ControlCardSelectHelper.dictHelperSelectState[Card.Monster.Steps.STEP2_SELECT_HELPER] = () => picked = Managers.LobbyScene.selectedCard;
 		ViewController.SwitchView(ViewIndex.INVENTORY_HELPERSELECTION);
@@ -59,7 +51,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void CardBoxListsTheCardsSortedAndFilteredAndATappedCardShowsItsOptionsAndFigures() {
-		SignIn();
+		WorldMapTests.SignIn();
 		Program.Execute("tap inventoryBtn");
 		Assert.Equal(new[] { "Lv.MAX", "Lv.4", "Lv.1" }, new[] { BotText(0), BotText(1), BotText(2) });
 
@@ -86,7 +78,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void SaleOfThePickedCardsAddsTheirCoinsAndTakesThemFromTheBox() {
-		SignIn();
+		WorldMapTests.SignIn();
 		Program.Execute("tap inventoryBtn");
 		Program.Execute("tap menuBtn_L");
 		Program.Execute("tap ListView[Item 0]");
@@ -103,7 +95,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void TeamsSetInTheTeamViewAreKeptByTheServerAndShownAfterARestart() {
-		SignIn();
+		WorldMapTests.SignIn();
 		Program.Execute("tap teamBtn");
 		Program.Execute("tap team_3");
 		Program.Execute("tap ListView[Item 2]");
@@ -151,7 +143,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void UpgradeForecastsTheCardFedThePicksAndTheServerRaisesItsLevelAsTheResultsShow() {
-		SignIn();
+		WorldMapTests.SignIn();
 		Program.Execute("tap inventoryBtn");
 		Program.Execute("tap ListView[Item 1]");
 		Program.Execute("tap Upgrade");

@@ -23,24 +23,15 @@ public class EnemyAttributeTests : System.IDisposable {
 	/// enemies ("monsterId characteristic traits"), as the server's floor data gives them; the first
 	/// one is returned.
 	static EnemyInstance Enter(params string[] enemies) {
-		PlayerDataTests.ResetGame();
-		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
-		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
-		JsonData wave = new JsonData();
-		wave.SetJsonType(JsonType.Array);
-		foreach (string enemy in enemies) {
-			string[] parts = enemy.Split(' ');
-			wave.Add(JsonMapper.ToObject("{\"monsterId\":" + parts[0] + ",\"level\":1,\"characteristic\":" + parts[1] + (parts.Length > 2 ? ",\"traits\":[" + parts[2] + "]" : "") + "}"));
-		}
-		GameServer.state["world"]["floors"][0]["waves"][0]["enemies"] = wave;
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
-		Program.Execute("tap WATER");
-		Program.Execute("tap ListView[Item 0]");
-		Program.Execute("tap ListView[Item 0]");
-		Program.Execute("tap ListView[Item 0]");
-		Program.Run(2);
+		BattleTests.EnterFloor(() => {
+			JsonData wave = new JsonData();
+			wave.SetJsonType(JsonType.Array);
+			foreach (string enemy in enemies) {
+				string[] parts = enemy.Split(' ');
+				wave.Add(JsonMapper.ToObject("{\"monsterId\":" + parts[0] + ",\"level\":1,\"characteristic\":" + parts[1] + (parts.Length > 2 ? ",\"traits\":[" + parts[2] + "]" : "") + "}"));
+			}
+			GameServer.state["world"]["floors"][0]["waves"][0]["enemies"] = wave;
+		});
 		hurts.Clear();
 		SkillInstance.getHurtDamage2Event -= OnHurt;
 		SkillInstance.getHurtDamage2Event += OnHurt;

@@ -6,7 +6,8 @@ public class WorldMapTests : System.IDisposable {
 		PlayerDataTests.Reboot();
 	}
 
-	static void SignIn() {
+	/// Signed in, on the world map, the day's calendar closed.
+	internal static void SignIn() {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
