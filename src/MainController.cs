@@ -33,8 +33,6 @@ public class MainController : MonoBehaviour
 
     public void RemoveAll()
     {
-        _logics.Clear();
-        _logicsUpdate.Clear();
     }
 
     /// <summary>
@@ -53,8 +51,6 @@ public class MainController : MonoBehaviour
 
     public void RemoveLogic(IManager mgr)
     {
-        _logics.Remove(mgr);
-        _logicsUpdate.Remove(mgr);
     }
 
     /// <summary>

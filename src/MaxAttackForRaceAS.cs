@@ -16,6 +16,7 @@ public class MaxAttackForRaceAS : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonsterInstance)
-	{		new MaxAttackForRacePlayerStatus(_race, _damagePercent, _numOfTurn, _id).Activate();
+	{
+		new MaxAttackForRacePlayerStatus(_race, _damagePercent, _numOfTurn, _id).Activate();
 	}
 }

@@ -108,7 +108,6 @@ public class MessageManager : MonoBehaviour, IManager
             {
                 MessageObject messageObject = MessageObject.Create("rolling");
                 messageObject.message = timeRangeMessage.message;
-                messageObject.buttonCount = 1;
                 rollingMessageList.Add(messageObject);
             }
         }

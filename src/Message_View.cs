@@ -30,20 +30,7 @@ public class Message_View : View
 			return;
 		}
 
-		MessageObject message = messages[index];
-		DialogBuilder db = new DialogBuilder(message.title, message.message);
-		if (message.buttonLabels.Count == 0)
-			db.AddButton("OK", () => ShowMessages(action, index + 1));
-		for (int i = 0; i < message.buttonLabels.Count; i++)
-		{
-			System.Action<MessageObject> function = message.buttonFunctions[i];
-			db.AddButton(message.buttonLabels[i], () => {
-				if (function != null)
-					function(message);
-				ShowMessages(action, index + 1);
-			});
-		}
-		db.Show();
+		MessageBoard.ShowPopUp(null, messages[index], () => ShowMessages(action, index + 1));
 	}
 
 

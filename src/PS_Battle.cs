@@ -968,13 +968,9 @@ public class IncreaseFixedRecoverBasedOnRace : PassiveSkill2
 
     public override void Activate(PlayerMonsterInstance caster)
     {
-        _addedRecover = 0;
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
-            {
                 playerMonster.recover += _increaseValue;
-                _addedRecover += _increaseValue;
-            }
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -982,7 +978,6 @@ public class IncreaseFixedRecoverBasedOnRace : PassiveSkill2
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
                 playerMonster.recover -= _increaseValue;
-        _addedRecover = 0;
     }
 }
 public class IncreaseAttackFixedRecoverBasedOnRace : PassiveSkill2
@@ -1004,13 +999,9 @@ public class IncreaseAttackFixedRecoverBasedOnRace : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        _addedRecover = 0;
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
-            {
                 playerMonster.recover += _increaseValue;
-                _addedRecover += _increaseValue;
-            }
         SkillInstance.performPlayerAttackEvent += PerformPlayerAttackFunc;
     }
 
@@ -1019,7 +1010,6 @@ public class IncreaseAttackFixedRecoverBasedOnRace : PassiveSkill2
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
                 playerMonster.recover -= _increaseValue;
-        _addedRecover = 0;
         SkillInstance.performPlayerAttackEvent -= PerformPlayerAttackFunc;
     }
 

@@ -326,8 +326,7 @@ public class ProgressDialog: PopUpDialog{
 	
 	public override void Hide(System.Action completeAction)
 	{
-		isHiding = true;
-		Dismiss(completeAction);
+		base.Hide(completeAction);
 	}
 	
 	public override void Prompt()

@@ -39,7 +39,7 @@ public class Preferences_Contact_View : ListView
 		if(l!=null)
 		{
 			Email email = (Email)l.data;
-			// OTHERS entries do nothing when tapped; the other types are tracked and open the
+			// OTHER entries do nothing when tapped; the other types are tracked and open the
 			// contact site.
 			if(email.type != Email.Type.OTHER){
 				OpenURL(email.type);

@@ -177,7 +177,7 @@ public class PuzzleManager : Puzzle
 	}
 
 	/// <summary>
-	/// The gems changeElementToHeart raised go back to level 1.
+	/// The gems changePuzzleElementToHeart raised go back to level 1.
 	/// </summary>
 	public void changeAllPuzzleLv2Back()
 	{

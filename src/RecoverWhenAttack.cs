@@ -14,6 +14,7 @@ public class RecoverWhenAttack : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonster)
-	{		new RecoverWhenAttackStatus(_numOfTurn, _damagePercent, _id).Activate();
+	{
+		new RecoverWhenAttackStatus(_numOfTurn, _damagePercent, _id).Activate();
 	}
 }

@@ -2,17 +2,13 @@ namespace Native {
     using UnityEngine;
 
     /// <summary>
-    /// The ad banner's native side. This build has no ad network: a plain stand-in that keeps
-    /// where the banner was asked to show and whether it is up, showing and sending nothing.
+    /// The ad banner's native side. This build has no ad network: a plain stand-in that logs the
+    /// calls and keeps where the banner was asked to show, showing and sending nothing.
     /// </summary>
     public class AdsManager {
         public static Position lastPosition = Position.TOP_LEFT;
 
-        public static string adsId;
-        public static bool isShowing;
-
         public static void Init(string adsId) {
-            AdsManager.adsId = adsId;
             Debug.Log("AdsManager.Init " + adsId);
         }
 
@@ -22,12 +18,10 @@ namespace Native {
 
         public static void ShowAds(Position position) {
             lastPosition = position;
-            isShowing = position != Position.NONE;
             Debug.Log("AdsManager.ShowAds " + position);
         }
 
         public static void HideAds() {
-            isShowing = false;
             Debug.Log("AdsManager.HideAds");
         }
 

@@ -94,9 +94,7 @@ namespace ResourcesManager {
 			/// Counterpart of SetBundleHash, keyed by the same encrypted name.
 			/// </summary>
 			public static void RemoveBundleHash(string encryptedName) {
-				localBundleHash.Remove(encryptedName);
-				BundleInfoManager.instance.Remove(encryptedName);
-				_CommitDatabase();
+				
 			}
 			
 			/// <summary>
@@ -147,8 +145,6 @@ namespace ResourcesManager {
 				}
 
 				public static void RemoveStoragePath() {
-					if (Directory.Exists(path))
-						Directory.Delete(path, true);
 				}
 		}
 		
@@ -194,7 +190,6 @@ namespace ResourcesManager {
 		}
 
 		public static void WipeData () {
-			StorageUtility.RemoveStoragePath();
 		}
 		
 		static void _UnzipBundle(string name) {
