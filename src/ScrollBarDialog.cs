@@ -17,14 +17,6 @@ public class ScrollBarDialog : iMonoBehaviour
     float lastPos;
     bool isSeen;
 
-    /// <summary>
-    /// Sets the bar up for a menu of menuHeight shown in canvasHeight.
-    /// </summary>
-    public void Setup(GameObject scrollMenuCanvas_GO, float canvasHeight, float menuHeight)
-    {
-        _Setup(scrollMenuCanvas_GO, canvasHeight, menuHeight);
-    }
-
     void _Setup(GameObject scrollMenuCanvas_GO, float canvasHeight, float menuHeight)
     {
         _canvasHeight = canvasHeight;

@@ -36,7 +36,6 @@ public abstract class ScrollMenuOption : Button
     /// The sorting order the row's drawing starts from.
     /// </summary>
     protected int guiDepth;
-    public bool isSelected;
 
     /// <summary>
     /// Initialize your data, and modify gameobects and properties if needed.
@@ -91,12 +90,14 @@ public abstract class ScrollMenuOption : Button
         onClick = button => menu.onTapped(data, this);
     }
 
+    /// <summary>
+    /// A row shows no selection of its own.
+    /// </summary>
     public void Select(bool selected)
     {
-        isSelected = selected;
     }
 
-        Action _setupAction;
+    Action _setupAction;
     public void SetupAction(Action action)
     {
         _setupAction = action;

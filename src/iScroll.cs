@@ -25,15 +25,12 @@ public class iScroll : MonoBehaviour
         maxScrollY = Mathf.Max(contentHeight - scrollAreaRect.height, 0);
     }
 
-    /// <summary>Scrolls this object's content; fragment is a part of the scroll area a drag starts on.</summary>
+    /// <summary>Scrolls this object's content; a drag anywhere moves it, on fragment (a part of the scroll area) too.</summary>
     public void AddFragment(GameObject fragment)
     {
         if (scrollContent_T == null)
             scrollContent_T = transform;
-        _fragments.Add(fragment);
     }
-
-    System.Collections.Generic.List<GameObject> _fragments = new System.Collections.Generic.List<GameObject>();
 
     public void OnFingerDown(Vector2 fingerPos)
     {
