@@ -59,12 +59,7 @@ public class Stage
         set { _scene = value; }
     }
 
-    private bool _isChallengeFloorAppeared;
-    public bool isChallengeFloorAppeared
-    {
-        get { return _isChallengeFloorAppeared; }
-        set { _isChallengeFloorAppeared = value; }
-    }
+    public bool isChallengeFloorAppeared { set {} }
 
     public BonusType bonusType;
     public TimeSpan timeLimitHour;

@@ -92,7 +92,6 @@ public class User : BaseUser
 
     private int totalDraw
     {
-        get { return _totalDraw; }
         set { _totalDraw = value; }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 
 namespace ResourcesManager
@@ -77,23 +76,9 @@ namespace ResourcesManager
 
         /// <summary>
         /// Makes an instance of the template id and hands it to onLoaded, or the template's path to
-        /// onError when there is no such template. isAsync hands it over on the next frame.
+        /// onError when there is no such template; every caller asks for it at once (isAsync false).
         /// </summary>
         public void createPrefab(ID id, Action<GameObject> onLoaded, Action<string> onError, bool isAsync)
-        {
-            if (isAsync)
-                StartCoroutine(_CreatePrefabNextFrame(id, onLoaded, onError));
-            else
-                _CreatePrefab(id, onLoaded, onError);
-        }
-
-        IEnumerator _CreatePrefabNextFrame(ID id, Action<GameObject> onLoaded, Action<string> onError)
-        {
-            yield return null;
-            _CreatePrefab(id, onLoaded, onError);
-        }
-
-        void _CreatePrefab(ID id, Action<GameObject> onLoaded, Action<string> onError)
         {
             string path = "Prefabs/" + id.ToString().Replace("_Prefab", "");
             string file = BundleManager.FindFile(id.ToString().Replace("_Prefab", ""));
