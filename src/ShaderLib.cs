@@ -27,6 +27,5 @@ public class ShaderLib : MonoBehaviour {
 	{
 		// Awake sets the shared instance; when more than one exists, the last to wake wins.
 		ShaderLib.instance = this;
-		monsterShader = monsterShader_;
 	}
 }
