@@ -3,10 +3,10 @@ using UnityEngine;
 public class RotateMaskedShaderForMenu : MonoBehaviour
 {
 	Material sharedMat;
-	bool inited = false;
 	/// <summary>
-	/// As RotateMaskedShader, with the object's own material.
+	/// Set once Awake has the object's own material (as RotateMaskedShader's Init).
 	/// </summary>
+	bool inited = false;
 	void Awake ()
 	{
 		sharedMat = renderer.sharedMaterial;
