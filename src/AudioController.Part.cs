@@ -78,9 +78,7 @@ public partial class AudioController
     /// </summary>
     public static void StopPlaylist()
     {
-        Channel channel = _ChannelOf("BGM");
-        if (channel != null)
-            channel.Stop();
+        StopAll("BGM", true);
     }
 
     /// <summary>
@@ -98,9 +96,7 @@ public partial class AudioController
     /// </summary>
     public static void Stop(string audioId)
     {
-        Channel channel = _ChannelOf(audioId);
-        if (channel != null)
-            channel.Stop();
+        StopAll(audioId, true);
     }
 
     /// <summary>

@@ -270,8 +270,6 @@ public class BattleScene : MonoBehaviour
 			if (--status.numOfTurn > 0)
 				continue;
 			status.DeActivate();
-			RemoveRoundAffectData(status);
-			status.thisStatusIsRemovedFunc();
 		}
 	}
 

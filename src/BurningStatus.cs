@@ -23,11 +23,6 @@ public class BurningStatus : EnemyStatus {
 	
 	private float _damagePercent;
 	
-	/// <summary>
-	/// The element a burning enemy takes (the board's fire).
-	/// </summary>
-	const int FIRE = 1;
-	
 	public BurningStatus (int numOfTurn, float damagePercent, int id, PlayerMonsterInstance playerMonster) {
 		this.numOfTurn = numOfTurn;
 		_damagePercent = damagePercent;
@@ -49,8 +44,8 @@ public class BurningStatus : EnemyStatus {
 	/// The enemy catches fire: it takes the fire's element, the fire showing on it.
 	/// </summary>
 	public override void Activate2(EnemyInstance enemyInstance) {
-		enemyInstance.enemyData.element = FIRE;
-		SkillInstance.SkillChangeElementEvent(enemyInstance, FIRE);
+		enemyInstance.enemyData.element = (int)Monster.Element.FIRE;
+		SkillInstance.SkillChangeElementEvent(enemyInstance, (int)Monster.Element.FIRE);
 		GameObject fire = new GameObject("fireStatic");
 		fire.transform.parent = enemyInstance.transform;
 		fireStatic = fire.AddComponent<ParticleSystem>();

@@ -19,7 +19,6 @@ public partial class Card
 
     public Card(int monsterId, bool isGalleryCard = false) : base(monsterId)
     {
-        this.monsterId = monsterId;
         this.isGalleryCard = isGalleryCard;
         monsterMaster = MonsterMaster.GetMaster(monsterId);
     }

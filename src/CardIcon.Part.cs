@@ -28,11 +28,7 @@ public partial class CardIcon
 
     static CardIcon _Instantiate(GameObject parent)
     {
-        GameObject cardIcon_GO = (GameObject)Instantiate(Core.instance.importGlobalPrefab.CardIcon);
-        cardIcon_GO.transform.parent = parent.transform;
-        cardIcon_GO.transform.localPosition = Vector3.zero;
-        cardIcon_GO.transform.localScale = Vector3.one;
-        CardIcon cardIcon = cardIcon_GO.GetComponent<CardIcon>();
+        CardIcon cardIcon = NGUITools.AddChild(parent, Core.instance.importGlobalPrefab.CardIcon).GetComponent<CardIcon>();
         // The icon collections, one a blur mode, are art: the blank placeholder prefab has a
         // blank one.
         if (cardIcon.tk2dIcons.Length == 0)

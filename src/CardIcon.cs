@@ -40,8 +40,7 @@ public partial class CardIcon : Button
     }
 
     /// <summary>
-    /// Reuses the shared Card.tempCard rather than creating a card, so every caller of this
-    /// overload writes into that same instance.
+    /// Shows the monster on a blank card (Card.tempCard, a new one on each call).
     /// </summary>
     public void Init(int monsterId)
     {

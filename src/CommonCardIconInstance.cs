@@ -8,9 +8,6 @@ public static class CommonCardIconInstance
     /// <summary>An instance of the prefab at path under parent, at its origin; its component T.</summary>
     public static T Instantiate<T>(string path, Transform parent) where T : Component
     {
-        GameObject go = (GameObject)Object.Instantiate(Resources.Load(path));
-        go.transform.parent = parent;
-        go.transform.Reset();
-        return go.GetComponent<T>();
+        return NGUITools.AddChild(parent.gameObject, Resources.Load<GameObject>(path)).GetComponent<T>();
     }
 }

@@ -8,8 +8,7 @@ public partial class Core {
 	}
 
 	public static IEnumerator Delay(float delay, System.Action onComplete) {
-		yield return new WaitForSeconds(delay);
-		onComplete();
+		return Util.CallWithDelay(onComplete, delay);
 	}
 
 	/// Gives the view changes a frame to settle before the game play is entered.
