@@ -69,7 +69,7 @@ public class ActiveSkillInfoBox : MonoBehaviour {
 			return;
 		ActiveSkillInfoBox.playerMonster = playerMonster;
 		ActiveSkill skill = playerMonster.activeSkill;
-		_monsterNameTKText.text = playerMonster.card.monsterId.ToString();
+		_monsterNameTKText.text = playerMonster.card.cardName;
 		_attackTKText.text = playerMonster.foolInstance.BASE_PHYS_ATK.ToString();
 		_elementTKText.text = playerMonster.element.ToString();
 		_skillNameTKText[0].text = skill != null ? SkillDescription.Get(skill.activeSkillType) : "";

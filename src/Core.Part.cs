@@ -18,7 +18,6 @@ public partial class Core {
 	}
 
 	public static GameObject GetUIRootGO() {
-		_isReady = true;
 		return instance.gameObject;
 	}
 
