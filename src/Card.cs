@@ -1,3 +1,4 @@
+using GameJSON;
 using ICSharpCode.SharpZipLib.BZip2;
 
 public partial class Card : Monster

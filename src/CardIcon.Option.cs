@@ -17,8 +17,6 @@ public partial class CardIcon
         public CardDisplayOption displayOption;
     }
 
-    CardIconOption _option;
-
     /// <summary>Readies the icon for new data: its flags cleared.</summary>
     public void Setup(object data)
     {
@@ -28,9 +26,8 @@ public partial class CardIcon
     /// <summary>Shows the option's card; a touch up then goes to the option's delegate.</summary>
     public void SetupData(CardIconOption option)
     {
-        _option = option;
         Init(option.card);
-        onClick = button => _option.cardIconOnTouchUpDelegate(this);
+        onClick = button => option.cardIconOnTouchUpDelegate(this);
     }
 
     /// <summary>While blocked, the icon's collider takes no touch.</summary>
