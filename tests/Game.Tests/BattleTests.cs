@@ -21,17 +21,20 @@ public class BattleTests : System.IDisposable {
 	/// with the friend's helper: here a water monster (1) at level 1. arrange, if given, changes the
 	/// server's data before the boot.
 	internal static Labyrinth EnterFloor(System.Action arrange = null) {
-		PlayerDataTests.ResetGame();
-		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
-		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
-		if (arrange != null)
-			arrange();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn(() => {
+			GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
+			GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
+			if (arrange != null)
+				arrange();
+		});
+		return EnterFloorFromWorldMap(0);
+	}
+
+	/// From the world map, the floor of the row in the first stage's list, with the first helper.
+	internal static Labyrinth EnterFloorFromWorldMap(int row) {
 		Program.Execute("tap WATER");
 		Program.Execute("tap ListView[Item 0]");
-		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item " + row + "]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Run(2);
 		return SkillInstance.lab;

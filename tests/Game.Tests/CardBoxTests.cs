@@ -115,11 +115,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void AFullBoxStopsTheHelperPickAndOffersTheShopsExtensionOrTheSaleOrOnlyTheExtension() {
-		PlayerDataTests.ResetGame();
-		ServerUser["inventoryCapacity"] = 3;
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn(() => ServerUser["inventoryCapacity"] = 3);
 		ViewController.SwitchView(ViewIndex.INVENTORY_HELPERSELECTION);
 		Program.Run(1);
 		Assert.Contains("GENERAL_BOXFULL", Program.Screen());
@@ -173,11 +169,7 @@ public class CardBoxTests : System.IDisposable {
 
 	[Fact]
 	public void EvolveRefusesACardWithoutItsMaterialsOrBelowItsTopLevelAndEvolvesOneWithThem() {
-		PlayerDataTests.ResetGame();
-		ServerUser["cards"][0]["level"] = 9;
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn(() => ServerUser["cards"][0]["level"] = 9);
 		Program.Execute("tap inventoryBtn");
 		Program.Execute("tap ListView[Item 1]");
 		Program.Execute("tap Evolve");

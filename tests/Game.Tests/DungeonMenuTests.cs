@@ -11,16 +11,12 @@ public class DungeonMenuTests : System.IDisposable {
 	/// The second floor of the first stage, as BattleTests enters the first: its first room is a
 	/// treasure room.
 	static Labyrinth EnterTreasureFloor() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		foreach (string command in new[] { "tap background_GO", "tap Left", "tap WATER", "tap ListView[Item 0]", "tap ListView[Item 1]", "tap ListView[Item 0]" })
-			Program.Execute(command);
-		Program.Run(2);
-		return SkillInstance.lab;
+		WorldMapTests.SignIn();
+		return BattleTests.EnterFloorFromWorldMap(1);
 	}
 
-	/// Wins the waves left, as BattleTests does: each enemy at 1 hp, and a line of water.
-	static void WinWaves(Labyrinth lab) {
+	/// Wins the waves left: each enemy at 1 hp, and a line of water.
+	internal static void WinWaves(Labyrinth lab) {
 		for (int wave = 0; wave < 3 && lab.isPlaying; wave++) {
 			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
 				enemy.enemyData.hp = 1;

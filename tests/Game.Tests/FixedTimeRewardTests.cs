@@ -9,13 +9,11 @@ public class FixedTimeRewardTests : IDisposable {
 	}
 
 	static void SignIn(int startFromNow, int endFromNow) {
-		PlayerDataTests.ResetGame();
-		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		GameServer.state["fixedTimeReward"]["startTime"] = now + startFromNow;
-		GameServer.state["fixedTimeReward"]["endTime"] = now + endFromNow;
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn(() => {
+			int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			GameServer.state["fixedTimeReward"]["startTime"] = now + startFromNow;
+			GameServer.state["fixedTimeReward"]["endTime"] = now + endFromNow;
+		});
 	}
 
 	[Fact]

@@ -174,12 +174,8 @@ public class PassiveSkillTests : IDisposable {
 
 	[Fact]
 	public void TheLeadersAndHelpersPassivesAndThePartySkillAreInForceForTheBattleOnly() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		foreach (string tap in new[] { "background_GO", "Left", "WATER", "ListView[Item 0]", "ListView[Item 0]", "ListView[Item 0]" })
-			Program.Execute("tap " + tap);
-		Program.Run(2);
-		lab = SkillInstance.lab;
+		WorldMapTests.SignIn();
+		lab = BattleTests.EnterFloorFromWorldMap(0);
 
 		// The leader (card 1) turns the board's gems to water every third round, one round sooner
 		// after the first for the cards that bring the party skill; the friend's helper (monster 2)
@@ -199,13 +195,7 @@ public class PassiveSkillTests : IDisposable {
 		PassiveSkill2.ReActivatePassiveSkill();
 		Assert.NotNull(TrainerBook.instance.leaderSkillModifier);
 
-		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
-			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
-				enemy.enemyData.hp = 1;
-			BattleTests.SetBoard(lab, BattleTests.WaterLineBoard);
-			Program.Execute("drag gem8 gem2");
-			Program.Run(3);
-		}
+		DungeonMenuTests.WinWaves(lab);
 		// The floor's reward shows first; back ends it.
 		Program.Execute("back");
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);

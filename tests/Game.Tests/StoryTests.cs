@@ -9,10 +9,7 @@ public class StoryTests : System.IDisposable {
 
 	[Fact]
 	public void EnteringADungeonShowsItsStoryMonsterTellingTheStoryUnderItsNameInThePlayScene() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn();
 		GameDynamicData.data.userInfo.currDungeon = 1;
 
 		Core.GamePlayEnter();

@@ -10,10 +10,7 @@ public class TutorialTests : System.IDisposable {
 
 	[Fact]
 	public void AFirstStartRunsTheTutorialItsArrowPointsAtTheStepsZoneAndATapMovesOnAndIsKept() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn();
 		Assert.True(TutorialController.tutorialMode);
 		Assert.Equal(TutorialController.Step.PHASE1_SELECT_TOWER, TutorialController.currentStep);
 		Assert.NotNull(Object.FindObjectOfType<Owl>());

@@ -6,9 +6,12 @@ public class WorldMapTests : System.IDisposable {
 		PlayerDataTests.Reboot();
 	}
 
-	/// Signed in, on the world map, the day's calendar closed.
-	internal static void SignIn() {
+	/// Signed in, on the world map, the day's calendar closed. arrange, if given, changes the
+	/// server's data before the boot.
+	internal static void SignIn(System.Action arrange = null) {
 		PlayerDataTests.ResetGame();
+		if (arrange != null)
+			arrange();
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		Program.Execute("tap Left");
