@@ -18,7 +18,7 @@ public class BitmapTextTests {
 		return font;
 	}
 
-	static void Near(Vector3 expected, Vector3 actual) {
+	internal static void Near(Vector3 expected, Vector3 actual) {
 		Assert.True((expected - actual).magnitude < 1e-4f, "expected " + expected + ", got " + actual.x + "," + actual.y);
 	}
 

@@ -16,8 +16,8 @@ public class FruitListView : ListView {
 [Collection("engine")]
 public class ListTests {
 	/// The list prefab as built: its areas are children of the list; rows are one unit high.
-	internal static ListPrefab MakeList(string name) {
-		var list = new GameObject(name).AddComponent<ListPrefab>();
+	internal static T MakeList<T>(string name) where T : ListPrefab {
+		var list = new GameObject(name).AddComponent<T>();
 		foreach (var area in new[] { "dragDetectionLayer", "scrollArea", "canvasArea", "itemsContainer" }) {
 			var go = new GameObject(area);
 			go.transform.parent = list.transform;
@@ -42,7 +42,7 @@ public class ListTests {
 	public void ListLaysOutRowsFromItsDataAndATapOnARowReachesTheView() {
 		EngineHost.Reset();
 		var view = new GameObject("view").AddComponent<FruitListView>();
-		var list = MakeList("list");
+		var list = MakeList<ListPrefab>("list");
 		view.List = list;
 		view.WillEnter();
 		list.gameObject.SetActive(true);
@@ -65,7 +65,7 @@ public class ListTests {
 	[Fact]
 	public void ARowReusedForNewDataTapsOnceWithTheNewData() {
 		EngineHost.Reset();
-		var list = MakeList("list");
+		var list = MakeList<ListPrefab>("list");
 		object tapped = null;
 		list.onItemTapped = (data, option) => tapped = data;
 		list.Setup(Fruits(10), (GameObject)Resources.Load("ScrollMenuOptionBasic"), 0);
@@ -126,14 +126,7 @@ public class GridTests {
 	public void GridLaysOutCellsInRowsAndATapOnACellReachesTheView() {
 		EngineHost.Reset();
 		var view = new GameObject("view").AddComponent<FruitGridView>();
-		var grid = new GameObject("grid").AddComponent<GridPrefab>();
-		foreach (var area in new[] { "dragDetectionLayer", "scrollArea", "canvasArea", "itemsContainer" }) {
-			var go = new GameObject(area);
-			go.transform.parent = grid.transform;
-			typeof(ListPrefab).GetField(area).SetValue(grid, go);
-		}
-		grid.scrollAreaRect = new Rect(0, 0, 10, 4);
-		grid.canvasAreaRect = new Rect(0, 0, 10, 4);
+		var grid = ListTests.MakeList<GridPrefab>("grid");
 		grid._itemWidth = 2;
 		grid._rowsShowCount = 2;
 		var cell = new GameObject("cell");

@@ -12,10 +12,6 @@ public class MeshTests {
 		return mesh;
 	}
 
-	static void Near(Vector3 expected, Vector3 actual) {
-		Assert.True((expected - actual).magnitude < 1e-4f, "expected " + expected + ", got " + actual.x + "," + actual.y + "," + actual.z);
-	}
-
 	[Fact]
 	public void MeshesAreMovedBakedCombinedAndLitAndMaterialsTakeTheirValues() {
 		EngineHost.Reset();
@@ -23,13 +19,13 @@ public class MeshTests {
 		Mesh mesh = Quad(card);
 		ModifyMesh.ChangePivotPoint(mesh, new Vector3(0.5f, 0.5f, 0));
 		ModifyMesh.RotateAround(mesh, Vector3.zero, Quaternion.Euler(0, 0, 90));
-		Near(new Vector3(0.5f, -0.5f, 0), mesh.vertices[0]);
+		BitmapTextTests.Near(new Vector3(0.5f, -0.5f, 0), mesh.vertices[0]);
 		ModifyMesh.FlipHorizontal(mesh);
-		Near(new Vector3(-0.5f, -0.5f, 0), mesh.vertices[0]);
+		BitmapTextTests.Near(new Vector3(-0.5f, -0.5f, 0), mesh.vertices[0]);
 		Assert.Equal(new[] { 0, 1, 2, 2, 1, 3 }, mesh.triangles);
 		card.transform.localScale = new Vector3(2, 3, 1);
 		ModifyMesh.FreezeScale(card.transform);
-		Near(new Vector3(-1, -1.5f, 0), mesh.vertices[0]);
+		BitmapTextTests.Near(new Vector3(-1, -1.5f, 0), mesh.vertices[0]);
 		Assert.Equal(Vector3.one, card.transform.localScale);
 
 		// Two quads drawn as one mesh, placed by their objects.
@@ -40,7 +36,7 @@ public class MeshTests {
 		right.transform.position = new Vector3(5, 0, 0);
 		var both = new DisplayMeshes(new[] { left.transform, right.transform }, new Material(Shader.Find("Unlit")));
 		Assert.Equal(8, both.mesh.vertices.Length);
-		Near(new Vector3(6, 1, 0), both.mesh.vertices[7]);
+		BitmapTextTests.Near(new Vector3(6, 1, 0), both.mesh.vertices[7]);
 		Assert.Equal(new[] { 4, 6, 5, 6, 7, 5 }, both.mesh.triangles[6..]);
 
 		// Rays from the right quad, 2 long, away from a light at the origin, fading.
@@ -48,7 +44,7 @@ public class MeshTests {
 		rays.lightLength = 2;
 		rays.Update();
 		Vector3[] ray = rays.displayMeshes.mesh.vertices;
-		Near(new Vector3(7, 0, 0), ray[4]);
+		BitmapTextTests.Near(new Vector3(7, 0, 0), ray[4]);
 		Assert.Equal(0f, rays.displayMeshes.mesh.colors[4].a);
 		rays.ChangeDeltaAlpha(-0.25f);
 		Assert.Equal(0.75f, rays.displayMeshes.mesh.colors[0].a);

@@ -1,16 +1,10 @@
-using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
 public class MessageTests {
-	static void NewController() {
-		EngineHost.Reset();
-		Object.Instantiate(Resources.Load<GameObject>("ViewController"));
-	}
-
 	[Fact]
 	public void AnnouncementAndMessageChainShowsTheServersMessagesInForceOneAtATime() {
-		NewController();
+		ViewTests.NewController();
 		GameServer.Reset();
 		MessageManager.instance.UpdateMessageFromServer();
 		bool done = false;
@@ -32,7 +26,7 @@ public class MessageTests {
 
 	[Fact]
 	public void AnnouncementViewShowsTheServersEmergencyNoticeOnlyOnce() {
-		NewController();
+		ViewTests.NewController();
 		GameServer.Reset();
 		GameServer.state["messages"]["emergencyTimeStamp"] = 1700000000;
 		MessageManager.instance.UpdateMessageFromServer();

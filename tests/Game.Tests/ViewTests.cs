@@ -5,7 +5,7 @@ using Xunit;
 
 [Collection("engine")]
 public class ViewTests {
-	static ViewController NewController() {
+	internal static ViewController NewController() {
 		EngineHost.Reset();
 		new GameObject("BootLoader").AddComponent<InputListener>();
 		var stack = OverlayStackManager.instance.getStack();
