@@ -115,30 +115,6 @@ public class BattleTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void TheLastWaveBeatenWinsTheFloorsLootAndExpAndTheWorldMapComesBack() {
-		Labyrinth lab = EnterFloor();
-		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
-		GameServer.state["world"]["floors"][0]["cleared"] = false;
-		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
-			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
-				enemy.enemyData.hp = 1;
-			SetBoard(lab, WaterLineBoard);
-			Program.Execute("drag gem8 gem2");
-			Program.Run(3);
-		}
-		// The floor's reward shows over the play scene; back ends it.
-		Assert.IsType<Overlay_GamePlay_Reward_View>(ViewController.currentView);
-		Program.Execute("back");
-
-		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
-		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
-		// Kill coins: two level-1 monster 3 (3 each), a level-3 monster 1 (5 + 1 * 2); its loot 50.
-		Assert.Equal(coin + 3 + 3 + 7 + 50, ServerCom.user.coin);
-		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
-		Assert.True((bool)GameServer.state["world"]["floors"][0]["cleared"]);
-	}
-
-	[Fact]
 	public void TheTeamsHpAtZeroLosesWithNothingWon() {
 		Labyrinth lab = EnterFloor();
 		int coin = ServerCom.user.coin;

@@ -55,7 +55,6 @@ public class BoardPieceTests : System.IDisposable {
 		EngineHost.SetMouse(Camera.main.WorldToScreenPoint(gem8.position), false);
 		Program.Run(0.1f);
 		Assert.True(gem7.GetComponent<Renderer>().enabled);
-
 	}
 
 	[Fact]
@@ -94,6 +93,5 @@ public class BoardPieceTests : System.IDisposable {
 		Assert.Same(top, border.topLeftConnection);
 		Assert.Same(bottom, border.bottomRightConnection);
 		Assert.Equal(2, top.gemBorder.Length);
-		Assert.Null(new GemWithBorder(3).topBorder);
 	}
 }

@@ -126,7 +126,8 @@ public class DungeonMenuTests : System.IDisposable {
 	[Fact]
 	public void AFloorWonShowsItsLootCoinsAndExpInTheStageClearThenTheWorldMap() {
 		Labyrinth lab = BattleTests.EnterFloor();
-		int coin = ServerCom.user.coin;
+		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
+		GameServer.state["world"]["floors"][0]["cleared"] = false;
 		WinWaves(lab);
 		Assert.IsType<Overlay_GamePlay_Reward_View>(ViewController.currentView);
 		Assert.Equal(DungeonBattle.Phase.WIN, DungeonBattleModel.instance.stage.phase);
@@ -134,6 +135,8 @@ public class DungeonMenuTests : System.IDisposable {
 		Assert.Equal("Stage clear", stageClear.title_TM.text);
 		Assert.Equal("Loot: coin x50\nCoins: +63\nExp: +30", stageClear.message_TM.text);
 		Assert.Equal(coin + 63, ServerCom.user.coin);
+		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
+		Assert.True((bool)GameServer.state["world"]["floors"][0]["cleared"]);
 
 		Program.Execute("tap tapDetection_Btn");
 		Program.Run(1);

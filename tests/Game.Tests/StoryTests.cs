@@ -22,6 +22,7 @@ public class StoryTests : System.IDisposable {
 		var panel = Object.FindObjectOfType<CharacterStoryPanel>();
 		Assert.True(panel.texture_GO.activeSelf);
 		Assert.Equal("2", panel.base_GO.GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Equal(0.25f, panel.base_GO.transform.localScale.x);
 		Assert.Equal(6 * MiscCalculation.NARROW_CHAR_WIDTH, Object.FindObjectOfType<Name_AVG>().sprite.dimensions.x);
 	}
 }
