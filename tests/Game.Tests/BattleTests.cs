@@ -119,11 +119,7 @@ public class BattleTests : System.IDisposable {
 		Labyrinth lab = EnterFloor();
 		int coin = ServerCom.user.coin;
 		lab.hp = 1;
-		int[] noLine = (int[])WaterLineBoard.Clone();
-		noLine[1] = 4;
-		SetBoard(lab, noLine);
-		Program.Execute("drag gem8 gem2");
-		Program.Run(3);
+		ActiveSkillTests.Round(lab);
 
 		Assert.Equal(0, lab.hp);
 		Assert.Equal(0, lab.combo);

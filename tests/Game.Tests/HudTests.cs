@@ -15,9 +15,7 @@ public class HudTests : System.IDisposable {
 		foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
 			enemy.enemyData.hp = 100000;
 
-		int[] noLine = (int[])BattleTests.WaterLineBoard.Clone();
-		noLine[1] = 4;
-		BattleTests.SetBoard(lab, noLine);
+		ActiveSkillTests.SetBoard(lab);
 		// The move timer shrinks while a gem is held.
 		EngineHost.SetMouse(Camera.main.WorldToScreenPoint(lab.puzzleManager.gems[0].myT.position), true);
 		Program.Run(TimeConfig.TIMEBAR_COUNTDOWNTIME / 2);

@@ -54,11 +54,7 @@ public class PartySkillTests : IDisposable {
 		battle.Enter();
 		Labyrinth lab = battle.lab;
 		new IgnoreAttackPS(1, 1, 1, 1, 1).Activate(2, new List<int> { 1, 2 }, 1);
-		int[] noLine = (int[])BattleTests.WaterLineBoard.Clone();
-		noLine[1] = 4;
-		BattleTests.SetBoard(lab, noLine);
-		Program.Execute("drag gem8 gem2");
-		Program.Run(5);
+		ActiveSkillTests.Round(lab);
 		Assert.Equal(2, lab.round);
 		Assert.Equal(lab.maxHp, lab.hp);
 	}

@@ -37,10 +37,7 @@ public class PassiveSkillTests : IDisposable {
 	/// The leader's attack as the team's attack starts, the team's hp at a share of its full hp.
 	internal float Attack(float hpShare = 1) {
 		lab.hp = (int)(lab.maxHp * hpShare);
-		foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
-			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
-		SkillInstance.PerformPlayerAttackEvent();
-		return leader.foolInstance.BASE_PHYS_ATK;
+		return ActiveSkillTests.Attack(lab);
 	}
 
 	float HitEnemy(int element) {
@@ -186,7 +183,7 @@ public class PassiveSkillTests : IDisposable {
 		Assert.Same(lab.playerMonsterInstArray[0], LeaderSkill.instance.caster);
 		Assert.True(PassiveSkill2.active);
 		lab.battleScene.enemyInstances[1].enemyData.hp = 0;
-		Assert.Equal(520, new PassiveSkillTests { lab = lab, leader = lab.playerMonsterInstArray[0] }.Attack());
+		Assert.Equal(520, new PassiveSkillTests { lab = lab }.Attack());
 
 		PassiveSkill2.DeactivatePassiveSkill();
 		PassiveSkill2.DeactivatePassiveSkill();
