@@ -21,17 +21,20 @@ public class BattleTests : System.IDisposable {
 	/// with the friend's helper: here a water monster (1) at level 1. arrange, if given, changes the
 	/// server's data before the boot.
 	internal static Labyrinth EnterFloor(System.Action arrange = null) {
-		PlayerDataTests.ResetGame();
-		GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
-		GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
-		if (arrange != null)
-			arrange();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn(() => {
+			GameServer.state["user"]["friends"][0]["helperCard"]["monsterId"] = 1;
+			GameServer.state["user"]["friends"][0]["helperCard"]["level"] = 1;
+			if (arrange != null)
+				arrange();
+		});
+		return EnterFloorFromWorldMap(0);
+	}
+
+	/// From the world map, the floor of the row in the first stage's list, with the first helper.
+	internal static Labyrinth EnterFloorFromWorldMap(int row) {
 		Program.Execute("tap WATER");
 		Program.Execute("tap ListView[Item 0]");
-		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item " + row + "]");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Run(2);
 		return SkillInstance.lab;
@@ -112,39 +115,11 @@ public class BattleTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void TheLastWaveBeatenWinsTheFloorsLootAndExpAndTheWorldMapComesBack() {
-		Labyrinth lab = EnterFloor();
-		int coin = ServerCom.user.coin, exp = ServerCom.user.accumulativeLevelExp;
-		GameServer.state["world"]["floors"][0]["cleared"] = false;
-		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
-			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
-				enemy.enemyData.hp = 1;
-			SetBoard(lab, WaterLineBoard);
-			Program.Execute("drag gem8 gem2");
-			Program.Run(3);
-		}
-		// The floor's reward shows over the play scene; back ends it.
-		Assert.IsType<Overlay_GamePlay_Reward_View>(ViewController.currentView);
-		Program.Execute("back");
-
-		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
-		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
-		// Kill coins: two level-1 monster 3 (3 each), a level-3 monster 1 (5 + 1 * 2); its loot 50.
-		Assert.Equal(coin + 3 + 3 + 7 + 50, ServerCom.user.coin);
-		Assert.Equal(exp + 30, ServerCom.user.accumulativeLevelExp);
-		Assert.True((bool)GameServer.state["world"]["floors"][0]["cleared"]);
-	}
-
-	[Fact]
 	public void TheTeamsHpAtZeroLosesWithNothingWon() {
 		Labyrinth lab = EnterFloor();
 		int coin = ServerCom.user.coin;
 		lab.hp = 1;
-		int[] noLine = (int[])WaterLineBoard.Clone();
-		noLine[1] = 4;
-		SetBoard(lab, noLine);
-		Program.Execute("drag gem8 gem2");
-		Program.Run(3);
+		ActiveSkillTests.Round(lab);
 
 		Assert.Equal(0, lab.hp);
 		Assert.Equal(0, lab.combo);

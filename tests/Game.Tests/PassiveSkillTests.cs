@@ -37,10 +37,7 @@ public class PassiveSkillTests : IDisposable {
 	/// The leader's attack as the team's attack starts, the team's hp at a share of its full hp.
 	internal float Attack(float hpShare = 1) {
 		lab.hp = (int)(lab.maxHp * hpShare);
-		foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
-			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
-		SkillInstance.PerformPlayerAttackEvent();
-		return leader.foolInstance.BASE_PHYS_ATK;
+		return ActiveSkillTests.Attack(lab);
 	}
 
 	float HitEnemy(int element) {
@@ -174,12 +171,8 @@ public class PassiveSkillTests : IDisposable {
 
 	[Fact]
 	public void TheLeadersAndHelpersPassivesAndThePartySkillAreInForceForTheBattleOnly() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		foreach (string tap in new[] { "background_GO", "Left", "WATER", "ListView[Item 0]", "ListView[Item 0]", "ListView[Item 0]" })
-			Program.Execute("tap " + tap);
-		Program.Run(2);
-		lab = SkillInstance.lab;
+		WorldMapTests.SignIn();
+		lab = BattleTests.EnterFloorFromWorldMap(0);
 
 		// The leader (card 1) turns the board's gems to water every third round, one round sooner
 		// after the first for the cards that bring the party skill; the friend's helper (monster 2)
@@ -190,7 +183,7 @@ public class PassiveSkillTests : IDisposable {
 		Assert.Same(lab.playerMonsterInstArray[0], LeaderSkill.instance.caster);
 		Assert.True(PassiveSkill2.active);
 		lab.battleScene.enemyInstances[1].enemyData.hp = 0;
-		Assert.Equal(520, new PassiveSkillTests { lab = lab, leader = lab.playerMonsterInstArray[0] }.Attack());
+		Assert.Equal(520, new PassiveSkillTests { lab = lab }.Attack());
 
 		PassiveSkill2.DeactivatePassiveSkill();
 		PassiveSkill2.DeactivatePassiveSkill();
@@ -199,13 +192,7 @@ public class PassiveSkillTests : IDisposable {
 		PassiveSkill2.ReActivatePassiveSkill();
 		Assert.NotNull(TrainerBook.instance.leaderSkillModifier);
 
-		for (int wave = 0; wave < 2 && lab.isPlaying; wave++) {
-			foreach (EnemyInstance enemy in lab.battleScene.enemyInstances)
-				enemy.enemyData.hp = 1;
-			BattleTests.SetBoard(lab, BattleTests.WaterLineBoard);
-			Program.Execute("drag gem8 gem2");
-			Program.Run(3);
-		}
+		DungeonMenuTests.WinWaves(lab);
 		// The floor's reward shows first; back ends it.
 		Program.Execute("back");
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);

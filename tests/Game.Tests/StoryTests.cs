@@ -9,10 +9,7 @@ public class StoryTests : System.IDisposable {
 
 	[Fact]
 	public void EnteringADungeonShowsItsStoryMonsterTellingTheStoryUnderItsNameInThePlayScene() {
-		PlayerDataTests.ResetGame();
-		Program.Boot();
-		Program.Execute("tap background_GO");
-		Program.Execute("tap Left");
+		WorldMapTests.SignIn();
 		GameDynamicData.data.userInfo.currDungeon = 1;
 
 		Core.GamePlayEnter();
@@ -25,6 +22,7 @@ public class StoryTests : System.IDisposable {
 		var panel = Object.FindObjectOfType<CharacterStoryPanel>();
 		Assert.True(panel.texture_GO.activeSelf);
 		Assert.Equal("2", panel.base_GO.GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Equal(0.25f, panel.base_GO.transform.localScale.x);
 		Assert.Equal(6 * MiscCalculation.NARROW_CHAR_WIDTH, Object.FindObjectOfType<Name_AVG>().sprite.dimensions.x);
 	}
 }
