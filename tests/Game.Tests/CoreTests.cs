@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
@@ -31,5 +32,26 @@ public class CoreTests : System.IDisposable {
 		Assert.Equal(3, Core.GetRechargableAmount(300, -900f, 999, stamina));
 		Assert.Equal(5, Core.GetRechargableAmount(300, -9000f, 999, stamina));
 		Assert.Equal(2, Core.GetRechargableAmount(300, -9000f, 2, stamina));
+	}
+
+	[Fact]
+	public void GamePlayEnterLoadsThePlaySceneOnce() {
+		PlayerDataTests.ResetGame();
+		Program.Boot();
+		GameDynamicData.data.userInfo.currDungeon = 1;
+		MonsterTable.monsters.Add(new MonsterTable.Monster { monsterId = 3, storyId = 1, stage = 8, name = "Keeper", story = "Turn back." });
+		try {
+			Core.GamePlayEnter();
+			Program.Run(1f);
+			Assert.NotNull(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
+			Assert.Equal(120, GameDynamicData.data.userInfo.deadline);
+
+			var marker = new GameObject("placedInThePlayScene");
+			Core.gamePlayDataReady = true;
+			Program.Run(1);
+			Assert.NotNull(GameObject.Find("placedInThePlayScene"));
+		} finally {
+			MonsterTable.monsters.Clear();
+		}
 	}
 }
