@@ -117,7 +117,7 @@ namespace UnityEngine
         static Component AddAndFill(GameObject go, Type t, List<Type> path, int depth)
         {
             foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1 })
                     if (rt != null && rt.Assembly != engineAssembly && go.GetComponent(rt) == null) AddAndFill(go, rt, path, depth);
             var c = Engine.AddComponentRaw(go, Engine.ConcreteType(t));
             if (c == null || c.GetType().Assembly == engineAssembly) return c;
@@ -260,16 +260,12 @@ namespace UnityEngine
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
         public Vector2 mainTextureScale { get; set; } = Vector2.one;
         public void SetColor(string name, Color value) => colors[name] = value;
-        public void SetColor(int nameID, Color value) => SetColor(Shader.NameOf(nameID), value);
         public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
-        public Color GetColor(int nameID) => GetColor(Shader.NameOf(nameID));
         public void SetFloat(string name, float value) => floats[name] = value;
         public void SetFloat(int nameID, float value) => SetFloat(Shader.NameOf(nameID), value);
         public float GetFloat(string name) => floats.TryGetValue(name, out var f) ? f : 0f;
         public void SetTexture(string name, Texture value) => textures[name] = value;
-        public void SetTexture(int nameID, Texture value) => SetTexture(Shader.NameOf(nameID), value);
         public Texture GetTexture(string name) => textures.TryGetValue(name, out var t) ? t : null;
-        public Texture GetTexture(int nameID) => GetTexture(Shader.NameOf(nameID));
     }
 
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
@@ -305,14 +301,12 @@ namespace UnityEngine
     {
         public TextAsset() { }
         public string text => "";
-        public byte[] bytes => new byte[0];
         public override string ToString() => text;
     }
 
     public sealed class Font : Object
     {
         public Font() { }
-        public Font(string name) { _name = name; }
     }
 
     public sealed class Mesh : Object
@@ -327,6 +321,5 @@ namespace UnityEngine
 
     public sealed class AssetBundle : Object
     {
-        public void Unload(bool unloadAllLoadedObjects) { }
     }
 }

@@ -99,13 +99,9 @@ namespace UnityEngine
         }
 
         Particle[] particles = new Particle[0];
-        bool playing = true;
-        public bool isPlaying => playing;
         public Color startColor { get; set; } = Color.white;
         public int maxParticles { get; set; } = 1000;
-        public void Play() => playing = true;
-        public void Stop() => playing = false;
-        public void Clear() => particles = new Particle[0];
+        public void Play() { }
         public int GetParticles(Particle[] buffer)
         {
             int n = Math.Min(buffer.Length, particles.Length);
@@ -129,9 +125,7 @@ namespace UnityEngine
     {
         public bool enabled { get; set; }
         public float time { get; set; }
-        public float speed { get; set; } = 1f;
         public float length => clip != null ? clip.length : 0f;
-        public string name { get; set; }
         public AnimationClip clip { get; set; }
     }
 
@@ -140,13 +134,12 @@ namespace UnityEngine
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         AnimationClip _clip;
         public AnimationClip clip { get => _clip ?? (_clip = new AnimationClip { _name = "" }); set => _clip = value; }
-        public bool isPlaying { get { foreach (var s in states.Values) if (s.enabled) return true; return false; } }
         public AnimationState this[string name]
         {
             get
             {
                 if (!states.TryGetValue(name, out var s))
-                    states[name] = s = new AnimationState { name = name, clip = clip.name == name ? clip : new AnimationClip { _name = name } };
+                    states[name] = s = new AnimationState { clip = clip.name == name ? clip : new AnimationClip { _name = name } };
                 return s;
             }
         }
@@ -159,8 +152,6 @@ namespace UnityEngine
             return true;
         }
         public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0; } }
-        public void Stop(string name) { var s = this[name]; s.enabled = false; s.time = 0; }
-        public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
         public void Sample() { }
         public void Rewind(string name) => this[name].time = 0;
         internal override void OnCloned(Component source) { states = new Dictionary<string, AnimationState>(); }
@@ -191,7 +182,6 @@ namespace UnityEngine
         public void UnPause() { if (paused) { playing = true; paused = false; startedAt = Time.time; } }
         public void Stop() { playing = paused = false; position = 0; }
         public void PlayOneShot(AudioClip clip) => Sound(clip);
-        public void PlayOneShot(AudioClip clip, float volumeScale) => Sound(clip);
         void Sound(AudioClip c) { if (c != null && !mute) played.Add(c); }
     }
 
@@ -218,9 +208,6 @@ namespace UnityEngine
         public string text { get; set; } = "";
         public Color color { get; set; } = Color.white;
         public TextAlignment alignment { get; set; }
-        public TextAnchor anchor { get; set; }
-        public int fontSize { get; set; }
-        public float characterSize { get; set; } = 1f;
         public Font font { get; set; }
     }
 }

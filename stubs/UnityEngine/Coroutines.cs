@@ -10,8 +10,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal int kind;          // 0 next frame, 1 scaled time, 2 real time, 3 end of frame, 4 other coroutine
@@ -40,7 +38,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static int tick;
 
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
             if (mb.destroyed || mb.go == null || !mb.go.IsLive)
@@ -48,7 +46,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = mb, root = routine, methodName = methodName };
+            var co = new Coroutine { owner = mb };
             co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
@@ -138,9 +136,6 @@ namespace UnityEngine
             foreach (var e in invokes) if (e.mb == (object)mb && (name == null || e.name == name)) e.cancelled = true;
             invokes.RemoveAll(e => e.cancelled);
         }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string name) =>
-            invokes.Exists(e => !e.cancelled && e.mb == (object)mb && (name == null || e.name == name));
 
         static void RunInvokes()
         {

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
 
     public static class Debug
@@ -23,12 +22,8 @@ namespace UnityEngine
         public static void LogWarning(object message) => Write("Warning: ", message, LogType.Warning);
         public static void LogError(object message) => Write("Error: ", message, LogType.Error);
         public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
-        public static void LogFormat(Object context, string format, params object[] args) => Write("", string.Format(format, args));
         public static void LogException(Exception exception) => Write("Exception: ", exception, LogType.Exception);
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f, bool depthTest = true) { }
     }
 
     public static class Application
@@ -36,8 +31,6 @@ namespace UnityEngine
         static string _persistent = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn");
         public static string persistentDataPath { get => _persistent; set => _persistent = value; }
         public static int targetFrameRate { get; set; } = -1;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string loadedLevelName => Engine.loadedScene;
         /// The URLs opened, in order.
@@ -61,10 +54,8 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
+        public Vector2 position { get; }
+        public TouchPhase phase { get; }
     }
 
     public static class Input
@@ -81,7 +72,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => button == 0 && _button;
         public static bool GetMouseButtonDown(int button) => button == 0 && _button && !_buttonBefore;
         public static bool GetMouseButtonUp(int button) => button == 0 && !_button && _buttonBefore;
-        public static bool GetKeyDown(string name) => false;
     }
 
     public class TouchScreenKeyboard
@@ -89,8 +79,6 @@ namespace UnityEngine
         public static TouchScreenKeyboard current { get; set; }
         public string text { get; set; }
         public bool active { get; set; }
-        public bool done { get; set; }
-        public bool wasCanceled { get; set; }
         TouchScreenKeyboard(string text) { this.text = text ?? ""; active = true; }
         public static TouchScreenKeyboard Open(string text)
         {
@@ -103,20 +91,17 @@ namespace UnityEngine
     public static class GUI
     {
         public static bool Button(Rect position, string text) => false;
-        public static bool Button(Rect position, Texture image) => false;
     }
 
     public static class GUILayout
     {
         public static void Label(string text) { }
-        public static void Label(Texture image) { }
         public static void Space(float pixels) { }
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
         /// <summary>The nearest active box collider the ray meets within maxDistance (layers aside).</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
@@ -143,7 +128,7 @@ namespace UnityEngine
                 if (near > far) continue;
                 best = near;
                 hit = true;
-                hitInfo = new RaycastHit { point = ray.GetPoint(near), distance = near, _collider = box };
+                hitInfo = new RaycastHit { distance = near, _collider = box };
             }
             return hit;
         }
@@ -212,7 +197,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) => TryGet(key, 'i', out var v) && int.TryParse(v, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => TryGet(key, 'f', out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
         public static string GetString(string key, string defaultValue = "") => TryGet(key, 's', out var v) ? v : defaultValue;
-        public static bool HasKey(string key) => key != null && Data.ContainsKey(key);
         public static void DeleteKey(string key) { if (key != null && Data.Remove(key)) Save(); }
         public static void DeleteAll() { Data.Clear(); Save(); }
         public static void Save()

@@ -54,7 +54,7 @@ namespace UnityEngine
             try
             {
                 var r = m.Invoke(target, args);
-                if (r is IEnumerator e && target is MonoBehaviour mb && !mb.destroyed) StartCoroutine(mb, e, null);
+                if (r is IEnumerator e && target is MonoBehaviour mb && !mb.destroyed) StartCoroutine(mb, e);
                 return r;
             }
             catch (TargetInvocationException ex) { Debug.LogError(ex.InnerException ?? ex); }
@@ -128,7 +128,7 @@ namespace UnityEngine
                 return null;
             }
             foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1 })
                     if (rt != null && go.GetComponent(rt) == null) AddComponentRaw(go, ConcreteType(rt));
             pendingGO = go;
             Component c;
@@ -441,22 +441,21 @@ namespace UnityEngine
 
     public static class Time
     {
-        static float _time, _dt, _real, _fixed = 0.02f, _scale = 1f;
+        static float _time, _dt, _real, _fixed = 0.02f;
         static int _frames;
         public static float time => _time;
         public static float deltaTime { get => _dt; internal set => _dt = value; }
         public static float fixedDeltaTime { get => _fixed; set => _fixed = value; }
-        public static float timeScale { get => _scale; set => _scale = value; }
         public static int frameCount => _frames;
         public static float realtimeSinceStartup => _real;
         internal static void Advance(float dt)
         {
-            _dt = dt * _scale;
+            _dt = dt;
             _time += _dt;
             _real += dt;
             _frames++;
         }
-        internal static void Reset() { _time = _dt = _real = 0; _fixed = 0.02f; _scale = 1f; _frames = 0; }
+        internal static void Reset() { _time = _dt = _real = 0; _fixed = 0.02f; _frames = 0; }
     }
 }
 
