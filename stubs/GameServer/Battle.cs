@@ -4,30 +4,17 @@ using System.Collections.Generic;
 using LitJson;
 
 public static partial class GameServer {
-	/// The floor of that id in the player's data: the object with that floorId and its waves.
-	static JsonData FindFloor(JsonData data, int floorId) {
-		if (data.IsObject) {
-			if (data.Keys.Contains("floorId") && (int)data["floorId"] == floorId && data.Keys.Contains("waves"))
-				return data;
-			foreach (string key in data.Keys) {
-				JsonData found = FindFloor(data[key], floorId);
-				if (found != null)
-					return found;
-			}
-		}
-		else if (data.IsArray) {
-			for (int i = 0; i < data.Count; i++) {
-				JsonData found = FindFloor(data[i], floorId);
-				if (found != null)
-					return found;
-			}
-		}
+	/// The floor of that id in the player's world, or null.
+	static JsonData FindFloor(int floorId) {
+		foreach (JsonData floor in state["world"]["floors"])
+			if ((int)floor["floorId"] == floorId)
+				return floor;
 		return null;
 	}
 
 	/// The floor's waves, each enemy with its monster's data.
 	static string Battle(Dictionary<string, string> fields) {
-		JsonData floor = FindFloor(state, int.Parse(fields["floorId"]));
+		JsonData floor = FindFloor(int.Parse(fields["floorId"]));
 		if (floor == null)
 			return Error(404, "no floor " + fields["floorId"]);
 		JsonData waves = JsonMapper.ToObject(floor["waves"].ToJson());
@@ -45,7 +32,7 @@ public static partial class GameServer {
 	/// stage opens once its stage's floors are). The answer tells the coins and exp gained and the
 	/// loot.
 	static string BattleWin(Dictionary<string, string> fields) {
-		JsonData floor = FindFloor(state, int.Parse(fields["floorId"]));
+		JsonData floor = FindFloor(int.Parse(fields["floorId"]));
 		if (floor == null)
 			return Error(404, "no floor " + fields["floorId"]);
 		floor["cleared"] = true;
@@ -85,12 +72,7 @@ public static partial class GameServer {
 				user["diamond"] = (int)user["diamond"] + amount;
 				break;
 			case "monster":
-				JsonData cards = user["cards"];
-				int cardId = 0;
-				for (int i = 0; i < cards.Count; i++)
-					cardId = System.Math.Max(cardId, (int)cards[i]["cardId"]);
-				JsonData card = JsonMapper.ToObject("{\"cardId\":" + (cardId + 1) + ",\"monsterId\":" + id + ",\"exp\":0,\"level\":1,\"skillLevel\":1,\"bonus\":0,\"bookmark\":false,\"viewed\":false,\"created\":0,\"expireTimeStampInSec\":0}");
-				cards.Add(card);
+				AddCard(user, id);
 				break;
 			case "item":
 				JsonData items = user["items"];

@@ -17,9 +17,6 @@ public static partial class GameServer {
 	/// Keeps the report.
 	static string Report(Dictionary<string, string> fields) {
 		reports.Add(fields["report"]);
-		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
-		return answer.ToJson();
+		return Answer(new JsonData());
 	}
 }

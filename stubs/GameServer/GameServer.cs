@@ -123,7 +123,7 @@ public static partial class GameServer {
 				onAnswer(ClaimFixedTimeReward(fields));
 				break;
 			case "friends":
-				onAnswer(PlayerAnswer(new JsonData()));
+				onAnswer(Answer(new JsonData()));
 				break;
 			case "removeFriend":
 				onAnswer(RemoveFriend(fields));
@@ -177,21 +177,13 @@ public static partial class GameServer {
 		JsonData user = state["user"];
 		user["session"] = Guid.NewGuid().ToString("N");
 		user["lastlogin"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
-		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
-		answer["user"] = UserWithCards(user);
-		return answer.ToJson();
+		return Answer(new JsonData());
 	}
 
 	/// The broadcast messages: the rolling ones with their time ranges, and the time stamp of the
 	/// latest emergency notice (0: none).
 	static string Messages() {
-		JsonData answer = JsonMapper.ToObject(state["messages"].ToJson());
-		answer["code"] = 0;
-		answer["message"] = "";
-		return answer.ToJson();
+		return Answer(JsonMapper.ToObject(state["messages"].ToJson()));
 	}
 
 	/// The user as the client reads it: each card (and the helper cards) with its monster's data.
@@ -211,13 +203,10 @@ public static partial class GameServer {
 
 	static JsonData CardWithMonster(JsonData card) {
 		JsonData merged = new JsonData();
-		JsonData monsters = state["monsters"];
-		for (int i = 0; i < monsters.Count; i++) {
-			if ((int)monsters[i]["monsterId"] == (int)card["monsterId"]) {
-				foreach (string key in monsters[i].Keys)
-					merged[key] = monsters[i][key];
-			}
-		}
+		JsonData monster = MonsterOf(card);
+		if (monster != null)
+			foreach (string key in monster.Keys)
+				merged[key] = monster[key];
 		foreach (string key in card.Keys)
 			merged[key] = card[key];
 		return merged;

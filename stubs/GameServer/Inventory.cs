@@ -13,6 +13,19 @@ public static partial class GameServer {
 		return null;
 	}
 
+	/// A new card of the monster in the player's box: level 1, under the next card id.
+	static JsonData AddCard(JsonData user, int monsterId) {
+		int cardId = 0;
+		foreach (JsonData card in user["cards"])
+			cardId = Math.Max(cardId, (int)card["cardId"]);
+		JsonData added = JsonMapper.ToObject("{\"exp\":0,\"level\":1,\"skillLevel\":1,\"bonus\":0,\"bookmark\":false,\"viewed\":false,\"expireTimeStampInSec\":0}");
+		added["cardId"] = cardId + 1;
+		added["monsterId"] = monsterId;
+		added["created"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		user["cards"].Add(added);
+		return added;
+	}
+
 	static JsonData MonsterOf(JsonData card) {
 		foreach (JsonData monster in state["monsters"])
 			if ((int)monster["monsterId"] == (int)card["monsterId"])

@@ -18,10 +18,6 @@ public static partial class GameServer {
 			if (fields.TryGetValue(key, out value))
 				user[key] = value;
 		}
-		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
-		answer["user"] = UserWithCards(user);
-		return answer.ToJson();
+		return Answer(new JsonData());
 	}
 }

@@ -15,9 +15,7 @@ public static partial class GameServer {
 		JsonData answer = JsonMapper.ToObject(state["sevenDays"].ToJson());
 		answer.Remove("lastClaimDay");
 		answer["claimedToday"] = false;
-		answer["code"] = 0;
-		answer["message"] = "";
-		return answer.ToJson();
+		return Answer(answer);
 	}
 
 	/// The day's first sign-in claims the next day of the calendar: its reward (on the seventh day
@@ -44,17 +42,12 @@ public static partial class GameServer {
 
 		JsonData answer = JsonMapper.ToObject(SevenDays());
 		answer["claimedToday"] = true;
-		answer["user"] = UserWithCards(state["user"]);
-		return answer.ToJson();
+		return Answer(answer);
 	}
 
 	/// The timed chest: its reward and its claim window, and whether it is claimed.
 	static string FixedTimeReward() {
-		JsonData answer = JsonMapper.ToObject(state["fixedTimeReward"].ToJson());
-		answer["serverTime"] = Now;
-		answer["code"] = 0;
-		answer["message"] = "";
-		return answer.ToJson();
+		return Answer(JsonMapper.ToObject(state["fixedTimeReward"].ToJson()));
 	}
 
 	/// Claims the timed chest once its window has opened: its reward is added to the user. A chest
@@ -71,12 +64,9 @@ public static partial class GameServer {
 		chest["claimed"] = true;
 		AddReward((int)chest["rewardType"], (int)chest["rewardValue"]);
 		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
 		answer["rewardType"] = chest["rewardType"];
 		answer["rewardValue"] = chest["rewardValue"];
-		answer["user"] = UserWithCards(state["user"]);
-		return answer.ToJson();
+		return Answer(answer);
 	}
 
 	/// Adds a reward to the user: diamonds, coins, friend points, or stamina recovered to full.

@@ -69,7 +69,7 @@ public static partial class GameServer {
 			user["items"][itemIndex] = currency + "," + (held - cost);
 		user["coin"] = (int)user["coin"] - coin;
 
-		JsonData cards = user["cards"], drawn = new JsonData();
+		JsonData drawn = new JsonData();
 		drawn.SetJsonType(JsonType.Array);
 		for (int n = 0; n < quantity; n++) {
 			int total = 0, pick = 0;
@@ -83,20 +83,12 @@ public static partial class GameServer {
 					break;
 				}
 			}
-			int cardId = 0;
 			bool isNew = true;
-			foreach (JsonData c in cards) {
-				cardId = Math.Max(cardId, (int)c["cardId"]);
+			foreach (JsonData c in user["cards"])
 				if ((int)c["monsterId"] == pick)
 					isNew = false;
-			}
-			JsonData card = JsonMapper.ToObject("{\"exp\":0,\"level\":1,\"skillLevel\":1,\"bonus\":0,\"bookmark\":false,\"viewed\":false,\"expireTimeStampInSec\":0}");
-			card["cardId"] = cardId + 1;
-			card["monsterId"] = pick;
-			card["created"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-			cards.Add(card);
 			JsonData result = new JsonData();
-			result["cardId"] = cardId + 1;
+			result["cardId"] = AddCard(user, pick)["cardId"];
 			result["isNew"] = isNew;
 			drawn.Add(result);
 		}
@@ -133,11 +125,12 @@ public static partial class GameServer {
 		return Answer(answer);
 	}
 
-	/// A success answer: code 0 and the player as it now stands.
+	/// A success answer: code 0, the player as it now stands and the server's time.
 	static string Answer(JsonData answer) {
 		answer["code"] = 0;
 		answer["message"] = "";
 		answer["user"] = UserWithCards(state["user"]);
+		answer["serverTime"] = Now;
 		return answer.ToJson();
 	}
 }

@@ -10,15 +10,6 @@ public static partial class GameServer {
 		get { return DateTime.UtcNow.ToString("yyyy-MM-dd"); }
 	}
 
-	/// An answer that carries the player as they are now, with the call's own fields.
-	static string PlayerAnswer(JsonData answer) {
-		answer["code"] = 0;
-		answer["message"] = "";
-		answer["user"] = UserWithCards(state["user"]);
-		answer["serverTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		return answer.ToJson();
-	}
-
 	/// The index of the player uid in the list; -1 when it has none.
 	static int IndexOf(JsonData list, int uid) {
 		for (int i = 0; i < list.Count; i++)
@@ -49,7 +40,7 @@ public static partial class GameServer {
 			return Error(404, "not a friend");
 		user["friends"] = Without(user["friends"], index);
 		user["totalFriends"] = user["friends"].Count;
-		return PlayerAnswer(new JsonData());
+		return Answer(new JsonData());
 	}
 
 	/// Accepting makes the player a friend, while the friend list has room; either way the request
@@ -67,7 +58,7 @@ public static partial class GameServer {
 		}
 		user["friendRequests"] = Without(user["friendRequests"], index);
 		user["newFriendRequest"] = user["friendRequests"].Count;
-		return PlayerAnswer(new JsonData());
+		return Answer(new JsonData());
 	}
 
 	/// The player the ID names, who may be asked to be a friend: not the player, nor a friend.
@@ -86,7 +77,7 @@ public static partial class GameServer {
 		JsonData answer = new JsonData();
 		answer["helper"] = JsonMapper.ToObject(state["players"][index].ToJson());
 		answer["helper"]["helperCard"] = CardWithMonster(answer["helper"]["helperCard"]);
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 
 	/// The friend request goes to the player the ID names (once).
@@ -104,7 +95,7 @@ public static partial class GameServer {
 		JsonData request = new JsonData();
 		request["uid"] = state["user"]["uid"];
 		player["requestedBy"].Add(request);
-		return PlayerAnswer(new JsonData());
+		return Answer(new JsonData());
 	}
 
 	static JsonData Unclaimed(JsonData rewards) {
@@ -119,7 +110,7 @@ public static partial class GameServer {
 	static string Rewards() {
 		JsonData answer = new JsonData();
 		answer["rewards"] = Unclaimed(state["rewards"]);
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 
 	/// The reward is added to the player: diamonds, coins, friend points, stamina recovered to full
@@ -142,26 +133,14 @@ public static partial class GameServer {
 				AddReward((int)reward["rewardType"], value);
 				break;
 			case Reward.Type.CARD:
-				int cardId = 1;
-				for (int i = 0; i < user["cards"].Count; i++)
-					cardId = Math.Max(cardId, (int)user["cards"][i]["cardId"] + 1);
-				JsonData card = JsonMapper.ToObject(user["cards"][0].ToJson());
-				card["cardId"] = cardId;
-				card["monsterId"] = value;
-				card["exp"] = 0;
-				card["level"] = 1;
-				card["skillLevel"] = 1;
-				card["bonus"] = 0;
-				card["bookmark"] = false;
-				card["viewed"] = false;
-				user["cards"].Add(card);
+				AddCard(user, value);
 				break;
 			default:
 				return Error(400, "this reward can't be claimed");
 		}
 		reward["claimed"] = true;
 		user["newReward"] = Unclaimed(rewards).Count;
-		return PlayerAnswer(new JsonData());
+		return Answer(new JsonData());
 	}
 
 	/// The day's count of a once-a-day record, started afresh on a new day.
@@ -209,7 +188,7 @@ public static partial class GameServer {
 		}
 		answer["sendMaximum"] = sent["sendMaximum"];
 		answer["sendBalance"] = (int)sent["sendMaximum"] - sent["uids"].Count;
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 
 	/// Stamina goes to a player of the ranking once a day, up to the day's number of gifts.
@@ -229,7 +208,7 @@ public static partial class GameServer {
 		JsonData answer = new JsonData();
 		answer["toUid"] = uid;
 		answer["sendBalance"] = (int)sent["sendMaximum"] - sent["uids"].Count;
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 
 	/// The gifts waiting, as text, and how many may still be claimed today.
@@ -243,7 +222,7 @@ public static partial class GameServer {
 		answer["claimMaximum"] = claims["claimMaximum"];
 		answer["claimBalance"] = (int)claims["claimMaximum"] - (int)claims["claimed"];
 		answer["claimExpiry"] = new DateTimeOffset(DateTime.UtcNow.Date.AddDays(1), TimeSpan.Zero).ToUnixTimeSeconds();
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 
 	/// Claims the gift of the sender and item, or all (while the day's claims last): item 0 is
@@ -289,6 +268,6 @@ public static partial class GameServer {
 			return Error(404, "no gift to claim");
 		state["inbox"] = left;
 		answer["claimBalance"] = (int)claims["claimMaximum"] - (int)claims["claimed"];
-		return PlayerAnswer(answer);
+		return Answer(answer);
 	}
 }

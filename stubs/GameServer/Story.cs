@@ -5,9 +5,7 @@ using LitJson;
 public static partial class GameServer {
 	static string StoryMonsters() {
 		JsonData answer = new JsonData();
-		answer["code"] = 0;
-		answer["message"] = "";
 		answer["monsters"] = JsonMapper.ToObject(state["storyMonsters"].ToJson());
-		return answer.ToJson();
+		return Answer(answer);
 	}
 }

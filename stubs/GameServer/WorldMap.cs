@@ -14,19 +14,15 @@ public static partial class GameServer {
 	/// little), one of the player's entries on it is used, and the floor is the current dungeon.
 	static string EnterFloor(Dictionary<string, string> fields) {
 		JsonData user = state["user"];
-		JsonData floors = state["world"]["floors"];
-		for (int i = 0; i < floors.Count; i++) {
-			JsonData floor = floors[i];
-			if ((int)floor["floorId"] != int.Parse(fields["floorId"]))
-				continue;
-			if ((int)user["currentStamina"] < (int)floor["stamina"])
-				return Error(402, "not enough stamina");
-			user["currentStamina"] = (int)user["currentStamina"] - (int)floor["stamina"];
-			floor["floorRemainCount"] = (int)floor["floorRemainCount"] - 1;
-			JsonData answer = new JsonData();
-			answer["currDungeon"] = floor["floorId"];
-			return Answer(answer);
-		}
-		return Error(404, "no floor " + fields["floorId"]);
+		JsonData floor = FindFloor(int.Parse(fields["floorId"]));
+		if (floor == null)
+			return Error(404, "no floor " + fields["floorId"]);
+		if ((int)user["currentStamina"] < (int)floor["stamina"])
+			return Error(402, "not enough stamina");
+		user["currentStamina"] = (int)user["currentStamina"] - (int)floor["stamina"];
+		floor["floorRemainCount"] = (int)floor["floorRemainCount"] - 1;
+		JsonData answer = new JsonData();
+		answer["currDungeon"] = floor["floorId"];
+		return Answer(answer);
 	}
 }
