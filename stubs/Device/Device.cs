@@ -19,16 +19,12 @@ public static class Device {
 	/// <summary>Raised with the push token and the granted alert, badge and sound once registered.</summary>
 	public static event Action<string, bool, bool, bool> onRemoteNotificationRegistered;
 
-	public static bool registeredForRemoteNotifications { get; private set; }
-
 	public static void RegisterForRemoteNotifications() {
-		registeredForRemoteNotifications = true;
 		if (onRemoteNotificationRegistered != null)
 			onRemoteNotificationRegistered(pushToken, allowAlert, allowBadge, allowSound);
 	}
 
 	public static void UnregisterForRemoteNotifications() {
-		registeredForRemoteNotifications = false;
 	}
 
 	public static void ScheduleLocalNotification(string message, DateTime fireDate) {

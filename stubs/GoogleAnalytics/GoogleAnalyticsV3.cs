@@ -1,8 +1,7 @@
-// Stand-in for the Google Analytics plugin (GoogleAnalyticsV3): keeps the tracker settings, sends nothing.
+// Stand-in for the Google Analytics plugin (GoogleAnalyticsV3): keeps the tracker, sends nothing.
 public class GoogleAnalyticsV3 {
 	private static GoogleAnalyticsV3 _instance;
 	private string _tracker;
-	private string _domain;
 
 	public static GoogleAnalyticsV3 getInstance() {
 		if (_instance == null)
@@ -19,6 +18,5 @@ public class GoogleAnalyticsV3 {
 	}
 
 	public void setDomainNameForLocalTracker(string domain) {
-		_domain = domain;
 	}
 }

@@ -57,7 +57,7 @@ public class LeanTween : MonoBehaviour
         if (descr.onComplete != null)
             descr.onComplete();
         else if (descr.onCompleteObject != null)
-            descr.onCompleteObject(descr.onCompleteParam);
+            descr.onCompleteObject(null);
     }
 }
 
@@ -70,7 +70,6 @@ public class LTDescr
     internal Action<float> onUpdate;
     internal Action onComplete;
     internal Action<object> onCompleteObject;
-    internal object onCompleteParam;
 
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
 

@@ -3,7 +3,6 @@
 // screen listing (nothing is drawn: every active object, indented by hierarchy, with its text).
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 

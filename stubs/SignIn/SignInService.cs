@@ -11,7 +11,7 @@ public static class SignInService {
 	static readonly Dictionary<string, string> _emailAccounts = new Dictionary<string, string>();
 
 	/// The social types this device can sign in with (the platform's apps installed).
-	public static readonly List<string> available = new List<string> { "QQ", "WeChat", "email" };
+	public static readonly List<string> available = new List<string> { "QQ", "WeChat" };
 
 	/// The heartbeats each signed-in account has sent.
 	public static readonly Dictionary<string, int> heartbeats = new Dictionary<string, int>();

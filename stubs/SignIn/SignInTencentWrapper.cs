@@ -7,9 +7,6 @@ public class SignInTencentWrapper : TencentWrapperIOS {
 	TencentManager.TC_LoginType _platform;
 	TencentLoginData _loginData;
 
-	public override void Setup() {
-	}
-
 	public override void Login(TencentManager.TC_LoginType type) {
 		_platform = type;
 		_loginData = SignInService.Login(type.ToString());

@@ -15,7 +15,6 @@ public class iTween : MonoBehaviour
     {
         none,
         once,
-        loop,
         pingPong
     }
 
@@ -138,18 +137,15 @@ public class iTween : MonoBehaviour
 
         if (t < 1f)
             return;
-        if (loop == LoopType.loop || loop == LoopType.pingPong)
+        if (loop == LoopType.pingPong)
         {
             elapsed = 0;
-            if (loop == LoopType.pingPong)
-            {
-                float f = fromF; fromF = toF; toF = f;
-                Vector3 v = fromV; fromV = toV; toV = v;
-            }
+            float f = fromF; fromF = toF; toF = f;
+            Vector3 v = fromV; fromV = toV; toV = v;
             return;
         }
         Kill();
-        Callback("oncomplete", args.Contains("oncompleteparams") ? args["oncompleteparams"] : null);
+        Callback("oncomplete", null);
     }
 
     void Apply(float t)

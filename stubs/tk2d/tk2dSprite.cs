@@ -23,9 +23,6 @@ public class tk2dSprite : tk2dBaseSprite
         return new Bounds(Vector3.zero, Vector3.one);
     }
 
-    public Texture2D overlayTexture;
-    public bool overlayKeepRatio;
-
     /// <summary>The collection instance the sprite draws from; the stand-in shares one collection object.</summary>
     public tk2dSpriteCollectionData collectionInst { get { return Collection; } }
 
@@ -53,7 +50,5 @@ public class tk2dSprite : tk2dBaseSprite
 
     public void SetOverlayTexture(Texture2D texture, bool keepRatio)
     {
-        overlayTexture = texture;
-        overlayKeepRatio = keepRatio;
     }
 }
