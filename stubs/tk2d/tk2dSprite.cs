@@ -1,4 +1,4 @@
-// Stand-in for the 2D Toolkit plugin (tk2d): sprites and text meshes, nothing drawn.
+// Stand-in for the 2D Toolkit plugin (tk2d): a sprite, picked from its collection by id or name; nothing drawn.
 using UnityEngine;
 
 public class tk2dSprite : tk2dBaseSprite
