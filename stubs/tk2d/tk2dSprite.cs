@@ -1,4 +1,4 @@
-// Stand-in for the 2D Toolkit plugin (tk2d): sprites and text meshes, nothing drawn.
+// Stand-in for the 2D Toolkit plugin (tk2d): a sprite, picked from its collection by id or name; nothing drawn.
 using UnityEngine;
 
 public class tk2dSprite : tk2dBaseSprite
@@ -22,9 +22,6 @@ public class tk2dSprite : tk2dBaseSprite
     {
         return new Bounds(Vector3.zero, Vector3.one);
     }
-
-    public Texture2D overlayTexture;
-    public bool overlayKeepRatio;
 
     /// <summary>The collection instance the sprite draws from; the stand-in shares one collection object.</summary>
     public tk2dSpriteCollectionData collectionInst { get { return Collection; } }
@@ -53,7 +50,5 @@ public class tk2dSprite : tk2dBaseSprite
 
     public void SetOverlayTexture(Texture2D texture, bool keepRatio)
     {
-        overlayTexture = texture;
-        overlayKeepRatio = keepRatio;
     }
 }
