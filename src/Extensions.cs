@@ -123,6 +123,7 @@ public static class Extensions {
 	public static void RunDelayed(this MonoBehaviour behaviour, Action action, float delay) {
 		behaviour.StartCoroutine(Util.CallWithDelay(action, delay));
 	}
+
 	/// <summary>
 	/// Sets the alpha of every sprite and text mesh on the object and its children.
 	/// </summary>
@@ -150,9 +151,6 @@ public static class Extensions {
 	}
 
 	/// <summary>
-	/// Starts the routine when the behaviour's object is active (a coroutine can't run on an inactive one).
-	/// </summary>
-	/// <summary>
 	/// Where a download from the url is kept on the device: its file name in the data folder, or
 	/// with its whole path when keepFolders.
 	/// </summary>
@@ -162,7 +160,10 @@ public static class Extensions {
 		return Path.Combine(Application.persistentDataPath, name);
 	}
 
-		public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {
+	/// <summary>
+	/// Starts the routine when the behaviour's object is active (a coroutine can't run on an inactive one).
+	/// </summary>
+	public static Coroutine StartCoroutineWithCheck(this MonoBehaviour behaviour, System.Collections.IEnumerator routine) {
 		return behaviour.gameObject.activeInHierarchy ? behaviour.StartCoroutine(routine) : null;
 	}
 }

@@ -11,6 +11,7 @@ public class GoodLuckDropAS : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonsterInstance)
-	{		new GoodLuckDropASStatus(_numOfTurn, _id).Activate();
+	{
+		new GoodLuckDropASStatus(_numOfTurn, _id).Activate();
 	}
 }

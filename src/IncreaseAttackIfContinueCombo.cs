@@ -11,6 +11,7 @@ public class IncreaseAttackIfContinueCombo : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonserInstance)
-	{		new IncreaseAttackIfContinueComboStatus(_id).Activate();
+	{
+		new IncreaseAttackIfContinueComboStatus(_id).Activate();
 	}
 }

@@ -28,16 +28,8 @@ public class InitGUIPrefab : MonoBehaviour
 	/// </summary>
 	public InitGUIPrefab instance;
 	
-	/// <summary>
-	/// Hands the text prefabs to the GUI library.
-	/// </summary>
 	public void Init ()
 	{
-		instance = this;
-		GUILibObject.textPrefab = textPrefab;
-		GUILibObject.TKTextMesh = TKTextMesh;
-		GUILibObject.TKSpecialTextMesh = tkSpecialText;
-		GUILibObject.jTextPrefab = jText;
-		GUILibObject.jTextSeparatePrefab = jTextSeparate;
+
 	}
 }

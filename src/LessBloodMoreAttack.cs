@@ -14,6 +14,7 @@ public class LessBloodMoreAttack : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonster)
-	{		new LessBloodMoreAttackStatus(_maxIncreasePercent, _numOfTurn, _id).Activate();
+	{
+		new LessBloodMoreAttackStatus(_maxIncreasePercent, _numOfTurn, _id).Activate();
 	}
 }
