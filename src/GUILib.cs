@@ -46,7 +46,6 @@ public class GUILib : GUILibObject {
 		tmpSubGroupCounter = 0;
 		currentGUILayer = 0;
 		depth = 0;
-		currentGUIShader = staticGUIShader;
 		FreeRatio();
 	}
 
@@ -130,17 +129,16 @@ public class GUILib : GUILibObject {
 	
 	public static void startUsePureColorShader()
 	{
-		currentGUIShader = pureColorShader;
+		
 	}
 	
 	public static void startUseGUIShader(Shader shader)
 	{
-		currentGUIShader = shader;
+		
 	}
 	
 	public static void endUseGUIShader()
 	{		
-		currentGUIShader = staticGUIShader;
 	}
 
 	/// <summary>
@@ -231,9 +229,7 @@ public class GUILib : GUILibObject {
 	
 	public static void disableAllExcept(GUIGroup guiGroup)
 	{
-		for (i = enabledGUIGroupsCounter - 1; i >= 0; i--)
-			if (enabledGUIGroups[i] != guiGroup)
-				disable(enabledGUIGroups[i]);
+		
 	}
 
 	/// <summary>
@@ -251,8 +247,7 @@ public class GUILib : GUILibObject {
 	
 	public static void delete(GUIGroup guiGroup)
 	{
-		disable(guiGroup);
-		Destroy(guiGroup.parentGO);
+		
 	}
 
 	/// <summary>
@@ -267,31 +262,17 @@ public class GUILib : GUILibObject {
 
 	public static void changeLayer(Transform t, GUIDepthLayer newGUILayer)
 	{
-		changeLayer(t, (int)newGUILayer);
+		
 	}
 
 	public static void ExchangeZPos(Transform a, Transform b)
 	{
-		Vector3 aPosition = a.localPosition;
-		Vector3 bPosition = b.localPosition;
-		tmpFloat = aPosition.z;
-		aPosition.z = bPosition.z;
-		bPosition.z = tmpFloat;
-		a.localPosition = aPosition;
-		b.localPosition = bPosition;
+		
 	}
 	
-	/// <summary>
-	/// The scroll view's part of the current area, given as fractions of it like beginGroup.
-	/// </summary>
 	public static void ChangeScrollViewRect(float x, float y, float widthPercent, float heightPercent)
 	{
-		scrollViewLeft = subGroupLeft + x * subGroupWidth;
-		scrollViewTop = subGroupTop - y * subGroupHeight;
-		scrollViewWidth = subGroupWidth * widthPercent;
-		scrollViewHeight = subGroupHeight * heightPercent;
-		scrollViewRight = scrollViewLeft + scrollViewWidth;
-		scrollViewBottom = scrollViewTop - scrollViewHeight;
+		
 	}
 	
 	/// <summary>

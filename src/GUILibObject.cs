@@ -178,26 +178,22 @@ public class GUILibObject : MonoBehaviour {
 
 	public static void ForceEnableGUIButton()
 	{
-		_enableGUIButtonCounter = 0;
-		detectGUIButton.enabled = true;
+		
 	}
 	
 	public static void DisableGUIButtonWithoutCount()
 	{
-		detectGUIButton.enabled = false;
+		
 	}
 	
-	/// <summary>
-	/// The second detector (DetectGUIButton1), on and off with no count.
-	/// </summary>
 	public static void EnableGUIButton2()
 	{	
-		detectGUIButton1.enabled = true;
+		
 	}
 
 	public static void DisableGUIButton2()
 	{		
-		detectGUIButton1.enabled = false;
+	
 	}
 	
 	#endregion

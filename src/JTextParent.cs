@@ -27,16 +27,13 @@ public abstract class JTextParent : MonoBehaviour
 	
 
 
-	/// <summary>
-	/// The font (index into jFont) and the colour (row of the font) the text is built with; setting
-	/// either builds the text again.
-	/// </summary>
 	public int currentFont {
 		set {
-			_currentFont = value;
-			CreateText();
 		}
 	}
+	/// <summary>
+	/// The colour (row of the font) the text is built with; setting it builds the text again.
+	/// </summary>
 	public int fixedColor {
 		set {
 			_fixedColor = value;

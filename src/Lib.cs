@@ -36,12 +36,10 @@ public class Lib : MonoBehaviour {
 	
 	public static void Save (Int4 x, string name, int dummy)
 	{
-		Save(new Int4[] { x }, name);
 	}
 	
 	public static void SaveInt2 (Int2 x, string name)
 	{
-		System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, name), x.x + "," + x.y);
 	}
 	#endregion
 }
