@@ -70,21 +70,9 @@ public abstract class GridView : View {
 
     void _NewGrid() {
         gridPrefab = NGUITools.AddChild(gameObject, Core.instance.importGlobalPrefab.GridPrefab).GetComponent<GridPrefab>();
-        gridPrefab.dragDetectionLayer = _GridArea("dragDetectionLayer");
-        gridPrefab.scrollArea = _GridArea("scrollArea");
-        gridPrefab.canvasArea = _GridArea("canvasArea");
-        gridPrefab.itemsContainer = _GridArea("itemsContainer");
-        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
-        gridPrefab.scrollAreaRect = screen;
-        gridPrefab.canvasAreaRect = screen;
+        gridPrefab.MakeAreas();
         gridPrefab._itemWidth = 1;
         gridPrefab.onItemTapped = OnItemTapped;
-    }
-
-    GameObject _GridArea(string name) {
-        GameObject area = new GameObject(name);
-        area.transform.parent = gridPrefab.transform;
-        return area;
     }
 
     /// <summary>
@@ -97,7 +85,10 @@ public abstract class GridView : View {
         gridPrefab.gameObject.SetActive(true);
     }
 
-    const int ITEMS_PER_ROW = 5;
+    /// <summary>
+    /// Cells a row of the grid.
+    /// </summary>
+    protected const int ITEMS_PER_ROW = 5;
 
     /// <summary>
     /// Whether the grid has a filter on its tab bar; none by default.

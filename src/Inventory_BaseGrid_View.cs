@@ -21,11 +21,6 @@ public abstract class Inventory_BaseGrid_View : GridView
 	#endregion
 
 	/// <summary>
-	/// Cards a row of the grid.
-	/// </summary>
-	const int ITEMS_PER_ROW = 5;
-
-	/// <summary>
 	/// The grid's sort: the type now and the one before it.
 	/// </summary>
 	public class GridViewData

@@ -35,11 +35,6 @@ public class Inventory_Sell_View : Inventory_Selection_View
 		return _storedPosition;
 	}
 
-	protected override bool _ShowFilter()
-	{
-		return false;
-	}
-
 	protected override List<SortType> _GetAvailableSortType()
 	{
 		return _availableSortType;

@@ -58,6 +58,25 @@ public class ListPrefab : iMonoBehaviour {
     }
 
     /// <summary>
+    /// Makes the list's areas under it, each named after its field, and has them fill the screen.
+    /// </summary>
+    public void MakeAreas() {
+        dragDetectionLayer = _Area("dragDetectionLayer");
+        scrollArea = _Area("scrollArea");
+        canvasArea = _Area("canvasArea");
+        itemsContainer = _Area("itemsContainer");
+        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+        scrollAreaRect = screen;
+        canvasAreaRect = screen;
+    }
+
+    GameObject _Area(string name) {
+        GameObject area = new GameObject(name);
+        area.transform.parent = transform;
+        return area;
+    }
+
+    /// <summary>
     /// When called again, only data objects not seen before (compared by reference) are appended to
     /// the existing adapter; the adapter passed in replaces nothing.
     /// </summary>

@@ -76,20 +76,8 @@ public abstract class ListView : View {
         _titleName = title;
         listPrefab = ((GameObject)Instantiate(Core.instance.importGlobalPrefab.ListPrefab)).GetComponent<ListPrefab>();
         listPrefab.transform.parent = transform;
-        listPrefab.dragDetectionLayer = _ListArea("dragDetectionLayer");
-        listPrefab.scrollArea = _ListArea("scrollArea");
-        listPrefab.canvasArea = _ListArea("canvasArea");
-        listPrefab.itemsContainer = _ListArea("itemsContainer");
-        Rect screen = new Rect(0, 0, Screen.width, Screen.height);
-        listPrefab.scrollAreaRect = screen;
-        listPrefab.canvasAreaRect = screen;
+        listPrefab.MakeAreas();
         listPrefab.onItemTapped = OnItemTapped;
-    }
-
-    GameObject _ListArea(string name) {
-        GameObject area = new GameObject(name);
-        area.transform.parent = listPrefab.transform;
-        return area;
     }
 
     /// <summary>
