@@ -3,8 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The lobby's state while the player picks cards: the step it is at, the card picked, and what
-/// each step does once the state switches to it (the states mySelectedState gives). A tap on a
-/// card item runs the select or the toggle delegate given.
+/// each step does once the state switches to it (the states mySelectedState gives).
 /// </summary>
 public class GameStateEx {
 	public Card.Monster.Steps currentStep;
@@ -15,14 +14,13 @@ public class GameStateEx {
 	/// The cards picked to go into the selected card (upgrade or evolve), in the order picked.
 	/// </summary>
 	public List<Card> selectedAssistCards = new List<Card>();
-	public readonly Action<tk2dUIItem> onSelect;
-	public readonly Action<tk2dUIItem> onToggle;
 
 	Dictionary<Card.Monster.Steps, Action> _states = new Dictionary<Card.Monster.Steps, Action>();
 
+	/// <summary>
+	/// The grid's own taps pick the cards (OnIconTapped), so the item delegates given are not kept.
+	/// </summary>
 	public GameStateEx(Action<tk2dUIItem> onSelect, Action<tk2dUIItem> onToggle) {
-		this.onSelect = onSelect;
-		this.onToggle = onToggle;
 	}
 
 	public List<int> GetSelectedAssistCardUid() {

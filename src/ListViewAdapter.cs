@@ -32,11 +32,6 @@ public class ListViewAdapter {
     /// </summary>
     public List<GameObject> views = new List<GameObject>();
 
-    /// <summary>
-    /// The view a tap on the data opens, when the adapter names one.
-    /// </summary>
-    public System.Type viewType;
-
     public ListViewAdapter() {
     }
 
@@ -70,10 +65,12 @@ public class ListViewAdapter {
         }
     }
 
+    /// <summary>
+    /// An adapter of the data; the view a tap on it would open (viewType) is not kept.
+    /// </summary>
     public ListViewAdapter(List<object> data, System.Type viewType) {
         foreach (object item in data)
             Add(item);
-        this.viewType = viewType;
     }
 
     /// <summary>
@@ -95,17 +92,10 @@ public class ListViewAdapter {
     }
 
     /// <summary>
-    /// The items' layout: their margin, and the step from one row to the next.
-    /// </summary>
-    public MarginPosition margin;
-    public UnityEngine.Vector3 step;
-
-    /// <summary>
-    /// Sets the layout of the items of the prefab kind; the lists here have one kind.
+    /// The layout of the items of the prefab kind (their margin, and the step from one row to the
+    /// next); the grid places its items by their own size, so none of it is kept.
     /// </summary>
     public void AddSettingsForPrefab(MarginPosition margin, int prefabKind, UnityEngine.Vector3 step) {
-        this.margin = margin;
-        this.step = step;
     }
 
     /// <summary>
