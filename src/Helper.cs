@@ -26,14 +26,6 @@ public class Helper : BaseUser
 
     public Helper(User user)
     {
-        uid = user.uid;
-        name = user.name;
-        locale = user.locale;
-        level = user.level;
-        attribute = user.attribute;
-        helperCardId = user.helperCardId;
-        inventory = user.inventory;
-        lastlogin = user.lastlogin;
     }
 
     public Helper(string[] helper)

@@ -131,7 +131,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 
 	private void _EnableTouchToStart( System.Action touchAction )
 	{
-		_EnableTouchToStart(touchAction, true);
+		
 	}
 
 	private void touchToStartClicked(System.Action touchAction)
