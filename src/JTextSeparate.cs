@@ -23,8 +23,6 @@ public class JTextSeparate : JTextParent
 	
 	public Color color {
 		set {
-			for (int i = 0; i < letter_R.Length; i++)
-				letter_R[i].material.color = value;
 		}
 	}
 
