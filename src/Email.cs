@@ -9,11 +9,10 @@ public class Email
     public string title;
     public string message;
 
-    /// The mail to the helpdesk about the matter: its title and opening text by type.
+    /// The mail to the helpdesk about the matter: its title by type.
     public Email(Type type)
     {
         this.type = type;
         title = Language.Get("EMAIL_TITLE_" + type);
-        message = Language.Get("EMAIL_MESSAGE_" + type);
     }
 }

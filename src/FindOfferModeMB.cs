@@ -35,7 +35,6 @@ public class FindOfferModeMB : MonoBehaviour
 		room.transform.parent = gamePlay.transform;
 		TreasureController chest = TreasureController.instance = room.AddComponent<TreasureController>();
 		chest.gamePlay = gamePlay;
-		chest.treasureParent_T = room.transform;
 		chest.treasure_GO = new GameObject("treasure_GO");
 		chest.treasure_GO.transform.parent = room.transform;
 		chest.treasure_GO.AddComponent<Button>().AddCallback(chest.PickUpItem);

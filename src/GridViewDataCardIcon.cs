@@ -79,19 +79,12 @@ public class GridViewDataCardIcon : GridOption
     /// </summary>
     public GameObject card_GO { get { return gameObject; } }
 
-    bool _isSelected;
-
     /// <summary>
     /// A picked card shows its selected mark.
     /// </summary>
     public bool IsSelected
     {
-        get { return _isSelected; }
-        set
-        {
-            _isSelected = value;
-            addOn.selected_GO.SetActive(value);
-        }
+        set { addOn.selected_GO.SetActive(value); }
     }
 
     public void Selected()

@@ -146,7 +146,6 @@ public class InboxManager : MonoBehaviour, IManager, MH.IMNotificationObserver
         this._isSorted = false;
         this.SortInboxList();
         LeaderBoardInBoxDataManager.instance.SetUsers(this._records);
-        this.isInboxReady = true;
     }
 
     /// <summary>

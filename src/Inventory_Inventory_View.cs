@@ -148,7 +148,6 @@ public class Inventory_Inventory_View : Inventory_BaseGrid_View
 	
 	private void _ChangeSorting(SortType sortType)
 	{
-		_prevSortType = _gridViewData.sortType;
 		_sortType = sortType;
 		_sortingOption.button_TC.text = sortType.ToString();
 		_RefreshList();

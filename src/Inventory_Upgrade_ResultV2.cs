@@ -36,7 +36,6 @@ public class Inventory_Upgrade_ResultV2 : View
 		base.Setup(data);
 		clickDection_Btn.onClick = btn => _Finish();
 		overrideBack_Btn.onClick = overrideRight_Btn.onClick = btn => _FastForward();
-		_haveSkipButton = true;
 	}	
 	
 	private void _FastForward()

@@ -146,7 +146,6 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 
 	public override void OnEnterDidFinish()
 	{
-		landingLoadComplete = true;
 		SetupSocial();
 		if (onStandBy != null)
 			onStandBy();
