@@ -131,7 +131,7 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 
 	private void _EnableTouchToStart( System.Action touchAction )
 	{
-		_EnableTouchToStart(touchAction, true);
+		
 	}
 
 	private void touchToStartClicked(System.Action touchAction)
@@ -146,7 +146,6 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 
 	public override void OnEnterDidFinish()
 	{
-		landingLoadComplete = true;
 		SetupSocial();
 		if (onStandBy != null)
 			onStandBy();
