@@ -12,7 +12,16 @@ namespace Google {
 		{
 		}
 		
+		/// <summary>
+		/// Reports a conversion: through the iOS app's native side on a device; elsewhere (no
+		/// conversion tracking here) it is logged and nothing is sent.
+		/// </summary>
 		public static void ConversionPing(string conversionId, string label, string value = "0"){
+#if UNITY_IPHONE && !UNITY_EDITOR
+			_googleConversionPing(conversionId, label, value);
+#else
+			UnityEngine.Debug.Log("AdWords conversion " + conversionId + " " + label + " " + value);
+#endif
 		}
 	}
 }

@@ -3,24 +3,32 @@ namespace Google {
 	{
 		private string _pathToLogFile;
 
+		/// <summary>
+		/// Logs to the file GALog.txt in the game's data folder.
+		/// </summary>
 		public GADebugLogger ()
 		{
+			_pathToLogFile = System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "GALog.txt");
 		}
 	
 		public void log(string data)
 		{
+			System.IO.File.AppendAllText(_pathToLogFile, data + "\n");
 		}
 	
 		public void logStartRequest(string url)
 		{
+			log("Start request: " + url);
 		}
 	
 		public void logSuccessfulRequest(string url)
 		{
+			log("Request succeeded: " + url);
 		}
 	
 		public void logFailedRequest(string url, string error)
 		{
+			log("Request failed: " + url + " " + error);
 		}
 	}
 	
