@@ -105,11 +105,6 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
         return _storedPosition;
     }
 
-    protected override bool _ShowFilter()
-    {
-        return false;
-    }
-
     protected override List<SortType> _GetAvailableSortType()
     {
         return _availableSortType;
@@ -292,11 +287,6 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     public override float GetStoredPosition()
     {
         return _storedPosition;
-    }
-
-    protected override bool _ShowFilter()
-    {
-        return false;
     }
 
     protected override List<SortType> _GetAvailableSortType()

@@ -19,7 +19,8 @@ public class UseHptoAttack : PlayerStatusActiveSkill {
 	}
 	
 	public override void Activate (PlayerMonsterInstance playerMonster)
-	{		// The HP spent, then the attack raised for the turns.
+	{
+		// The HP spent, then the attack raised for the turns.
 		lab.ChangeHP(-(int)(lab.hp * _hpPercent));
 		new SaverPowerStatus(_numOfTurn, _damgeUpPercent, _id).Activate();
 	}

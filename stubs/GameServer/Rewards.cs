@@ -14,7 +14,6 @@ public static partial class GameServer {
 	static string SevenDays() {
 		JsonData answer = JsonMapper.ToObject(state["sevenDays"].ToJson());
 		answer.Remove("lastClaimDay");
-		answer["claimedToday"] = false;
 		return Answer(answer);
 	}
 
@@ -40,9 +39,7 @@ public static partial class GameServer {
 		if (claimed == days.Count)
 			AddReward((int)calendar["superior"]["rewardType"], (int)calendar["superior"]["rewardValue"]);
 
-		JsonData answer = JsonMapper.ToObject(SevenDays());
-		answer["claimedToday"] = true;
-		return Answer(answer);
+		return SevenDays();
 	}
 
 	/// The timed chest: its reward and its claim window, and whether it is claimed.

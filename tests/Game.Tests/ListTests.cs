@@ -117,7 +117,6 @@ public class FruitGridView : GridView {
 	public GridPrefab Grid { set { gridPrefab = value; } }
 	public override void OnItemTapped(object data, GridOption gridOption) { tapped = data; tappedOption = gridOption; }
 	protected override void _RefreshList() { }
-	protected override bool _ShowFilter() { return false; }
 }
 
 [Collection("engine")]
