@@ -77,7 +77,7 @@ namespace UnityEngine
                     var t = FindBehaviourType(n);
                     cache[key] = o = new GameObject(n, true, false) { onDemand = true };
                     if (t != null) AddAndFill((GameObject)o, t, new List<Type>(), 0);
-                    else AddArtParts((GameObject)o, n);
+                    AddArtParts((GameObject)o, n);
                 }
                 var go = (GameObject)o;
                 if (type != null && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
@@ -182,14 +182,22 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The parts of the game's art prefabs (with no MonoBehaviour of their name) that its code
-        /// reaches into: child paths, a ":Type" giving the part that component.
+        /// The parts of the game's prefabs that its code reaches into and that no field of their
+        /// MonoBehaviour makes (an art prefab has none; a reward popup's confirm button carries its
+        /// button): child paths, a ":Type" giving the part that component.
         /// </summary>
         static readonly Dictionary<string, string[]> artParts = new Dictionary<string, string[]>
         {
             { "Enemy Icon", new[] { "Glow", "Ring", "DimPurpleShow:ParticleSystem" } },
             { "ElementIcon", new[] { "TE_New/Element:tk2dSprite" } },
             { "FieldParticle", new[] { ":FieldAnimation" } },
+            { "CA_Diamond", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_FriendPoint", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_FriendSlot", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_Gold", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_Inventory", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_NewZone", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
+            { "CA_Stamina", new[] { "ConfirmButton_T:SingleButton_Prefab" } },
         };
 
         static void AddArtParts(GameObject go, string name)
