@@ -7,7 +7,7 @@ namespace Native {
     public class Notification {
 
         /// <summary>
-        /// Notification options, as the device granted them at registration.
+        /// Notification options; nothing shown here changes them.
         /// </summary>
         public static bool alert = false;
         public static bool badge = false;
@@ -18,45 +18,25 @@ namespace Native {
         /// </summary>
         public static event Action<string, bool, bool, bool> onReceivedRemoteNotificationToken;
         
-        public static void Register () {
-            Device.RegisterForRemoteNotifications();
-        }
+        public static void Register () { }
         
-        public static void Unregister () {
-            Device.UnregisterForRemoteNotifications();
-        }
+        public static void Unregister () { }
 
-        public static void Listen () {
-            Device.onRemoteNotificationRegistered += _OnRegistered;
-        }
-
-        private static void _OnRegistered (string token, bool alert, bool badge, bool sound) {
-            Notification.alert = alert;
-            Notification.badge = badge;
-            Notification.sound = sound;
-            if (onReceivedRemoteNotificationToken != null)
-                onReceivedRemoteNotificationToken(token, alert, badge, sound);
-        }
+        public static void Listen () {}
         
         /// <summary>
-        /// Shows the message at timeToShow.
+        /// This method and the others in this class have empty bodies.
         /// </summary>
         public static void ScheduleLocalNotification (
             string message,
-            DateTime timeToShow) {
-            Device.ScheduleLocalNotification(message, timeToShow);
-        }
+            DateTime timeToShow) {}
 
         public static void CancelLocalNotification (
-            string message) {
-            Device.CancelLocalNotification(message);
-        }
+            string message) {}
         
         /// <summary>
         /// Cancels all of the displayed notifications
         /// </summary>
-        public static void CancelAllLocalNotifications () {
-            Device.CancelAllLocalNotifications();
-        }
+        public static void CancelAllLocalNotifications () {}
     }
 }
