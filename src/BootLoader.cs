@@ -55,22 +55,13 @@ public class BootLoader : MonoBehaviour {
 	public void Start() {
 		ApplicationStart.Fire();
 		Application.targetFrameRate = _productionTargetFPS;
-		if (Core.Config.enableRestoreGamePlay && !gaveUpRestore)
-			RestoreFlow();
-		else
-			NormalFlow();
+		NormalFlow();
 	}
 	
 	private void RestoreFlow() {
-		SceneManager.LoadScene(Core.Config.SceneName.CORE);
-		Invoke("AskRestore", 0f);
 	}
 	
 	private void AskRestore() {
-		var db = new DialogBuilder("Restore", "Continue the battle that was left?");
-		db.AddButton("Continue", () => { gameEntered = true; Core.GamePlayEnter(); });
-		db.AddButton("Give up", () => { gaveUpRestore = true; waitStandyBy = true; });
-		db.Show();
 	}
 	
 	private void NormalFlow() {
@@ -88,10 +79,10 @@ public class BootLoader : MonoBehaviour {
 		SceneManager.LoadScene(Core.Config.SceneName.CORE);
 	}
 	
-	/// Waits for the Core (and an answer to the restore question), brings up the company landing
-	/// that leads to the landing, and ends the boot once the landing stands by.
+	/// Waits for the Core, brings up the company landing that leads to the landing, and ends the
+	/// boot once the landing stands by.
 	public void FixedUpdate() {
-		if (missionCompleted || gameEntered || !coreLoaded || (Core.Config.enableRestoreGamePlay && !gaveUpRestore))
+		if (missionCompleted || !coreLoaded)
 			return;
 		if (!landingLoaded) {
 			landingLoaded = true;

@@ -8,8 +8,7 @@ public class PlayerDataTests : System.IDisposable {
 	/// the server and the sign-in stay.
 	internal static void Reboot() {
 		EngineHost.Reset();
-		BootLoader.missionCompleted = BootLoader.waitStandyBy = BootLoader.coreLoaded = false;
-		BootLoader.landingLoaded = BootLoader.gameEntered = BootLoader.gaveUpRestore = false;
+		BootLoader.missionCompleted = BootLoader.waitStandyBy = BootLoader.coreLoaded = BootLoader.landingLoaded = false;
 	}
 
 	public void Dispose() {
