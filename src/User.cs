@@ -107,6 +107,7 @@ public class User : BaseUser
         GameDynamicData.data.userInfo.maxStamina = user.maxStamina;
         currentStamina = user.currentStamina;
         lastStaminaRecharge = DateTimeOffset.FromUnixTimeSeconds(user.lastStaminaRecharge).UtcDateTime;
+        GameDynamicData.data.userInfo.staminaRechargeTime = user.lastStaminaRecharge;
         coin = user.coin;
         diamond = user.diamond;
         friendPoint = user.friendPoint;

@@ -7,6 +7,7 @@ namespace GameJSON
         public int exp;
         public int maxStamina;
         public int currentStamina;
+        /// The stamina's last recharge, in seconds of the game's clock (Game.timeInSeconds).
         public long lastStaminaRecharge;
         public int coin;
         public int diamond;

@@ -47,6 +47,7 @@ public static partial class GameServer {
 	/// The answer is JSON: code 0 and the data, or an error code and its message.
 	public static void Request(string url, Dictionary<string, string> fields, Action<string> onAnswer) {
 		string call = url.Substring(url.LastIndexOf('/') + 1);
+		RechargeStamina();
 		switch (call) {
 			case "login":
 				onAnswer(Login(fields));

@@ -1,4 +1,6 @@
-// Stand-in for the game's server, its world map calls: the world the player plays, and entering a floor.
+// Stand-in for the game's server, its world map calls: the world the player plays, entering a floor,
+// and the stamina recharged over time.
+using System;
 using System.Collections.Generic;
 using LitJson;
 
@@ -24,5 +26,17 @@ public static partial class GameServer {
 		JsonData answer = new JsonData();
 		answer["currDungeon"] = floor["floorId"];
 		return Answer(answer);
+	}
+
+	/// Recharges the player's stamina as the game does: one for each of its intervals
+	/// (BudgetAccountingTable's) of the game's clock since the last recharge, up to the most; at the
+	/// most, the count starts again now.
+	static void RechargeStamina() {
+		JsonData user = state["user"];
+		int now = (int)Game.timeInSeconds, interval = BudgetAccountingTable.costMolecules[Resource.STAMINA];
+		int stamina = (int)user["currentStamina"], most = (int)user["maxStamina"], last = (int)user["lastStaminaRecharge"];
+		int recharged = Math.Max(0, Math.Min((now - last) / interval, most - stamina));
+		user["currentStamina"] = stamina + recharged;
+		user["lastStaminaRecharge"] = stamina + recharged >= most ? now : last + recharged * interval;
 	}
 }

@@ -12,12 +12,17 @@ public class CoreTests : System.IDisposable {
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap background_GO");
+		Program.Execute("tap Left");
 		Assert.Equal(18, ServerCom.user.currentStamina);
 
+		// Each run ends with server calls (the card box's, the world map's): none takes a recharge back.
 		Program.Run(610);
-		Assert.Equal(20, ServerCom.user.currentStamina);
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("tap worldMapBtn");
+		Assert.Contains("\"Hero  Lv.12  20/30\"", Program.Screen());
 
 		Program.Run(300 * 12);
+		Program.Execute("tap inventoryBtn");
 		Assert.Equal(30, ServerCom.user.currentStamina);
 	}
 
