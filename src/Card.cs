@@ -14,7 +14,6 @@ public partial class Card : Monster
     public bool isUpgradeSacrifice;
 
     private int _level;
-    private float _ratio;
     private int _HP;
     private int _attack;
     private int _recover;
@@ -54,10 +53,10 @@ public partial class Card : Monster
         set
         {
             _level = value;
-            _ratio = maxLevel > 1 ? (float)(_level - 1) / (maxLevel - 1) : 1f;
-            _HP = minCardHP + (int)((maxCardHP - minCardHP) * _ratio);
-            _attack = minCardAttack + (int)((maxCardAttack - minCardAttack) * _ratio);
-            _recover = minCardRecover + (int)((maxCardRecover - minCardRecover) * _ratio);
+            int steps = maxLevel > 1 ? maxLevel - 1 : 1, step = maxLevel > 1 ? _level - 1 : 1;
+            _HP = minCardHP + (maxCardHP - minCardHP) * step / steps;
+            _attack = minCardAttack + (maxCardAttack - minCardAttack) * step / steps;
+            _recover = minCardRecover + (maxCardRecover - minCardRecover) * step / steps;
             _mergeExp = baseMergeExp + incMergeExp * (_level - 1);
             _sellCoin = baseSellCoin + incSellCoin * (_level - 1);
             _evolveCoin = baseEvolveCoin;

@@ -70,7 +70,7 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap ListView[Item 1]");
 		string screen = Program.Screen();
 		Assert.Contains("title_TC \"Aqua Hound\"", screen);
-		Assert.Contains("atk_TC \"259\"", screen);
+		Assert.Contains("atk_TC \"260\"", screen);
 		Assert.Contains("rank_TM \"Rank 12\"", screen);
 		Program.Execute("tap exit");
 		Assert.DoesNotContain("Aqua Hound", Program.Screen());
