@@ -7,11 +7,11 @@ public partial class Card
     public int element;
     public int race;
     /// <summary>
-    /// The card's master data: its monster.
+    /// The card's master data: its monster, and the card.
     /// </summary>
     public CardData cardData
     {
-        get { return new CardData { cardMstID = monsterId, race = (int)type }; }
+        get { return new CardData { cardMstID = monsterId, cardId = cardId, race = (int)type }; }
     }
 
     public MonsterMaster monsterMaster;

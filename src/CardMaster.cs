@@ -4,13 +4,11 @@
 public static class CardMaster
 {
 	/// <summary>
-	/// The gallery's card of the master data: the monster at its first level.
+	/// The gallery's card of the master data: the player's card, as the card box has it.
 	/// </summary>
 	public static Card FromData(CardData data)
 	{
-		Card card = new Card(data.cardMstID, true);
-		card.level = 1;
-		return card;
+		return ServerCom.user.inventory.cards[data.cardId];
 	}
 
 	/// <summary>

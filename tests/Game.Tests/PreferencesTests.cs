@@ -79,7 +79,10 @@ public class PreferencesTests : System.IDisposable {
 		Assert.True(screen.IndexOf("number_TC \"No.1\"") < screen.IndexOf("number_TC \"No.2\""));
 
 		Program.Execute("tap ListView[Item 1]");
-		Assert.Contains("label_TC \"Preview\"", Program.Screen());
+		screen = Program.Screen();
+		Assert.Contains("label_TC \"Preview\"", screen);
+		Assert.Contains("title_TC \"Aqua Hound\"", screen);
+		Assert.Contains("level_TC \"4\"", screen);
 		Program.Execute("tap Preview");
 		var preview = Preferences_PictrueBinding_View.BLOW;
 		Assert.True(preview.gameObject.activeSelf);
