@@ -205,11 +205,11 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
     }
 
     /// <summary>
-    /// To the pick of the shown team's leader.
+    /// To the pick of the shown team's leader, in the teams as they stand.
     /// </summary>
     public override void LeftPressed()
     {
-        ViewController.SwitchView(ViewIndex.TEAM_SELECTION_SINGLE, new ViewData(_team, 0));
+        ViewController.SwitchView(ViewIndex.TEAM_SELECTION_SINGLE, new ViewData(_team, 0, _teams));
     }
 
 	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
@@ -253,10 +253,11 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     }
 
     /// <summary>
-    /// The team and the place the card is picked for.
+    /// The team and the place the card is picked for, in the teams as the team view shows them.
     /// </summary>
     private int _team;
     private int _place;
+    private Team[] _teams;
 
     protected override void _SetAvailableSortType(SortType sortType)
     {
@@ -265,7 +266,8 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     }
 
     /// <summary>
-    /// The player's cards, one to pick for the place (object1) of the team (object0).
+    /// The player's cards, one to pick for the place (object1) of the team (object0) of the teams
+    /// (object2).
     /// </summary>
     public override void Setup(ViewData data = null)
     {
@@ -276,6 +278,7 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
        {
            _team = (int)data.object0;
            _place = (int)data.object1;
+           _teams = (Team[])data.object2;
        }
     }
 
@@ -321,12 +324,11 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
    	/// </summary>
    	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
-       Team[] teams = System.Array.ConvertAll(ServerCom.user.teams, team => new Team(team));
-       foreach (KeyValuePair<int, Card> place in new Dictionary<int, Card>(teams[_team].cards))
+       foreach (KeyValuePair<int, Card> place in new Dictionary<int, Card>(_teams[_team].cards))
            if (place.Value == data.card)
-               teams[_team].cards.Remove(place.Key);
-       teams[_team].cards[_place] = data.card;
-       StartCoroutine(BackendEx.SetTeams(teams, ServerCom.user.teamSize, result => {
+               _teams[_team].cards.Remove(place.Key);
+       _teams[_team].cards[_place] = data.card;
+       StartCoroutine(BackendEx.SetTeams(_teams, ServerCom.user.teamSize, result => {
            if (result != null)
                BackPressed();
        }));
