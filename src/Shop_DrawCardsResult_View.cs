@@ -43,8 +43,8 @@ public class Shop_DrawCardsResult_View : View
     public TextContent heading_TC;
 
     /// <summary>
-    /// The cards drawn come in the view's data (a list of CardStore); a touch moves on, back to the
-    /// draws.
+    /// The cards drawn come in the view's data (a list of CardStore); entered again by back, with
+    /// none, it shows again the cards it had. A touch moves on, back to the draws.
     /// </summary>
     public override void Setup(ViewData data = null)
     {
@@ -55,14 +55,15 @@ public class Shop_DrawCardsResult_View : View
 
     private void _Next()
     {
-        foreach (Transform card in cardsContainer_T)
-            Destroy(card.gameObject);
         _nextAction();
     }
 
     public override void OnEnterDidFinish()
     {
-        _cardStores = (List<CardStore>)_viewData.object0;
+        if (_viewData != null)
+            _cardStores = (List<CardStore>)_viewData.object0;
+        foreach (Transform card in cardsContainer_T)
+            Destroy(card.gameObject);
         _CreateCards();
     }
 

@@ -118,5 +118,11 @@ public class ShopTests : System.IDisposable {
 		Assert.Contains("SHOP_DRAWCARDS_RESULT", Program.Screen());
 		Assert.Equal(20, (int)ServerUser["friendPoint"]);
 		Assert.Contains((int)ServerUser["cards"][5]["monsterId"], new[] { 3, 1 });
+
+		Program.Execute("tap inventoryBtn");
+		Program.Execute("back");
+		Program.Execute("tap touchDectection");
+		Program.Execute("back");
+		Assert.Contains("CardIcon(Clone)", Program.Screen());
 	}
 }
