@@ -61,7 +61,7 @@ public class WorldMapTests : System.IDisposable {
 		Assert.Equal(ScrollMenuOptionStage.Status.NEW, data.GetStage(2).status);
 		Assert.True(data.GetStage(3).isLocked);
 		Assert.Equal(ScrollMenuOptionStage.Status.EXTRA, data.GetStage(5).status);
-		Assert.False(data.GetStage(2).floors[4].canAccess);
+		Assert.False(data.GetStage(3).floors[5].canAccess);
 
 		GameServer.state["world"]["floors"][2]["cleared"] = true;
 		GameServer.state["world"]["floors"][3]["cleared"] = true;
@@ -75,7 +75,7 @@ public class WorldMapTests : System.IDisposable {
 
 	[Fact]
 	public void AnOpenFloorGoesToTheHelperPickThenIsEnteredForItsStaminaAndLoadsThePlayScene() {
-		SignIn();
+		SignIn(() => GameServer.state["world"]["floors"][3]["floorRemainCount"] = 0);
 		Program.Execute("tap SPECIAL");
 		Program.Execute("tap ListView[Item 0]");
 		Program.Execute("tap ListView[Item 0]");
