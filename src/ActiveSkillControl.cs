@@ -94,17 +94,18 @@ public class ActiveSkillControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A tap on a team monster shows its skill in the info box; in the player's round, before the
-	/// move, a charged skill is used and charges again from its cooldown. An uncharged one is refused.
+	/// A tap on a team monster: in the player's round, before the move, a charged skill is used and
+	/// charges again from its cooldown (an uncharged one is refused); the info box shows the skill.
 	/// </summary>
 	public void Tap(PlayerMonsterInstance playerMonster)
 	{
+		if (_canUseSkill && playerMonster.activeSkill != null && playerMonster.skillTurnsLeft <= 0)
+		{
+			playerMonster.activeSkill.Activate(playerMonster);
+			SkillInstance.UseSkillEvent(playerMonster.activeSkill);
+			playerMonster.skillTurnsLeft = Cooldown(playerMonster);
+		}
 		ActiveSkillInfoBox.Display(playerMonster);
-		if (!_canUseSkill || playerMonster.activeSkill == null || playerMonster.skillTurnsLeft > 0)
-			return;
-		playerMonster.activeSkill.Activate(playerMonster);
-		SkillInstance.UseSkillEvent(playerMonster.activeSkill);
-		playerMonster.skillTurnsLeft = Cooldown(playerMonster);
 	}
 	
 	/// <summary>

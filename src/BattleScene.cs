@@ -213,8 +213,8 @@ public class BattleScene : MonoBehaviour
 
 	/// <summary>
 	/// The enemies' round: the statuses' round hooks run, then each enemy's cooldown counts down and
-	/// an enemy at zero attacks the team (unless a hook or the enemies' rage stops it) and starts its
-	/// cooldown again.
+	/// an enemy at zero attacks the team (its own attributes' before-attack hooks first; a hook or the
+	/// enemies' rage may stop it) and starts its cooldown again.
 	/// </summary>
 	public IEnumerator EnemyRound()
 	{
@@ -231,7 +231,8 @@ public class BattleScene : MonoBehaviour
 			bool performAttack = true;
 			float additionalSeparateTime = 0;
 			foreach (VoidDelegateEIBoolRefFloat function in _beforeAttackedFunctions.ToArray())
-				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
+				if (enemyInstance.attributes.Contains(function.Target as EnemyAttribute))
+					function(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			foreach (VoidDelegateEIBoolRefFloat function in _canEnemyAttackFunctions.ToArray())
 				function(enemyInstance, ref performAttack, ref additionalSeparateTime);
 			float holdChance = SkillInstance.lab.monsterRageInfo.addDisableAttackChance;

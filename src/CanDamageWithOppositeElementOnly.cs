@@ -97,8 +97,6 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 	/// </summary>
 	private void _theFunction3(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
-		if (enemyInstance != _enemyInstance)
-			return;
 		// Each of its attacks, it takes the next element (of the five, the heart left out).
 		isAttackTurn = true;
 		currentElement = (currentElement + 1) % ConfigPuzzle.HEART;

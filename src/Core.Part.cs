@@ -32,10 +32,12 @@ public partial class Core {
 		return Mathf.Max(0, Mathf.Min((int)(-spanToTime / costMolecule), limit));
 	}
 
-	/// Leaves the play scene, and its music, for the world map; the dungeon's views (the play
-	/// scene's and the menus over it) leave the way back.
+	/// Leaves the play scene, its story panel and its music, for the world map; the dungeon's views
+	/// (the play scene's and the menus over it) leave the way back.
 	internal void _GamePlayExit() {
 		Destroy(GameObject.Find(Config.SceneName.GAMEPLAY_SCENE));
+		foreach (CharacterStoryPanel panel in FindObjectsOfType<CharacterStoryPanel>())
+			panel.Kill();
 		HighHudDataRefresher.SetActive(true);
 		AudioController.StopPlaylist();
 		ViewController.SwitchView(ViewIndex.WORLDMAP_WORLD_MAP);
@@ -52,9 +54,11 @@ public partial class Core {
 	}
 
 	/// The story of the dungeon entered: its monster on the character story panel, on the UI root,
-	/// telling the story, and the speaker's name on the name plate above it.
+	/// telling the story, and the speaker's name on the name plate above it; a tap on the panel
+	/// dismisses it.
 	static void ShowStory(int monsterId, MonsterTable.Monster storyMonster) {
 		CharacterStoryPanel panel = ((GameObject)Instantiate(Resources.Load<GameObject>("CharacterStoryPanel"))).GetComponent<CharacterStoryPanel>();
+		panel.boxCollider.gameObject.AddComponent<Button>().AddCallback(panel.Kill);
 		// The panel's monster is drawn on base_GO's renderer.
 		panel.base_GO.GetOrAddComponent<MeshRenderer>();
 		panel.Show(new Card(monsterId, false), storyMonster.story, GetUIRootGO().transform);

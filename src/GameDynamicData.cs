@@ -12,9 +12,7 @@ public class GameDynamicData {
 		public float staminaRechargeTime;
 		public float staminaRechargeCountdown;
 		public int currDungeon;
-		/// The team the player goes into a floor with (an index of the user's teams), and the helper
-		/// picked for it (null: none).
-		public int currTeam;
+		/// The helper picked for the floor (null: none).
 		public Card helperCard;
 		public int deadline;
 

@@ -86,6 +86,11 @@ public class Labyrinth : JO
 	/// </summary>
 	public int round;
 
+	/// <summary>
+	/// The round of the last heal.
+	/// </summary>
+	int _healRound;
+
 	public bool isPlaying;
 
 	/// <summary>
@@ -234,7 +239,7 @@ public class Labyrinth : JO
 	{
 		List<PlayerMonsterInstance> team = new List<PlayerMonsterInstance>();
 		List<Card> cards = new List<Card>();
-		Team current = ServerCom.user.teams[GameDynamicData.data.userInfo.currTeam];
+		Team current = ServerCom.user.teams[GameDataController.selectedDeckIndex];
 		foreach (KeyValuePair<int, Card> card in new SortedDictionary<int, Card>(current.cards))
 		{
 			team.Add(new PlayerMonsterInstance(card.Value));
@@ -371,12 +376,16 @@ public class Labyrinth : JO
 	}
 
 	/// <summary>
-	/// Heals the team, as the skills change the heal (none while a status stops it, unless forced).
+	/// Heals the team, as the skills change the heal (none while a status stops it, unless forced);
+	/// the heal number shows the round's heals, from the round's first.
 	/// </summary>
 	public void Recover(float heal, bool forceHeal)
 	{
 		SkillInstance.AlterPlayerHPEvent(ref heal, forceHeal);
 		ChangeHP((int)heal);
+		if (_healRound != round)
+			playerGetHealDisplay.Reset();
+		_healRound = round;
 		playerGetHealDisplay.GetHeal((int)heal);
 	}
 

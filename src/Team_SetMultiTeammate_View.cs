@@ -75,7 +75,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
             tab.name = "team_" + (i + 1);
             tab.index = i;
             tab.gameObject.GetOrAddComponent<Button>().onClick = btn => {
-                _team = tab.index;
+                _team = GameDataController.selectedDeckIndex = tab.index;
                 _RefreshList();
             };
             _tabs.Add(tab);

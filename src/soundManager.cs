@@ -16,18 +16,15 @@ public class soundManager : MonoBehaviour {
 		}
 	}
 
-	AudioSource _source;
-
 	/// <summary>
-	/// Plays the clip Resources holds under name; an unknown name plays nothing.
+	/// Plays the clip Resources holds under name on AudioController's effects channel, with the
+	/// player's sound settings; an unknown name plays nothing.
 	/// </summary>
 	public void sfxPlay(string name) {
 		AudioClip clip = Resources.Load<AudioClip>(name);
 		if (clip == null)
 			return;
 
-		if (_source == null)
-			_source = gameObject.AddComponent<AudioSource>();
-		_source.PlayOneShot(clip);
+		AudioController.sfx.Play(clip);
 	}
 }

@@ -94,6 +94,20 @@ public class BattleTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void TheTeamShownLastInTheTeamViewGoesIntoTheBattleAndItsTeamInfo() {
+		WorldMapTests.SignIn();
+		Program.Execute("tap teamBtn");
+		Program.Execute("tap team_2");
+		Program.Execute("tap worldMapBtn");
+		Labyrinth lab = EnterFloorFromWorldMap(0);
+		// The second team's one card, and the helper.
+		Assert.Equal(new[] { 2, GameDynamicData.data.userInfo.helperCard.cardId }, System.Array.ConvertAll(lab.playerMonsterInstArray, monster => monster.card.cardId));
+		Program.Execute("tap menu_Btn");
+		Program.Execute("tap Team");
+		Assert.Null(ViewController.currentView.transform.Find("Decks/PositionRoot_2").GetComponentInChildren<CardIcon>());
+	}
+
+	[Fact]
 	public void TheLinesOfThreeOrMoreAreCombosAndTouchingLinesOfOneElementAreOne() {
 		var gems = new PuzzleGem[18];
 		int[] board = {

@@ -158,10 +158,10 @@ public class EnemyAttributeTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void MultiAttackHitsTheTeamTwiceEachAttack() {
-		EnemyInstance enemy = Enter("3 10");
+	public void MultiAttackHitsTheTeamTwiceEachOfItsAttacksAndAnEnemyBesideItOnce() {
+		EnemyInstance enemy = Enter("3 10", "3 0");
 		EnemyRound();
-		Assert.Equal(new List<float> { 30, 30 }, hurts);
+		Assert.Equal(new List<float> { 30, 30, 30 }, hurts);
 		AssertCleanUp(enemy);
 	}
 

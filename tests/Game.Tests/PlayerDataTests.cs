@@ -10,6 +10,7 @@ public class PlayerDataTests : System.IDisposable {
 		EngineHost.Reset();
 		BootLoader.missionCompleted = BootLoader.waitStandyBy = BootLoader.coreLoaded = false;
 		BootLoader.landingLoaded = BootLoader.gameEntered = BootLoader.gaveUpRestore = false;
+		GameDataController.selectedDeckIndex = 0;
 	}
 
 	public void Dispose() {

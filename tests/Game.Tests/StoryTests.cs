@@ -8,7 +8,7 @@ public class StoryTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void EnteringADungeonShowsItsStoryMonsterTellingTheStoryUnderItsNameInThePlayScene() {
+	public void EnteringADungeonShowsItsStoryMonsterTellingTheStoryUnderItsNameInThePlaySceneTillATapOrTheSceneLeft() {
 		WorldMapTests.SignIn();
 		GameDynamicData.data.userInfo.currDungeon = 1;
 
@@ -24,5 +24,14 @@ public class StoryTests : System.IDisposable {
 		Assert.Equal("2", panel.base_GO.GetComponent<Renderer>().material.mainTexture.name);
 		Assert.Equal(0.25f, panel.base_GO.transform.localScale.x);
 		Assert.Equal(6 * MiscCalculation.NARROW_CHAR_WIDTH, Object.FindObjectOfType<Name_AVG>().sprite.dimensions.x);
+
+		Core.GamePlayDefeat();
+		Program.Run(1f);
+		Assert.DoesNotContain("Name_AVG", Program.Screen());
+		Core.GamePlayEnter();
+		Program.Run(1f);
+		Assert.Contains("CharacterStoryPanel", Program.Screen());
+		Program.Execute("tap boxCollider");
+		Assert.DoesNotContain("CharacterStoryPanel", Program.Screen());
 	}
 }

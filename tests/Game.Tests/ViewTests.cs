@@ -8,6 +8,8 @@ public class ViewTests {
 	internal static ViewController NewController() {
 		EngineHost.Reset();
 		new GameObject("BootLoader").AddComponent<InputListener>();
+		// The click of the back key plays on the effects channel, as beside Core.
+		new GameObject("Core").AddComponent<AudioController>();
 		var stack = OverlayStackManager.instance.getStack();
 		while (stack.Count > 0)
 			stack.Pop();
