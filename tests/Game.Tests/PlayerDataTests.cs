@@ -9,6 +9,7 @@ public class PlayerDataTests : System.IDisposable {
 	internal static void Reboot() {
 		EngineHost.Reset();
 		BootLoader.missionCompleted = BootLoader.waitStandyBy = BootLoader.coreLoaded = BootLoader.landingLoaded = false;
+		GameDataController.selectedDeckIndex = 0;
 	}
 
 	public void Dispose() {
