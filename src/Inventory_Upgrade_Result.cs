@@ -69,7 +69,7 @@ public class Inventory_Upgrade_Result : View
 	
 	public override void SetupTutorial()
 	{
-		
+		base.SetupTutorial();
 	}
 	#endregion
 } // End Class

@@ -91,7 +91,7 @@ public class Inventory_Upgrade_ResultV2 : View
 	
 	public override void SetupTutorial()
 	{
-		
+		base.SetupTutorial();
 	}
 	#endregion
 	

@@ -92,7 +92,7 @@ public class Inventory_Upgrade_Selection_Multi_View : Inventory_Selection_View
 	
 	public override void SetupTutorial()
 	{
-		
+		base.SetupTutorial();
 	}
 	
 	/// <summary>

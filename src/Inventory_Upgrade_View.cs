@@ -138,7 +138,7 @@ public class Inventory_Upgrade_View : View
 	
 	public override void SetupTutorial()
 	{
-		
+		base.SetupTutorial();
 	}
 	#endregion
 	

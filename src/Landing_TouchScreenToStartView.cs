@@ -138,6 +138,13 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	{
 		background_GO.onClick = null;
 		touchScreenToStartText_GO.StopAnimation();
+		// The tutorial, with its owl, goes on from the step kept on the device (the first at a
+		// first start) until its steps are over.
+		if (!TutorialController.tutorialMode && TutorialController.currentStepIndex < (int)TutorialController.Step.PHASE_OVER)
+		{
+			TutorialController.Init();
+			Owl.CreateOnce();
+		}
 		if (touchAction != null)
 			touchAction();
 	}
@@ -191,12 +198,6 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	// A new player signs in with QQ (or with the QQ/WeChat buttons beside).
 	private void Registration()
 	{
-		// A first start with no tutorial progress starts the tutorial, with its owl.
-		if (TutorialController.currentStepIndex == 0)
-		{
-			TutorialController.Init();
-			Owl.CreateOnce();
-		}
 		TencentManager.Instance.TC_Login(TencentManager.TC_LoginType.QQ, TencentManager.STATE_LOGIN);
 	}
 

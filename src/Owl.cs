@@ -33,11 +33,12 @@ public class Owl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each call instantiates a new Owl from Resources, so repeated calls create duplicates.
+	/// Each call instantiates a new Owl from Resources, so repeated calls create duplicates. It
+	/// stands by over the scenes loaded (the battle's) too.
 	/// </summary>
 	public static void CreateOnce()
 	{
-		Instantiate (Resources.Load ("Owl"));
+		DontDestroyOnLoad (Instantiate (Resources.Load ("Owl")));
 	}
 
 	IEnumerator IOwl()

@@ -159,7 +159,7 @@ public class Shop_Gacha_Menu_View : ListView
 
     public override void SetupTutorial()
     {
-        
+        base.SetupTutorial();
     }
 
     #region FriendPointDraw

@@ -75,7 +75,7 @@ public class Shop_Menu_View : ListView
 
     public override void SetupTutorial()
     {
-        
+        base.SetupTutorial();
     }
 
     /// <summary>

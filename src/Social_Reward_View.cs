@@ -66,7 +66,7 @@ public class Social_Reward_View : ListView
 #region Tutorial
     public override void SetupTutorial()
     {
-		
+        base.SetupTutorial();
     }
 
 #endregion

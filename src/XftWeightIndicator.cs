@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -30,19 +31,34 @@ public class XftWeightIndicator {
 	public NodeChain eW = new NodeChain();
 
 	/// <summary>
-	/// Sets up the tutorial step on the view on screen, anew: when the step names an object there,
-	/// the arrow points at it; the player's tap on it flashes the arrow, sends it off with the next
-	/// round and moves the tutorial to the next step.
+	/// Sets up the tutorial step on the view on screen, anew: a step whose part ends as this view
+	/// is entered moves on, and the step's arrow shows.
 	/// </summary>
 	public void setupTutorial() {
+		ViewIndex view = ViewController.currentView.viewIdentifier;
+		while (TutorialController.currentView == view && TutorialController.currentTarget == null)
+			TutorialController.Continue();
+		Core.instance.StartCoroutine(_ShowArrow());
+	}
+
+	/// <summary>
+	/// Two frames on, once what the view's entry or a tap replaced (destroyed at a frame's end) is
+	/// gone: the view's arrow of an earlier set-up goes, and when the step is done on the view on
+	/// screen, the arrow points at the object it names; the player's tap on it flashes the arrow,
+	/// sends it off with the next round and moves the tutorial to the next step, whose arrow shows
+	/// the same way when that step is done on the same view.
+	/// </summary>
+	IEnumerator _ShowArrow() {
+		yield return null;
+		yield return null;
 		// The view's arrow of an earlier set-up goes.
 		foreach (Arrow earlier in ViewController.currentView.GetComponentsInChildren<Arrow>())
 			Object.Destroy(earlier.gameObject);
 
-		string target = TutorialController.currentTarget;
+		string target = TutorialController.currentView == ViewController.currentView.viewIdentifier ? TutorialController.currentTarget : null;
 		GameObject target_GO = target == null ? null : GameObject.Find(target);
 		if (target_GO == null)
-			return;
+			yield break;
 
 		Arrow arrow = ((GameObject)Object.Instantiate(Core.instance.importGlobalPrefab.Arrow)).GetComponent<Arrow>();
 		// The arrow's sprite plays its animation.
@@ -59,6 +75,8 @@ public class XftWeightIndicator {
 			arrow.Flash();
 			arrow.Kill();
 			TutorialController.Continue();
+			if (TutorialController.currentView == ViewController.currentView.viewIdentifier)
+				Core.instance.StartCoroutine(_ShowArrow());
 		});
 	}
 

@@ -62,7 +62,7 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap menuBtn_R");
 		Program.Execute("tap Fire");
 		Program.Execute("tap confirm_Button");
-		Assert.Null(GameObject.Find("ListView[Item 1]"));
+		Assert.Null(GameObject.Find("ListView[Item 2]"));
 		Assert.Equal("100_HP_VALUE", BotText(0));
 		InventoryFilter.Clear();
 
@@ -88,8 +88,8 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap Left");
 		Assert.Equal(12600, (int)ServerUser["coin"]);
 		Assert.Equal(12600, ServerCom.user.coin);
-		Assert.Equal(2, ServerUser["cards"].Count);
-		Assert.Null(GameObject.Find("ListView[Item 0]"));
+		Assert.Equal(3, ServerUser["cards"].Count);
+		Assert.Null(GameObject.Find("ListView[Item 1]"));
 		Assert.Contains("sellCount_TC \"0\"", Program.Screen());
 	}
 
@@ -130,6 +130,7 @@ public class CardBoxTests : System.IDisposable {
 
 		bool back = false;
 		ServerCom.user.teams[2].cards[0] = ServerCom.user.inventory.cards[3];
+		ServerCom.user.teams[2].cards[1] = ServerCom.user.inventory.cards[4];
 		new InventoryRequire(() => back = true);
 		Program.Run(0.1f);
 		Assert.DoesNotContain("GENERAL_BOXFULL", Program.Screen());
@@ -154,7 +155,7 @@ public class CardBoxTests : System.IDisposable {
 		JsonData card = ServerUser["cards"][1];
 		Assert.Equal(800, (int)card["exp"]);
 		Assert.Equal(6, (int)card["level"]);
-		Assert.Equal(2, ServerUser["cards"].Count);
+		Assert.Equal(3, ServerUser["cards"].Count);
 		Assert.Equal(12000, (int)ServerUser["coin"]);
 		Assert.Contains("hp_plus_data_TC \"94\"", Program.Screen());
 
@@ -188,7 +189,7 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap button01");
 		Program.Run(2);
 		Assert.Equal(2, (int)ServerUser["cards"][0]["monsterId"]);
-		Assert.Equal(2, ServerUser["cards"].Count);
+		Assert.Equal(3, ServerUser["cards"].Count);
 		Assert.Equal(ViewIndex.INVENTORY_TAB_LIST, ViewController.currentView.viewIdentifier);
 		Assert.Contains("title_TC \"Aqua Hound\"", Program.Screen());
 		Assert.Contains("level_TC \"1\"", Program.Screen());

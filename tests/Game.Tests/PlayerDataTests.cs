@@ -10,6 +10,8 @@ public class PlayerDataTests : System.IDisposable {
 		EngineHost.Reset();
 		BootLoader.missionCompleted = BootLoader.waitStandyBy = BootLoader.coreLoaded = false;
 		BootLoader.landingLoaded = BootLoader.gameEntered = BootLoader.gaveUpRestore = false;
+		// A new start: the tutorial mode off until the start turns it on.
+		typeof(TutorialController).GetField("_tutorialMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 	}
 
 	public void Dispose() {
@@ -24,9 +26,8 @@ public class PlayerDataTests : System.IDisposable {
 		TencentManager.TC_ResetLoginEvent();
 		GameDynamicData.data = new GameDynamicData();
 		ServerCom.user = null;
-		// A new device: no tutorial step kept, the tutorial mode off until a first start turns it on.
+		// A new device: no tutorial step kept.
 		TutorialController.StepBack(TutorialController.currentStepIndex);
-		typeof(TutorialController).GetField("_tutorialMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 	}
 
 	static Dictionary<string, string> SignIn(string socialType) {

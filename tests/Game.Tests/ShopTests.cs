@@ -94,7 +94,7 @@ public class ShopTests : System.IDisposable {
 		Program.Execute("tap ListView[Item 0]");
 		Assert.Contains("SHOP_DRAWCARDS_RESULT", Program.Screen());
 		Assert.Equal(2, (int)ServerUser["diamond"]);
-		Assert.Contains((int)ServerUser["cards"][3]["monsterId"], new[] { 1, 2, 3 });
+		Assert.Contains((int)ServerUser["cards"][4]["monsterId"], new[] { 1, 2, 3 });
 
 		Program.Execute("tap touchDectection");
 		Program.Execute("tap ListView[Item 2]");
@@ -102,7 +102,7 @@ public class ShopTests : System.IDisposable {
 		Assert.Contains("\"No.2\"", Program.Screen());
 		Assert.Equal("1001,0", (string)ServerUser["items"][0]);
 		Assert.Equal(11500, (int)ServerUser["coin"]);
-		Assert.Equal(5, ServerCom.user.inventory.cards.Count);
+		Assert.Equal(6, ServerCom.user.inventory.cards.Count);
 
 		Program.Execute("tap touchDectection");
 		Program.Execute("tap ListView[Item 1]");
@@ -117,6 +117,6 @@ public class ShopTests : System.IDisposable {
 		Program.Execute("tap Finger(Clone)");
 		Assert.Contains("SHOP_DRAWCARDS_RESULT", Program.Screen());
 		Assert.Equal(20, (int)ServerUser["friendPoint"]);
-		Assert.Contains((int)ServerUser["cards"][5]["monsterId"], new[] { 3, 1 });
+		Assert.Contains((int)ServerUser["cards"][6]["monsterId"], new[] { 3, 1 });
 	}
 }
