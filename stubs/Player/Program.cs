@@ -16,6 +16,7 @@ public static class Program {
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Boot();
+		realPace = true;
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			if (!Execute(line.Trim()))
@@ -35,9 +36,16 @@ public static class Program {
 		Run(BootSeconds);
 	}
 
+	/// The commands' frames go at the real pace (not the tests'), so what the game does on its
+	/// worker threads (the patcher's downloads) keeps up with them.
+	static bool realPace;
+
 	public static void Run(float seconds) {
-		for (float t = 0; t < seconds; t += Step)
+		for (float t = 0; t < seconds; t += Step) {
 			EngineHost.Frame(Step);
+			if (realPace)
+				System.Threading.Thread.Sleep((int)(Step * 1000));
+		}
 	}
 
 	/// Runs one command; false when the program is to end.
