@@ -85,6 +85,7 @@ public class BootLoader : MonoBehaviour {
 	}
 	
 	private void OnSuccessGetConfig() {
+		ResourcesManager.DLCManager.CheckForUpdates();
 		SceneManager.LoadScene(Core.Config.SceneName.CORE);
 	}
 	

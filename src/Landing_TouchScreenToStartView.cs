@@ -225,9 +225,19 @@ public class Landing_TouchScreenToStartView : View, MH.IMNotificationObserver
 	}
 	
 	
+	// Runs the patcher first (when patching is on); done or failed, the saved account signs in.
+	private void ProceedPatcherAndLoginExistingAccount()
+	{
+		if (Core.Config.enablePatch)
+			ResourcesManager.PatchManager.Start(LoginExistingAccount);
+		else
+			LoginExistingAccount();
+	}
+
+
 	// Signs the saved account in again: the email account through AccountManager, QQ or WeChat
 	// through the platform.
-	private void ProceedPatcherAndLoginExistingAccount()
+	private void LoginExistingAccount()
 	{
 		string socialType = AccountManager.GetSocialType();
 		if (socialType == AccountManager.EMAIL_SOCIAL_TYPE)

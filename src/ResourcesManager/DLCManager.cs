@@ -31,6 +31,7 @@ namespace ResourcesManager {
 			if (_instance == null) {
 				_instance = new GameObject("DLCManager").AddComponent<DLCManager>();
 				_instance.InvokeRepeating("ProcessDownloadQueue", _instance.updateInterval, _instance.updateInterval);
+				_instance.Standby();
 			}
 			managedDownloader.HttpDownload(
 				Resources.latest_patch_host_url + Resources.latest_patch + ".json",

@@ -172,24 +172,21 @@ public partial class PatchManager : MonoBehaviour {
 			pendingUpdates.Remove(name);
 		}
 		
-		// CRITICAL: will cause downloadedUpdates reassignment when using mult-thread downlaod
-		Loom.RunAsync(() => {
-			List<BundleInfo> bundleInfos = BundleInfoManager.instance.ToList();
-			int bundlesCount = bundleInfos.Count;
-			for (int i = 0; i < bundlesCount; ++i) {
-				BundleInfo bundleInfo = bundleInfos[i];
-				if (downloadedUpdates.ContainsKey(bundleInfo.Name))
-					downloadedUpdates.Remove(bundleInfo.Name);
-				else if (!serverFilesInfo.ContainsKey(bundleInfo.Name) && PendingUpdateCache.Instance.Get(bundleInfo.Name) == null)
-					BundleInfoManager.instance.Remove(bundleInfo.Name);
-			}
-			foreach (var it in serverFilesInfo)
-				if(!downloadedUpdates.ContainsKey(it.Key))
-					BundleInfoManager.instance.Add(new BundleInfo(it.Key, it.Value));
-			Resources.Add(name, "remote");	// mark this as a remote file
-			if ((serverFilesInfo.Count - bundlesCount) / 2.0f < downloadedUpdates.Count)
-				BundleInfoManager.instance.Save();
-		});
+		List<BundleInfo> bundleInfos = BundleInfoManager.instance.ToList();
+		int bundlesCount = bundleInfos.Count;
+		for (int i = 0; i < bundlesCount; ++i) {
+			BundleInfo bundleInfo = bundleInfos[i];
+			if (downloadedUpdates.ContainsKey(bundleInfo.Name))
+				downloadedUpdates.Remove(bundleInfo.Name);
+			else if (!serverFilesInfo.ContainsKey(bundleInfo.Name) && PendingUpdateCache.Instance.Get(bundleInfo.Name) == null)
+				BundleInfoManager.instance.Remove(bundleInfo.Name);
+		}
+		foreach (var it in serverFilesInfo)
+			if(!pendingUpdates.ContainsKey(it.Key))
+				BundleInfoManager.instance.Add(new BundleInfo(it.Key, it.Value));
+		Resources.Add(name, "remote");	// mark this as a remote file
+		if ((serverFilesInfo.Count - bundlesCount) / 2.0f < downloadedUpdates.Count)
+			BundleInfoManager.instance.Save();
 		
 		if(pendingUpdates.Count == 0)
 		{
@@ -251,7 +248,7 @@ public partial class PatchManager : MonoBehaviour {
 			endTime = -1;
 			managedDownloader.HttpDownload(
 				Resources.latest_patch_host_url + Resources.latest_patch + ".json", 
-				Application.persistentDataPath + Resources.latest_patch + ".json",
+				Application.persistentDataPath + "/" + Resources.latest_patch + ".json",
 				(error, crashRequest, text) => {
 					#if UNITY_EDITOR
 					Debug.LogFormat("[PatchManager | _GetServerFilesInfo] error - {0}", error);

@@ -12,6 +12,7 @@ public class BootTests {
 		Assert.NotNull(landing);
 		Assert.True(landing.touchScreenToStartText_GO.gameObject.activeInHierarchy);
 		Assert.True(BootLoader.missionCompleted);
+		Assert.NotNull(Object.FindObjectOfType<ResourcesManager.DLCManager>());
 		Assert.Contains("touchScreenToStartText_GO", Program.Screen());
 	}
 }

@@ -39,7 +39,7 @@ public class CalendarTests : System.IDisposable {
 
 		PlayerDataTests.Reboot();
 		Program.Boot();
-		Program.Execute("tap background_GO");
+		PlayerDataTests.TapToStartSavedAccount();
 		Assert.Equal(ViewIndex.WORLDMAP_WORLD_MAP, ViewController.currentView.viewIdentifier);
 		Assert.DoesNotContain("Daily sign-in", Program.Screen());
 	}

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Security.Cryptography;
 using UnityEngine;
 using Xunit;
 
@@ -22,25 +24,33 @@ public class LoginTests : System.IDisposable {
 	}
 
 	[Fact]
-	public void SavedAccountsSignInAgainOnTheNextStartWithoutRegistering() {
+	public void SavedAccountsRunThePatcherAndSignInAgainOnTheNextStartWithoutRegistering() {
+		PatchTests.ServeZips(("landing.zip", "landing.txt", "patched", null));
 		PlayerDataTests.ResetGame();
 		Program.Boot();
 		Program.Execute("tap touchToStart_wechat_Btn");
 		Assert.Equal("WeChat", AccountManager.GetSocialType());
 
+		// the next start downloads the changed bundle and keeps its hash, then signs in
 		PlayerDataTests.Reboot();
 		Program.Boot();
+		Core.Config.Patch_Server_URL = PatchServer.url;
 		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
 		Assert.False(landing.touchToStart_qq_Btn.gameObject.activeSelf);
-		Program.Execute("tap background_GO");
+		PlayerDataTests.TapToStartSavedAccount();
 		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 		Assert.Equal("WeChat", TencentManager.loginType.ToString());
+		string md5 = System.Convert.ToHexString(MD5.HashData(File.ReadAllBytes(Path.Combine(PatchServer.folder, "landing.zip")))).ToLowerInvariant();
+		Assert.Contains("\"landing.zip\":\"" + md5 + "\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "BundleInfo.json")));
 
+		// with no patch server the start still signs in
 		PlayerDataTests.ResetGame();
+		Directory.Delete(PatchServer.folder, true);
 		AccountManager.AddNewEmailAccount("hero@example.com", "secret", () => { }, () => Assert.Fail("refused"));
 		AccountManager.SaveAccount(0, AccountManager.EMAIL_SOCIAL_TYPE, "hero@example.com");
 		Program.Boot();
-		Program.Execute("tap background_GO");
+		Core.Config.Patch_Server_URL = PatchServer.url;
+		PlayerDataTests.TapToStartSavedAccount();
 		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 	}
 
