@@ -23,16 +23,24 @@ public class Loom : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The actions RunAsync has on worker threads that have not ended yet.
+	/// </summary>
+	public static int running;
+
+	/// <summary>
 	/// Runs the action on a worker thread. An exception it throws is logged, not rethrown.
 	/// Like DispatchToMainThread, the first call must come from the main thread.
 	/// </summary>
 	public static void RunAsync(Action action) {
 		_Init();
+		Interlocked.Increment(ref running);
 		ThreadPool.QueueUserWorkItem(_ => {
 			try {
 				action();
 			} catch (Exception e) {
 				Debug.LogException(e);
+			} finally {
+				Interlocked.Decrement(ref running);
 			}
 		});
 	}

@@ -16,7 +16,6 @@ public static class Program {
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Boot();
-		realPace = true;
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			if (!Execute(line.Trim()))
@@ -36,15 +35,13 @@ public static class Program {
 		Run(BootSeconds);
 	}
 
-	/// The commands' frames go at the real pace (not the tests'), so what the game does on its
-	/// worker threads (the patcher's downloads) keeps up with them.
-	static bool realPace;
-
+	/// Each frame comes once the game's worker threads (the patcher's downloads) have ended, so they
+	/// keep up with the frames.
 	public static void Run(float seconds) {
 		for (float t = 0; t < seconds; t += Step) {
+			while (Loom.running > 0)
+				System.Threading.Thread.Sleep(1);
 			EngineHost.Frame(Step);
-			if (realPace)
-				System.Threading.Thread.Sleep((int)(Step * 1000));
 		}
 	}
 

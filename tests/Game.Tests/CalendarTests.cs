@@ -39,7 +39,7 @@ public class CalendarTests : System.IDisposable {
 
 		PlayerDataTests.Reboot();
 		Program.Boot();
-		PlayerDataTests.TapToStartSavedAccount();
+		Program.Execute("tap background_GO");
 		Assert.Equal(ViewIndex.WORLDMAP_WORLD_MAP, ViewController.currentView.viewIdentifier);
 		Assert.DoesNotContain("Daily sign-in", Program.Screen());
 	}

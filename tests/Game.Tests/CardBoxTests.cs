@@ -106,7 +106,7 @@ public class CardBoxTests : System.IDisposable {
 
 		PlayerDataTests.Reboot();
 		Program.Boot();
-		PlayerDataTests.TapToStartSavedAccount();
+		Program.Execute("tap background_GO");
 		Program.Execute("tap teamBtn");
 		Program.Execute("tap team_3");
 		Assert.Equal("1", GameObject.Find("ListView[Item 2]").GetComponent<GridViewDataCardIcon>().addOn.topText_TC.text);

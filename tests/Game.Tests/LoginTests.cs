@@ -37,7 +37,7 @@ public class LoginTests : System.IDisposable {
 		Core.Config.Patch_Server_URL = PatchServer.url;
 		var landing = Object.FindObjectOfType<Landing_TouchScreenToStartView>();
 		Assert.False(landing.touchToStart_qq_Btn.gameObject.activeSelf);
-		PlayerDataTests.TapToStartSavedAccount();
+		Program.Execute("tap background_GO");
 		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 		Assert.Equal("WeChat", TencentManager.loginType.ToString());
 		string md5 = System.Convert.ToHexString(MD5.HashData(File.ReadAllBytes(Path.Combine(PatchServer.folder, "landing.zip")))).ToLowerInvariant();
@@ -50,7 +50,7 @@ public class LoginTests : System.IDisposable {
 		AccountManager.SaveAccount(0, AccountManager.EMAIL_SOCIAL_TYPE, "hero@example.com");
 		Program.Boot();
 		Core.Config.Patch_Server_URL = PatchServer.url;
-		PlayerDataTests.TapToStartSavedAccount();
+		Program.Execute("tap background_GO");
 		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
 	}
 

@@ -12,15 +12,6 @@ public class PlayerDataTests : System.IDisposable {
 		BootLoader.landingLoaded = BootLoader.gameEntered = BootLoader.gaveUpRestore = false;
 	}
 
-	/// The landing's tap with a saved account: the patcher runs first, on worker threads, so the
-	/// frames wait on it until the landing is left (ten seconds at most), then a second more.
-	internal static void TapToStartSavedAccount() {
-		Program.Execute("tap background_GO");
-		for (var clock = System.Diagnostics.Stopwatch.StartNew(); ViewController.currentView is Landing_TouchScreenToStartView && clock.Elapsed.TotalSeconds < 10; System.Threading.Thread.Sleep(5))
-			EngineHost.Frame(Program.Step);
-		Program.Run(1);
-	}
-
 	public void Dispose() {
 		Reboot();
 	}
