@@ -35,9 +35,14 @@ public static class Program {
 		Run(BootSeconds);
 	}
 
+	/// Each frame comes once the game's worker threads (the patcher's downloads) have ended, so they
+	/// keep up with the frames.
 	public static void Run(float seconds) {
-		for (float t = 0; t < seconds; t += Step)
+		for (float t = 0; t < seconds; t += Step) {
+			while (Loom.running > 0)
+				System.Threading.Thread.Sleep(1);
 			EngineHost.Frame(Step);
+		}
 	}
 
 	/// Runs one command; false when the program is to end.
