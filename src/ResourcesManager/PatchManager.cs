@@ -210,6 +210,7 @@ public partial class PatchManager : MonoBehaviour {
 		{
 			Debug.Log("DLC_Record " + item.Name + " " + item.Hash);
 		}
+		BundleInfoManager.instance.Save();
 		status = Status.DONE;
 		_End();
 		onComplete.fireInMainThread();

@@ -43,6 +43,24 @@ public class LoginTests : System.IDisposable {
 		string md5 = System.Convert.ToHexString(MD5.HashData(File.ReadAllBytes(Path.Combine(PatchServer.folder, "landing.zip")))).ToLowerInvariant();
 		Assert.Contains("\"landing.zip\":\"" + md5 + "\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "BundleInfo.json")));
 
+		// an updated bundle is downloaded once and its new hash kept
+		string data = Application.persistentDataPath;
+		PatchTests.ServeZips(("landing.zip", "landing.txt", "changed", null));
+		Application.persistentDataPath = data;
+		PlayerDataTests.Reboot();
+		Program.Boot();
+		Core.Config.Patch_Server_URL = PatchServer.url;
+		Program.Execute("tap background_GO");
+		md5 = System.Convert.ToHexString(MD5.HashData(File.ReadAllBytes(Path.Combine(PatchServer.folder, "landing.zip")))).ToLowerInvariant();
+		Assert.Contains("\"landing.zip\":\"" + md5 + "\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "BundleInfo.json")));
+		var written = File.GetLastWriteTimeUtc(Path.Combine(data, "landing.zip"));
+		PlayerDataTests.Reboot();
+		Program.Boot();
+		Core.Config.Patch_Server_URL = PatchServer.url;
+		Program.Execute("tap background_GO");
+		Assert.Contains("WORLDMAP_WORLD_MAP", Program.Screen());
+		Assert.Equal(written, File.GetLastWriteTimeUtc(Path.Combine(data, "landing.zip")));
+
 		// with no patch server the start still signs in
 		PlayerDataTests.ResetGame();
 		Directory.Delete(PatchServer.folder, true);
