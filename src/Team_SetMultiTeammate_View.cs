@@ -168,7 +168,8 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
     }
 
 	/// <summary>
-	/// A card of the team shown leaves it; another takes its first empty place, while there is one.
+	/// A card of the team shown leaves it, but its leader (place 1), which only the leader pick
+	/// changes; another takes its first empty place, while there is one.
 	/// </summary>
 	protected override void _MultiSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
@@ -176,7 +177,8 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
         foreach (KeyValuePair<int, Card> place in cards)
             if (place.Value == data.card)
             {
-                cards.Remove(place.Key);
+                if (place.Key > 0)
+                    cards.Remove(place.Key);
                 _RefreshList();
                 return;
             }

@@ -99,18 +99,18 @@ public class CardBoxTests : System.IDisposable {
 		Program.Execute("tap teamBtn");
 		Program.Execute("tap team_3");
 		Program.Execute("tap ListView[Item 2]");
-		Program.Execute("tap ListView[Item 0]");
+		Program.Execute("tap ListView[Item 0]");	// the leader stays
 		Program.Execute("tap menuBtn_R");
 		Assert.Equal("[1,2,0,0,0]", ServerUser["teams"][0].ToJson());
-		Assert.Equal("[3,1,0,0,0]", ServerUser["teams"][2].ToJson());
+		Assert.Equal("[1,3,0,0,0]", ServerUser["teams"][2].ToJson());
 
 		PlayerDataTests.Reboot();
 		Program.Boot();
 		Program.Execute("tap background_GO");
 		Program.Execute("tap teamBtn");
 		Program.Execute("tap team_3");
-		Assert.Equal("1", GameObject.Find("ListView[Item 2]").GetComponent<GridViewDataCardIcon>().addOn.topText_TC.text);
-		Assert.Same(ServerCom.user.inventory.cards[1], ServerCom.user.teams[2].cards[1]);
+		Assert.Equal("2", GameObject.Find("ListView[Item 2]").GetComponent<GridViewDataCardIcon>().addOn.topText_TC.text);
+		Assert.Same(ServerCom.user.inventory.cards[3], ServerCom.user.teams[2].cards[1]);
 	}
 
 	[Fact]

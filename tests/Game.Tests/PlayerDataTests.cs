@@ -62,7 +62,7 @@ public class PlayerDataTests : System.IDisposable {
 
 		Assert.Same(low, user.teams[0].cards[1]);
 		Assert.False(user.teams[0].cards.ContainsKey(2));
-		Assert.Empty(user.teams[2].cards);
+		Assert.Same(user.inventory.cards[1], user.teams[2].cards[0]);
 		Assert.Equal(3, user.items["1001"]);
 
 		Helper ally = user.friends[0];

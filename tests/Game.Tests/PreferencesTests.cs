@@ -75,7 +75,7 @@ public class PreferencesTests : System.IDisposable {
 	public void GalleryShowsTheDecksPicturesInOrderAndATapOpensTheCardOverlayWithItsPreview() {
 		OpenPreference(2);
 		string screen = Program.Screen();
-		Assert.Contains("horizontal_TC \"3 /2\"", screen);
+		Assert.Contains("horizontal_TC \"3 /3\"", screen);
 		Assert.True(screen.IndexOf("number_TC \"No.1\"") < screen.IndexOf("number_TC \"No.2\""));
 
 		Program.Execute("tap ListView[Item 1]");
