@@ -186,9 +186,10 @@ public class DradazoBuildSetting : ScriptableObject {
 
             bool autoBuildBool = (autoBuildStr == "1") ? true : false;
 
-            // The third character feeds both flags, so an entry stored with "0" there comes back
-            // with waitForUpdate false and is left out by the next BuildHash.
+            // Only entries waiting for update are hashed, so each comes back waiting for update;
+            // the third character is its build flag.
             AutoBuild ab = new AutoBuild(buildOption, isDevelopmentInt, autoBuildBool);
+            ab.waitForUpdate = true;
             autoBuildList.Add(ab);
             buildSetting = buildSetting.Substring(3);
         }

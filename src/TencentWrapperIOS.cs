@@ -268,8 +268,8 @@ public class TencentWrapperIOS : TencentWrapper {
 		TencentManager.option = TencentManager.Instance.TC_RemovePayment();
 
 		Debug.Log("[TencentSDK] Payment Failed with error code: " + errorCode);
-		// -1 is reported as a cancel in analytics but raised through the fail event. Codes other
-		// than -1 and 10003 raise no event and leave blockButton unchanged.
+		// -1 is reported as a cancel in analytics but raised through the fail event. Other codes
+		// (a network error, an expired token) raise the fail event with their code.
 		if(errorCode.Equals("-1")) {
 			#pragma warning disable 618
 			Amplitude amp = Amplitude.instance;
@@ -292,6 +292,8 @@ public class TencentWrapperIOS : TencentWrapper {
         TencentManager.InvokePurchaseFailEvent(Int32.Parse(errorCode));
 			Debug.Log ("OnFailurePopAdInit from TencentPurchase");
 			StoreManager.OnFailurePopAdInit (M4u.Purpose.GetGold);
+		} else {
+			TencentManager.InvokePurchaseFailEvent(Int32.Parse(errorCode));
 		}
 	}
 

@@ -130,9 +130,10 @@ public class iBuildSetting : ScriptableObject {
             iBuildSetting.BuildLanguage buildLanguage = (iBuildSetting.BuildLanguage)System.Enum.ToObject(typeof(iBuildSetting.BuildLanguage), buildLanguageInt);
             bool isDevelopmentInt = (developmentStr == "1") ? true : false;
             bool autoBuildBool = (autoBuildStr == "1") ? true : false;
-            // waitForUpdate is taken from the build flag, so a "0" there drops the entry at the
-            // next BuildHash.
+            // Only entries waiting for update are hashed, so each comes back waiting for update;
+            // the third character is its build flag.
             AutoBuild ab = new AutoBuild(buildLanguage, isDevelopmentInt, autoBuildBool);
+            ab.waitForUpdate = true;
             autoBuildList.Add(ab);
             buildSetting = buildSetting.Substring(3);
         }

@@ -304,6 +304,8 @@ public partial class PatchManager : MonoBehaviour {
 			// CRITICAL: got to use local var here, as the closure is sent away to native class for later callback. If the iterator is not localize, things will be reassigned (i.e. problems) somewhere else
 			string name = kvp.Key;
 			string hash = kvp.Value;
+			if (pendingUpdates == null || !pendingUpdates.ContainsKey(name))
+				continue;	// downloaded meanwhile by the queue _Downloaded went on with, or the patch failed
 			
 			if (name == "on-demand tutorial") {
 				_Downloaded(name, hash);
@@ -329,29 +331,27 @@ public partial class PatchManager : MonoBehaviour {
 						Debug.LogWarning("[LoadBundle] - [DOWNLOAD_ERROR]");
 						_Failed(crashRequest);
 					} else {
-						Loom.RunAsync(() => {
-							_Progressing(cutName(name), Resources.getDownloadCount() + 1, pendingUpdates.Count);
+						_Progressing(cutName(name), Resources.getDownloadCount() + 1, pendingUpdates.Count);
 
-							bool hashPassed = HashUtils.haveSameMd5ByExpected(Application.persistentDataPath + "/" + name, hash);
+						bool hashPassed = HashUtils.haveSameMd5ByExpected(Application.persistentDataPath + "/" + name, hash);
 
-							if(hashPassed)
-							{	
-								Profiler.BeginSample("_Downloaded");
-								_Downloaded(name, hash);
-								#if UNITY_EDITOR
-								Debug.Log("c datetime=" + string.Format("{0: yyyy-MM-dd HH-mm-ss-fff}", DateTime.Now) + ", file=" + name + ", status=success");
-								#endif
-								Profiler.EndSample();
-							}
-							else
-							{
-								#if UNITY_EDITOR || DEBUG
-								Debug.LogError("c datetime=" + string.Format("{0: yyyy-MM-dd HH-mm-ss-fff}", DateTime.Now) + ", file=" + name + ", status=HASH_ERRORx");
-								Debug.Log("[LoadBundle] - [HASH_ERROR]");
-								#endif
-								_Failed(crashRequest);	// hash error
-							}
-						});
+						if(hashPassed)
+						{	
+							Profiler.BeginSample("_Downloaded");
+							_Downloaded(name, hash);
+							#if UNITY_EDITOR
+							Debug.Log("c datetime=" + string.Format("{0: yyyy-MM-dd HH-mm-ss-fff}", DateTime.Now) + ", file=" + name + ", status=success");
+							#endif
+							Profiler.EndSample();
+						}
+						else
+						{
+							#if UNITY_EDITOR || DEBUG
+							Debug.LogError("c datetime=" + string.Format("{0: yyyy-MM-dd HH-mm-ss-fff}", DateTime.Now) + ", file=" + name + ", status=HASH_ERRORx");
+							Debug.Log("[LoadBundle] - [HASH_ERROR]");
+							#endif
+							_Failed(crashRequest);	// hash error
+						}
 					}
 				});
 		}

@@ -74,6 +74,27 @@ public class PatchTests {
 	}
 
 	[Fact]
+	public void SeveralBundlesEndThePatchOnceDoneOrFailed() {
+		var exceptions = new List<string>();
+		foreach (var wrong in new[] { null, "0123456789abcdef0123456789abcdef" }) {
+			EngineHost.Reset();
+			Application.RegisterLogCallback((text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); });
+			Serve(("patch_e.zip", "epsilon", null), ("patch_f.zip", "zeta", wrong), ("patch_g.zip", "eta", null));
+			int ends = 0;
+			PatchManager.Start(() => { ends++; finished = true; });
+			RunUntilFinished();
+			while (Loom.running > 0)
+				System.Threading.Thread.Sleep(5);
+			EngineHost.Frame(1 / 30f);
+
+			Assert.Equal(1, ends);
+			Assert.Equal(wrong != null, failed);
+			finished = failed = false;
+		}
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
 	public void ABundleWithTheWrongMd5IsReportedAsAFailure() {
 		EngineHost.Reset();
 		Serve(("patch_c.zip", "gamma", "0123456789abcdef0123456789abcdef"));

@@ -64,6 +64,12 @@ public class ShopTests : System.IDisposable {
 
 		Program.Execute("back");
 		Assert.Contains("\"Buy Diamonds (0 held)\"", Program.Screen());
+
+		// the platform's other failures (a network error) reach the diamond menu the same way
+		Program.Execute("tap ListView[Item 0]");
+		TencentWrapper.Instance.Unity_PurchaseFailWithError("1001");
+		Program.Run(0.1f);
+		Assert.Contains("\"SHOP_PURCHASE_FAIL\"", Program.Screen());
 	}
 
 	[Fact]

@@ -27,6 +27,18 @@ public class ToolTests {
 		setting.HashToList();
 		Assert.Equal(DradazoBuildSetting.BuildOption.CN_TENCENT, setting.autoBuildList[1].buildOption);
 		Assert.False(setting.autoBuildList[1].isDevelopment);
+
+		// an entry waiting for update but not to build keeps its place through the list and back
+		setting.autoBuildList[1].waitForBuild = false;
+		setting.BuildHash();
+		setting.HashToList();
+		setting.BuildHash();
+		Assert.Equal("211700", setting.autoBuildHash);
+		var iSetting = Resources.Load<iBuildSetting>("iBuildSetting");
+		iSetting.autoBuildHash = "311200";
+		iSetting.HashToList();
+		iSetting.BuildHash();
+		Assert.Equal("311200", iSetting.autoBuildHash);
 	}
 
 	[Fact]
