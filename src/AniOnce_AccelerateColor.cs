@@ -20,6 +20,7 @@ public class AniOnce_AccelerateColor : AniOne {
         myMat.color += new Color(
             any.acceleration * any.nAxis.x, 
             any.acceleration * any.nAxis.y,
-            any.acceleration * any.nAxis.z);
+            any.acceleration * any.nAxis.z,
+            0);
     }
 }

@@ -18,6 +18,7 @@ public class AnimateOnceSimple_Scale : AnimateEffect {
         // Per-frame factor, so the final size depends on frame rate.
         myT.localScale *= enlargeRate;
         if (timeLeft <= 0) {
+            enabled = false;
             end();
         }
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spins by raising the raw quaternion z component each frame.
+/// Spins about its local z axis at 2 radians a second.
 /// </summary>
 public class AnimateOnce_Rotation : AnimateEffect {
 
@@ -12,11 +12,7 @@ public class AnimateOnce_Rotation : AnimateEffect {
     }
 
     private void Update() {
-        // Writes raw components without normalising, so the angle does not grow evenly.
-        myT.localRotation = new Quaternion(
-            myT.rotation.x,
-            myT.rotation.y,
-            myT.rotation.z + Time.deltaTime,
-            myT.rotation.w);
+        // An even turn on the local rotation, whatever the parent's.
+        myT.localRotation *= Quaternion.AngleAxis(2 * Mathf.Rad2Deg * Time.deltaTime, Vector3.forward);
     }
 }

@@ -19,6 +19,7 @@ public class AnimateOnce_Scale : AnimateEffect {
             myT.localScale.y + Time.deltaTime,
             myT.localScale.z + Time.deltaTime);
         if (timeLeft <= 0) {
+            enabled = false;
             end();
         }
     }

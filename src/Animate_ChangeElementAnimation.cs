@@ -28,6 +28,7 @@ public class Animate_ChangeElementAnimation : AnimateEffect {
 
     public void Init(int element) {
         _isEnlarging = true;
+        _timePassed = _stage = 0;
         gameObject.SetActiveRecursively(true);
         this.element = element;
 
@@ -40,6 +41,7 @@ public class Animate_ChangeElementAnimation : AnimateEffect {
 
     public void Init(int element, bool oldElement) {
         _isEnlarging = true;
+        _timePassed = _stage = 0;
         gameObject.SetActiveRecursively(true);
         this.element = element;
         this.oldElement = oldElement;
@@ -78,6 +80,7 @@ public class Animate_ChangeElementAnimation : AnimateEffect {
             // frame.
             if (_stage == 2) {
                 _stage = 3;
+                _timePassed = 0;
                 RendererV3Cont.instance.rendererUpdateFunctions[1 * RendererV3Cont.MAX_ELEMENT_NUM + element] = Color3f.PowerIncrease;
                 RendererV3Cont.instance.Fill(0.3f, 1 * RendererV3Cont.MAX_ELEMENT_NUM + element, 2f, 256f);
                 
@@ -91,7 +94,7 @@ public class Animate_ChangeElementAnimation : AnimateEffect {
             else if (_stage == 3) {
                 if(_timePassed >= 0.3f){
                     _stage = 4;
-                    // A large negative time keeps stage 4 waiting until it is reset elsewhere.
+                    // A large negative time keeps stage 4 waiting until Init starts the effect again.
                     _timePassed = -10000f;
                     // oldElement picks which group feeds the final fill.
                     if(oldElement == true)

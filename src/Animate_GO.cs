@@ -13,8 +13,8 @@ public class Animate_GO : AnimateEffect {
     public void Awake() {
         myRs = GetComponentsInChildren<Renderer>();
         int length = myRs.Length;
-        // Delays start at zero, so without later values each renderer shows on the next frame.
-        timeInBetweens = new float[length];
+        // Delays set beforehand are kept; a renderer without one shows on the next frame.
+        System.Array.Resize(ref timeInBetweens, length);
         maxCounter = length;
     }
 

@@ -14,15 +14,16 @@ public class Animate_ShootIn : AnimateEffect
         {
             for (int i = 0; i < 2; i++)
             {
-                // Per-frame factor, so the final size depends on frame rate.
-                transform.GetChild(0).GetChild(i).transform.localScale *= 1.2f;
+                // 1.2 times a second, whatever the frame rate.
+                transform.GetChild(0).GetChild(i).transform.localScale *= Mathf.Pow(1.2f, Time.deltaTime);
             }
         }
         else if (timePassed >= 6 && timePassed < 7)
         {
             for (int i = 0; i < 2; i++)
             {
-                transform.GetChild(0).GetChild(i).transform.localScale *= 0.8f;
+                // Back at the same rate, to the size it had.
+                transform.GetChild(0).GetChild(i).transform.localScale /= Mathf.Pow(1.2f, Time.deltaTime);
             }
         }
         else if (timePassed >= 7)

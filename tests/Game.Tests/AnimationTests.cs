@@ -279,4 +279,84 @@ public class AnimationTests {
 		Assert.Equal(1f, appear.renderer.material.color.a);
 		UICamera.currentTouch = null;
 	}
+
+	[Fact]
+	public void ColourStepKeepsAlphaScalesStopAtTheirEndSpinTurnsOnAndDelaysHold() {
+		EngineHost.Reset();
+		Program.Boot();
+
+		var tint = Add<AniOnce_AccelerateColor>("tint");
+		tint.myMat = new Material(Shader.Find("Standard")) { color = new Color(0, 0, 0, 0.5f) };
+		tint.any.nAxis = Vector3.right;
+		tint.any.accelerationDeltaV = 0.01f;
+		tint.any.accelerationMaxV = 0.05f;
+		Start(tint, tint.UpdateColor);
+
+		var pop = Add<AnimateOnceSimple_Scale>("pop");
+		pop.timeLeft = 0.2f;
+		pop.enlargeRate = 1.1f;
+		pop.aniEndAction = AniEndAction.doNothing;
+		var grow = Add<AnimateOnce_Scale>("grow");
+		grow.timeLeft = 0.2f;
+		grow.aniEndAction = AniEndAction.doNothing;
+
+		var spin = Add<AnimateOnce_Rotation>("spin");
+		spin.transform.parent = new GameObject("tilted").transform;
+		spin.transform.parent.rotation = Quaternion.Euler(90, 0, 0);
+
+		var shown = new GameObject("shown");
+		shown.SetActive(false);
+		for (int i = 0; i < 2; i++) Add<MeshRenderer>("part" + i).transform.parent = shown.transform;
+		var parts = shown.GetComponentsInChildren<MeshRenderer>(true);
+		foreach (var r in parts) r.enabled = false;
+		shown.AddComponent<Animate_GO>().timeInBetweens = new[] { 0f, 5f };
+		shown.SetActive(true);
+
+		Program.Run(1f);
+		tint.End();
+		Assert.Equal(0.5f, tint.myMat.color.a);
+		Assert.InRange(pop.transform.localScale.x, 1.7f, 2f);
+		Assert.False(pop.enabled);
+		Assert.InRange(grow.transform.localScale.x, 1.19f, 1.24f);
+		Assert.InRange(spin.transform.localEulerAngles.z, 110f, 120f);
+		Assert.True(parts[0].enabled);
+		Assert.False(parts[1].enabled);
+	}
+
+	[Fact]
+	public void ShootInGrowsAndShrinksBackToItsSize() {
+		EngineHost.Reset();
+		Program.Boot();
+		var shoot = Add<Animate_ShootIn>("shoot");
+		var holder = new GameObject("holder");
+		holder.transform.parent = shoot.transform;
+		var piece = new GameObject("g0").transform;
+		piece.parent = holder.transform;
+		new GameObject("g1").transform.parent = holder.transform;
+
+		Program.Run(6f);
+		Assert.InRange(piece.localScale.x, 1.15f, 1.25f);
+		Program.Run(0.9f);
+		Assert.InRange(piece.localScale.x, 0.98f, 1.02f);
+	}
+
+	[Fact]
+	public void ChangeElementWaitsOutItsPowerFillsAndRunsAgainOnInit() {
+		EngineHost.Reset();
+		Program.Boot();
+		new GameObject("colours").AddComponent<RendererV3Cont>();
+		var change = new GameObject("changeElement");
+		var shape = new GameObject("EffectS_yAnimation").AddComponent<EffectSAnimation>();
+		shape.transform.parent = new GameObject("EffectS").transform;
+		shape.transform.parent.parent = change.transform;
+		var effect = change.AddComponent<Animate_ChangeElementAnimation>();
+		effect.Init(1);
+
+		Program.Run(0.85f);
+		Assert.True(RendererV3Cont.instance.colors[RendererV3Cont.MAX_ELEMENT_NUM + 1].r < 1);
+		Program.Run(0.5f);
+		effect.Init(2);
+		Program.Run(1.2f);
+		Assert.Equal(new Color3f.Function(Color3f.PowerIncrease), RendererV3Cont.instance.rendererUpdateFunctions[RendererV3Cont.MAX_ELEMENT_NUM + 2]);
+	}
 }
