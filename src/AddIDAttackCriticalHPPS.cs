@@ -61,7 +61,8 @@ public class AddIDAttackCriticalHPPS : PartySkill
 		else
 		{
 			// Otherwise, each slot is filled by comparing damageMultipier with the other monsters,
-			// and with same-ID monsters in particular.
+			// and with same-ID monsters in particular; each slot keeps its own monster, so each is
+			// chosen once.
 			validPlayerMonsters = new PlayerMonsterInstance[_playerMonsters.Count];
 
 			for (int i = 0; i < _playerMonsters.Count; i++)
@@ -69,6 +70,7 @@ public class AddIDAttackCriticalHPPS : PartySkill
 				for(int j = 0; j < _playerMonsters.Count; j++)
 				{
 					if(i != j)
+					{
 						if(_playerMonsters[i].monsterID == _playerMonsters[j].monsterID)
 					{
 						if(_playerMonsters[i].damageMultipier <= _playerMonsters[j].damageMultipier
@@ -80,8 +82,9 @@ public class AddIDAttackCriticalHPPS : PartySkill
 						if(_playerMonsters[i].damageMultipier > _playerMonsters[j].damageMultipier
 						   && ( monsterID.Contains(_playerMonsters[i].monsterID) == false && _playerMonsters[i].monsterID != _playerMonsters[j].monsterID || monsterID.Contains(_playerMonsters[i].monsterID)) )
 						{
-							validPlayerMonsters[i] = _playerMonsters[j];
+							validPlayerMonsters[i] = _playerMonsters[i];
 						}
+					}
 					}
 					else
 					{

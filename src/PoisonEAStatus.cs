@@ -32,8 +32,11 @@ public class PoisonEAStatus : PlayerStatus
 	public PoisonEAStatus( int[] saveArray, ref int saveArrayCounter )
 	{
 		load( saveArray, ref saveArrayCounter );
+		_enemyInstance = CaveBossFightSceneScript.realTeam[saveArray[saveArrayCounter++]].enemyInstance;
+		_damgePercentSave = saveArray[saveArrayCounter++];
+		_damagePercent = _damgePercentSave / 100f;
 		
-		// Load must restore _enemyInstance first, because its row is read here.
+		// _enemyInstance is restored first, because its row is read here.
 		enemyInstance2 = CaveBossFightSceneScript.realTeam[_enemyInstance.row].enemyInstance;
 	}
 	
@@ -145,10 +148,14 @@ public class PoisonEAStatus : PlayerStatus
 	}
 
 	/// <summary>
-	/// Saves only the base status fields.
+	/// Saves the base status fields, the enemy's row and the damage percent as a whole percent (0.05
+	/// is saved as 5).
 	/// </summary>
 	public override void Save(int[] saveArray, ref int saveArrayCounter )
 	{
 		base.Save( saveArray, ref saveArrayCounter );
+		saveArray[saveArrayCounter++] = _enemyInstance.row;
+		_damgePercentSave = Mathf.RoundToInt(_damagePercent * 100);
+		saveArray[saveArrayCounter++] = _damgePercentSave;
 	}
 }

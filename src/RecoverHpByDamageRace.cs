@@ -95,12 +95,12 @@ public class RecoverHpByDamageRace : PassiveSkill2
             float curHp = 0;
             if (SkillInstance.lab)
                 curHp = SkillInstance.lab.playerMonsterInstArray[0].JCurHP;
-            // The heal goes through only when the accumulated total would reach max HP. After that
-            // the total is cleared.
+            // The accumulated total heals only when it would reach max HP. After that the total is
+            // cleared.
             if (recoverCount + curHp >= SkillInstance.lab.playerMonsterInstArray[0].JTotalHP)
             {
+                SkillInstance.lab.Recover(recoverCount, true);
                 recoverCount = 0;
-                SkillInstance.lab.Recover(totalDamage, true);
             }
         }
         else

@@ -182,6 +182,22 @@ public class EnemyAttributeTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void PoisonSavedAndLoadedKeepsItsEnemyAndItsShareOfTheTeamsHp() {
+		EnemyInstance enemy = Enter("3 11");
+		var poison = (PoisonEAStatus)lab.battleScene.roundAffectDatas.Find(status => status is PoisonEAStatus);
+		int[] saved = new int[8];
+		int counter = 0;
+		poison.Save(saved, ref counter);
+		counter = 0;
+		var loaded = new PoisonEAStatus(saved, ref counter);
+		Assert.Same(enemy, loaded._enemyInstance);
+		lab.battleScene.RemoveRoundAffectData(poison);
+		lab.battleScene.roundAffectDatas.Add(loaded);
+		EnemyRound(4);
+		Assert.Contains(650 * 0.05f, hurts);
+	}
+
+	[Fact]
 	public void RetributeReturnsHalfOfTheDamageItTookOnItsAttack() {
 		EnemyInstance enemy = Enter("3 12");
 		Hit(enemy, 100);

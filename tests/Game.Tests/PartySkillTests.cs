@@ -50,6 +50,29 @@ public class PartySkillTests : IDisposable {
 	}
 
 	[Fact]
+	public void AddIDAttackCriticalHPRaisesEachOfItsMonstersOnceWhateverTheirIdsAndMultipliers() {
+		battle.Enter();
+		PlayerMonsterInstance[] team = battle.lab.playerMonsterInstArray;
+		var cards = new List<int> { team[0].card.cardId, team[1].card.cardId, team[2].card.cardId };
+		float[] multipliers = { 1, 3, 2 };
+		// Three monsters, the second the strongest: of three ids, then of one.
+		foreach (int[] ids in new[] { new[] { 1, 2, 3 }, new[] { 1, 1, 1 } }) {
+			for (int i = 0; i < 3; i++) {
+				team[i].card.monsterId = ids[i];
+				team[i].damageMultipier = multipliers[i];
+			}
+			var skill = new AddIDAttackCriticalHPPS(1.5f, 0.1f);
+			skill.Activate(3, cards, cards[0]);
+			battle.Attack();
+			for (int i = 0; i < 3; i++) {
+				Assert.Equal(multipliers[i] * 1.5f, team[i].damageMultipier, 3);
+				Assert.Equal(0.9f, team[i].hpMultipier, 3);
+			}
+			skill.DeActivate();
+		}
+	}
+
+	[Fact]
 	public void EnemiesInTheirRageHoldTheirAttackAsOftenAsThePartySkillSays() {
 		battle.Enter();
 		Labyrinth lab = battle.lab;

@@ -120,6 +120,22 @@ public class PassiveSkillTests : IDisposable {
 	}
 
 	[Fact]
+	public void RecoverHpByDamageRaceThatCanFillUpHealsItsWholeTotalOnceItReachesTheFullHp() {
+		Enter();
+		var skill = new RecoverHpByDamageRace(7, 20, 0, false, true);
+		skill.Activate(leader);
+		SkillInstance.EndWholeRoundEvent();
+		enemy.enemyData.hp = 1000;
+		float heal = (210 - enemy.enemyData.defense) * 0.2f;
+		lab.hp = lab.maxHp - (int)(heal * 1.5f);
+		lab.battleScene.DamageEnemy(leader, enemy, 210, 0, AttackType.EXTENDATTACK_ENEMY);
+		Assert.Equal(lab.maxHp - (int)(heal * 1.5f), lab.hp);
+		lab.battleScene.DamageEnemy(leader, enemy, 210, 0, AttackType.EXTENDATTACK_ENEMY);
+		Assert.Equal(lab.maxHp, lab.hp);
+		skill.DeActivate(leader);
+	}
+
+	[Fact]
 	public void DefencePassivesChangeTheHitsOnTheTeamAndStrikeBack() {
 		Enter();
 		Case(new ReduceSpecificElementDamage(1, 50), () => HitTeam(1), 50);
