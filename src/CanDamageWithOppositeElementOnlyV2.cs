@@ -95,6 +95,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 
 		if(_useOdin == true)
 		{
+			currentElement = 1;
 			_enemyInstance.battleScene.AddBeforeAttackedFunction(PerformPlayerAttackFunc);
 		}
 		else

@@ -162,6 +162,7 @@ public class CannotDamageIfHasChild : EnemyAttribute
 		{
 			// Otherwise the damage filter is attached for the coming attack and one extra second
 			// is added to the separation time.
+			_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
 			_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
 
 			additionalSeparateTime += 1;

@@ -109,8 +109,8 @@ public class DamageWithFixedCombo : EnemyAttribute
 
 			ruinStoneParent = _enemyInstance.ruinStone_T.parent;
 
-			ruinMaterial = (Material) Resources.Load("Effects/Materials/PlainWhite");
-			ruinMaterial20 = ruinMaterial;
+			ruinMaterial = new Material((Material) Resources.Load("Effects/Materials/PlainWhite"));
+			ruinMaterial20 = new Material(ruinMaterial);
 
 			ruinMaterial.mainTexture = _enemyInstance.ruinStone_tex;
 			ruinMaterial.color = new Color32(0,0,0,0);
@@ -156,19 +156,23 @@ public class DamageWithFixedCombo : EnemyAttribute
 			GameObject.Destroy(particleEffectGO);
 		}
 
-		for(int i = 0; i < _enemyInstance.numRuinStones; i++)
+		// The stones are wired up in appear mode alone.
+		if (_enemyInstance.HaveAttribute(typeof(HarmAppearWithComboAttraibute)))
 		{
-			ruinStonesGO[i].transform.parent = _enemyInstance.gameObject.transform;
-			ruinStonesGO[i].transform.localPosition = new Vector3(0, 100, 0);
-
-			if(ruinMaterial != null)
+			for(int i = 0; i < _enemyInstance.numRuinStones; i++)
 			{
-				GameObject.Destroy(ruinMaterial);
-			}
+				ruinStonesGO[i].transform.parent = _enemyInstance.gameObject.transform;
+				ruinStonesGO[i].transform.localPosition = new Vector3(0, 100, 0);
 
-			if(ruinMaterial20 != null)
-			{
-				GameObject.Destroy(ruinMaterial20);
+				if(ruinMaterial != null)
+				{
+					GameObject.Destroy(ruinMaterial);
+				}
+
+				if(ruinMaterial20 != null)
+				{
+					GameObject.Destroy(ruinMaterial20);
+				}
 			}
 		}
 		
@@ -250,6 +254,7 @@ public class DamageWithFixedCombo : EnemyAttribute
 			NGUITools.SetActive(particle_GO, true);
 		}
 		
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= EnemyDamage;
 		_enemyInstance.battleScene.modifyAttackValueDelegate += EnemyDamage;
 
 		for (int i = 0; i < _enemyInstance.numRuinStones; i++)
@@ -342,8 +347,8 @@ public class DamageWithFixedCombo : EnemyAttribute
 			delay.setParticleCreationPurpleGem( attacker, enemyInstance, 101, 102 );
 		}
 		
-		// Set before the delayed steps run, so this holds the goal as it was before stepping.
-		_newGoalCombo = _goalCombo;
+		// Set before the delayed steps run, so this holds the goal as it will be after stepping.
+		_newGoalCombo = _goalCombo + comboDifference;
 		
 		// The enemy has one element, so only one block applies; a water enemy always uses the goal
 		// percent, and any other enemy element leaves damage unchanged.

@@ -117,8 +117,8 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 			
 			ruinStoneParent = _enemyInstance.ruinStone_T.parent;
 			
-			ruinMaterial = (Material) Resources.Load("Effects/Materials/PlainWhite");
-			ruinMaterial20 = ruinMaterial;
+			ruinMaterial = new Material((Material) Resources.Load("Effects/Materials/PlainWhite"));
+			ruinMaterial20 = new Material(ruinMaterial);
 			
 			ruinMaterial.mainTexture = _enemyInstance.ruinStone_tex;
 			ruinMaterial.color = new Color32(0, 0, 0, 0);
@@ -178,10 +178,14 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 		
 		_enemyInstance.battleScene.modifyAttackValueDelegate -= EnemyDamage;
 		
-		for (int i = 0; i < _enemyInstance.numRuinStones; i++)
+		// The stones are wired up in appear mode alone.
+		if (_enemyInstance.HaveAttribute(typeof(HarmAppearWithComboAttraibute)))
 		{
-			ruinStonesGO[i].transform.parent = _enemyInstance.gameObject.transform;
-			ruinStonesGO[i].transform.localPosition = new Vector3(0, 100, 0);
+			for (int i = 0; i < _enemyInstance.numRuinStones; i++)
+			{
+				ruinStonesGO[i].transform.parent = _enemyInstance.gameObject.transform;
+				ruinStonesGO[i].transform.localPosition = new Vector3(0, 100, 0);
+			}
 		}
 		
 		if (_enemyInstance.HaveAttribute(typeof(HarmAppearWithComboAttraibute)))
@@ -251,7 +255,9 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 			ruinStonesR[i].sharedMaterial = ruinMaterial;
 		}
 		
-		// Re-hooks damage for the next attack; EnemyDamage removes it again after one use.
+		// Re-hooks damage for the next attack, once even if still hooked; EnemyDamage removes it
+		// again after one use.
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= EnemyDamage;
 		_enemyInstance.battleScene.modifyAttackValueDelegate += EnemyDamage;
 	}
 	
@@ -341,8 +347,8 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 			delay.setParticleCreationPurpleGem( attacker, enemyInstance, 201, 202 );
 		}
 		
-		// Set before the delayed steps run, so this holds the goal as it was before stepping.
-		_newGoalCombo = _goalCombo;
+		// Set before the delayed steps run, so this holds the goal as it will be after stepping.
+		_newGoalCombo = _goalCombo + comboDifference;
 		
 		// The enemy has one element, so only one block applies; a water enemy always uses the goal
 		// percent, and any other enemy element leaves damage unchanged.

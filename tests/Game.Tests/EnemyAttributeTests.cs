@@ -240,6 +240,76 @@ public class EnemyAttributeTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void CanDamageWithOppositeElementOnlyV2WithOdinLetsItsOwnElementThroughInFull() {
+		EnemyInstance enemy = Enter("3 0");
+		EnemyAttribute odin = new CanDamageWithOppositeElementOnlyV2(true);
+		enemy.attributes.Add(odin);
+		odin.Activate(enemy);
+		EnemyRound();
+		Assert.Equal(50, Hit(enemy, 50, 1));
+	}
+
+	[Fact]
+	public void CannotDamageIfHasChildFiltersEachHitOnceHoweverManyRoundsItsSummonsLive() {
+		EnemyInstance boss = Enter("1 4", "3 0", "3 0", "3 0", "3 0");
+		EnemyRound(3);
+		EnemyRound(3);
+		System.Delegate[] hooks = lab.battleScene.modifyAttackValueDelegate.GetInvocationList();
+		Assert.Single(hooks, hook => hook.Target == boss.attributes[0]);
+	}
+
+	/// Three gems eaten before a hit (none fire), for the combo goal.
+	static void EatThree() {
+		float percent = 1, more = 0;
+		PuzzleGem gem = lab.puzzleManager.gems[0];
+		gem.element = 0;
+		lab.battleScene.BoardEventObjects.Trigger(TriggerType.beforeEatGem, 3, 0, 0, Vector3.zero, new[] { gem, gem, gem }, ref percent, ref more);
+	}
+
+	/// The combo goal the attribute keeps (the first of its saved values).
+	static int Goal(EnemyAttribute combo) {
+		int[] saved = new int[3];
+		int counter = 0;
+		combo.Save(saved, ref counter);
+		return saved[0];
+	}
+
+	[Fact]
+	public void DamageWithFixedComboKeepsTheGoalItStepsToAndEndsWithoutRuinStones() {
+		// Goal 6, pending 3: the hit steps it down to 3, and a round end with no attack keeps 3.
+		EnemyInstance enemy = Enter("3 7");
+		EnemyRound();
+		enemy.attributes[0].Load(new[] { 6, 3, 0 });
+		Hit(enemy, 50);
+		Program.Run(1);
+		enemy.enemyData.cd = 9;
+		EnemyRound();
+		Assert.Equal(3, Goal(enemy.attributes[0]));
+
+		// An enemy whose ruin stones don't appear reaches the least goal.
+		enemy = Enter("3 7");
+		enemy.numRuinStones = 3;
+		EatThree();
+		Assert.Equal(200, Hit(enemy, 100));
+	}
+
+	[Fact]
+	public void DamageWithFixedComboV2KeepsTheGoalItStepsToAndEndsWithoutRuinStones() {
+		EnemyInstance enemy = Enter("3 8");
+		enemy.attributes[0].Load(new[] { 6, 3, 0 });
+		Hit(enemy, 50);
+		Program.Run(1);
+		EnemyRound();
+		Assert.Equal(3, Goal(enemy.attributes[0]));
+
+		enemy = Enter("3 8");
+		enemy.numRuinStones = 3;
+		EatThree();
+		Assert.Equal(200, Hit(enemy, 100));
+		Assert.False(Hooked(enemy.attributes[0]));
+	}
+
+	[Fact]
 	public void OnlyLv2CanDamageRefusesHitsUntilALevel2GemIsEatenInTheRound() {
 		EnemyInstance enemy = Enter("3 1");
 		Transform shield = enemy.transform.Find("Sheild");
