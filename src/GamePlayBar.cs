@@ -133,7 +133,9 @@ public class GamePlayBar : MonoBehaviour
 		hpSpan_9Sprtie.dimensions = new Vector2(_finalValue, hp_9Sprtie.dimensions.y);
 		border_9Sprite.dimensions = new Vector2(hp_9Sprtie.dimensions.x, hp_9Sprtie.dimensions.y + 8f);
 
-		hpWhiteCoverT.localPosition = new Vector3(_finalValue, 0, 0);
+		// Only the span starts where the hp ends; the hp sprite itself stays at the bar's start.
+		if (hpWhiteCoverT != hp_9Sprtie.transform)
+			hpWhiteCoverT.localPosition = new Vector3(_finalValue, 0, 0);
 	}
 
 	void _AddingHP()

@@ -11,6 +11,7 @@ public class MoveToTargetPos : JO
 	float[]						travelledDistance;
 	float 						tmpDistance;
 	float[]						timePassed;
+	Vector3[]					direction;
 	
 	public event VoidDelegate eventCalledWhenEnd;
 	
@@ -24,6 +25,7 @@ public class MoveToTargetPos : JO
       	velocityLastFrame = new float[5];
       	travelledDistance = new float[5];
       	timePassed = new float[5];
+      	direction = new Vector3[5];
       	
 		posCounter = numOfItem;
 		// Dividing by deltaTime ties the acceleration to the frame time at the moment Init runs.
@@ -32,6 +34,7 @@ public class MoveToTargetPos : JO
 		for (int a=0; a<numOfItem; a++)
 		{
 			halfDistance[a] = Vector3.Distance(gem[a].localPosition, targetPos[a])/2;
+			direction[a] = (targetPos[a]-gem[a].localPosition).normalized;
 			// Each gem is pulled back by half the distance from its target, so it then travels
 			// halfDistance toward the target.
 			gem[a].localPosition += (targetPos[a]-gem[a].localPosition).normalized*(0-halfDistance[a]);
@@ -86,8 +89,8 @@ public class MoveToTargetPos : JO
 			tmpDistance = velocityLastFrame[a]*Time.deltaTime;
 			travelledDistance[a] += Mathf.Abs(tmpDistance);
 
-			// Movement is diagonal, down and left by equal amounts, whatever the target direction.
-			gem[a].localPosition += new Vector3(0 - tmpDistance, 0 - tmpDistance, 0);
+			// Each gem moves along its own direction toward its target.
+			gem[a].localPosition += direction[a]*tmpDistance;
 		}
 	}
 	

@@ -77,12 +77,12 @@ public class PlayerGetDamageDisplay : PlayerChangeHPDisplay {
 
     /// <summary>
     /// Each frame applies the share dT/remaining of aimScaling; with 0.3 s left and dT 0.1, a third
-    /// is applied.
+    /// is applied, and a frame reaching the end applies at most all of it.
     /// </summary>
     public void UpdateScaling(float dT) {
         if (scalingCount > 0) {
+            float percentage = Mathf.Min(dT/scalingCount, 1f);
             scalingCount -= dT;
-            float percentage = dT/scalingCount;
             GainAmount(Mathf.RoundToInt(aimScaling*percentage));
         } else {
             EndScaling();

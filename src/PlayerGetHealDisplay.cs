@@ -64,8 +64,8 @@ public class PlayerGetHealDisplay : PlayerChangeHPDisplay {
 
     public void UpdateScaling(float dT) {
         if (scalingCount > 0) {
+            float percentage = Mathf.Min(dT/scalingCount, 1f);
             scalingCount -= dT;
-            float percentage = dT/scalingCount;
             GainAmount(Mathf.RoundToInt(aimScaling*percentage));
         } else {
             EndScaling();

@@ -33,7 +33,7 @@ public static class TextureDisplay
 					{
 						onComplete();
 					}
-				});
+				}, true);
 			}
 			
 			else

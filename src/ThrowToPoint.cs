@@ -17,21 +17,19 @@ public class ThrowToPoint : MonoBehaviour
 	
 	private void Update()
 	{
-		const float THREADSHOLD = 0.01f;
-
         // assume reached, then decay position according to
         // elapsed time
 		if (_countTime < _aimTime) {
 			Vector3 p = transform.position;
-			// The position step is capped at 0.01 s and never goes past the remaining time,
-			// although _countTime still advances by the full deltaTime.
-			float ts = Mathf.Min(THREADSHOLD, _aimTime-_countTime);
+			// The position step is the frame's time, never past the remaining time, as _countTime
+			// advances by it.
+			float ts = Mathf.Min(Time.deltaTime, _aimTime-_countTime);
             
 			_countTime += Time.deltaTime;
             
 			// Uses the mean velocity over the step, so the height follows v·t − g·t²/2 exactly
 			// within each step.
-			p.y += (_verVel-_gravity*ts)*ts;
+			p.y += (_verVel-_gravity*ts/2)*ts;
 			p.z += _horVel*ts;
 			
 			transform.position = p;

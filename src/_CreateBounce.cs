@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns the bounce prefab under the UI root and shrinks it each frame until the scale check ends
-/// it.
+/// Spawns the bounce prefab under the UI root; a frame's step shrinks it at most a little, so the
+/// scale check then ends it.
 /// </summary>
 public class _CreateBounce : MonoBehaviour {
 
@@ -26,12 +26,12 @@ public class _CreateBounce : MonoBehaviour {
 	private void _Update() {
         float tmpFloat;
         // Slow frames (at or above the fixed step) multiply by 1, leaving scale unchanged; fast
-        // frames multiply by fixedDeltaTime, shrinking it.
+        // frames multiply by 1 - fixedDeltaTime, shrinking it a little.
         if (Time.deltaTime >= Time.fixedDeltaTime)
             tmpFloat = 1;
         else
             tmpFloat = 0;
-        myT.localScale *= ((1 - tmpFloat) * Time.fixedDeltaTime + tmpFloat);
+        myT.localScale *= ((1 - tmpFloat) * (1 - Time.fixedDeltaTime) + tmpFloat);
         // Once the check passes, the object is reset to unit scale and the per-frame step removes
         // itself.
         if (myT.localScale.x >= 0.095f){

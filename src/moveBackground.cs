@@ -14,7 +14,7 @@ public class moveBackground : MonoBehaviour
     /// </summary>
     public void Mystart(float speed, float maxDistance, float left, float fixdistance)
     {
-        oPosX = transform.position.x;
+        oPosX = transform.localPosition.x;
         distance = 0;
         this.speed = speed;
         this.maxDistance = maxDistance;

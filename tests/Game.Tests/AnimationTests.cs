@@ -279,4 +279,21 @@ public class AnimationTests {
 		Assert.Equal(1f, appear.renderer.material.color.a);
 		UICamera.currentTouch = null;
 	}
+
+	[Fact]
+	public void ABounceOnFastFramesEndsAtUnitScaleAndStops() {
+		EngineHost.Reset();
+		new GameObject("hub").AddComponent<UpdateControl>();
+		new GameObject("ui").AddComponent<UI2DRoot>();
+		Time.fixedDeltaTime = 0.05f;
+		CreateDestroy.Create_Bounce(new GameObject("created"));
+		Transform bounce = UI2DRoot.instance.transform.GetChild(0);
+		new GameObject("text").AddComponent<tk2dTextMesh>().transform.parent = bounce;
+		Program.Run(0.2f);
+		Assert.Equal(Vector3.one, bounce.localScale);
+		bounce.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+		Program.Run(0.2f);
+		Assert.Equal(0.5f, bounce.localScale.x);
+		Time.fixedDeltaTime = 0.02f;
+	}
 }

@@ -30,4 +30,17 @@ public class BackgroundTests {
 		Assert.Equal(0.5f, CameraAdjust.screenRatio);
 		Screen.width = 640;
 	}
+
+	[Fact]
+	public void AScrollingBackgroundUnderAnOffsetParentMeasuresItsOwnMove() {
+		EngineHost.Reset();
+		var parent = new GameObject("scenery").transform;
+		parent.position = new Vector3(5, 0, 0);
+		var background = new GameObject("background").AddComponent<moveBackground>();
+		background.transform.parent = parent;
+		background.transform.localPosition = new Vector3(1, 0, 0);
+		background.Mystart(1, 10, 0, 0);
+		Program.Run(0.5f);
+		Assert.Equal(1 - background.transform.localPosition.x, background.distance, 4);
+	}
 }

@@ -94,4 +94,20 @@ public class BoardPieceTests : System.IDisposable {
 		Assert.Same(bottom, border.bottomRightConnection);
 		Assert.Equal(2, top.gemBorder.Length);
 	}
+
+	[Fact]
+	public void AConvertedGemFliesAlongTheLineToItsTarget() {
+		EngineHost.Reset();
+		Program.Run(0.1f);
+		var converted = new GameObject("converted").transform;
+		converted.localPosition = new Vector3(2, 0, 0);
+		MoveToTargetPos fly = new GameObject("fly").AddComponent<MoveToTargetPos>();
+		Vector3 end = Vector3.one;
+		fly.eventCalledWhenEnd += () => end = converted.localPosition;
+		fly.Init(new[] { converted }, new[] { Vector3.zero }, 1);
+		Program.Run(3);
+		// Pulled back to x 3, it comes along the x axis toward the target at 0.
+		Assert.Equal(0f, end.y, 3);
+		Assert.True(end.x < 3);
+	}
 }

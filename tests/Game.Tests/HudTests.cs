@@ -101,4 +101,25 @@ public class HudTests : System.IDisposable {
 		tank.AddComponent<BallTankShaderControl>().AjustFilledPercent(1.5f);
 		Assert.Equal(1f, tank.GetComponent<Renderer>().material.GetFloat("_UpperLimit"));
 	}
+
+	[Fact]
+	public void TheHpSpriteKeepsItsPlaceAndANumbersLastScalingStepAddsAtMostItsAim() {
+		Labyrinth lab = BattleTests.EnterFloor();
+		// The start sets the bar full at once: only its width changes.
+		Assert.Equal(0f, lab.hpBar.hp_9Sprtie.transform.localPosition.x);
+
+		// A step past the scaling time left (0.05 s, then none) adds the aim once, no more.
+		PlayerGetDamageDisplay damage = lab.playerGetDamageDisplay;
+		float before = damage.aimDisplay;
+		damage.aimScaling = 30;
+		damage.scalingCount = 0.05f;
+		damage.UpdateScaling(0.1f);
+		Assert.Equal(before + 30, damage.aimDisplay);
+		PlayerGetHealDisplay heal = lab.playerGetHealDisplay;
+		before = heal.aimDisplay;
+		heal.aimScaling = 30;
+		heal.scalingCount = 0.1f;
+		heal.UpdateScaling(0.1f);
+		Assert.Equal(before + 30, heal.aimDisplay);
+	}
 }

@@ -35,4 +35,18 @@ public class TextureDisplayTests {
 		Assert.True(done);
 		Assert.True(sprite == null);
 	}
+
+	[Fact]
+	public void FadeInsOnCompleteRunsOnceNotAgainAtALaterClear() {
+		EngineHost.Reset();
+		int shown = 0;
+		TextureDisplay.FadeIn(new GameObject("picture").AddComponent<tk2dSprite>(), () => shown++);
+		Program.Run(1f);
+		Assert.Equal(1, shown);
+		AlphaManager.instance.Fade();
+		Program.Run(1f);
+		AlphaManager.instance.Clear();
+		Program.Run(1f);
+		Assert.Equal(1, shown);
+	}
 }
