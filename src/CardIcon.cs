@@ -63,7 +63,7 @@ public partial class CardIcon : Button
         if (imIcon_Sprite != null)
         {
             // Cover monsters show the avatar object in place of the texture sprite.
-            if (MonsterUtil.IsCover(card.monsterMaster.monster_id))
+            if (card.monsterMaster != null && MonsterUtil.IsCover(card.monsterMaster.monster_id))
             {
                 imIcon_Sprite.gameObject.SetActive(false);
                 avatar_GO.SetActive(true);
@@ -77,7 +77,8 @@ public partial class CardIcon : Button
                 imIcon_Sprite.gameObject.SetActive(true);
             }
         }
-        CommonTexture.LoadMonsterCardTexture(imIcon_Sprite, avatar_GO, _card.monsterMaster.GetTextureFileName());
+        if (_card.monsterMaster != null)
+            CommonTexture.LoadMonsterCardTexture(imIcon_Sprite, avatar_GO, _card.monsterMaster.GetTextureFileName());
 
         // Get the correct collection and sprite index.
 
@@ -108,9 +109,8 @@ public partial class CardIcon : Button
         // Badge expireTime check, its display condition is different from other badges.
         if (ExpireTimeBadge_GO != null)
         {
-            // Uses card.monsterMaster without a null check, so a card that has no master will
-            // throw here.
-            ExpireTimeBadge_GO.SetActive(card.monsterMaster.isLimited);
+            // A card that has no master (the dummy) is not limited.
+            ExpireTimeBadge_GO.SetActive(card.monsterMaster != null && card.monsterMaster.isLimited);
         }
     }
 

@@ -114,8 +114,8 @@ public class GridViewDataCardIcon : GridOption
         if (this.data != null)
         {
             DataCardIcon _lastDci = (DataCardIcon)this.data;
-            // Same type and same card reference means nothing is rebuilt. Setup passes the stored
-            // data back in, so it ends up here and returns without refreshing.
+            // Same type and same card reference means nothing is rebuilt. Setup clears the stored
+            // data first, so it rebuilds.
             if (_lastDci.type == _dci.type && _lastDci.card == _dci.card)
                 return;
         }
@@ -131,13 +131,13 @@ public class GridViewDataCardIcon : GridOption
                     // passed card is not read.
                     int monsterId = _dci.card.dexId;
 
+                    if (_menuIcon != null) _menuIcon.gameObject.SetActive(false);
                     _SetupCardIcon(monsterId);
                 }
                 break;
             case DataCardIcon.Type.UNSEEN:
                 {
-                    // Any existing card icon is hidden rather than destroyed, so it can be shown
-                    // again later.
+                    // Any existing card icon is hidden; a card set up later takes its place.
                     if (_cardIcon != null) _cardIcon.gameObject.SetActive(false);
                     _SetupMenuIcon(MenuIcon.IconType.CARD_NOT_SEEN);
                 }
@@ -160,6 +160,7 @@ public class GridViewDataCardIcon : GridOption
             case DataCardIcon.Type.NONE:
                 {
                     if (_cardIcon != null) _cardIcon.gameObject.SetActive(false);
+                    if (_menuIcon != null) _menuIcon.gameObject.SetActive(false);
                 }
                 break;
 
@@ -167,6 +168,7 @@ public class GridViewDataCardIcon : GridOption
             // passed card.
             default:
                 {
+                    if (_menuIcon != null) _menuIcon.gameObject.SetActive(false);
                     _SetupCardIcon(_dci.card);
                 }
                 break;
@@ -178,7 +180,8 @@ public class GridViewDataCardIcon : GridOption
     /// </summary>
     public override void Setup()
     {
-        Init(data);
+        data = null;
+        Init(_dci);
     }
 
     public override void Show()
@@ -281,7 +284,8 @@ public class GridViewDataCardIcon : GridOption
     // Include initialize and update ribbontext function. Only card type will call this function.
     void _SetupCardIcon(int monsterId)
     {
-        // Creates a new icon on every call; nothing here removes one that already exists.
+        // Creates a new icon on every call, in place of the one that already exists.
+        if (_cardIcon != null) Destroy(_cardIcon.gameObject);
         _cardIcon = CardIcon.Create(GridViewType.GRIDVIEW, monsterId, container_GO);
         // The local card comes only from the monster id, so its level and stats are the defaults
         // from the Card constructor.
@@ -294,6 +298,7 @@ public class GridViewDataCardIcon : GridOption
 
     void _SetupCardIcon(Card card)
     {
+        if (_cardIcon != null) Destroy(_cardIcon.gameObject);
         _cardIcon = CardIcon.Create(GridViewType.GRIDVIEW, card, container_GO);
 
         _card = card;
@@ -308,6 +313,7 @@ public class GridViewDataCardIcon : GridOption
 
     void _SetupMenuIcon(MenuIcon.IconType menuIconType)
     {
+        if (_menuIcon != null) Destroy(_menuIcon.gameObject);
         _menuIcon = MenuIcon.Create(GridViewType.GRIDVIEW, menuIconType, container_GO);
     }
 

@@ -219,7 +219,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 				data2.set(VIEW_DATA._LONG__1, content.user.mainIconId);
 				data2.set(VIEW_DATA._LONG__2, content.user.level);
 				data2.set(VIEW_DATA._LONG__3, content.user.maxAtt);
-				data2.set(VIEW_DATA._LONG__4, content.user.floorName);
+				data2.set(VIEW_DATA._LONG__4, content.user.stage);
 				data2.set(VIEW_DATA._LONG__5, content.user.stageLevel);
 				data2.set(VIEW_DATA._LONG__6, 0);
 				data2.set(VIEW_DATA._STRING_3, view_ChatYellow.getStringData(VIEW_DATA._STRING_3, string.Empty));

@@ -57,6 +57,9 @@ public class Preferences_ChangeName_View : View
 		if(str.Length > MAXLENGTH){
 			str = str.Substring(0,MAXLENGTH);
 		}
+		// The label shows the name as it is sent.
+		if(str != "")
+			instruction_TM.text = str;
 	}
 
 	void _OpenKeyboard()

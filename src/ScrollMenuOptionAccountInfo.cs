@@ -76,7 +76,7 @@ public class ScrollMenuOptionAccountInfo : ScrollMenuOption
             _prefab.SetMidText(GridViewDataCardIcon.MidTextType.CD);
         });
         _cardIcon.Init(cardData);
-        // Init stores the data, so this Setup call hits the same-data check and returns.
+        // Setup builds the icon again from the data Init stored.
         _cardIcon.Setup();
     }
     #endregion

@@ -43,7 +43,7 @@ public class ScrollMenuOptionRankingUser : ScrollMenuOption
             prefab.SetBotText(GridViewDataCardIcon.BotTextType.LEVEL);
         });
         _cardIcon.Init(cardData);
-        // Init stores the data, so this Setup call hits the same-data check and returns.
+        // Setup builds the icon again from the data Init stored.
         _cardIcon.Setup();
         Uid = _ranking_.user_rank.user_uid;
         // Only the platform id named "Apple" shows the icon; ids of 0 or below, and unknown ids,

@@ -29,6 +29,9 @@ public class ScrollMenuOptionReward : ScrollMenuOption
 	protected override void _Init()
 	{
 		_reward = (Reward)data;
+		detail = 0;
+		if (_iconObject != null) Destroy(_iconObject.gameObject);
+		_iconObject = null;
 
 		switch((Reward.Type)_reward.__type)
 		{

@@ -77,6 +77,28 @@ public class CardBoxTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void ACellSetAgainShowsOnlyItsNewIconAndSetupRefreshesIt() {
+		WorldMapTests.SignIn();
+		var cell = new GameObject("cell").AddComponent<GridViewDataCardIcon>();
+		cell.item = new DataCardIcon(DataCardIcon.Type.ADD);
+		cell.item = new DataCardIcon(DataCardIcon.Type.REMOVE);
+		Card card = ServerCom.user.inventory.cards[2];
+		cell.item = new DataCardIcon(ServerCom.user.inventory.cards[1]);
+		cell.item = new DataCardIcon(card);
+		Program.Run(0.1f);
+		Assert.Single(cell.GetComponentsInChildren<MenuIcon>(true));
+		Assert.Empty(cell.GetComponentsInChildren<MenuIcon>());
+		Assert.Single(cell.GetComponentsInChildren<CardIcon>(true));
+
+		card.level = 5;
+		cell.Setup();
+		Assert.Equal("Lv.5", cell.addOn.BotText_TC.text);
+		cell.item = new DataCardIcon(DataCardIcon.Type.UNSEEN);
+		cell.item = null;
+		Assert.Empty(cell.GetComponentsInChildren<MenuIcon>());
+	}
+
+	[Fact]
 	public void SaleOfThePickedCardsAddsTheirCoinsAndTakesThemFromTheBox() {
 		WorldMapTests.SignIn();
 		Program.Execute("tap inventoryBtn");

@@ -32,6 +32,7 @@ public class PreferencesTests : System.IDisposable {
 
 		Program.Execute("tap textField");
 		Program.Execute("type Alexandria");
+		Assert.Contains("instruction_TM \"Alexandr\"", Program.Screen());
 		Program.Execute("tap btn_OK");
 		Assert.Equal("Alexandr", (string)ServerUser["name"]);
 		Assert.Contains("PREFERENCES_MAINMENU", Program.Screen());

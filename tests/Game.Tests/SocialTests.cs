@@ -99,6 +99,14 @@ public class SocialTests : System.IDisposable {
 		Program.Execute("tap ListView[Item 0]");
 		Assert.Equal(diamonds + 5, ServerCom.user.diamond);
 		Assert.Equal("50", GameObject.Find("ListView[Item 0]").GetComponent<ScrollMenuOptionReward>().title_TC.text);
+		ScrollMenuOptionReward row = GameObject.Find("ListView[Item 0]").GetComponent<ScrollMenuOptionReward>();
+		object points = row.data;
+		row.Init(new Reward(new GameJSON.Reward { rewardType = (int)Reward.Type.STONE, rewardValue = 3, title = "Stone" }));
+		Assert.Equal("3", row.detail_TC.text);
+		row.Init(points);
+		Program.Run(0.1f);
+		Assert.Equal("", row.detail_TC.text);
+		Assert.Single(row.GetComponentsInChildren<MenuIcon>());
 
 		Program.Execute("tap ListView[Item 0]");
 		Assert.Equal(270, ServerCom.user.friendPoint);
@@ -118,6 +126,7 @@ public class SocialTests : System.IDisposable {
 		Assert.Contains("userName_TC \"Ally\"", screen);
 		Assert.Contains("ranking_TC \"1\"", screen);
 		Assert.Contains("uid_TC \"100002\"", screen);
+		Assert.Equal(3, ViewController.currentView.viewData.get(CONST.VIEW_DATA._LONG__4));
 		Program.Execute("tap btn_send");
 		Assert.Equal(100002, (int)GameServer.state["staminaSent"]["uids"][0]["uid"]);
 
@@ -126,6 +135,14 @@ public class SocialTests : System.IDisposable {
 		bool refused = false;
 		RankingManager.instance.SendStaminaToPlayerWithUID(100002, null, () => refused = true);
 		Assert.True(refused);
+	}
+
+	[Fact]
+	public void AProfileOfAPlayerWhoseMonsterTheBookLacksOpensWithTheBlankIcon() {
+		Start(() => GameServer.state["ranking"][0]["monsterID"] = 99);
+		Open(4);
+		Program.Execute("tap ListView[Item 1]");
+		Assert.Contains("uid_TC \"100002\"", Program.Screen());
 	}
 
 	[Fact]
