@@ -148,6 +148,9 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 	/// </summary>
 	void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
+		// Only the hits on this enemy count, not those on the others of its wave.
+		if (enemyInstance != _enemyInstance)
+			return;
 		if(element == enemyInstance.enemyData.element)
 		{
 			DoPlayParticleEffect(_enemyInstance, _enemyInstance.enemyData.element);

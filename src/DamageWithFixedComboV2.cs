@@ -319,6 +319,9 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 	void EnemyDamage(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element,
 	                 EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
+		// Only the hits on this enemy count, not those on the others of its wave.
+		if (enemyInstance != _enemyInstance)
+			return;
 		// Steps the shown goal by one per delayed call, 8/30 s apart: going from 10 to 6 makes
 		// four decrements, at 0, 0.27, 0.53 and 0.8 s.
 		int comboDifference = _newGoalCombo - _goalCombo;

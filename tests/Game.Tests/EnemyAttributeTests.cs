@@ -256,6 +256,18 @@ public class EnemyAttributeTests : System.IDisposable {
 	}
 
 	[Fact]
+	public void HitsOnAnotherEnemyOfTheWaveAreLeftAsTheyAre() {
+		EnemyInstance first = Enter("3 0", "3 8");
+		Assert.Equal(100, Hit(first, 100));
+		Assert.Equal(200, Hit(lab.battleScene.enemyInstances[1], 100));
+
+		first = Enter("3 0", "3 6");
+		EnemyRound();
+		Assert.Equal(50, Hit(first, 50, 1));
+		Assert.Equal(0, Hit(lab.battleScene.enemyInstances[1], 50, 1));
+	}
+
+	[Fact]
 	public void CanDamageWithOppositeElementOnlyV2WithOdinLetsItsOwnElementThroughInFull() {
 		EnemyInstance enemy = Enter("3 0");
 		EnemyAttribute odin = new CanDamageWithOppositeElementOnlyV2(true);
