@@ -75,24 +75,27 @@ public class GridPrefab : ListPrefab {
     public override void Refresh(ListViewAdapter adapter) {
         _seenItemDict = new Dictionary<object, GridOption>();
         base.Refresh(adapter);
-        // Sets local z to 0 while taking x and y from the world position.
-        Vector3 v = firstItem.transform.position;
+        // Sets the first item's local z to 0, keeping its local x and y.
+        Vector3 v = firstItem.transform.localPosition;
         firstItem.transform.localPosition = new Vector3(v.x, v.y, 0);
     }
 
     public override void Refresh() {
         base.Refresh();
-        Vector3 v = firstItem.transform.position;
+        Vector3 v = firstItem.transform.localPosition;
         firstItem.transform.localPosition = new Vector3(v.x, v.y, 0);
     }
 
     /// <summary>
     /// Item i shows data index firstRow·perRow + i, wrapped when it runs past the end. With 10
-    /// items, 3 per row and firstRow 3, i = 2 gives 11, which wraps to 1.
+    /// items, 3 per row and firstRow 3, i = 2 gives 11, which wraps to 1. With no data the items
+    /// are hidden.
     /// </summary>
     protected override void _SetupAllData(int startIndex) {
         int dataList_Count = _adapter.dataList.Count;
         for (int i = 0; i < _itemList.Count; ++i) {
+            if (_itemList[i]) _itemList[i].SetActive(dataList_Count > 0);
+            if (dataList_Count == 0) continue;
             int index = _firstRowIndex*_itemsPerRow+i;
             index = (index < dataList_Count)?index:index%dataList_Count;
             if (_itemList[i]) {

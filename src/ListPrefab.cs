@@ -106,15 +106,16 @@ public class ListPrefab : iMonoBehaviour {
                     Destroy(gameObject);
                 }
             }
+            _itemList.RemoveAll(gameObject => gameObject == null || gameObject.activeSelf == false);
         }
 
         // do run out checking
         List<GameObject> flushedTemplates = new List<GameObject>();
         bool runOutFlag = false;
 
-        // cache list
-        if (_itemList == null) {
-            _itemList = new List<GameObject>();
+        // cache list, filled up to the items shown
+        if (_itemList == null || _itemList.Count < Mathf.Min(Mathf.FloorToInt(_canvasAreaHeight/_itemHeight)+3, _adapter.dataList.Count)) {
+            _itemList = _itemList ?? new List<GameObject>();
 
             // Create items
             while (_itemList.Count < Mathf.Min(Mathf.FloorToInt(_canvasAreaHeight/_itemHeight)+3, _adapter.dataList.Count)) {
@@ -203,11 +204,12 @@ public class ListPrefab : iMonoBehaviour {
     }
 
     /// <summary>
-    /// Index wraps around the data count, so the list loops. An empty list would cause a division
-    /// by zero here.
+    /// Index wraps around the data count, so the list loops. With no data the items are hidden.
     /// </summary>
     protected virtual void _SetupAllData(int startIndex) {
         for (int i = 0; i < _itemList.Count; ++i) {
+            _itemList[i].SetActive(_adapter.dataList.Count > 0);
+            if (_adapter.dataList.Count == 0) continue;
             int index = _firstItemIndex+i;
             index %= _adapter.dataList.Count;
             _itemList[i].transform.localPosition = new Vector3(0,((_firstItemIndex+i)%_adapter.dataList.Count)*-_itemHeight,_itemList[i].transform.localPosition.z);
@@ -325,10 +327,10 @@ public class ListPrefab : iMonoBehaviour {
     }
 
     /// <summary>
-    /// Once a scroll has ended while enabled, disabling drops the adapter, so Update does nothing
-    /// until Setup runs again.
+    /// Once a scroll has ended, destroying the list drops the adapter; a list disabled keeps it,
+    /// to go on when enabled again.
     /// </summary>
-    private void OnDisable() {
+    private void OnDestroy() {
         if (_isIndexChanged) {
             _adapter = null;
         }

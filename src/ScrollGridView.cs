@@ -65,12 +65,12 @@ public abstract class ScrollGridView : View {
 				}
 				
 				iTween_TweenPosition.from = new Vector3(-100, -i/itemsPerRow * (_itemHeight + _itemMargin), 0);
-				iTween_TweenPosition.to = new Vector3(0, -i/itemsPerRow * (_itemHeight + _itemMargin), 0);
+				iTween_TweenPosition.to = item.transform.localPosition;
 				iTween_TweenPosition.delay = i * 0.2f;
 			}
 		}
 		
-		_listHeight = items.Count/itemsPerRow * (_itemHeight + _itemMargin);
+		_listHeight = (items.Count + itemsPerRow - 1)/itemsPerRow * (_itemHeight + _itemMargin);
 		
 		/* iScroll data update */
 		_iScroll.scrollContent_T.localPosition = new Vector3(

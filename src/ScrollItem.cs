@@ -40,7 +40,7 @@ public class ScrollItem : MonoBehaviour {
             nDeltaY += acceleration;
             if (nDeltaY > 0) nDeltaY = 0;
         }
-        nCurrentY += nDeltaY;
+        nCurrentY = Mathf.Clamp(nCurrentY + nDeltaY, nLowerY, nUpperY);
         // Matching last to current means the pull stops after one step unless a new drag point
         // arrives.
         nLastY = nCurrentY;

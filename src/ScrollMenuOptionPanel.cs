@@ -18,7 +18,7 @@ public class ScrollMenuOptionPanel : iMonoBehaviour
                 panel_Sprite.spriteName = "ss193";
                 panel_Sprite.gameObject.transform.localPosition = new Vector2(-7, 0);
                 cardIconContainer.transform.localPosition = new Vector2(65.0f, 0.0f);
-                if(_iconObject != null) _iconObject.transform.localPosition = new Vector2(64.0f, 0.0f);
+                if(_iconObject != null) _iconObject.transform.localPosition = new Vector2(-1.0f, 0.0f);
                 cardIconBorder.gameObject.SetActive(false);
                 return;
             }
@@ -28,8 +28,8 @@ public class ScrollMenuOptionPanel : iMonoBehaviour
             panel_Sprite.spriteName = value == PanelType.TYPE_A ? "ss49" : value == PanelType.TYPE_B ? "ss259" : "ss54";
             cardIconContainer.transform.localPosition = new Vector2(value == PanelType.TYPE_A ? 75.0f : 67.0f, 0.0f);
 
-			// Moves the current icon as well, so it keeps in line with its container.
-			if(_iconObject != null) _iconObject.transform.localPosition = new Vector2(value == PanelType.TYPE_A ? 75.0f : 67.0f, 0.0f);
+			// Puts the current icon at its container's place (a child, it moves with its container).
+			if(_iconObject != null) _iconObject.transform.localPosition = new Vector2(0.0f, 0.0f);
 
             if(value == PanelType.TYPE_A) cardIconBorder.spriteName = "ss48";
             else if(value == PanelType.TYPE_B) cardIconBorder.spriteName = "ss258";

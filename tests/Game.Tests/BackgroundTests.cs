@@ -28,6 +28,13 @@ public class BackgroundTests {
 		Program.Run(0.1f);
 		Assert.Equal(28.07f, camera.fieldOfView);
 		Assert.Equal(0.5f, CameraAdjust.screenRatio);
+
+		var dialogCamera = new GameObject("dialogCamera").AddComponent<Camera>();
+		dialogCamera.transform.position = new Vector3(0, 0, -10);
+		var dialogAdjust = dialogCamera.gameObject.AddComponent<CameraAdjust_Dialog>();
+		Program.Run(0.1f);
+		// The screen's half height at the dialogs' plane, 10 in front of the camera.
+		Assert.Equal(10 * Mathf.Tan(28.07f / 2 * Mathf.Deg2Rad), dialogAdjust.height, 3);
 		Screen.width = 640;
 	}
 }

@@ -83,6 +83,72 @@ public class ListTests {
 	}
 
 	[Fact]
+	public void AListSetUpAgainEnabledAgainOrEmptiedKeepsItsRowsRight() {
+		EngineHost.Reset();
+		var list = MakeList<ListPrefab>("list");
+		var fruits = Fruits(10);
+		var row = (GameObject)Resources.Load("ScrollMenuOptionBasic");
+		list.Setup(fruits, row, 0);
+		GameObject.Find("ListView[Item 6]").SetActive(false);
+		list.Setup(fruits, row, 0);
+		Program.Run(0.1f);
+		Assert.Contains("\"fruit 6\"", Program.Screen());
+
+		object tapped = null;
+		list.onItemTapped = (data, option) => tapped = data;
+		list.scrollArea.GetComponent<iScroll>().fingerUp = true;
+		Program.Run(0.1f);
+		list.gameObject.SetActive(false);
+		list.gameObject.SetActive(true);
+		list.Refresh();
+		Program.Execute("tap ListView[Item 2]");
+		Assert.Equal("fruit 2", ((ScrollMenuOptionBasic.Content)tapped).title);
+
+		list.Refresh(new ListViewAdapter());
+		Assert.DoesNotContain("fruit", Program.Screen());
+	}
+
+	[Fact]
+	public void ARowsPanelKeepsItsIconOnItsContainer() {
+		EngineHost.Reset();
+		var panel = new GameObject("panel").AddComponent<ScrollMenuOptionPanel>();
+		panel.cardIconContainer = new GameObject("container");
+		panel.cardIconContainer.transform.parent = panel.transform;
+		panel.cardIconBorder = new GameObject("border").AddComponent<tk2dSprite>();
+		panel.panel_Sprite = new GameObject("sprite").AddComponent<tk2dSprite>();
+		var icon = new GameObject("icon");
+		panel.SetIcon(icon);
+
+		panel.panelType = ScrollMenuOptionPanel.PanelType.TYPE_A;
+		Assert.Equal(new Vector3(75, 0, 0), icon.transform.position);
+		panel.panelType = ScrollMenuOptionPanel.PanelType.TYPE_D;
+		Assert.Equal(new Vector3(64, 0, 0), icon.transform.position);
+	}
+
+	[Fact]
+	public void ScrollItemsBarStaysOnItsTrack() {
+		EngineHost.Reset();
+		var track = new GameObject("track");
+		track.AddComponent<tk2dSlicedSprite>();
+		track.AddComponent<MeshRenderer>();
+		track.transform.localScale = new Vector3(1, 10, 1);
+		var bar = new GameObject("bar");
+		bar.transform.parent = track.transform;
+		var thumb = new GameObject("thumb").AddComponent<tk2dSlicedSprite>();
+		thumb.dimensions = new Vector2(1, 3);
+		thumb.transform.parent = bar.transform;
+		bar.SetActive(false);
+		var item = bar.AddComponent<ScrollItem>();
+		item.scrollBarInnerT = thumb.transform;
+		bar.SetActive(true);
+
+		EngineHost.SetMouse(new Vector3(0, 500, 0), true);
+		item.Enable(track.transform);
+		Program.Run(0.1f);
+		Assert.Equal(-7, thumb.transform.localPosition.y, 3);
+	}
+
+	[Fact]
 	public void ScrollBarSizesItsThumbToTheShownShareAndFadesAfterTheListMoves() {
 		EngineHost.Reset();
 		var bar = ((GameObject)Object.Instantiate(Resources.Load("ScrollBar"))).GetComponent<ScrollBar>();
@@ -145,5 +211,23 @@ public class GridTests {
 		Assert.Equal("fruit 4", ((ScrollMenuOptionBasic.Content)view.tapped).title);
 		Assert.True(view.tappedOption.isLastRow);
 		Assert.False(view.tappedOption.isFirstColumn);
+	}
+
+	[Fact]
+	public void AGridRefreshesItsFirstCellInPlaceAndHidesCellsWithNoData() {
+		EngineHost.Reset();
+		var grid = ListTests.MakeList<GridPrefab>("grid");
+		grid._itemWidth = 2;
+		grid._rowsShowCount = 2;
+		var cell = new GameObject("cell");
+		cell.AddComponent<MeshRenderer>();
+		cell.AddComponent<BoxCollider>();
+		cell.AddComponent<FruitCell>();
+		grid.Setup(ListTests.Fruits(6), cell, 3, 0);
+
+		grid.Refresh();
+		Assert.Equal(Vector3.zero, grid.firstItem.transform.localPosition);
+		grid.Refresh(new ListViewAdapter());
+		Assert.DoesNotContain("ListView[Item", Program.Screen());
 	}
 }
