@@ -157,6 +157,7 @@ public partial class ViewController : MonoBehaviour
 				waiting = false;
 				break;
 			case SwitchFlowStep.DAILY_UPDATE:
+				switchFlowStep = SwitchFlowStep.EXECUTE_ON_ENTER;
 				if(this._waitingSwitchAction == false)
 					switchFlowStep = SwitchFlowStep.EXECUTE_ON_ENTER;
 				break;
