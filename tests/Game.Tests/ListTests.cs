@@ -211,20 +211,8 @@ public class GridTests {
 		Assert.Equal("fruit 4", ((ScrollMenuOptionBasic.Content)view.tapped).title);
 		Assert.True(view.tappedOption.isLastRow);
 		Assert.False(view.tappedOption.isFirstColumn);
-	}
 
-	[Fact]
-	public void AGridRefreshesItsFirstCellInPlaceAndHidesCellsWithNoData() {
-		EngineHost.Reset();
-		var grid = ListTests.MakeList<GridPrefab>("grid");
-		grid._itemWidth = 2;
-		grid._rowsShowCount = 2;
-		var cell = new GameObject("cell");
-		cell.AddComponent<MeshRenderer>();
-		cell.AddComponent<BoxCollider>();
-		cell.AddComponent<FruitCell>();
-		grid.Setup(ListTests.Fruits(6), cell, 3, 0);
-
+		// A refresh keeps the first cell in place; with no data the cells are hidden.
 		grid.Refresh();
 		Assert.Equal(Vector3.zero, grid.firstItem.transform.localPosition);
 		grid.Refresh(new ListViewAdapter());
