@@ -37,7 +37,7 @@ public abstract class ListView : View {
     /// <summary>
     /// The list, as it scrolls.
     /// </summary>
-    protected ListPrefab scrollView_SSSNS { get { return listPrefab; } }
+    protected ListPrefab scrollView { get { return listPrefab; } }
 
     public override void Setup(View.ViewData data) {
         base.Setup(data);

@@ -28,11 +28,11 @@ public class Overlay_GamePlay_DiamondMenu_View : ListView
 
 		if(_storedPosition == 0)
 		{
-			scrollView_SSSNS.ScrollTo(ScrollMenu.ScrollPosition.TOP);
+			scrollView.ScrollTo(ScrollMenu.ScrollPosition.TOP);
 		}
 		else
 		{
-			scrollView_SSSNS.SetPositionOfStart(_storedPosition);
+			scrollView.SetPositionOfStart(_storedPosition);
 		}
 	}
 
@@ -41,7 +41,7 @@ public class Overlay_GamePlay_DiamondMenu_View : ListView
 		base.OnExitDidFinish();
 		
 		// Saved on exit and read back in WillEnter, so the shop reopens where the user left it.
-		_storedPosition = scrollView_SSSNS.slug.position.x;
+		_storedPosition = scrollView.slug.position.x;
 	}
 	
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)

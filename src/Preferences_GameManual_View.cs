@@ -67,6 +67,6 @@ public class Preferences_GameManual_View : ListView
 		}
 
 		// The scroll position is stored on every tap, including on indexes not handled above.
-		_storedPosition = scrollView_SSSNS.slug.position.x;
+		_storedPosition = scrollView.slug.position.x;
 	}
 }
