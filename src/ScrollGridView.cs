@@ -59,14 +59,14 @@ public abstract class ScrollGridView : View {
 				0);
 			
 			if(isAnimation) {
-				TweenPosition iTween_TweenPosition = item.GetComponent<TweenPosition>();
-				if(iTween_TweenPosition == null) {
-					iTween_TweenPosition = item.AddComponent<TweenPosition>(); //it must be only once in game object intentional do not remove it
+				TweenPosition tweenPosition = item.GetComponent<TweenPosition>();
+				if(tweenPosition == null) {
+					tweenPosition = item.AddComponent<TweenPosition>(); //it must be only once in game object intentional do not remove it
 				}
 				
-				iTween_TweenPosition.from = new Vector3(-100, -i/itemsPerRow * (_itemHeight + _itemMargin), 0);
-				iTween_TweenPosition.to = item.transform.localPosition;
-				iTween_TweenPosition.delay = i * 0.2f;
+				tweenPosition.from = new Vector3(-100, -i/itemsPerRow * (_itemHeight + _itemMargin), 0);
+				tweenPosition.to = item.transform.localPosition;
+				tweenPosition.delay = i * 0.2f;
 			}
 		}
 		
