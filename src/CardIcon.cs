@@ -202,7 +202,7 @@ public partial class CardIcon : Button
 
     public void SetFakeBorder(Element.ID element)
     {
-        string spriteTemplate = "deckview_3d_automatic_frame_" + Element.GetTypeName((Element.ID)element);
+        string spriteTemplate = "deckview_3d_automatic_frame_" + Element.GetTypeName(element);
 
         fakeBorder_Sprite.SetSprite(spriteTemplate + "_1_tap_union");
         // A new material instance is made on every call, so the frame colours apply only to this

@@ -184,7 +184,6 @@ public class GridPrefab : ListPrefab {
     /// cell with its data before the base class wires up the tap.
     /// </summary>
     protected override void _SetupItem(GameObject go, int index) {
-        GridPrefab _this = (this as GridPrefab);
         int colIndex = index%_itemsPerRow;
 
         go.transform.localPosition = new Vector3(colIndex*_itemWidth,go.transform.localPosition.y,go.transform.localPosition.z);
@@ -207,7 +206,7 @@ public class GridPrefab : ListPrefab {
                 )
             );
         // Duplicate data objects overwrite each other in this map.
-        _this._seenItemDict[_adapter.dataList[index].data] = gridOption;
+        _seenItemDict[_adapter.dataList[index].data] = gridOption;
         gridOption.Init(_adapter.dataList[index].data);
         if (!gridOption.isSetup)
             gridOption.RunSetup();

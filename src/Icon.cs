@@ -99,7 +99,7 @@ public class Icon : iMonoBehaviour
             {
                 transform.localPosition =
                     Vector3.Lerp(new Vector3(originalPos.x, originalPos.y, originalPos.z),
-                        new Vector3(originalPos.x, (float) (originalPos.y), originalPos.z),
+                        new Vector3(originalPos.x, originalPos.y, originalPos.z),
                         (float) newValue);
             })
         ));

@@ -79,7 +79,7 @@ public class ScrollMenuOptionWithIcon : ScrollMenuOption
             // An empty bonus hides the concave box.
             if (value.Length > 0)
             {
-                bonus_TC.text = value.ToString();
+                bonus_TC.text = value;
                 bonusConcave_GO.SetActive(true);
             }
             else
