@@ -23,7 +23,7 @@ public partial class TextureLoader {
 	/// else from the built-in Resources (named by the monster's number), into lastTexture and the
 	/// cache.
 	/// </summary>
-	private void _PreloadMonsterBike(List<int> monsterIds) {
+	private void _PreloadMonsterTextures(List<int> monsterIds) {
 		BundleManager.UnzipMonsterTextures(monsterIds);
 		foreach (int id in monsterIds) {
 			lastTexture = UnityEngine.Resources.Load<Texture2D>(BundleManager.FindFile(id.ToString()) ?? id.ToString());

@@ -25,7 +25,7 @@ public partial class TextureLoader : MonoBehaviour {
 	
 	public static void Preload(List<int> monsterIds)
 	{
-		_Instance._PreloadMonsterBike(monsterIds);
+		_Instance._PreloadMonsterTextures(monsterIds);
 	}
 	#endregion
 
