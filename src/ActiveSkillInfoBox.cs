@@ -70,7 +70,7 @@ public class ActiveSkillInfoBox : MonoBehaviour {
 		ActiveSkillInfoBox.playerMonster = playerMonster;
 		ActiveSkill skill = playerMonster.activeSkill;
 		_monsterNameTKText.text = playerMonster.card.cardName;
-		_attackTKText.text = playerMonster.foolInstance.BASE_PHYS_ATK.ToString();
+		_attackTKText.text = playerMonster.stats.BASE_PHYS_ATK.ToString();
 		_elementTKText.text = playerMonster.element.ToString();
 		_skillNameTKText[0].text = skill != null ? SkillDescription.Get(skill.activeSkillType) : "";
 		_turnLeftTKText[0].text = skill != null ? playerMonster.skillTurnsLeft.ToString() : "";

@@ -19,6 +19,6 @@ public class ChangeHPTo1AndDamage : ActiveSkill { //playerstatus skill or enemy 
 		lab.ChangeHP(1 - lab.hp);
 		foreach (EnemyInstance enemyInstance in lab.battleScene.enemyInstances)
 			if (enemyInstance.JIsAlive())
-				lab.battleScene.DamageEnemy(playerMonster, enemyInstance, playerMonster.foolInstance.BASE_PHYS_ATK * _damagePercent, playerMonster.element, AttackType.IsActiveSkillDamageDuringPuzzleRound);
+				lab.battleScene.DamageEnemy(playerMonster, enemyInstance, playerMonster.stats.BASE_PHYS_ATK * _damagePercent, playerMonster.element, AttackType.IsActiveSkillDamageDuringPuzzleRound);
 	}
 }

@@ -252,7 +252,7 @@ public class Labyrinth : JO
 		SkillInstance.ReInitSkills(cards.ToArray(), new int[cards.Count], new int[cards.Count]);
 		ReInitHelper.instance.p_inits = new PlayerMonsterStats[cards.Count];
 		for (int i = 0; i < cards.Count; i++)
-			ReInitHelper.instance.p_inits[i] = cards[i].instance.foolInstance;
+			ReInitHelper.instance.p_inits[i] = cards[i].instance.stats;
 
 		maxHp = 0;
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
@@ -332,7 +332,7 @@ public class Labyrinth : JO
 	IEnumerator PlayerAttack()
 	{
 		foreach (PlayerMonsterInstance playerMonster in playerMonsterInstArray)
-			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
+			playerMonster.stats.BASE_PHYS_ATK = playerMonster.stats._TEMP_PHYS_ATK;
 		SkillInstance.PerformPlayerAttackEvent();
 
 		float comboMultiplier = ComboMultiplier();
@@ -344,7 +344,7 @@ public class Labyrinth : JO
 			enemyInstance = battleScene.FirstAlive();
 			if (enemyInstance == null)
 				break;
-			float damage = playerMonster.foolInstance.BASE_PHYS_ATK * magnitude * comboMultiplier * (playerMonster.damageMultipier + playerMonster.addDamageMultipier);
+			float damage = playerMonster.stats.BASE_PHYS_ATK * magnitude * comboMultiplier * (playerMonster.damageMultipier + playerMonster.addDamageMultipier);
 			battleScene.DamageEnemy(playerMonster, enemyInstance, damage, playerMonster.element, AttackType.DEFAULT_TYPE);
 			Sound.play(Sound.thisScript.hitMonster);
 			if (attackAll > 0)

@@ -19,7 +19,7 @@ public class MixMonsters_As : ActiveSkill {
 	{
 		float damage = 0;
 		foreach (PlayerMonsterInstance member in lab.playerMonsterInstArray)
-			damage += member.foolInstance.BASE_PHYS_ATK * _damagePercent;
+			damage += member.stats.BASE_PHYS_ATK * _damagePercent;
 		EnemyInstance enemyInstance = lab.battleScene.FirstAlive();
 		if (enemyInstance == null)
 			return;

@@ -1610,7 +1610,7 @@ public class IncreaseConstantAttackByTypeAndAttackOnRace : PassiveSkill2
         _caster = caster;
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
-                playerMonster.foolInstance._TEMP_PHYS_ATK += _increaseConstantAttack;
+                playerMonster.stats._TEMP_PHYS_ATK += _increaseConstantAttack;
         RunBeforeAttack(theFunction);
     }
 
@@ -1618,7 +1618,7 @@ public class IncreaseConstantAttackByTypeAndAttackOnRace : PassiveSkill2
     {
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
-                playerMonster.foolInstance._TEMP_PHYS_ATK -= _increaseConstantAttack;
+                playerMonster.stats._TEMP_PHYS_ATK -= _increaseConstantAttack;
         StopBeforeAttack();
     }
 

@@ -237,7 +237,7 @@ public abstract class PassiveSkill2 : SkillInstance
     /// </summary>
     protected static float FullAttackOf(PlayerMonsterInstance playerMonster)
     {
-        return playerMonster.foolInstance.BASE_PHYS_ATK * lab.playerDamageManager.attackType[playerMonster.element]
+        return playerMonster.stats.BASE_PHYS_ATK * lab.playerDamageManager.attackType[playerMonster.element]
             * lab.ComboMultiplier() * (playerMonster.damageMultipier + playerMonster.addDamageMultipier);
     }
 

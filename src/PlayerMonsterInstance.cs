@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// A team card's monster during a battle: its hp (its share of the team's hp), its attack (in
-/// foolInstance: the stored copy and the value in use), recovery, element and race, from the card
+/// stats: the stored copy and the value in use), recovery, element and race, from the card
 /// and its monster.
 /// </summary>
 public class PlayerMonsterInstance
@@ -28,7 +28,7 @@ public class PlayerMonsterInstance
     /// <summary>
     /// The stats the skill multipliers write the boosted attack into.
     /// </summary>
-    public PlayerMonsterStats foolInstance = new PlayerMonsterStats();
+    public PlayerMonsterStats stats = new PlayerMonsterStats();
 
     /// <summary>
     /// Its active skill (ActiveSkillControl sets it from its card's skill), the rounds it still needs
@@ -120,7 +120,7 @@ public class PlayerMonsterInstance
     /// </summary>
     public int atk
     {
-        get { return foolInstance.BASE_PHYS_ATK; }
+        get { return stats.BASE_PHYS_ATK; }
     }
 
     public UnityEngine.Transform _standby
@@ -141,7 +141,7 @@ public class PlayerMonsterInstance
         recover = card.totalRcv;
         element = card.element;
         race = card.race;
-        foolInstance._TEMP_PHYS_ATK = foolInstance.BASE_PHYS_ATK = card.totalAtk;
+        stats._TEMP_PHYS_ATK = stats.BASE_PHYS_ATK = card.totalAtk;
     }
 
     public bool IS_DEAD()

@@ -24,6 +24,6 @@ public class ReInitHelper
     {
         p_inits = new PlayerMonsterStats[overrideTeamCardsExcludeHelper.Length];
         for (int i = 0; i < p_inits.Length; i++)
-            p_inits[i] = overrideTeamCardsExcludeHelper[i].instance.foolInstance;
+            p_inits[i] = overrideTeamCardsExcludeHelper[i].instance.stats;
     }
 }

@@ -31,8 +31,8 @@ public class RemoveAllCDAndDamageStatus : PlayerStatus {
 		if (!isRestoring) {
 			_addedAttack = new int[team.Length];
 			for (int i = 0; i < team.Length; i++) {
-				_addedAttack[i] = (int)(team[i].foolInstance._TEMP_PHYS_ATK * _damagePercent);
-				team[i].foolInstance._TEMP_PHYS_ATK += _addedAttack[i];
+				_addedAttack[i] = (int)(team[i].stats._TEMP_PHYS_ATK * _damagePercent);
+				team[i].stats._TEMP_PHYS_ATK += _addedAttack[i];
 			}
 		}
 		SkillInstance.alterToEnemyDamageEvent += AlterToEnemyDamageFunc;
@@ -42,7 +42,7 @@ public class RemoveAllCDAndDamageStatus : PlayerStatus {
 	public override void DeActivate() {
 		PlayerMonsterInstance[] team = SkillInstance.lab.playerMonsterInstArray;
 		for (int i = 0; i < team.Length; i++)
-			team[i].foolInstance._TEMP_PHYS_ATK -= _addedAttack[i];
+			team[i].stats._TEMP_PHYS_ATK -= _addedAttack[i];
 		SkillInstance.alterToEnemyDamageEvent -= AlterToEnemyDamageFunc;
 		battleScene.RemoveRoundAffectData(this);
 		thisStatusIsRemovedFunc();

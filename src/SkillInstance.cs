@@ -520,7 +520,7 @@ public abstract class SkillInstance
             }
             // This value is truncated to an int. A base of 1000 with 50 gives 1500, and a base of
             // 1001 with 15 gives 1151.
-            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.foolInstance.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
+            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.stats.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
         }
     }
 
@@ -545,7 +545,7 @@ public abstract class SkillInstance
             {
                 continue;
             }
-            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.foolInstance.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
+            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.stats.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
         }
     }
 
@@ -570,7 +570,7 @@ public abstract class SkillInstance
             {
                 continue;
             }
-            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.foolInstance.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
+            ReInitHelper.instance.overrideTeamCardsExcludeHelper[i].instance.stats.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[i]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
         }
     }
 
@@ -596,7 +596,7 @@ public abstract class SkillInstance
                 {
                     continue;
                 }
-                ReInitHelper.instance.overrideTeamCardsExcludeHelper[x].instance.foolInstance.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[x]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
+                ReInitHelper.instance.overrideTeamCardsExcludeHelper[x].instance.stats.BASE_PHYS_ATK = (int)(ReInitHelper.instance.p_inits[x]._TEMP_PHYS_ATK * (1.0f + damagePercent / 100f));
             }
         }
     }

@@ -49,9 +49,9 @@ public class ActiveSkillTests : System.IDisposable {
 	/// The first team monster's attack as the team's attack starts, the skills' multipliers on it.
 	internal static int Attack(Labyrinth lab) {
 		foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
-			playerMonster.foolInstance.BASE_PHYS_ATK = playerMonster.foolInstance._TEMP_PHYS_ATK;
+			playerMonster.stats.BASE_PHYS_ATK = playerMonster.stats._TEMP_PHYS_ATK;
 		SkillInstance.PerformPlayerAttackEvent();
-		return lab.playerMonsterInstArray[0].foolInstance.BASE_PHYS_ATK;
+		return lab.playerMonsterInstArray[0].stats.BASE_PHYS_ATK;
 	}
 
 	/// What the first enemy loses to a hit of the first team monster (it has hp enough).

@@ -11,7 +11,7 @@ public class AttackUpSkillTests : System.IDisposable {
 	[Fact]
 	public void MultiplierSkillsRaiseTheAttackForTheirTurns() {
 		Labyrinth lab = ActiveSkillTests.Battle();
-		int attack = lab.playerMonsterInstArray[0].foolInstance._TEMP_PHYS_ATK;
+		int attack = lab.playerMonsterInstArray[0].stats._TEMP_PHYS_ATK;
 
 		ActiveSkillTests.Use(lab, 231);
 		Assert.Equal((int)(attack * 1.5f), ActiveSkillTests.Attack(lab));
@@ -62,7 +62,7 @@ public class AttackUpSkillTests : System.IDisposable {
 	public void ElementDragonAndComboChainSkillsRaiseTheirAttacks() {
 		Labyrinth lab = ActiveSkillTests.Battle();
 		PlayerMonsterInstance[] team = lab.playerMonsterInstArray;
-		int attack = team[0].foolInstance._TEMP_PHYS_ATK;
+		int attack = team[0].stats._TEMP_PHYS_ATK;
 
 		// In earth; a round of one combo 1.5 times.
 		ActiveSkillTests.Use(lab, 225);
@@ -130,7 +130,7 @@ public class AttackUpSkillTests : System.IDisposable {
 		Assert.Equal(0, lab.combo);
 
 		// The other skills charged at once, the attack half again and a dragon's hits double.
-		int attack = team[0].foolInstance._TEMP_PHYS_ATK;
+		int attack = team[0].stats._TEMP_PHYS_ATK;
 		Assert.True(team[1].skillTurnsLeft > 0);
 		team[0].race = (int)Monster.RacialType.DRAGON;
 		ActiveSkillTests.Use(lab, 230);

@@ -17,7 +17,7 @@ public class DamageSkillTests : System.IDisposable {
 		// The whole team's attack in one hit (no defence here).
 		enemies[0].enemyData.hp = 100000;
 		ActiveSkillTests.Use(lab, 213);
-		Assert.Equal(100000 - team.Sum(member => member.foolInstance.BASE_PHYS_ATK), enemies[0].enemyData.hp);
+		Assert.Equal(100000 - team.Sum(member => member.stats.BASE_PHYS_ATK), enemies[0].enemyData.hp);
 
 		// The fire gems turn into hearts, and the enemy takes for each the last move's fire
 		// magnitude (2) times the caster's skill level (3).

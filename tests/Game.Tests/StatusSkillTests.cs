@@ -31,7 +31,7 @@ public class StatusSkillTests : System.IDisposable {
 	[Fact]
 	public void TheStatusesStillInForceEndWithTheBattle() {
 		Labyrinth lab = ActiveSkillTests.Battle();
-		int attack = lab.playerMonsterInstArray[0].foolInstance._TEMP_PHYS_ATK;
+		int attack = lab.playerMonsterInstArray[0].stats._TEMP_PHYS_ATK;
 		ActiveSkillTests.Use(lab, 231);
 		ActiveSkillTests.Use(lab, 219);
 		Assert.Equal(3, lab.battleScene.roundAffectDatas.Count);
