@@ -504,11 +504,11 @@ public abstract class SkillInstance
     /// Each call rebuilds the attack from the stored _TEMP_PHYS_ATK, so calls in one attack do not
     /// stack. The last call for a card wins.
     /// </summary>
-    public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper = null)
+    public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, PlayerMonsterInstance caster = null)
     {
         // Only the caster registered with ReInitHelper may scale attacks; a call with no caster
         // (the default null) scales them too.
-        if (jumper != null && jumper != ReInitHelper.instance.caster)
+        if (caster != null && caster != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -528,10 +528,10 @@ public abstract class SkillInstance
     /// This works like MultiplyPlayerDamageBeforeAttack, but only for cards whose element equals
     /// either argument. The default -1 limits it to one element.
     /// </summary>
-    public static void MultiplyPlayerElementDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper, int element1,
+    public static void MultiplyPlayerElementDamageBeforeAttack(float damagePercent, PlayerMonsterInstance caster, int element1,
     int element2 = -1)
     {
-        if (jumper != null && jumper != ReInitHelper.instance.caster)
+        if (caster != null && caster != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -553,10 +553,10 @@ public abstract class SkillInstance
     /// This works like MultiplyPlayerDamageBeforeAttack, but only for cards whose race equals
     /// either argument.
     /// </summary>
-    public static void MultiplyPlayerRaceDamageBeforeAttack(float damagePercent, PlayerMonsterInstance jumper, int race1,
+    public static void MultiplyPlayerRaceDamageBeforeAttack(float damagePercent, PlayerMonsterInstance caster, int race1,
         int race2 = -1)
     {
-        if (jumper != null && jumper != ReInitHelper.instance.caster)
+        if (caster != null && caster != ReInitHelper.instance.caster)
         {
             return;
         }
@@ -578,9 +578,9 @@ public abstract class SkillInstance
     /// This scales only the cards whose master ID is in the list. A card listed twice is set twice
     /// to the same value.
     /// </summary>
-    public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, int[] playerMonsterID, PlayerMonsterInstance jumper = null)
+    public static void MultiplyPlayerDamageBeforeAttack(float damagePercent, int[] playerMonsterID, PlayerMonsterInstance caster = null)
     {
-        if (jumper != null && jumper != ReInitHelper.instance.caster)
+        if (caster != null && caster != ReInitHelper.instance.caster)
         {
             return;
         }
