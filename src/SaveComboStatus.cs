@@ -18,30 +18,29 @@ public class SaveComboStatus : PlayerStatus {
 	}	
 	
 	/// <summary>
-	/// Each round's end keeps the combo (SetCombo), each player's round starts from it (saveCombo).
+	/// Each round's end keeps the combo (StoreCombo), each player's round starts from it (RestoreCombo).
 	/// </summary>
 	public override void Activate() {
-		SkillInstance.endWholeRoundEvent += SetCombo;
-		SkillInstance.startProcessPlayerRoundEvent += saveCombo;
+		SkillInstance.endWholeRoundEvent += StoreCombo;
+		SkillInstance.startProcessPlayerRoundEvent += RestoreCombo;
 		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
-		SkillInstance.endWholeRoundEvent -= SetCombo;
-		SkillInstance.startProcessPlayerRoundEvent -= saveCombo;
+		SkillInstance.endWholeRoundEvent -= StoreCombo;
+		SkillInstance.startProcessPlayerRoundEvent -= RestoreCombo;
 		battleScene.RemoveRoundAffectData(this);
 		thisStatusIsRemovedFunc();
 	}
 	
 	/// <summary>
-	/// Puts the kept combo back on the tracker for the round starting. saveCombo and SetCombo
-	/// differ only in case; check which one a callback points to before renaming either.
+	/// Puts the kept combo back on the tracker for the round starting.
 	/// </summary>
-	void saveCombo() {
+	void RestoreCombo() {
 		ComboTracker.numCombo = _comboCount;
 	}
 	
-	void SetCombo() {
+	void StoreCombo() {
 		// Copies the shared combo tracker's current value; it must run before the tracker is
 		// reset, or zero is stored.
 		_comboCount = ComboTracker.numCombo;
