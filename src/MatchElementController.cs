@@ -11,7 +11,7 @@ public class MatchElementController
 
 	public static MatchElementController instance;
 
-	public static Dictionary<int, VoidDelegateObj> EMPO = new Dictionary<int, VoidDelegateObj>();
+	public static Dictionary<int, VoidDelegateObj> elementHandlers = new Dictionary<int, VoidDelegateObj>();
 
 	public static int currentCombo;
 	public static int matchedCounter;

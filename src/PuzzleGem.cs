@@ -96,9 +96,9 @@ public partial class PuzzleGem : JO
 			// a combo.
 			MatchElementController.instance.ManualChangePuzzleGem(this, -1);
 			
-			if (MatchElementController.EMPO.ContainsKey(-1))
+			if (MatchElementController.elementHandlers.ContainsKey(-1))
 			{
-				MatchElementController.EMPO[-1].Invoke(null);
+				MatchElementController.elementHandlers[-1].Invoke(null);
 			}
 			
 			return;

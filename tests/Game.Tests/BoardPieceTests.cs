@@ -19,11 +19,11 @@ public class BoardPieceTests : System.IDisposable {
 		Assert.Equal(5f, gem.myR.material.GetFloat("_Level"));
 		Assert.Equal(2f, gem.myR.material.GetFloat("_Element"));
 		bool exploded = false;
-		MatchElementController.EMPO[-1] = o => exploded = true;
+		MatchElementController.elementHandlers[-1] = o => exploded = true;
 		try {
 			gem.endCurrentGem(0);
 		} finally {
-			MatchElementController.EMPO.Remove(-1);
+			MatchElementController.elementHandlers.Remove(-1);
 		}
 		Assert.Equal(-1, gem.element);
 		Assert.True(exploded);
