@@ -272,13 +272,13 @@ public class GamePlayBar : MonoBehaviour
 		loss_9Sprite.transform.localPosition = new Vector3(hp_9Sprtie.dimensions.x * (1 - percentage), 0, 0);
 	}
 
-	private void OnFadeInTweenUpdate(object newVal2)
+	private void OnFadeInTweenUpdate(object alpha)
 	{
-		AlphaChange((float)newVal2);
+		AlphaChange((float)alpha);
 	}
 
-	private void OnFadeOutTweenUpdate(object newVal2)
+	private void OnFadeOutTweenUpdate(object alpha)
 	{
-		AlphaChange((float)newVal2);
+		AlphaChange((float)alpha);
 	}
 }

@@ -12,7 +12,7 @@ public class MovePuzzleGem : JO
 	public static float[] halfDistance;
 	public static float[] velocityLastFrame;
 	public static float[] travelledDistance;
-	static float tmpDistance;
+	static float stepDistance;
 	public static float[] timePassed;
 	
 	public static MovePuzzleGem instance;
@@ -67,10 +67,10 @@ public class MovePuzzleGem : JO
 			// acceleration also terminates.
 			velocityLastFrame[a] += acceleration*Time.deltaTime;
 
-			tmpDistance = velocityLastFrame[a]*Time.deltaTime;
-			travelledDistance[a] += Mathf.Abs(tmpDistance);
+			stepDistance = velocityLastFrame[a]*Time.deltaTime;
+			travelledDistance[a] += Mathf.Abs(stepDistance);
 
-			gem[a].localPosition += new Vector3(tmpDistance, 0, 0);
+			gem[a].localPosition += new Vector3(stepDistance, 0, 0);
 		}
 	}
 }

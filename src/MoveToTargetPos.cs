@@ -9,7 +9,7 @@ public class MoveToTargetPos : JO
 	float[]						halfDistance;
 	float[] 					velocityLastFrame;
 	float[]						travelledDistance;
-	float 						tmpDistance;
+	float 						stepDistance;
 	float[]						timePassed;
 	Vector3[]					direction;
 	
@@ -86,11 +86,11 @@ public class MoveToTargetPos : JO
 			
 			velocityLastFrame[a] += acceleration*Time.deltaTime;
 
-			tmpDistance = velocityLastFrame[a]*Time.deltaTime;
-			travelledDistance[a] += Mathf.Abs(tmpDistance);
+			stepDistance = velocityLastFrame[a]*Time.deltaTime;
+			travelledDistance[a] += Mathf.Abs(stepDistance);
 
 			// Each gem moves along its own direction toward its target.
-			gem[a].localPosition += direction[a]*tmpDistance;
+			gem[a].localPosition += direction[a]*stepDistance;
 		}
 	}
 	

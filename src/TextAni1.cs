@@ -173,7 +173,7 @@ public class TextAni1 : MonoBehaviour
             
             // The remainder mod 3 picks one of three colour cases. Example: a ping-pong value of
             // 0.5 gives 200, and 200 % 3 = 2 gives the green set.
-            float tmp = this.oscale % 3;
+            float colorCase = this.oscale % 3;
 
             if (this.comboNum >= 20)
             {
@@ -183,7 +183,7 @@ public class TextAni1 : MonoBehaviour
 				// is. The red and green cases are the same in every tier.
 				if(comboNum <= 60)
 				{
-					switch((int)tmp)
+					switch((int)colorCase)
 					{
 					case 0:
 						this.textRender[0].material.color = new Color(0.4f, 0.4f, 1);
@@ -205,7 +205,7 @@ public class TextAni1 : MonoBehaviour
 				}
 				else if(comboNum <= 70)
 				{
-					switch((int)tmp)
+					switch((int)colorCase)
 					{
 					case 0:
 						this.textRender[0].material.color = new Color(0.2f, 0.2f, 1);
@@ -227,7 +227,7 @@ public class TextAni1 : MonoBehaviour
 				}
 				else if(comboNum <= 80)
 				{
-					switch((int)tmp)
+					switch((int)colorCase)
 					{
 					case 0:
 						this.textRender[0].material.color = new Color(0.1f, 0.1f, 1);
@@ -249,7 +249,7 @@ public class TextAni1 : MonoBehaviour
 				}
 				else
 				{
-					switch((int)tmp)
+					switch((int)colorCase)
 					{
 					case 0:
 						this.textRender[0].material.color = new Color(0, 0, 1);
