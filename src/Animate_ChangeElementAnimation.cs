@@ -54,8 +54,7 @@ public class Animate_ChangeElementAnimation : AnimateEffect {
             if (_timePassed >= 0.36f) {
                 _timePassed = 0;
                 _isEnlarging = false;
-                Transform temp = transform.Find("EffectS/EffectS_yAnimation");
-                temp.GetComponent<EffectSAnimation>().renderer.material.SetFloat((int)ENLARGE_TIME, 5);
+                transform.Find("EffectS/EffectS_yAnimation").GetComponent<EffectSAnimation>().renderer.material.SetFloat((int)ENLARGE_TIME, 5);
             }
             
         }

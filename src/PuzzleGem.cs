@@ -71,7 +71,7 @@ public partial class PuzzleGem : JO
 		myR = this.GetComponent<Renderer>();
 		myGO = this.gameObject;
 		
-		mesh = (Mesh)this.GetComponent<MeshFilter>().mesh;
+		mesh = this.GetComponent<MeshFilter>().mesh;
 	}
 	
 	public void currentGem()
