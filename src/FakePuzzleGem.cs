@@ -25,9 +25,9 @@ public class FakePuzzleGem : JO
 	
 	public void moveToPos(int oriPos, int targetPos, bool isClockwise, PuzzleGem nextGem = null)
 	{
-		// Column is pos%6, so positions form rows of six; e.g. ori 2 to target 4 gives two column
-		// widths.
-		xDifference = JUGridArray.xDifferenceBetweenElement * (targetPos%6 - oriPos%6);
+		// Column is pos % NUM_COLUMN, so positions form rows of six; e.g. ori 2 to target 4 gives two
+		// column widths.
+		xDifference = JUGridArray.xDifferenceBetweenElement * (targetPos%PuzzleManager.NUM_COLUMN - oriPos%PuzzleManager.NUM_COLUMN);
 
 		// 3x1
 		if (oriPos <= 5 && targetPos <= 5)
@@ -35,15 +35,15 @@ public class FakePuzzleGem : JO
 		
 		// 1x3
 		else if (oriPos <= 5 && 5 < targetPos)
-			yDifference = JUGridArray.yDifferenceBetweenElement* ((targetPos/6) + (-1));
+			yDifference = JUGridArray.yDifferenceBetweenElement* ((targetPos/PuzzleManager.NUM_COLUMN) + (-1));
 		
 		// 3x3
 		else if (5 < oriPos && 5 < targetPos)
-			yDifference = JUGridArray.yDifferenceBetweenElement* (targetPos/6 - oriPos/6);
+			yDifference = JUGridArray.yDifferenceBetweenElement* (targetPos/PuzzleManager.NUM_COLUMN - oriPos/PuzzleManager.NUM_COLUMN);
 		
 		// 3x1
 		else if (5 < oriPos && targetPos <= 5)
-			yDifference = JUGridArray.yDifferenceBetweenElement* (-1 + (-(oriPos/6)));
+			yDifference = JUGridArray.yDifferenceBetweenElement* (-1 + (-(oriPos/PuzzleManager.NUM_COLUMN)));
 		
 		// Pivot is the midpoint between the two cells, so a half turn of 180 degrees swaps the gem
 		// onto the target cell.

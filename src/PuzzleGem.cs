@@ -48,7 +48,7 @@ public partial class PuzzleGem : JO
 		
 		// pos is used here before it is assigned in this method; the next line overrides this
 		// position.
-		transform.localPosition = JUGridArray.GetPosByXYPos(pos%6, pos/6);
+		transform.localPosition = JUGridArray.GetPosByXYPos(pos%PuzzleManager.NUM_COLUMN, pos/PuzzleManager.NUM_COLUMN);
 		
 		// Rows grow downward, so yPosIn is negated.
 		myT.localPosition = new Vector3(JUGridArray.oriPos.x+(JUGridArray.xDifferenceBetweenElement*xPosIn), 	JUGridArray.oriPos.y+(JUGridArray.yDifferenceBetweenElement*(0-yPosIn)), 0);
