@@ -48,7 +48,7 @@ public partial class PuzzleGem : JO
 		
 		// pos is used here before it is assigned in this method; the next line overrides this
 		// position.
-		transform.localPosition = JUGridArray.GetPosByXYPos(pos%6, pos/6);
+		transform.localPosition = JUGridArray.GetPosByXYPos(pos%PuzzleManager.NUM_COLUMN, pos/PuzzleManager.NUM_COLUMN);
 		
 		// Rows grow downward, so yPosIn is negated.
 		myT.localPosition = new Vector3(JUGridArray.oriPos.x+(JUGridArray.xDifferenceBetweenElement*xPosIn), 	JUGridArray.oriPos.y+(JUGridArray.yDifferenceBetweenElement*(0-yPosIn)), 0);
@@ -71,7 +71,7 @@ public partial class PuzzleGem : JO
 		myR = this.GetComponent<Renderer>();
 		myGO = this.gameObject;
 		
-		mesh = (Mesh)this.GetComponent<MeshFilter>().mesh;
+		mesh = this.GetComponent<MeshFilter>().mesh;
 	}
 	
 	public void currentGem()
@@ -96,9 +96,9 @@ public partial class PuzzleGem : JO
 			// a combo.
 			MatchElementController.instance.ManualChangePuzzleGem(this, -1);
 			
-			if (MatchElementController.EMPO.ContainsKey(-1))
+			if (MatchElementController.elementHandlers.ContainsKey(-1))
 			{
-				MatchElementController.EMPO[-1].Invoke(null);
+				MatchElementController.elementHandlers[-1].Invoke(null);
 			}
 			
 			return;
