@@ -31,12 +31,12 @@ public class EraseGemAndDamage : ActiveSkill
             ++changeLv2Count;
         }
 
-        StartCoroutine(TheFunction(playerMonster,
+        StartCoroutine(EraseAndDamage(playerMonster,
             lab.playerDamageManager.PUZZLE_DROP_EFFECT[ConfigPuzzle.HP] * playerMonster.PlayerMonster.JActySkillExtent,
             changeLv2Count));
     }
 
-    IEnumerator TheFunction(PlayerMonsterInstance playerMonster, float damagePercent, int changeLv2Count)
+    IEnumerator EraseAndDamage(PlayerMonsterInstance playerMonster, float damagePercent, int changeLv2Count)
     {
         lab.puzzleManager.changePuzzleElementToHeart(_eraseElement);
 		// Waits one frame after converting the gems before dealing the damage.
