@@ -17,12 +17,12 @@ public class RecoverWhenAttackStatus : PlayerStatus {
 	}	
 	
 	public override void Activate() {
-		SkillInstance.getHurtDamageEvent += AlterEnemyDamage;
+		SkillInstance.getHurtDamageEvent += RecoverFromDamage;
 		battleScene.AddRoundAffectData(this);
 	}
 	
 	public override void DeActivate() {
-		SkillInstance.getHurtDamageEvent -= AlterEnemyDamage;
+		SkillInstance.getHurtDamageEvent -= RecoverFromDamage;
 		battleScene.RemoveRoundAffectData(this);
 		thisStatusIsRemovedFunc();
 	}
@@ -30,7 +30,7 @@ public class RecoverWhenAttackStatus : PlayerStatus {
 	/// <summary>
 	/// Receives damage by value, so it can read the hit but not change it.
 	/// </summary>
-	void AlterEnemyDamage (PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType) {
+	void RecoverFromDamage (PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType) {
 		SkillInstance.lab.Recover(damage * _damagePercent, false);
 	}
 	
