@@ -25,12 +25,12 @@ public class TurnEnemyStatus : EnemyStatus {
 	/// </summary>
 	public override void Activate(EnemyInstance enemyInstance) {
 		this.enemyInstance = _enemyInstance = enemyInstance;
-		SkillInstance.separateEnemyAttackEvent += SeparateEnemyAttackEvent;
+		SkillInstance.separateEnemyAttackEvent += SeparateEnemyAttackFunc;
 		battleScene.AddRoundAffectData(this);
 	}
 
 	public override void DeActivate() {
-		SkillInstance.separateEnemyAttackEvent -= SeparateEnemyAttackEvent;
+		SkillInstance.separateEnemyAttackEvent -= SeparateEnemyAttackFunc;
 		battleScene.RemoveRoundAffectData(this);
 		thisStatusIsRemovedFunc();
 	}
@@ -38,7 +38,7 @@ public class TurnEnemyStatus : EnemyStatus {
 	/// <summary>
 	/// The enemy does not attack while the status lasts.
 	/// </summary>
-	void SeparateEnemyAttackEvent(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime){
+	void SeparateEnemyAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime){
 		if (enemyInstance == _enemyInstance)
 			enemyStillPerformAttack = false;
 	}
