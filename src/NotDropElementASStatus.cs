@@ -41,7 +41,7 @@ public class NotDropElementASStatus : PlayerStatus {
 		if(SetBattleScript.stageElement != 5) {
 			// Maps each skill element to the gem slot that gets blocked; _element must be 0 to 5
 			// or this lookup fails.
-			int[] toBlackElement = new int[]{ 4,0,1,3,2,4 };	
+			int[] toBlockElement = new int[]{ 4,0,1,3,2,4 };	
 			
 			// One entry per element: 1 means it can drop, 0 means it is blocked.
 			canOnlyDropThisElement = new int[PuzzleManager.MAX_ELEMENT];
@@ -49,7 +49,7 @@ public class NotDropElementASStatus : PlayerStatus {
 			for(int i=0; i<canOnlyDropThisElement.Length; i++) {
 				// For example, with _element 1 the lookup gives slot 0, so the mask is
 				// {0,1,1,1,1,1}.
-				if(toBlackElement[_element] == i) {
+				if(toBlockElement[_element] == i) {
 					canOnlyDropThisElement[i] = 0;
 				} else {
 					canOnlyDropThisElement[i] = 1;
