@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The other half of UpgradeInformation_Prefab (GridViewDataUpgradeCardIcon.cs): the card's icon.
+/// The other half of UpgradeInformation_Prefab (UpgradeInformation_Prefab.cs): the card's icon.
 /// </summary>
 public partial class UpgradeInformation_Prefab
 {
