@@ -51,7 +51,7 @@ public class EvolveEffect_CardRevert : MonoBehaviour
 	private void MoveSingleParticle(ref ParticleSystem.Particle p)
 	{
 		// Unity's particle lifetime is the remaining time, so progress runs from 1 down to 0.
-		float progress = ((float)p.lifetime) / p.startLifetime;
+		float progress = p.lifetime / p.startLifetime;
 
 		float speedVariation;
 		bool greaterThanZero = Random.value >= 0.5f;

@@ -39,7 +39,7 @@ public class Inventory_Evolve_View : View
 					
 					// The base card may be gone after the reload; stop here instead of sending a
 					// stale uid.
-					if( PlayerAsset.CardUidList.Contains( (int)Managers.LobbyScene.selectedCard.cardId ) == false )
+					if( PlayerAsset.CardUidList.Contains( Managers.LobbyScene.selectedCard.cardId ) == false )
 					{
 						LoadingIndicatorView.Hide();
 						Toast.instance.ShowMessage( _l("IDS_TS_BODY_UNABLE_COMPOUND") );

@@ -46,14 +46,14 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 		(
 			(card_t) => {
 				// Selecting could move the step; it is saved here and restored afterwards.
-				Card.Monster.Steps previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
-				selectSingleCard( (tk2dUIItem)card_t );
-				((GameStateEx)Managers.LobbyScene).changeStateByStep( previousStep );
+				Card.Monster.Steps previousStep = Managers.LobbyScene.currentStep;
+				selectSingleCard( card_t );
+				Managers.LobbyScene.changeStateByStep( previousStep );
 			}
 			, (tk2dUIItem card) => {
-				Card.Monster.Steps previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
-				selectSingleCard( (tk2dUIItem)card );
-				((GameStateEx)Managers.LobbyScene).changeStateByStep( previousStep );
+				Card.Monster.Steps previousStep = Managers.LobbyScene.currentStep;
+				selectSingleCard( card );
+				Managers.LobbyScene.changeStateByStep( previousStep );
 
 						
 						// The tapped item must carry a GridViewDataCardIcon.
@@ -63,11 +63,11 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 			}
 		);
 
-		((GameStateEx)Managers.LobbyScene).mySelectedState(ControlCardSelectHelper.dictHelperSelectState);
+		Managers.LobbyScene.mySelectedState(ControlCardSelectHelper.dictHelperSelectState);
 
 		Managers.LobbyScene.started();	
 
-		((GameStateEx)Managers.LobbyScene).previousStep = ((GameStateEx)Managers.LobbyScene).currentStep;
+		Managers.LobbyScene.previousStep = Managers.LobbyScene.currentStep;
 
 	}
 
@@ -110,7 +110,7 @@ public class Inventory_HelperSelection_View : Inventory_Selection_View
 		previousState.Stack( _currentState );
 		selectSingleCard(prefab.card_GO.transform);
 
-			((GameStateEx)Managers.LobbyScene).switchStateByStep(Card.Monster.Steps.STEP2_SELECT_HELPER);
+			Managers.LobbyScene.switchStateByStep(Card.Monster.Steps.STEP2_SELECT_HELPER);
 			
 		prefab.cardIcon.SetSelectHelper();
 	}
