@@ -30,9 +30,8 @@ public class InventoryRequire
 		// If no tutorial box condition holds, the generic extend notice is shown instead of the
 		// typed checks.
 		bool shouldCheck	= cardCond || empireGemCond || hpGemCond || compoCond || toSouCond || pdCond;
-		bool exit			= !shouldCheck;
 		
-		if (exit) {
+		if (!shouldCheck) {
 			OutOfGameBox.NotifyInventoryOutOfSpaceAndNeedToExtend (_backAction, null);
 			return;
 		}
