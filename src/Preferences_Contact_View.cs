@@ -51,11 +51,11 @@ public class Preferences_Contact_View : ListView
 	{
 		if(type == Email.Type.GAME_ISSUE)
 		{
-			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contact1);
+			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contactGameIssue);
 		}
 		else if(type == Email.Type.ACCOUNT_ISSUE)
 		{
-			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contact2);
+			Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.preference_ContactUs + Tracking.Tag.separator + Tracking.Tag.contactAccountIssue);
 		}
 		// Every type reaching here opens a URL; only the game and account issue types are tracked.
 		Application.OpenURL(AppInfo.contactSiteByType(type));

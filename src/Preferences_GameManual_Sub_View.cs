@@ -26,7 +26,7 @@ public partial class Preferences_GameManual_Sub_View : ListView
 	/// </summary>
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
-		Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.manual_Alpha);
+		Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.manual_Page);
 		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
 		string content = "";
 		string title = "";

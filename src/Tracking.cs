@@ -9,8 +9,8 @@ public static class Tracking
 	public static class Tag
 	{
 		public const string separator = "/";
-		public const string contact1 = "gameIssue";
-		public const string contact2 = "accountIssue";
+		public const string contactGameIssue = "gameIssue";
+		public const string contactAccountIssue = "accountIssue";
 
 		public static class page
 		{
@@ -25,7 +25,7 @@ public static class Tracking
 			public const string manual_Page4 = "preference/manual/4";
 			public const string manual_Page5 = "preference/manual/5";
 			public const string manual_Page6 = "preference/manual/6";
-			public const string manual_Alpha = "preference/manual/page";
+			public const string manual_Page = "preference/manual/page";
 		}
 
 		public static class ViewTracking
