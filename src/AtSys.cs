@@ -11,7 +11,7 @@ public static class AtSys
 	/// <summary>
 	/// The deck of the key; with withLeader, only when it has a leader.
 	/// </summary>
-	public static Deck iDecks(int key, bool withLeader)
+	public static Deck findDeck(int key, bool withLeader)
 	{
 		foreach (Deck deck in bakDecks())
 		{
@@ -24,7 +24,7 @@ public static class AtSys
 	/// <summary>
 	/// The card of the picture the chosen deck keeps under the key; null when it keeps none.
 	/// </summary>
-	public static Card iPhotoImg(int key)
+	public static Card findPhotoCard(int key)
 	{
 		foreach (UserCardPhoto photo in GameDataController.currentDeck.userCardsPhotos)
 		{

@@ -83,12 +83,12 @@ public class Preferences_Gallery_View : GridView
 		Deck[] _decksBackup 	= AtSys.bakDecks();
 		
 		// The first entry is the main photo, or the selected deck's leader when there is none.
-		list.Add(new DataCardIcon(CardMaster.FromData((AtSys.iPhotoImg(_mainPhotoKey) ?? _decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
+		list.Add(new DataCardIcon(CardMaster.FromData((AtSys.findPhotoCard(_mainPhotoKey) ?? _decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
 
 		foreach(Deck d in _decksBackup)
 		{
-			// Skips the current deck and decks that AtSys.iDecks does not return.
-			if(d.key != GameDataController.currentDeck.key && AtSys.iDecks(d.key, true) != null)
+			// Skips the current deck and decks that AtSys.findDeck does not return.
+			if(d.key != GameDataController.currentDeck.key && AtSys.findDeck(d.key, true) != null)
 			{
 				// A deck with no leader falls back to the selected deck's leader.
 				list.Add(new DataCardIcon(CardMaster.FromData((d.leader ?? _decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
@@ -97,7 +97,7 @@ public class Preferences_Gallery_View : GridView
 		foreach(UserCardPhoto p in _decksBackup[GameDataController.selectedDeckIndex].userCardsPhotos)
 		{
 			// Skips the main photo, which was already added first, and photos that have no image.
-			if(p.key != _mainPhotoKey && AtSys.iPhotoImg(p.key) != null)
+			if(p.key != _mainPhotoKey && AtSys.findPhotoCard(p.key) != null)
 			{
 				list.Add(new DataCardIcon(CardMaster.FromData(p.card.cardData)));
 			}
