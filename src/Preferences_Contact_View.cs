@@ -35,10 +35,10 @@ public class Preferences_Contact_View : ListView
 	
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
-		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
-		if(l!=null)
+		ScrollMenuOptionPreferenceMenu row = listOption as ScrollMenuOptionPreferenceMenu;
+		if(row!=null)
 		{
-			Email email = (Email)l.data;
+			Email email = (Email)row.data;
 			// OTHER entries do nothing when tapped; the other types are tracked and open the
 			// contact site.
 			if(email.type != Email.Type.OTHER){

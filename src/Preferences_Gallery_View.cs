@@ -79,25 +79,25 @@ public class Preferences_Gallery_View : GridView
 		List<DataCardIcon> list = new List<DataCardIcon>();
 
 		// The main photo key is the account's uid.
-		int _mainPhotoKey 		= AccountManager.GetUid();
-		Deck[] _decksBackup 	= AtSys.bakDecks();
+		int mainPhotoKey 		= AccountManager.GetUid();
+		Deck[] decksBackup 	= AtSys.bakDecks();
 		
 		// The first entry is the main photo, or the selected deck's leader when there is none.
-		list.Add(new DataCardIcon(CardMaster.FromData((AtSys.findPhotoCard(_mainPhotoKey) ?? _decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
+		list.Add(new DataCardIcon(CardMaster.FromData((AtSys.findPhotoCard(mainPhotoKey) ?? decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
 
-		foreach(Deck d in _decksBackup)
+		foreach(Deck d in decksBackup)
 		{
 			// Skips the current deck and decks that AtSys.findDeck does not return.
 			if(d.key != GameDataController.currentDeck.key && AtSys.findDeck(d.key, true) != null)
 			{
 				// A deck with no leader falls back to the selected deck's leader.
-				list.Add(new DataCardIcon(CardMaster.FromData((d.leader ?? _decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
+				list.Add(new DataCardIcon(CardMaster.FromData((d.leader ?? decksBackup[GameDataController.selectedDeckIndex].leader).cardData)));
 			}
 		}
-		foreach(UserCardPhoto p in _decksBackup[GameDataController.selectedDeckIndex].userCardsPhotos)
+		foreach(UserCardPhoto p in decksBackup[GameDataController.selectedDeckIndex].userCardsPhotos)
 		{
 			// Skips the main photo, which was already added first, and photos that have no image.
-			if(p.key != _mainPhotoKey && AtSys.findPhotoCard(p.key) != null)
+			if(p.key != mainPhotoKey && AtSys.findPhotoCard(p.key) != null)
 			{
 				list.Add(new DataCardIcon(CardMaster.FromData(p.card.cardData)));
 			}

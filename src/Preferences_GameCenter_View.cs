@@ -35,8 +35,8 @@ public class Preferences_GameCenter_View : ListView
 	/// </summary>
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
-		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
-		TencentManager.Instance.TC_ShareToTencent(Core.Config.Application_Name, l.label.text, Core.Config.websiteUrl, "", 0,
-			TencentManager.loginType.ToString(), (TencentManager.ShareType)l.data, TencentManager.STATE_SHARE);
+		ScrollMenuOptionPreferenceMenu row = listOption as ScrollMenuOptionPreferenceMenu;
+		TencentManager.Instance.TC_ShareToTencent(Core.Config.Application_Name, row.label.text, Core.Config.websiteUrl, "", 0,
+			TencentManager.loginType.ToString(), (TencentManager.ShareType)row.data, TencentManager.STATE_SHARE);
 	}
 }

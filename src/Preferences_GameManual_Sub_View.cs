@@ -27,14 +27,14 @@ public partial class Preferences_GameManual_Sub_View : ListView
 	public override void OnItemTapped(object data, ScrollMenuOption listOption)
 	{
 		Tracking.Tag.ViewTracking.TrackPath(Tracking.Tag.page.manual_Page);
-		ScrollMenuOptionPreferenceMenu l = listOption as ScrollMenuOptionPreferenceMenu;
+		ScrollMenuOptionPreferenceMenu row = listOption as ScrollMenuOptionPreferenceMenu;
 		string content = "";
 		string title = "";
 		// The subtitle is the page title, " - ", then the tapped row's label.
-		string subTitle = _PAGE_TITLE + " - " + (l as ScrollMenuOptionPreferenceMenu).label.TextField.text;
+		string subTitle = _PAGE_TITLE + " - " + (row as ScrollMenuOptionPreferenceMenu).label.TextField.text;
 		// The IDs are not contiguous; any ID not listed here leaves title and content empty, but
 		// the view still opens.
-		switch ((int)l.data) {
+		switch ((int)row.data) {
 		case 8:
 			content = ScriptLocalization.A_8_content;
 			title = ScriptLocalization.A_8;
@@ -249,11 +249,11 @@ public partial class Preferences_GameManual_Sub_View : ListView
 			break;
 		}
 		
-		View.ViewData _viewData = new View.ViewData();
-		_viewData.title 		= title;
+		View.ViewData messageData = new View.ViewData();
+		messageData.title 		= title;
 		// Always non-null here, since subTitle is built by concatenation.
-		_viewData.subtitle 		= subTitle == null ? "" : subTitle;
-		_viewData.subtitle2		= content;
-		ViewController.instance.PushView(ViewController.OVERLAY_SCROLLMESSAGE_PREFERENCE, _viewData);
+		messageData.subtitle 		= subTitle == null ? "" : subTitle;
+		messageData.subtitle2		= content;
+		ViewController.instance.PushView(ViewController.OVERLAY_SCROLLMESSAGE_PREFERENCE, messageData);
 	}
 }
