@@ -31,7 +31,7 @@ public partial class Preferences_GameManual_Sub_View : ListView
 		string content = "";
 		string title = "";
 		// The subtitle is the page title, " - ", then the tapped row's label.
-		string subTitle = _PAGE_TITLE + " - " + (row as ScrollMenuOptionPreferenceMenu).label.TextField.text;
+		string subTitle = _PAGE_TITLE + " - " + row.label.TextField.text;
 		// The IDs are not contiguous; any ID not listed here leaves title and content empty, but
 		// the view still opens.
 		switch ((int)row.data) {
