@@ -330,7 +330,7 @@ public class DialogBuilder
         /// </summary>
         static T _Create<T>() where T : PopUpDialog
         {
-            GameObject dialog_GO = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name));
+            GameObject dialog_GO = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name));
             dialog_GO.name = typeof(T).Name;
             return dialog_GO.GetComponent<T>();
         }

@@ -176,7 +176,7 @@ public class PopUpDialog : MonoBehaviour {
 			: new float[] { THREEBUTTONPOS1, THREEBUTTONPOS2, THREEBUTTONPOS3 };
 		for (int i = 0; i < btnNumber; i++) {
 			DialogBuilderButton dbButton = db._buttons[i];
-			GameObject button_GO = (GameObject)Instantiate(Resources.Load<GameObject>("SingleButton_Prefab"));
+			GameObject button_GO = Instantiate(Resources.Load<GameObject>("SingleButton_Prefab"));
 			button_GO.name = dbButton.alternativeButtonName;
 			button_GO.transform.parent = _transform;
 			button_GO.transform.localPosition = new Vector3(positions[i], -_textureHeight / 2, 0);

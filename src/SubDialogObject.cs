@@ -20,7 +20,7 @@ public class SubDialogObject {
     private static float lastCurrentLength = 0;
 
     public static void AddBackground(Texture t) {
-        tmpGO = (GameObject)GameObject.Instantiate((GameObject)Resources.Load("Emp_DBB/BoxBackground"));
+        tmpGO = GameObject.Instantiate((GameObject)Resources.Load("Emp_DBB/BoxBackground"));
         tmpT = tmpGO.transform;
         tmpT.parent = DialogBox.current.iconManager;
 

@@ -59,7 +59,7 @@ public partial class ViewController
 
 		if (!_IsViewExist(in_ViewIndex)) {
 			GameObject loadViewObj = Resources.Load<GameObject>("Views/Prefabs/" + in_ViewIndex.FilePath());
-			loadViewObj = (GameObject)Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
+			loadViewObj = Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
 			loadViewObj.name = in_ViewIndex.ToString();
 			MoveViewToStandByViewsArea(loadViewObj);
 			_viewDictionary[in_ViewIndex] = loadViewObj.name;

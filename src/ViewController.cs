@@ -239,7 +239,7 @@ public partial class ViewController : MonoBehaviour
 			if (ViewIndexExtension.isViewNullAtStart(vi)) continue;
 
             GameObject loadViewObj = Resources.Load<GameObject>("Views/Prefabs/" + vi.FilePath());
-            loadViewObj = (GameObject)Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
+            loadViewObj = Instantiate(loadViewObj, Vector3.zero, Quaternion.identity);
             loadViewObj.transform.parent = standByViewsArea_T;
             loadViewObj.transform.localPosition = new Vector3(0, 0, vi.viewZValue());
             loadViewObj.transform.localScale = new Vector3(1, 1, 1);

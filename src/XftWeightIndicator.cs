@@ -60,7 +60,7 @@ public class XftWeightIndicator {
 		if (target_GO == null)
 			yield break;
 
-		Arrow arrow = ((GameObject)Object.Instantiate(Core.instance.importGlobalPrefab.Arrow)).GetComponent<Arrow>();
+		Arrow arrow = Object.Instantiate(Core.instance.importGlobalPrefab.Arrow).GetComponent<Arrow>();
 		// The arrow's sprite plays its animation.
 		arrow.sprite.gameObject.GetOrAddComponent<tk2dSpriteAnimator>();
 		arrow.transform.parent = ViewController.currentView.transform;

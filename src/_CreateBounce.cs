@@ -9,10 +9,10 @@ public class _CreateBounce : MonoBehaviour {
     private Transform myT;
     
 	public  void Init () {
-		myT = ((GameObject)GameObject.Instantiate(
+		myT = GameObject.Instantiate(
             (GameObject)Resources.Load("aniPrefab/create/createBounce"),
             Vector3.zero, 
-            Quaternion.identity)).transform;
+            Quaternion.identity).transform;
 
         // Parent first, then set local values, so the prefab sits at the root's origin at unit
         // scale.

@@ -86,7 +86,7 @@ namespace ResourcesManager
             if (template == null)
                 onError(path);
             else
-                onLoaded((GameObject)Instantiate(template));
+                onLoaded(Instantiate(template));
         }
     }
 }
