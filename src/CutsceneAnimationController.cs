@@ -104,8 +104,7 @@ public class CutsceneAnimationController : MonoBehaviour
         ResourcesManager.PrefabLoader.getInstance().createPrefab(prefabId, delegate(GameObject inst)
             {
                 inst.transform.parent = transform;
-                var t = inst.transform;
-                t.Reset();
+                inst.transform.Reset();
                 _cutsceneAnimation = inst.GetComponent<CutsceneAnimation>();
                 inst.transform.position = new Vector3(5, 0, -1);
                 _cutsceneAnimation.Show(title, message, delegate

@@ -284,8 +284,7 @@ public partial class ViewController : MonoBehaviour
 	}
 	
 	public static void Back() {
-		soundManager _soundManager = soundManager.Instance;
-		_soundManager.sfxPlay("click_2");
+		soundManager.Instance.sfxPlay("click_2");
 	
         foreach(var vi in OverlayStackManager.instance.getStack().getElements()) {
             switch(vi) {
