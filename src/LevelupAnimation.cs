@@ -93,9 +93,9 @@ public class LevelupAnimation : MonoBehaviour
 				.setOnComplete(_OnCloseComplete);
 	}
 
-	private void _OnScaleInComplete(object newVal)
+	private void _OnScaleInComplete(object completeAction)
 	{
-		onComplete = (System.Action)newVal;
+		onComplete = (System.Action)completeAction;
 		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 

@@ -115,9 +115,9 @@ public class SkillLvUpAnimation : iMonoBehaviour
 			.setOnComplete(_OnCloseComplete);
 	}
 
-	private void _OnScaleInComplete(object newVal)
+	private void _OnScaleInComplete(object completeAction)
 	{
-		onComplete = (System.Action)newVal;
+		onComplete = (System.Action)completeAction;
 		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 

@@ -94,9 +94,9 @@ public class StageClearAnimation : MonoBehaviour
 			.setOnComplete(_OnCloseComplete);
 	}
 
-	private void _OnScaleInComplete(object newVal)
+	private void _OnScaleInComplete(object completeAction)
 	{
-		onComplete = (System.Action)newVal;
+		onComplete = (System.Action)completeAction;
 		tapDetection_Btn.AddCallback(PlayStep2);
 	}
 
