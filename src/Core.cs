@@ -209,11 +209,11 @@ public partial class Core : MonoBehaviour {
 		
 		float spanToTime = (resourceRechargeTime + resourceRechargeCountdown * Game.time) - Game.timeInSeconds;
 		
-		int num = GetRechargableAmount(costMolecule, spanToTime, limit, (int)resourceId);
+		int rechargeAmount = GetRechargableAmount(costMolecule, spanToTime, limit, (int)resourceId);
 		float remain = spanToTime - ((int)(spanToTime / costMolecule))*costMolecule;
 		
-		if(num > 0) {
-			Autoplay.Recharge((Resource)resourceId, num);
+		if(rechargeAmount > 0) {
+			Autoplay.Recharge((Resource)resourceId, rechargeAmount);
 			GameDynamicData.data.userInfo.staminaRechargeTime = Game.timeInSeconds;
 			resourceRechargeCountdown = 0;
 		}
@@ -313,20 +313,20 @@ public partial class Core : MonoBehaviour {
 	
 	private void _GamePlayEnterUIUpdated(){
 		
-		MonsterTable.Monster vMonster;
+		MonsterTable.Monster storyMonster;
 	
 		if (GameDynamicData.data.userInfo.currDungeon == 3 ||
 			GameDynamicData.data.userInfo.currDungeon == 6 ||
 			GameDynamicData.data.userInfo.currDungeon == 10) {
 				
-			vMonster = Story.GetStoryMonster(GameDynamicData.data.userInfo.currDungeon, 25);
+			storyMonster = Story.GetStoryMonster(GameDynamicData.data.userInfo.currDungeon, 25);
 		}
 		else {
-			vMonster = Story.GetStoryMonster(GameDynamicData.data.userInfo.currDungeon, 8);
+			storyMonster = Story.GetStoryMonster(GameDynamicData.data.userInfo.currDungeon, 8);
 		}
 		
-		var monster = new Monster(vMonster);
-		ShowStory(monster.monsterId, vMonster);
+		var monster = new Monster(storyMonster);
+		ShowStory(monster.monsterId, storyMonster);
 		
 		HighHudDataRefresher.SetActive(false);
 		
