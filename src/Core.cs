@@ -209,7 +209,7 @@ public partial class Core : MonoBehaviour {
 		
 		float spanToTime = (resourceRechargeTime + resourceRechargeCountdown * Game.time) - Game.timeInSeconds;
 		
-		int rechargeAmount = GetRechargableAmount(costMolecule, spanToTime, limit, (int)resourceId);
+		int rechargeAmount = GetRechargableAmount(costMolecule, spanToTime, limit, resourceId);
 		float remain = spanToTime - ((int)(spanToTime / costMolecule))*costMolecule;
 		
 		if(rechargeAmount > 0) {
