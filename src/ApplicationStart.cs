@@ -8,7 +8,7 @@ public class ApplicationStart : MonoBehaviour {
 			_started = true;
 			
 			// Check Directory
-			string doPath = P31.Util.Directory.CheckPath(Application.persistentDataPath+"/");
+			P31.Util.Directory.CheckPath(Application.persistentDataPath+"/");
 		}
 	}
 	

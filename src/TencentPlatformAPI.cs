@@ -68,7 +68,7 @@ public class TencentPlatformAPI : MonoBehaviour {
 	private static void HandleResponse(string respondJson)
 	{
 		// The parsed result is discarded. LitJson throws on malformed JSON.
-		TencentPlatformJSON.TencentQQProfileInfo result = LitJson.JsonMapper.ToObject<TencentPlatformJSON.TencentQQProfileInfo>(respondJson);
+		LitJson.JsonMapper.ToObject<TencentPlatformJSON.TencentQQProfileInfo>(respondJson);
 	}
 }
 /// <summary>
