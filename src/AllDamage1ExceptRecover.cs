@@ -38,8 +38,8 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 	{
 		_enemyInstance = enemyInstance;
 		HealBossEffect_Preb = (GameObject)Resources.Load("Battle/HealBossEffect");
-		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
-		SkillInstance.getAlterPlayerHPEvent += _theFunction2;
+		_enemyInstance.battleScene.modifyAttackValueDelegate += ModifyAttackValueFunc;
+		SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
 	}
 
 	public override void DeActivate(ref bool skipEnd)
@@ -49,14 +49,14 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 
 	public void DeActivate()
 	{
-		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
-		SkillInstance.getAlterPlayerHPEvent -= _theFunction2;
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
+		SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
 	}
 
 	/// <summary>
 	/// Same damage-hook signature as the other abilities, with damage passed by ref.
 	/// </summary>
-	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
+	private void ModifyAttackValueFunc(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
 		if (enemyInstance != _enemyInstance || blockMakeDamage1)
 			return;
@@ -67,7 +67,7 @@ public class AllDamage1ExceptRecover : EnemyAttribute
 	/// <summary>
 	/// The team's heal (after the skills have changed it) hurts the enemy as much.
 	/// </summary>
-	private void _theFunction2(float magnitude)
+	private void GetAlterPlayerHPFunc(float magnitude)
 	{
 		if (magnitude <= 0 || !_enemyInstance.JIsAlive())
 			return;

@@ -51,8 +51,8 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 		elementIcon_T.localPosition = Vector3.zero;
 		DoPlayParticleEffect(enemyInstance, currentElement);
 
-		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
-		_enemyInstance.battleScene.AddBeforeAttackedFunction(_theFunction3);
+		_enemyInstance.battleScene.modifyAttackValueDelegate += ModifyAttackValueFunc;
+		_enemyInstance.battleScene.AddBeforeAttackedFunction(PerformEnemyAttackFunction);
 	}
 
 	public override void DeActivate(ref bool skipEnd)
@@ -62,8 +62,8 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 
 	public void DeActivate()
 	{
-		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
-		_enemyInstance.battleScene.RemoveBeforeAttackedFunction(_theFunction3);
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
+		_enemyInstance.battleScene.RemoveBeforeAttackedFunction(PerformEnemyAttackFunction);
 		Object.Destroy(elementIcon_GO);
 	}
 
@@ -84,7 +84,7 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 	/// <summary>
 	/// A hit on this enemy of any element but the one strong against its current one does nothing.
 	/// </summary>
-	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
+	private void ModifyAttackValueFunc(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
 		if (enemyInstance != _enemyInstance || element == ConfigPuzzle.OPPOSITE_ELEMENT[currentElement])
 			return;
@@ -95,7 +95,7 @@ public class CanDamageWithOppositeElementOnly : EnemyAttribute
 	/// <summary>
 	/// The ref parameters let this hook change the enemy's attack and its timing.
 	/// </summary>
-	private void _theFunction3(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
+	private void PerformEnemyAttackFunction(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
 		// Each of its attacks, it takes the next element (of the five, the heart left out).
 		isAttackTurn = true;

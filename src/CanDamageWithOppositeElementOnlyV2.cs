@@ -129,9 +129,9 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 	
 	void PerformPlayerAttackFunc(EnemyInstance enemyInstance, ref bool enemyStillPerformAttack, ref float additionalSeparateTime)
 	{
-		// Attaches the damage hook for one attack only; _theFunction unsubscribes itself after it
+		// Attaches the damage hook for one attack only; ModifyAttackValueFunc unsubscribes itself after it
 		// runs.
-		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+		_enemyInstance.battleScene.modifyAttackValueDelegate += ModifyAttackValueFunc;
 	}
 	
 	public override void Save( int[] saveArray, ref int saveArrayCounter )
@@ -146,7 +146,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 	/// currentElement is only ever set to 0 or 1, so a matching element gives full or zero damage:
 	/// 200 with currentElement 1 stays 200. A non-matching element always gives 0.
 	/// </summary>
-	void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
+	void ModifyAttackValueFunc(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
 		// Only the hits on this enemy count, not those on the others of its wave.
 		if (enemyInstance != _enemyInstance)
@@ -164,7 +164,7 @@ public class CanDamageWithOppositeElementOnlyV2 : EnemyAttribute
 		}
 
 
-		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
 	}
 	
 	public void DoPlayParticleEffect(EnemyInstance enemyInstance, int element)

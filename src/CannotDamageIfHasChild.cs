@@ -57,7 +57,7 @@ public class CannotDamageIfHasChild : EnemyAttribute
 			isHere[i] = true;
 		}
 
-		_enemyInstance.battleScene.AddBeforeAttackedFunction(_theFunction2);
+		_enemyInstance.battleScene.AddBeforeAttackedFunction(PerformEnemyAttackFunction);
 			
 		enabled1Damage = true;
 	}
@@ -75,7 +75,7 @@ public class CannotDamageIfHasChild : EnemyAttribute
 		}
 	}
 
-	void _theFunction( PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1 )
+	void ModifyAttackValueFunc( PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1 )
 	{
 		// When all four hp values are zero, damage is forced to exactly 1 and the hook removes
 		// itself. Only the hits on this enemy count, not those on its summons.
@@ -118,7 +118,7 @@ public class CannotDamageIfHasChild : EnemyAttribute
 			damage = 1;
 			oldDamage = 1;
 
-			_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+			_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
 		}
 	}
 	
@@ -129,12 +129,12 @@ public class CannotDamageIfHasChild : EnemyAttribute
 	
 	public void DeActivate()
 	{
-		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
 
-		_enemyInstance.battleScene.RemoveBeforeAttackedFunction(_theFunction2);
+		_enemyInstance.battleScene.RemoveBeforeAttackedFunction(PerformEnemyAttackFunction);
 	}
 
-	void _theFunction2(EnemyInstance enemyInstance, ref bool canAttack, ref float additionalSeparateTime)
+	void PerformEnemyAttackFunction(EnemyInstance enemyInstance, ref bool canAttack, ref float additionalSeparateTime)
 	{
 		childrenCounter = 0;
 
@@ -162,8 +162,8 @@ public class CannotDamageIfHasChild : EnemyAttribute
 		{
 			// Otherwise the damage filter is attached for the coming attack and one extra second
 			// is added to the separation time.
-			_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
-			_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+			_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
+			_enemyInstance.battleScene.modifyAttackValueDelegate += ModifyAttackValueFunc;
 
 			additionalSeparateTime += 1;
 		}

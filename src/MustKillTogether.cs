@@ -30,7 +30,7 @@ public partial class MustKillTogether : EnemyAttribute
 	{
 		_enemyInstance = enemyInstance;
 		
-		_enemyInstance.battleScene.AddCanEnemyAttackFunction(_theFunction);
+		_enemyInstance.battleScene.AddCanEnemyAttackFunction(CanEnemyAttackFunction);
 	}
 	
 	public override void DeActivate(ref bool skipEnd)
@@ -40,10 +40,10 @@ public partial class MustKillTogether : EnemyAttribute
 	
 	public void DeActivate()
 	{
-		_enemyInstance.battleScene.RemoveCanEnemyAttackFunction(_theFunction);
+		_enemyInstance.battleScene.RemoveCanEnemyAttackFunction(CanEnemyAttackFunction);
 	}
 	
-	void _theFunction( EnemyInstance enemyInstance, ref bool canAttack, ref float additionalSeparateTime )
+	void CanEnemyAttackFunction( EnemyInstance enemyInstance, ref bool canAttack, ref float additionalSeparateTime )
 	{
 		// Cancels the regular attack; the delayed call set up below deals the hit instead.
 		canAttack = false;
@@ -54,10 +54,10 @@ public partial class MustKillTogether : EnemyAttribute
 		// The delay fires once after 1 second, carries enemyInstance as its pointer object and
 		// then destroys itself.
 		delay.setSelfDestroy();
-		delay.setVoidFunction( _theFunction2);
+		delay.setVoidFunction( DelayedAttack);
 	}
 	
-	void _theFunction2(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
+	void DelayedAttack(PlayerMonsterInstance attacker, EnemyInstance enemyInstance, float damage, int element, int attackType)
 	{
 		enemyInstance.battleScene.MakePlayerGetHurt( enemyInstance.enemyData.enemyAttack, 0, false, false);
 	}

@@ -36,10 +36,10 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	{
 		_enemyInstance = enemyInstance;
 		sheild_preb = (GameObject)Resources.Load("Battle/Sheild");
-		_enemyInstance.battleScene.modifyAttackValueDelegate += _theFunction;
+		_enemyInstance.battleScene.modifyAttackValueDelegate += ModifyAttackValueFunc;
 		SkillInstance.eatComboEvent += EatComboFunc;
-		SkillInstance.startProcessPlayerRoundEvent += Effect3;
-		Effect3();
+		SkillInstance.startProcessPlayerRoundEvent += StartProcessPlayerRoundFunc;
+		StartProcessPlayerRoundFunc();
 	}
 
 	public override void DeActivate(ref bool skipEnd)
@@ -52,9 +52,9 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// </summary>
 	public void DeActivate()
 	{
-		_enemyInstance.battleScene.modifyAttackValueDelegate -= _theFunction;
+		_enemyInstance.battleScene.modifyAttackValueDelegate -= ModifyAttackValueFunc;
 		SkillInstance.eatComboEvent -= EatComboFunc;
-		SkillInstance.startProcessPlayerRoundEvent -= Effect3;
+		SkillInstance.startProcessPlayerRoundEvent -= StartProcessPlayerRoundFunc;
 		RemoveEffect();
 	}
 
@@ -62,7 +62,7 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// Matches the damage-hook signature; damage and oldDamage are passed by ref so the hook can
 	/// change them.
 	/// </summary>
-	private void _theFunction(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
+	private void ModifyAttackValueFunc(PlayerMonsterInstance attacker, ref float damage, ref float oldDamage, int element, EnemyInstance enemyInstance, bool isTesting = false, int attackType = -1)
 	{
 		if (enemyInstance != _enemyInstance || canDamage)
 			return;
@@ -96,7 +96,7 @@ public class OnlyLv2CanDamage : EnemyAttribute
 	/// <summary>
 	/// A new round: the shield is up again.
 	/// </summary>
-	private void Effect3()
+	private void StartProcessPlayerRoundFunc()
 	{
 		canDamage = false;
 		Effect();
