@@ -361,7 +361,7 @@ public class IncreaseAttackAccordingToHP : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
         SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
     }
 
@@ -375,7 +375,7 @@ public class IncreaseAttackAccordingToHP : PassiveSkill2
     /// <summary>
     /// When run as a Unity coroutine, yield return null waits one frame before continuing.
     /// </summary>
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         if (lab.playerMHPRemain * 100 < _belowHPPercent)
             SkillInstance.MultiplyPlayerDamageBeforeAttack(_damagePercent, _caster);
@@ -511,7 +511,7 @@ public class IncreaseSpecificRaceDamage : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -519,7 +519,7 @@ public class IncreaseSpecificRaceDamage : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_damagePercent, _caster, _race, _race2);
         yield return null;
@@ -766,7 +766,7 @@ public class CriticalHit : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -774,7 +774,7 @@ public class CriticalHit : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         // A critical hit of the team, more likely the lower its hp with addLowBlood.
         GetAlterPlayerHPFunc(0);
@@ -816,7 +816,7 @@ public class CriticalHitByCombo : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
         SkillInstance.enterBattleZoneEvent += EnterBattleZoneFunc;
         SkillInstance.getAlterPlayerHPEvent += GetAlterPlayerHPFunc;
     }
@@ -828,7 +828,7 @@ public class CriticalHitByCombo : PassiveSkill2
         SkillInstance.getAlterPlayerHPEvent -= GetAlterPlayerHPFunc;
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         // A critical hit, more likely with each combo (and below the low hp, by bonusChance).
         if (Random.Range(0, 100) < _chance + _comboChance * lab.combo + _lowBloodChance)
@@ -905,7 +905,7 @@ public class IncreaseRecoverAttack : PassiveSkill2
     {
         _caster = caster;
         AddRecover(pm => true, _increasePercent / 100);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -914,7 +914,7 @@ public class IncreaseRecoverAttack : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerDamageBeforeAttack(_increasePercent, _caster);
         yield return null;
@@ -936,7 +936,7 @@ public class IncreaseRecoverAttackBaseOnRace : PassiveSkill2
     {
         _caster = caster;
         AddRecover(pm => pm.race == _race, _increasePercent / 100);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -945,7 +945,7 @@ public class IncreaseRecoverAttackBaseOnRace : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;
@@ -1132,7 +1132,7 @@ public class LowerHPHigherAttakPS : PassiveSkill2
     public override void Activate(PlayerMonsterInstance caster)
     {
         _caster = caster;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1140,7 +1140,7 @@ public class LowerHPHigherAttakPS : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         // At no hp left the attack is maxIncreasePercent times, at full hp as it is.
         SkillInstance.MultiplyPlayerDamageBeforeAttack(_maxIncreasePercentMinusOne * (1 - lab.playerMHPRemain) * 100, _caster);
@@ -1209,7 +1209,7 @@ public class IncreaseRecoverAttackOn2Race : PassiveSkill2
     {
         _caster = caster;
         AddRecover(pm => pm.race == _race || pm.race == _race2, _increasePercent / 100);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1218,7 +1218,7 @@ public class IncreaseRecoverAttackOn2Race : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race, _race2);
         yield return null;
@@ -1242,7 +1242,7 @@ public class IncreaseRecoverAttackOnElement : PassiveSkill2
     {
         _caster = caster;
         AddRecover(pm => pm.element == _element, _increaseRecoverPercent / 100);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1251,7 +1251,7 @@ public class IncreaseRecoverAttackOnElement : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerElementDamageBeforeAttack(_increaseAttackPercent, _caster, _element);
         yield return null;
@@ -1275,7 +1275,7 @@ public class IncreaseRecoverAttackOnRace : PassiveSkill2
     {
         _caster = caster;
         AddRecover(pm => pm.race == _race, _increaseRecoverPercent / 100);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1284,7 +1284,7 @@ public class IncreaseRecoverAttackOnRace : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increaseAttackPercent, _caster, _race);
         yield return null;
@@ -1312,7 +1312,7 @@ public class IncreaseHpAttackOnRace : PassiveSkill2
         _caster = caster;
         _increasedRecover = (int)(HPOf(pm => pm.race == _race) * _increaseHPPercent / 100);
         ChangeMaxHP((int)_increasedRecover);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1321,7 +1321,7 @@ public class IncreaseHpAttackOnRace : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increaseAttackPercent, _caster, _race);
         yield return null;
@@ -1355,7 +1355,7 @@ public class IncreaseConstantHpAttackOnRace : PassiveSkill2
             if (playerMonster.race == _race)
                 _addedHP += _IncreaseConstantHp;
         ChangeMaxHP((int)_addedHP);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1364,7 +1364,7 @@ public class IncreaseConstantHpAttackOnRace : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;
@@ -1524,7 +1524,7 @@ public class IncreaseAbility : PassiveSkill2
         }
         monsterID = ids.ToArray();
         ChangeMaxHP((int)_addedHP);
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1552,7 +1552,7 @@ public class IncreaseAbility : PassiveSkill2
         if (Matches(i) && !lab.playerMonsterInstArray[i].IS_DEAD())
             useSkill = true;
     }
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         bool useSkill = false;
         for (int i = 0; i < lab.playerMonsterInstArray.Length; i++)
@@ -1611,7 +1611,7 @@ public class IncreaseConstantAttackByTypeAndAttackOnRace : PassiveSkill2
         foreach (PlayerMonsterInstance playerMonster in lab.playerMonsterInstArray)
             if (playerMonster.race == _race)
                 playerMonster.foolInstance._TEMP_PHYS_ATK += _increaseConstantAttack;
-        RunBeforeAttack(theFunction);
+        RunBeforeAttack(BeforeAttack);
     }
 
     public override void DeActivate(PlayerMonsterInstance caster)
@@ -1622,7 +1622,7 @@ public class IncreaseConstantAttackByTypeAndAttackOnRace : PassiveSkill2
         StopBeforeAttack();
     }
 
-    IEnumerator theFunction()
+    IEnumerator BeforeAttack()
     {
         SkillInstance.MultiplyPlayerRaceDamageBeforeAttack(_increasePercent, _caster, _race);
         yield return null;

@@ -47,7 +47,7 @@ public class PowerUpIfHadnotAttack : PassiveSkill2
             }
         }
 
-        SkillInstance.endWholeRoundEvent += theFunction;
+        SkillInstance.endWholeRoundEvent += EndWholeRoundFunc;
         SkillInstance.performPlayerAttackEvent += CheckAttack;
     }
 
@@ -75,7 +75,7 @@ public class PowerUpIfHadnotAttack : PassiveSkill2
             }
         }
 
-        SkillInstance.endWholeRoundEvent -= theFunction;
+        SkillInstance.endWholeRoundEvent -= EndWholeRoundFunc;
         SkillInstance.performPlayerAttackEvent -= CheckAttack;
         _caster.RemoveStatBuffSkill(SkillDescription.groupID_PowerUpIfHadnotAttack, totalAddDamagePercent);
         Reset();
@@ -88,14 +88,14 @@ public class PowerUpIfHadnotAttack : PassiveSkill2
 
     private void CheckAttack()
     {
-        // This only marks that an attack happened in the current round. theFunction reads and
+        // This only marks that an attack happened in the current round. EndWholeRoundFunc reads and
         // clears the mark at round end.
         if (hadAttack == true)
             return;
         hadAttack = true;
     }
 
-    private void theFunction()
+    private void EndWholeRoundFunc()
     {
         if(hadAttack == true)
         {

@@ -44,12 +44,12 @@ public class SO_ChanceToResetCDImmediately : SkillOutcome
                     _playerMonsterInstance.StartSkillChargeTime = Time.time;
                     if(Application.loadedLevelName.Equals("TowerLabyrinth"))
                         TopBarControl.instance.Turn--;
-                    MainLoop.instance.StartCoroutine(TheFunction());
+                    MainLoop.instance.StartCoroutine(DelayedConditionMetEvent());
                 }
             }
         }
     }
-    IEnumerator TheFunction()
+    IEnumerator DelayedConditionMetEvent()
     {
         // This uses real time, so the delay is not affected by Time.timeScale.
         yield return new WaitForSecondsRealtime(0.5f);
