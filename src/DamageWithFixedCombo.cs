@@ -273,7 +273,7 @@ public class DamageWithFixedCombo : EnemyAttribute
 		// at least one gem.
 		if (_isLv2 == false)
 		{
-			if (eatenGem[0].element == 1)
+			if (eatenGem[0].element == GlobalVars.FIRE)
 			{
 				return;
 			}

@@ -271,7 +271,7 @@ public class DamageWithFixedComboV2 : EnemyAttribute
 		{
 			// Without Lv2, an eat whose first gem is of element 1 (fire) is ignored; eatenGem must
 			// hold at least one gem.
-			if (eatenGem[0].element == 1)
+			if (eatenGem[0].element == GlobalVars.FIRE)
 			{
 				return;
 			}

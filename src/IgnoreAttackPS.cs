@@ -17,7 +17,7 @@ public class IgnoreAttackPS : PartySkill
 		base.Activate(num, cardIDs, id);
 
 		// The chance is picked by card count. A count of 2 to 6 maps to index 0 to 4.
-		_battleController.monsterRageInfo.addDisableAttackChance = _tmpChance[cardIDs.Count - 2];
+		_battleController.monsterRageInfo.addDisableAttackChance = _tmpChance[cardIDs.Count - MATCH_REQUIREMENT_FOR_SKILL];
 	}
 
 	public override void DeActivate()

@@ -21,7 +21,7 @@ public class IncreaseAttackWhenLowHPPS : PartySkill
 		// The value is read from remaining HP only once, at activation. cardIDs.Count of 2 to 6
 		// maps to index 0 to 4, and any other count throws. For example, 0.5 with 40% HP left
 		// gives 1 + 0.5 * 0.6 = 1.3.
-		damagePercent = 1f + _maxDamagePercent[cardIDs.Count - 2] * (1f - _battleController.playerMHPRemain);
+		damagePercent = 1f + _maxDamagePercent[cardIDs.Count - MATCH_REQUIREMENT_FOR_SKILL] * (1f - _battleController.playerMHPRemain);
 
 		_battleController.OnAttackPlayerEvent += PerformPlayerAttackFunc;
 	}
