@@ -89,9 +89,7 @@ public class PoisonEAStatus : PlayerStatus
 		// Does nothing once the partner enemy's oldhp has reached zero.
 		if(enemyInstance2.enemyData.oldhp > 0)
 		{
-			int id = BattleStatusContainer.instance.getAvailableId();
-			
-			int poisonId = id;
+			int poisonId = BattleStatusContainer.instance.getAvailableId();
 			
 			int poisonNumber = 1;
 			
@@ -114,7 +112,7 @@ public class PoisonEAStatus : PlayerStatus
               {
 				// Damage is hp times _damagePercent with a floor of 1: hp 500 at 0.05 gives 25, hp
 				// 10 gives 1.
-				return (float)Mathf.Max(1f,(float)_p.hp * _damagePercent);
+				return Mathf.Max(1f,_p.hp * _damagePercent);
               }, everyThingIsNormal, everyThingIsNormal, RandomUtil.randomBoolean(50, 50), true, false, false);
 			
 			battleScene.AddExecFunctionInIdDelegate(battleScene.setNoDelayWhenEnemyIsDone, poisonId, (this.id - BattleScript.minPoison) * 0.05f, 8f/30f);

@@ -72,7 +72,7 @@ public class RecoverHpByDamageRace : PassiveSkill2
                     {
                         // With damage 500 and _recoverPercent 0.2, the heal is 100, and 100 is
                         // added to the shared total.
-                        totalDamage += (float)damage * _recoverPercent;
+                        totalDamage += damage * _recoverPercent;
                         recoverCount += totalDamage;
                     }
                 }
