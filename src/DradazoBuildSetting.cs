@@ -200,15 +200,15 @@ public class DradazoBuildSetting : ScriptableObject {
     /// <summary>
     /// Puts the setting's versions, names and switches into the game's config.
     /// </summary>
-    public static void UpdateBuildSetting(DradazoBuildSetting getSetting) {
-        Core.Config.VERSION = getSetting.dBundleVersion;
-        Core.Config.REVISION = getSetting.iAppRevision;
-        Core.Config.HASH_VERSION = getSetting.iHashVersion;
-        Core.Config.TUTORIAL_VERSION = getSetting.applicationTutorialVersion;
-        Core.Config.WIDGET_MINIMUN_VERSION = getSetting.iWidgetMinVer;
-        Core.Config.Application_Name = getSetting.strAppName;
-        Core.Config.NAME_SPACE = getSetting.strNameSpace;
-        Core.Config.enableDebugConsle = getSetting.enableDebugConsole;
-        Core.Config.enablePlayerDebug = getSetting.isPlayerDebug;
+    public static void UpdateBuildSetting(DradazoBuildSetting setting) {
+        Core.Config.VERSION = setting.dBundleVersion;
+        Core.Config.REVISION = setting.iAppRevision;
+        Core.Config.HASH_VERSION = setting.iHashVersion;
+        Core.Config.TUTORIAL_VERSION = setting.applicationTutorialVersion;
+        Core.Config.WIDGET_MINIMUN_VERSION = setting.iWidgetMinVer;
+        Core.Config.Application_Name = setting.strAppName;
+        Core.Config.NAME_SPACE = setting.strNameSpace;
+        Core.Config.enableDebugConsle = setting.enableDebugConsole;
+        Core.Config.enablePlayerDebug = setting.isPlayerDebug;
     }
 }
