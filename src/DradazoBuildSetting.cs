@@ -182,13 +182,13 @@ public class DradazoBuildSetting : ScriptableObject {
             int buildOptionInt = int.Parse(buildOptionStr);
             BuildOption buildOption = (BuildOption)System.Enum.ToObject(typeof(BuildOption), buildOptionInt);
 
-            bool isDevelopmentInt = (developmentStr == "1") ? true : false;
+            bool isDevelopment = (developmentStr == "1") ? true : false;
 
             bool autoBuildBool = (autoBuildStr == "1") ? true : false;
 
             // Only entries waiting for update are hashed, so each comes back waiting for update;
             // the third character is its build flag.
-            AutoBuild ab = new AutoBuild(buildOption, isDevelopmentInt, autoBuildBool);
+            AutoBuild ab = new AutoBuild(buildOption, isDevelopment, autoBuildBool);
             ab.waitForUpdate = true;
             autoBuildList.Add(ab);
             buildSetting = buildSetting.Substring(3);

@@ -128,11 +128,11 @@ public class iBuildSetting : ScriptableObject {
             string autoBuildStr = buildSetting.Substring(2, 1);
             int buildLanguageInt = int.Parse(buildLanguageStr);
             iBuildSetting.BuildLanguage buildLanguage = (iBuildSetting.BuildLanguage)System.Enum.ToObject(typeof(iBuildSetting.BuildLanguage), buildLanguageInt);
-            bool isDevelopmentInt = (developmentStr == "1") ? true : false;
+            bool isDevelopment = (developmentStr == "1") ? true : false;
             bool autoBuildBool = (autoBuildStr == "1") ? true : false;
             // Only entries waiting for update are hashed, so each comes back waiting for update;
             // the third character is its build flag.
-            AutoBuild ab = new AutoBuild(buildLanguage, isDevelopmentInt, autoBuildBool);
+            AutoBuild ab = new AutoBuild(buildLanguage, isDevelopment, autoBuildBool);
             ab.waitForUpdate = true;
             autoBuildList.Add(ab);
             buildSetting = buildSetting.Substring(3);
