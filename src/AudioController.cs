@@ -37,7 +37,7 @@ public partial class AudioController : iMonoBehaviour
         protected float _defaultVolume;
 
         protected abstract void _OnEnable();
-        protected abstract void _OnDisEnable();
+        protected abstract void _OnDisable();
         protected abstract AudioSource _GetSource();
 
         bool _enabled = true;
@@ -59,7 +59,7 @@ public partial class AudioController : iMonoBehaviour
                 if (value)
                     _OnEnable();
                 else
-                    _OnDisEnable();
+                    _OnDisable();
             }
         }
 
@@ -124,7 +124,7 @@ public partial class AudioController : iMonoBehaviour
 
         const float FADE_TIME = 1f;
 
-        protected override void _OnDisEnable()
+        protected override void _OnDisable()
         {
             Pause();
         }
@@ -191,7 +191,7 @@ public partial class AudioController : iMonoBehaviour
         /// </summary>
         const float SAME_CLIP_TIME = 0.1f;
 
-        protected override void _OnDisEnable()
+        protected override void _OnDisable()
         {
             _GetSource().mute = true;
         }

@@ -103,9 +103,9 @@ public class Overlay_GamePlay_TeamInfo_View : View
 		// skill text; the second skill also uses that entry's format.
 		mySkillDesc.TextField.text = currentDeck.dungeonParameters.GetPresentDesc(card.GetSkill1HashCode()).rangeLabel + card.GetSkill1Desc();
 		checkedSkillHashCode = card.GetSkill2HashCode();
-		PopDown ckecked = currentDeck.dungeonParameters.GetPresentDesc(checkedSkillHashCode);
-		descLabel = ckecked.rangeLabel;
-		descFormat = ckecked.format;
+		PopDown checkedDesc = currentDeck.dungeonParameters.GetPresentDesc(checkedSkillHashCode);
+		descLabel = checkedDesc.rangeLabel;
+		descFormat = checkedDesc.format;
 		friendSkillName.TextField.text = card.GetSkill2Title();
 		friendSkillDesc.TextField.text = descLabel + card.GetSkill2Desc(descFormat); 
 	}
