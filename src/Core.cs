@@ -347,7 +347,7 @@ public partial class Core : MonoBehaviour {
 	
 	#region Victory/Defeat 
 	public static void GamePlayVictory() {
-		DungeonBattleModel.instance.stage.phase = DungeonBattle.Phase.WIN;
+		DungeonBattleModel.instance.battle.phase = DungeonBattle.Phase.WIN;
 		ServerCom.BattleWin(GameDynamicData.data.userInfo.currDungeon, ATDGeneralSingletonMB<GameControllerWorld>.Instance.findOfferModeMB.coins, RewardReceiver.StageClear, error => {
 			Debug.LogError(error);
 			instance._GamePlayExit();
@@ -355,7 +355,7 @@ public partial class Core : MonoBehaviour {
 	}
 	
 	public static void GamePlayDefeat() {
-		DungeonBattleModel.instance.stage.phase = DungeonBattle.Phase.LOSE;
+		DungeonBattleModel.instance.battle.phase = DungeonBattle.Phase.LOSE;
 		instance._GamePlayExit();
 	}
 	#endregion

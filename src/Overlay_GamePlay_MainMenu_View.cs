@@ -116,7 +116,7 @@ public class Overlay_GamePlay_MainMenu_View : View
 		{
 			// After a win, back logs a successful floor-out and leaves at once; otherwise the
 			// player must confirm quitting.
-			if(DungeonBattleModel.instance.stage.phase == DungeonBattle.Phase.WIN){
+			if(DungeonBattleModel.instance.battle.phase == DungeonBattle.Phase.WIN){
 				Tracking.Log.ModelLog.LogMissionStageFloorOut (AppModel.instance.currentArea.areaId, DungeonBattleModel.instance.assault.missionStage.no, DungeonBattleModel.instance.assault.missionFloor.no, true);
 				Exit();
 				ViewController.instance.PopView();

@@ -66,7 +66,7 @@ public class DungeonMenuTests : System.IDisposable {
 		Program.Execute("tap Left");
 		Assert.Null(GameObject.Find(Core.Config.SceneName.GAMEPLAY_SCENE));
 		Assert.IsType<WorldMap_WorldMap_View>(ViewController.currentView);
-		Assert.Equal(DungeonBattle.Phase.LOSE, DungeonBattleModel.instance.stage.phase);
+		Assert.Equal(DungeonBattle.Phase.LOSE, DungeonBattleModel.instance.battle.phase);
 		Assert.Equal(coin, ServerCom.user.coin);
 		// The way back is to before the dungeon: the helper pick.
 		Program.Execute("back");
@@ -130,7 +130,7 @@ public class DungeonMenuTests : System.IDisposable {
 		GameServer.state["world"]["floors"][0]["cleared"] = false;
 		WinWaves(lab);
 		Assert.IsType<Overlay_GamePlay_Reward_View>(ViewController.currentView);
-		Assert.Equal(DungeonBattle.Phase.WIN, DungeonBattleModel.instance.stage.phase);
+		Assert.Equal(DungeonBattle.Phase.WIN, DungeonBattleModel.instance.battle.phase);
 		StageClearAnimation stageClear = ObjRoot.stageClear.GetComponent<StageClearAnimation>();
 		Assert.Equal("Stage clear", stageClear.title_TM.text);
 		Assert.Equal("Loot: coin x50\nCoins: +63\nExp: +30", stageClear.message_TM.text);
