@@ -15,7 +15,7 @@ public static class RewardReceiver
 			message += " " + (string)reward["loot"][i]["type"] + " x" + (int)reward["loot"][i]["amount"];
 		message += "\n" + I2.Loc.ScriptLocalization.COIN + ": +" + (int)reward["coin"] + "\n" + I2.Loc.ScriptLocalization.EXP + ": +" + (int)reward["exp"];
 
-		StageClearAnimation stageClear = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("StageClearAnimation"))).GetComponent<StageClearAnimation>();
+		StageClearAnimation stageClear = Object.Instantiate(Resources.Load<GameObject>("StageClearAnimation")).GetComponent<StageClearAnimation>();
 		ObjRoot.stageClear = stageClear.gameObject;
 		stageClear.PlayStep1(() => ViewController.currentView.BackPressed(), I2.Loc.ScriptLocalization.STAGE_CLEAR, message);
 		ViewController.SwitchView(ViewIndex.OVERLAY_GAMEPLAY_REWARDS);

@@ -11,7 +11,7 @@ public class SamAsset : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        GamePlayBar dd = enemyHPBar.GetComponent<GamePlayBar>();
-        GamePlayBar ds = playerHPBar.GetComponent<GamePlayBar>();
+        enemyHPBar.GetComponent<GamePlayBar>();
+        playerHPBar.GetComponent<GamePlayBar>();
     }
 }
