@@ -80,7 +80,7 @@ public class DrawCard_FriendDraw_View : View
 		foreach (Shop_DrawCardsResult_View.CardStore cardStore in (List<Shop_DrawCardsResult_View.CardStore>)_viewData.object0)
 			CardIcon.Create(GridViewType.NONE, cardStore.card, cards);
 
-		finger = (GameObject)Instantiate(Core.instance.importGlobalPrefab.Finger);
+		finger = Instantiate(Core.instance.importGlobalPrefab.Finger);
 		finger.transform.parent = transform;
 		_sprite = finger.GetComponent<tk2dSprite>();
 		finger.AddComponent<Button>().onClick = button => {

@@ -9,7 +9,7 @@ namespace iMon
 		/// </summary>
 		public static GameObject Instantiate(GameObject original)
 		{
-			return (GameObject)Object.Instantiate(original);
+			return Object.Instantiate(original);
 		}
 	}
 }
