@@ -99,13 +99,12 @@ public class FriendManager : MonoBehaviour, IManager, MH.IMNotificationObserver
 
 	public void HandleNotification(MH.MNotificationIndex notificationID, object sender = null, object userInfo = null)
 	{
-		MH.MNotificationIndex mNotificationIndex = notificationID;
-		if (mNotificationIndex == MH.MNotificationIndex.MainControllerUpdate)
+		if (notificationID == MH.MNotificationIndex.MainControllerUpdate)
 		{
 			this.elapsedTime = this._elapsedTime + (float)sender;
 			return;
 		}
-		if (mNotificationIndex != MH.MNotificationIndex.UserPlayerRespond)
+		if (notificationID != MH.MNotificationIndex.UserPlayerRespond)
 		{
 			return;
 		}

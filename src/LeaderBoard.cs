@@ -94,8 +94,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 	{
 		this._itemList.Clear();
 
-		bool flag = this.tData == null;
-		if (!flag)
+		if (this.tData != null)
 		{
 			// The header gets the player's own rank: the index of the isSelf entry. If no entry is
 			// self, this is -1, which Content turns into position 0.

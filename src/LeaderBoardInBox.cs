@@ -141,8 +141,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 		messageObject.buttonCount = 1;
 		messageObject.isSound = false;
 		// The popup title is the retcode taken from the connection's extras.
-		string str = LibSFSConnection.getExtra("retcode");
-		messageObject.title = str;
+		messageObject.title = LibSFSConnection.getExtra("retcode");
 		MessageBoard.ShowPopUp(ControllerManager.Instance.getTopController(), messageObject);
 	}
 
@@ -255,8 +254,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 		switch (notificationID)
 		{
 		case MH.MNotificationIndex.LuckyBoxGiftWarning:
-			bool flag = this._itemList == null;
-			if (!flag)
+			if (this._itemList != null)
 			{
 				// sender is a boxed bool: true turns the time-left labels red, false turns them
 				// white.
@@ -264,8 +262,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 				// Starts at 1 to skip the header row.
 				for (int i = 1; i < this._itemList.Count; i++)
 				{
-					GameObject gameObject = this._itemList[i];
-					LeaderBoardInBoxItem leaderBoardInBoxItem = gameObject.GetComponent<LeaderBoardInBoxItem>();
+					LeaderBoardInBoxItem leaderBoardInBoxItem = this._itemList[i].GetComponent<LeaderBoardInBoxItem>();
 					if (leaderBoardInBoxItem != null)
 					{
 						leaderBoardInBoxItem.label_timeLeft.color = ((!flag2) ? Color.white : Color.red);
