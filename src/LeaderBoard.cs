@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using GameJSON;
-using View_ChatYellow = ListView;
 using VIEW_DATA = CONST.VIEW_DATA;
-using NetWorkOperateInterface = TCRankingRecord;
 
 public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 	/// <summary>
@@ -201,19 +199,19 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 			LeaderBoardItem.Content content = (LeaderBoardItem.Content)data;
 			// Ignores the header row and the player's own row.
 			if (!content.isHeader && !content.user.isSelf) {
-				// Assumes the current view is a View_ChatYellow; any other view makes this cast
+				// Assumes the current view is a ListView; any other view makes this cast
 				// throw.
-				View_ChatYellow view_ChatYellow = (View_ChatYellow)GameState.getCurrentView();
-				ViewData viewBaseData = view_ChatYellow.getViewBaseData();
+				ListView currentView = (ListView)GameState.getCurrentView();
+				ViewData viewBaseData = currentView.getViewBaseData();
 				ViewData data2;
 				data2 = ViewData.ShowD(MonsterInfoData.M_MODE.RANKING);
 				// Copies the current view's flags and strings into the profile data so the profile
 				// screen receives them.
-				data2.set(VIEW_DATA._BOOL__1, view_ChatYellow.getBooleanData(VIEW_DATA._BOOL__1, false));
-				data2.set(VIEW_DATA._BOOL__2, view_ChatYellow.getBooleanData(VIEW_DATA._BOOL__2, false));
-				data2.set(VIEW_DATA._BOOL__3, view_ChatYellow.getBooleanData(VIEW_DATA._BOOL__3, false));
-				data2.set(VIEW_DATA._BOOL__4, view_ChatYellow.getBooleanData(VIEW_DATA._BOOL__4, false));
-				data2.set(VIEW_DATA._BOOL__5, view_ChatYellow.getBooleanData(VIEW_DATA._BOOL__5, false));
+				data2.set(VIEW_DATA._BOOL__1, currentView.getBooleanData(VIEW_DATA._BOOL__1, false));
+				data2.set(VIEW_DATA._BOOL__2, currentView.getBooleanData(VIEW_DATA._BOOL__2, false));
+				data2.set(VIEW_DATA._BOOL__3, currentView.getBooleanData(VIEW_DATA._BOOL__3, false));
+				data2.set(VIEW_DATA._BOOL__4, currentView.getBooleanData(VIEW_DATA._BOOL__4, false));
+				data2.set(VIEW_DATA._BOOL__5, currentView.getBooleanData(VIEW_DATA._BOOL__5, false));
 				data2.set(VIEW_DATA._INT___3, content.user.UID);
 				data2.set(VIEW_DATA._LONG__1, content.user.mainIconId);
 				data2.set(VIEW_DATA._LONG__2, content.user.level);
@@ -221,8 +219,8 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 				data2.set(VIEW_DATA._LONG__4, content.user.stage);
 				data2.set(VIEW_DATA._LONG__5, content.user.stageLevel);
 				data2.set(VIEW_DATA._LONG__6, 0);
-				data2.set(VIEW_DATA._STRING_3, view_ChatYellow.getStringData(VIEW_DATA._STRING_3, string.Empty));
-				data2.set(VIEW_DATA._STRING_4, view_ChatYellow.getStringData(VIEW_DATA._STRING_4, string.Empty));
+				data2.set(VIEW_DATA._STRING_3, currentView.getStringData(VIEW_DATA._STRING_3, string.Empty));
+				data2.set(VIEW_DATA._STRING_4, currentView.getStringData(VIEW_DATA._STRING_4, string.Empty));
 				data2.set(VIEW_DATA._STRING_5, content.user.userName);
 				data2.set(VIEW_DATA._STRING_6, content.user.floorName);
 				data2.set(VIEW_DATA._STRING_7, content.user.floorDescription);
@@ -248,7 +246,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 	public void _Chat(Helper helper)
 	{
 		ControllerManager.Instance.loadStoreTopScreen(false);
-		NetWorkOperateInterface dataById = RankingManager.instance.GetDataById((uint)helper.uid);
+		TCRankingRecord dataById = RankingManager.instance.GetDataById((uint)helper.uid);
 		if (dataById == null)
 		{
 			return;
@@ -271,7 +269,7 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 	private void _RemoveFriend(Helper helper)
 	{
 		ControllerManager.Instance.loadStoreTopScreen(false);
-		NetWorkOperateInterface dataById = RankingManager.instance.GetDataById((uint)helper.uid);
+		TCRankingRecord dataById = RankingManager.instance.GetDataById((uint)helper.uid);
 		if (dataById == null)
 		{
 			return;
