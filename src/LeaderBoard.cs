@@ -96,21 +96,21 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 		{
 			// The header gets the player's own rank: the index of the isSelf entry. If no entry is
 			// self, this is -1, which Content turns into position 0.
-			LeaderBoardItem.Content item = new LeaderBoardItem.Content(this.tData.users.Count, this.tData.users.IndexOf(this.tData.users.Find((LeaderBoardData data) => data.isSelf)), new Action(this.UpdateList));
+			LeaderBoardItem.Content headerContent = new LeaderBoardItem.Content(this.tData.users.Count, this.tData.users.IndexOf(this.tData.users.Find((LeaderBoardData data) => data.isSelf)), new Action(this.UpdateList));
 			// Header first, then one row per user; the header-skip logic in the notification
 			// handler depends on this order.
 			this._itemList.Add(NGUITools.AddChild(this.rowsPrefab, this.itemPrefab));
-			this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = item;
-			ScrollMenu.ScrollMenu scrollMenu = new ScrollMenu.ScrollMenu(item, base.onItemTapped);
-			this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(scrollMenu);
+			this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = headerContent;
+			ScrollMenu.ScrollMenu headerMenu = new ScrollMenu.ScrollMenu(headerContent, base.onItemTapped);
+			this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(headerMenu);
 
 			foreach (LeaderBoardData user in this.tData.users)
 			{
-				LeaderBoardItem.Content item2 = new LeaderBoardItem.Content(user, null);
+				LeaderBoardItem.Content userContent = new LeaderBoardItem.Content(user, null);
 				this._itemList.Add(NGUITools.AddChild(this.rowsPrefab, this.itemPrefab));
-				this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = item2;
-				ScrollMenu.ScrollMenu scrollMenu2 = new ScrollMenu.ScrollMenu(item2, base.onItemTapped);
-				this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(scrollMenu2);
+				this._itemList[this._itemList.Count - 1].GetComponent<LeaderBoardItem>().content = userContent;
+				ScrollMenu.ScrollMenu userMenu = new ScrollMenu.ScrollMenu(userContent, base.onItemTapped);
+				this._itemList[this._itemList.Count - 1].GetComponent<ScrollMenuOption>().setMenuOption(userMenu);
 			}
 		}
 	}
@@ -154,17 +154,17 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 			if (this._itemList != null)
 			{
 				Texture2D texture2D = Resources.Load("Design/BossArena/Monster_01_Animation") as Texture2D;
-				foreach (GameObject current in this._itemList)
+				foreach (GameObject row in this._itemList)
 				{
-					ScrollMenuOption component = current.GetComponent<ScrollMenuOption>();
-					if (component != null)
+					ScrollMenuOption option = row.GetComponent<ScrollMenuOption>();
+					if (option != null)
 					{
-						if (!((LeaderBoardItem.Content)component.getData()).isHeader)
+						if (!((LeaderBoardItem.Content)option.getData()).isHeader)
 						{
 							// Only non-header rows are inspected; user is null on the header.
-							if (((LeaderBoardItem.Content)component.getData()).user.monsterLevel <= 0)
+							if (((LeaderBoardItem.Content)option.getData()).user.monsterLevel <= 0)
 							{
-								foreach (tk2dSpriteCollectionData current2 in SpriteUtility.tk2dMonsterCollectionData)
+								foreach (tk2dSpriteCollectionData collectionData in SpriteUtility.tk2dMonsterCollectionData)
 								{
 								}
 							}
@@ -203,40 +203,40 @@ public partial class LeaderBoard: ListView, MH.IMNotificationObserver {
 				// throw.
 				ListView currentView = (ListView)GameState.getCurrentView();
 				ViewData viewBaseData = currentView.getViewBaseData();
-				ViewData data2;
-				data2 = ViewData.ShowD(MonsterInfoData.M_MODE.RANKING);
+				ViewData profileData;
+				profileData = ViewData.ShowD(MonsterInfoData.M_MODE.RANKING);
 				// Copies the current view's flags and strings into the profile data so the profile
 				// screen receives them.
-				data2.set(VIEW_DATA._BOOL__1, currentView.getBooleanData(VIEW_DATA._BOOL__1, false));
-				data2.set(VIEW_DATA._BOOL__2, currentView.getBooleanData(VIEW_DATA._BOOL__2, false));
-				data2.set(VIEW_DATA._BOOL__3, currentView.getBooleanData(VIEW_DATA._BOOL__3, false));
-				data2.set(VIEW_DATA._BOOL__4, currentView.getBooleanData(VIEW_DATA._BOOL__4, false));
-				data2.set(VIEW_DATA._BOOL__5, currentView.getBooleanData(VIEW_DATA._BOOL__5, false));
-				data2.set(VIEW_DATA._INT___3, content.user.UID);
-				data2.set(VIEW_DATA._LONG__1, content.user.mainIconId);
-				data2.set(VIEW_DATA._LONG__2, content.user.level);
-				data2.set(VIEW_DATA._LONG__3, content.user.maxAtt);
-				data2.set(VIEW_DATA._LONG__4, content.user.stage);
-				data2.set(VIEW_DATA._LONG__5, content.user.stageLevel);
-				data2.set(VIEW_DATA._LONG__6, 0);
-				data2.set(VIEW_DATA._STRING_3, currentView.getStringData(VIEW_DATA._STRING_3, string.Empty));
-				data2.set(VIEW_DATA._STRING_4, currentView.getStringData(VIEW_DATA._STRING_4, string.Empty));
-				data2.set(VIEW_DATA._STRING_5, content.user.userName);
-				data2.set(VIEW_DATA._STRING_6, content.user.floorName);
-				data2.set(VIEW_DATA._STRING_7, content.user.floorDescription);
-				data2.set(VIEW_DATA._BYTE_2, content.user.profileCollectionData);
-				data2.set(VIEW_DATA._TEXTURE_2D__1, content.user.profilePicTexture);
-				data2.set(VIEW_DATA._TEXTURE_2D__2, null);
+				profileData.set(VIEW_DATA._BOOL__1, currentView.getBooleanData(VIEW_DATA._BOOL__1, false));
+				profileData.set(VIEW_DATA._BOOL__2, currentView.getBooleanData(VIEW_DATA._BOOL__2, false));
+				profileData.set(VIEW_DATA._BOOL__3, currentView.getBooleanData(VIEW_DATA._BOOL__3, false));
+				profileData.set(VIEW_DATA._BOOL__4, currentView.getBooleanData(VIEW_DATA._BOOL__4, false));
+				profileData.set(VIEW_DATA._BOOL__5, currentView.getBooleanData(VIEW_DATA._BOOL__5, false));
+				profileData.set(VIEW_DATA._INT___3, content.user.UID);
+				profileData.set(VIEW_DATA._LONG__1, content.user.mainIconId);
+				profileData.set(VIEW_DATA._LONG__2, content.user.level);
+				profileData.set(VIEW_DATA._LONG__3, content.user.maxAtt);
+				profileData.set(VIEW_DATA._LONG__4, content.user.stage);
+				profileData.set(VIEW_DATA._LONG__5, content.user.stageLevel);
+				profileData.set(VIEW_DATA._LONG__6, 0);
+				profileData.set(VIEW_DATA._STRING_3, currentView.getStringData(VIEW_DATA._STRING_3, string.Empty));
+				profileData.set(VIEW_DATA._STRING_4, currentView.getStringData(VIEW_DATA._STRING_4, string.Empty));
+				profileData.set(VIEW_DATA._STRING_5, content.user.userName);
+				profileData.set(VIEW_DATA._STRING_6, content.user.floorName);
+				profileData.set(VIEW_DATA._STRING_7, content.user.floorDescription);
+				profileData.set(VIEW_DATA._BYTE_2, content.user.profileCollectionData);
+				profileData.set(VIEW_DATA._TEXTURE_2D__1, content.user.profilePicTexture);
+				profileData.set(VIEW_DATA._TEXTURE_2D__2, null);
 				if (content.user.teamIds != null)
 				{
 					for (int i = 0; i < content.user.teamIds.Length; i++)
 					{
 						// Team ids go into consecutive slots starting at _STRING_8, so with 3 ids
 						// the slots are _STRING_8 to _STRING_8+2.
-						data2.set(VIEW_DATA._STRING_8 + i, content.user.teamIds[i]);
+						profileData.set(VIEW_DATA._STRING_8 + i, content.user.teamIds[i]);
 					}
 				}
-				viewBaseData.set(VIEW_DATA.MONSTER_PROFILE_DATA, data2);
+				viewBaseData.set(VIEW_DATA.MONSTER_PROFILE_DATA, profileData);
 				MonsterInfoData.testOpType = MonsterInfoData.OpType.MONSTER_INFO_DATA_MODE_RANKING;
 				base._OnItemTapped(data, listOption);
 			}

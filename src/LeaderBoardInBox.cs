@@ -195,9 +195,9 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 
 		var notCollectedItem = this._itemList.FindAll(elem => 
 		{
-			LeaderBoardInBoxItem.Content _item = (LeaderBoardInBoxItem.Content)elem.GetComponent<ScrollMenuOption>().getData();
+			LeaderBoardInBoxItem.Content content = (LeaderBoardInBoxItem.Content)elem.GetComponent<ScrollMenuOption>().getData();
 			// Header rows have no user, so they are filtered out before isCollected is read.
-			return !_item.isHeader && !_item.user.isCollected;
+			return !content.isHeader && !content.user.isCollected;
 		});
 
 		notCollectedItem.ForEach(elem =>{
@@ -224,12 +224,12 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 				if (this.showNoGiftLabel)
 				{
 					// Assumes the header row exists at index 0; an empty _itemList throws here.
-					LeaderBoardInBoxItem _leaderBoardInBoxItem = this._itemList[0].gameObject.GetComponent<LeaderBoardInBoxItem>();
+					LeaderBoardInBoxItem headerItem = this._itemList[0].gameObject.GetComponent<LeaderBoardInBoxItem>();
 
-					if(_leaderBoardInBoxItem != null)
+					if(headerItem != null)
 					{
-						_leaderBoardInBoxItem.btn_allCollect.gameObject.SetActive(false);
-						_leaderBoardInBoxItem.label_noGift.gameObject.SetActive(true);
+						headerItem.btn_allCollect.gameObject.SetActive(false);
+						headerItem.label_noGift.gameObject.SetActive(true);
 					}
 				}
 			});
@@ -258,14 +258,14 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 			{
 				// sender is a boxed bool: true turns the time-left labels red, false turns them
 				// white.
-				bool flag2 = (bool)sender;
+				bool giftsExpiring = (bool)sender;
 				// Starts at 1 to skip the header row.
 				for (int i = 1; i < this._itemList.Count; i++)
 				{
 					LeaderBoardInBoxItem leaderBoardInBoxItem = this._itemList[i].GetComponent<LeaderBoardInBoxItem>();
 					if (leaderBoardInBoxItem != null)
 					{
-						leaderBoardInBoxItem.label_timeLeft.color = ((!flag2) ? Color.white : Color.red);
+						leaderBoardInBoxItem.label_timeLeft.color = ((!giftsExpiring) ? Color.white : Color.red);
 					}
 				}
 			}

@@ -162,14 +162,14 @@ public class LeaderBoardInBoxItem : ScrollMenuOption
 
 	private void CheckGiftRemain()
 	{
-		// Expects the item to be a direct child of a LeaderBoardInBox; otherwise component is null
+		// Expects the item to be a direct child of a LeaderBoardInBox; otherwise inbox is null
 		// and this throws.
-		LeaderBoardInBox component = base.transform.parent.GetComponent<LeaderBoardInBox>();
+		LeaderBoardInBox inbox = base.transform.parent.GetComponent<LeaderBoardInBox>();
 
-		if (component.isAllCollected)
+		if (inbox.isAllCollected)
 		{
 			this.btn_allCollect.gameObject.SetActive(false);
-			this.label_noGift.gameObject.SetActive(component.showNoGiftLabel);
+			this.label_noGift.gameObject.SetActive(inbox.showNoGiftLabel);
 		}
 		else
 		{
@@ -189,8 +189,8 @@ public class LeaderBoardInBoxItem : ScrollMenuOption
 
 	public void OnTapClaimAll()
 	{
-		LeaderBoardInBox component = base.transform.parent.GetComponent<LeaderBoardInBox>();
-		component._OnItemTapped(this.getData(), this);
+		LeaderBoardInBox inbox = base.transform.parent.GetComponent<LeaderBoardInBox>();
+		inbox._OnItemTapped(this.getData(), this);
 	}
 
 	public void OnTapSwitchIcon()

@@ -224,10 +224,10 @@ public class LeaderBoardItem : ScrollMenuOption
             this.label_userName.Text = this.content.user.userName;
             this.btn_leaderBoardItem.onUpTap = delegate (GameObject gameObject, int touchId)
             {
-                // Expects the parent to hold a LeaderBoard component; otherwise component is null
+                // Expects the parent to hold a LeaderBoard component; otherwise leaderBoard is null
                 // and this throws.
-                LeaderBoard component = base.transform.parent.GetComponent<LeaderBoard>();
-                component.OnItemTapped(this.getData(), this);
+                LeaderBoard leaderBoard = base.transform.parent.GetComponent<LeaderBoard>();
+                leaderBoard.OnItemTapped(this.getData(), this);
             };
             // The send button is hidden on the player's own row.
             if (this.content.user.isSelf)
@@ -256,8 +256,8 @@ public class LeaderBoardItem : ScrollMenuOption
 
     public void onTapSend()
     {
-        LeaderBoard component = base.transform.parent.GetComponent<LeaderBoard>();
-        component.OnItemTapped(this.getData(), this);
+        LeaderBoard leaderBoard = base.transform.parent.GetComponent<LeaderBoard>();
+        leaderBoard.OnItemTapped(this.getData(), this);
     }
 
     public void SendSuccessCallBack()

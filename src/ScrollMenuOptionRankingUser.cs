@@ -14,26 +14,26 @@ public class ScrollMenuOptionRankingUser : ScrollMenuOption
 
     protected override void _Init()
     {
-        RankUser _ranking_ = (RankUser)data;
+        RankUser rankUser = (RankUser)data;
         // user's name
-        userName_TC.text = _ranking_.user_rank.user.name;
+        userName_TC.text = rankUser.user_rank.user.name;
 
         // Supporter's level
-        userLevel_TC.text = _ranking_.user_rank.user.level.ToString();
+        userLevel_TC.text = rankUser.user_rank.user.level.ToString();
 
         //User's ranking
-        ranking_TC.text = String.Format("{0:n0}", _ranking_.user_rank.rank);
+        ranking_TC.text = String.Format("{0:n0}", rankUser.user_rank.rank);
 
         //user's max attack
-        maxAttack_TC.text = String.Format("{0:n0}", _ranking_.user_rank.support_monster.get_total_atk);
+        maxAttack_TC.text = String.Format("{0:n0}", rankUser.user_rank.support_monster.get_total_atk);
 
         // Current progress
-        currentProgress_TC.text = String.Format("{0:n0}", _ranking_.user_rank.score);
+        currentProgress_TC.text = String.Format("{0:n0}", rankUser.user_rank.score);
 
         // Supporter's icon
         _cardIcon =  Singleton.iconPool.Pop(cardIconContainer_T);
 
-        DataCardIcon cardData = new DataCardIcon(_ranking_.user_rank.support_monster);
+        DataCardIcon cardData = new DataCardIcon(rankUser.user_rank.support_monster);
         cardData.SetInitAction((_data, prefab) =>
         {
             prefab.Dim(true);                                       // Grey Area
@@ -45,10 +45,10 @@ public class ScrollMenuOptionRankingUser : ScrollMenuOption
         _cardIcon.Init(cardData);
         // Setup builds the icon again from the data Init stored.
         _cardIcon.Setup();
-        Uid = _ranking_.user_rank.user_uid;
+        Uid = rankUser.user_rank.user_uid;
         // Only the platform id named "Apple" shows the icon; ids of 0 or below, and unknown ids,
         // hide it.
-        if (_ranking_.user_rank.user.binding_platform_id > 0 && SocialPlatform.named_ids[_ranking_.user_rank.user.binding_platform_id] != null && SocialPlatform.named_ids[_ranking_.user_rank.user.binding_platform_id].Equals("Apple") == true)
+        if (rankUser.user_rank.user.binding_platform_id > 0 && SocialPlatform.named_ids[rankUser.user_rank.user.binding_platform_id] != null && SocialPlatform.named_ids[rankUser.user_rank.user.binding_platform_id].Equals("Apple") == true)
         {
             platformIcon.gameObject.SetActive(true);
         }
