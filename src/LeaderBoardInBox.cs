@@ -141,8 +141,7 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 		messageObject.buttonCount = 1;
 		messageObject.isSound = false;
 		// The popup title is the retcode taken from the connection's extras.
-		string str = LibSFSConnection.getExtra("retcode");
-		messageObject.title = str;
+		messageObject.title = LibSFSConnection.getExtra("retcode");
 		MessageBoard.ShowPopUp(ControllerManager.Instance.getTopController(), messageObject);
 	}
 
@@ -196,9 +195,9 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 
 		var notCollectedItem = this._itemList.FindAll(elem => 
 		{
-			LeaderBoardInBoxItem.Content _item = (LeaderBoardInBoxItem.Content)elem.GetComponent<ScrollMenuOption>().getData();
+			LeaderBoardInBoxItem.Content content = (LeaderBoardInBoxItem.Content)elem.GetComponent<ScrollMenuOption>().getData();
 			// Header rows have no user, so they are filtered out before isCollected is read.
-			return !_item.isHeader && !_item.user.isCollected;
+			return !content.isHeader && !content.user.isCollected;
 		});
 
 		notCollectedItem.ForEach(elem =>{
@@ -225,12 +224,12 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 				if (this.showNoGiftLabel)
 				{
 					// Assumes the header row exists at index 0; an empty _itemList throws here.
-					LeaderBoardInBoxItem _leaderBoardInBoxItem = this._itemList[0].gameObject.GetComponent<LeaderBoardInBoxItem>();
+					LeaderBoardInBoxItem headerItem = this._itemList[0].gameObject.GetComponent<LeaderBoardInBoxItem>();
 
-					if(_leaderBoardInBoxItem != null)
+					if(headerItem != null)
 					{
-						_leaderBoardInBoxItem.btn_allCollect.gameObject.SetActive(false);
-						_leaderBoardInBoxItem.label_noGift.gameObject.SetActive(true);
+						headerItem.btn_allCollect.gameObject.SetActive(false);
+						headerItem.label_noGift.gameObject.SetActive(true);
 					}
 				}
 			});
@@ -255,20 +254,18 @@ public partial class LeaderBoardInBox : ListView, MH.IMNotificationObserver
 		switch (notificationID)
 		{
 		case MH.MNotificationIndex.LuckyBoxGiftWarning:
-			bool flag = this._itemList == null;
-			if (!flag)
+			if (this._itemList != null)
 			{
 				// sender is a boxed bool: true turns the time-left labels red, false turns them
 				// white.
-				bool flag2 = (bool)sender;
+				bool giftsExpiring = (bool)sender;
 				// Starts at 1 to skip the header row.
 				for (int i = 1; i < this._itemList.Count; i++)
 				{
-					GameObject gameObject = this._itemList[i];
-					LeaderBoardInBoxItem leaderBoardInBoxItem = gameObject.GetComponent<LeaderBoardInBoxItem>();
+					LeaderBoardInBoxItem leaderBoardInBoxItem = this._itemList[i].GetComponent<LeaderBoardInBoxItem>();
 					if (leaderBoardInBoxItem != null)
 					{
-						leaderBoardInBoxItem.label_timeLeft.color = ((!flag2) ? Color.white : Color.red);
+						leaderBoardInBoxItem.label_timeLeft.color = ((!giftsExpiring) ? Color.white : Color.red);
 					}
 				}
 			}
