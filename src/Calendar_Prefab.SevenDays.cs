@@ -38,7 +38,7 @@ public partial class Calendar_Prefab
 	/// with the superior item, marks the claimed days (today's with its animation) and lets a tap
 	/// on an item open its detail.
 	/// </summary>
-	IEnumerator Do()
+	IEnumerator SetupFromServer()
 	{
 		while (!done && MonsterManager.Set == null)
 			yield return null;
@@ -52,12 +52,12 @@ public partial class Calendar_Prefab
 		days.Sort(new SevenDayRewardSortByDay());
 		List<CalendarItemData> itemData = new List<CalendarItemData>();
 		foreach (SevenDaysListData.Day day in days)
-			itemData.Add(_ItemData(day, data.claimedDays));
+			itemData.Add(_CreateItemData(day, data.claimedDays));
 
 		_itemNetSize = itemWidth;
 		_itemList = new List<CalendarItem>();
 		SetupItems(itemData);
-		AddSuperiorItem(_ItemData(data.superior, data.claimedDays));
+		AddSuperiorItem(_CreateItemData(data.superior, data.claimedDays));
 
 		for (int i = 0; i < _itemList.Count; i++)
 		{
@@ -73,7 +73,7 @@ public partial class Calendar_Prefab
 			onBannerReady();
 	}
 
-	static CalendarItemData _ItemData(SevenDaysListData.Day day, int claimedDays)
+	static CalendarItemData _CreateItemData(SevenDaysListData.Day day, int claimedDays)
 	{
 		bool claimed = day.day <= claimedDays;
 		return new CalendarItemData(day.day, "Day " + day.day, "", (Reward.Type)day.rewardType,

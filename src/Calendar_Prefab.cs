@@ -55,10 +55,10 @@ public partial class Calendar_Prefab : MonoBehaviour
 
 	#region PUBLIC METHOD
 	/// <summary>
-	/// The json argument is ignored; setup runs in the Do coroutine.
+	/// The json argument is ignored; setup runs in the SetupFromServer coroutine.
 	/// </summary>
 	public void SetupCalendar(SevenDaysListData json = null) {
-        StartCoroutine(Do());
+        StartCoroutine(SetupFromServer());
 	}
 
 	public void OnBannerReady(Action onBannerReady) {
@@ -164,14 +164,14 @@ public partial class Calendar_Prefab : MonoBehaviour
                 newItem.SetActive(true);
 
                 // Each item is an instance of the template, set up with its own day.
-                CalendarItem _itemPrefab = newItem.GetOrAddComponent<CalendarItem>();
-                if (_itemPrefab != null)
+                CalendarItem calendarItem = newItem.GetOrAddComponent<CalendarItem>();
+                if (calendarItem != null)
                 {
                     if (item.rewardType == Reward.Type.CAPSULE_MONSTER)
-                        _itemPrefab.Setup(item, _itemOffset);
-                    else _itemPrefab.SetupWithOutUrl(item, _itemOffset);
+                        calendarItem.Setup(item, _itemOffset);
+                    else calendarItem.SetupWithOutUrl(item, _itemOffset);
 
-                    _itemList.Add(_itemPrefab);
+                    _itemList.Add(calendarItem);
                     itemTemplate.transform.parent.gameObject.SetActive(true);
                 }
             }
