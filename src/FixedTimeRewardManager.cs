@@ -104,7 +104,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 		MH.NotificationService.ReceiveNotification(this, MH.MNotificationIndex.MainControllerUpdate);
 	}
 
-	void _ClaimedReward()
+	void _ClaimReward()
 	{
 		// show the chest on delay
 		if(_view != null && this.gameObject.activeSelf)
@@ -129,7 +129,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 
 	public void ClaimReward()
 	{
-		_ClaimedReward();
+		_ClaimReward();
 	}
 	
 	public void UpdateDisplay()
@@ -171,7 +171,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 				if(_isReady && !_isClaimed && (UserDataManager.instance.playerData.cloudData.serverTime > _claimEndTime))
 				{
 					// auto claim when claim end date
-					_ClaimedReward();
+					_ClaimReward();
 				}
 				else
 				{
