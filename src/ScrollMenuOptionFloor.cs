@@ -127,22 +127,22 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
 
         // Tween time grows with text length. Example: a 15-character text gives 10, then 10 + 5 =
         // 15 seconds.
-        float value = wavesText.Length - 5.0f;
-        string toValue = wavesText;
+        float scrollTime = wavesText.Length - 5.0f;
+        string scrollText = wavesText;
 
         if (suggestText != null)
         {
-            toValue = toValue + " " + Language.Get("HYPHEN") + " " + suggestText;
+            scrollText = scrollText + " " + Language.Get("HYPHEN") + " " + suggestText;
 
             // When there is suggest text, the longer of the two length measures wins.
-            if (value < toValue.Length - 10)
-                value = toValue.Length - 10.0f;
+            if (scrollTime < scrollText.Length - 10)
+                scrollTime = scrollText.Length - 10.0f;
         }
 
 
         iTween.ValueTo(this.gameObject,
                        iTween.Hash("name",      "textureScrollingLeft",
-                                   "time",      value >= 0.0f ? value + 2.5f * 2.0f : value,
+                                   "time",      scrollTime >= 0.0f ? scrollTime + 2.5f * 2.0f : scrollTime,
                                    "delay",     2.5f,
                                    "from",      0.0f,
                                    "to",        1.0f,
@@ -151,7 +151,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
                                    "onupdate",  "textureScrollingLeft_onUpdate",
                                    "onupdatetarget", this.gameObject));
         // This text overwrites the waves line that _Init sets.
-        wavesAndSuggest_TC.text = toValue;
+        wavesAndSuggest_TC.text = scrollText;
     }
     #endregion
 

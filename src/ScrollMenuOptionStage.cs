@@ -187,16 +187,16 @@ public partial class ScrollMenuOptionStage : ScrollMenuOption
 	{
 		// Names of one character or fewer are skipped.
 		if (spriteName.Length > 1) {
-			GameObject g = (GameObject)Instantiate (stoneLessSpritePrefab);
-			g.transform.parent = stoneLessContainer_T;
-            g.transform.localPosition = new Vector3(stoneLessX, 7.85f, -2f);
+			GameObject stone = (GameObject)Instantiate (stoneLessSpritePrefab);
+			stone.transform.parent = stoneLessContainer_T;
+            stone.transform.localPosition = new Vector3(stoneLessX, 7.85f, -2f);
 
-			tk2dSprite t = g.GetComponent<tk2dSprite> ();
-			t.spriteName = spriteName;
-            t.gameObject.SetActive(true);
+			tk2dSprite stoneSprite = stone.GetComponent<tk2dSprite> ();
+			stoneSprite.spriteName = spriteName;
+            stoneSprite.gameObject.SetActive(true);
 
             // Moves the next stone right by this sprite's scaled width.
-            stoneLessX += t.scale.x * t.GetBounds().size.x;
+            stoneLessX += stoneSprite.scale.x * stoneSprite.GetBounds().size.x;
 		}
 	}
     #endregion
