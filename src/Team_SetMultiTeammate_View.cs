@@ -48,7 +48,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
     /// (its tab's index), and its tabs.
     /// </summary>
     private Team[] _teams;
-    private int _team;
+    private int _teamIndex;
     private List<TeamTabButton_Prefab> _tabs = new List<TeamTabButton_Prefab>();
 
     protected override void _SetAvailableSortType(SortType sortType)
@@ -75,7 +75,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
             tab.name = "team_" + (i + 1);
             tab.index = i;
             tab.gameObject.GetOrAddComponent<Button>().onClick = btn => {
-                _team = GameDataController.selectedDeckIndex = tab.index;
+                _teamIndex = GameDataController.selectedDeckIndex = tab.index;
                 _RefreshList();
             };
             _tabs.Add(tab);
@@ -128,7 +128,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
 	{
         _InitItemState(data, prefab);
         prefab.addOn.topText_TC.text = "";
-        foreach (KeyValuePair<int, Card> place in _teams[_team].cards)
+        foreach (KeyValuePair<int, Card> place in _teams[_teamIndex].cards)
             if (place.Value == data.card)
                 prefab.addOn.topText_TC.text = (place.Key + 1).ToString();
 	}
@@ -173,7 +173,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
 	/// </summary>
 	protected override void _MultiSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
-        Dictionary<int, Card> cards = _teams[_team].cards;
+        Dictionary<int, Card> cards = _teams[_teamIndex].cards;
         foreach (KeyValuePair<int, Card> place in cards)
             if (place.Value == data.card)
             {
@@ -211,7 +211,7 @@ public class Team_SetMultiTeammate_View : Inventory_Selection_View
     /// </summary>
     public override void LeftPressed()
     {
-        ViewController.SwitchView(ViewIndex.TEAM_SELECTION_SINGLE, new ViewData(_team, 0, _teams));
+        ViewController.SwitchView(ViewIndex.TEAM_SELECTION_SINGLE, new ViewData(_teamIndex, 0, _teams));
     }
 
 	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
@@ -257,7 +257,7 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
     /// <summary>
     /// The team and the place the card is picked for, in the teams as the team view shows them.
     /// </summary>
-    private int _team;
+    private int _teamIndex;
     private int _place;
     private Team[] _teams;
 
@@ -278,7 +278,7 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
        haveBackButton = true;
        if (data != null)
        {
-           _team = (int)data.object0;
+           _teamIndex = (int)data.object0;
            _place = (int)data.object1;
            _teams = (Team[])data.object2;
        }
@@ -326,10 +326,10 @@ public class Team_SetSingleTeammate_View : Inventory_Selection_View
    	/// </summary>
    	protected override void _SingleSelected(DataCardIcon data, GridViewDataCardIcon prefab)
 	{
-       foreach (KeyValuePair<int, Card> place in new Dictionary<int, Card>(_teams[_team].cards))
+       foreach (KeyValuePair<int, Card> place in new Dictionary<int, Card>(_teams[_teamIndex].cards))
            if (place.Value == data.card)
-               _teams[_team].cards.Remove(place.Key);
-       _teams[_team].cards[_place] = data.card;
+               _teams[_teamIndex].cards.Remove(place.Key);
+       _teams[_teamIndex].cards[_place] = data.card;
        StartCoroutine(BackendEx.SetTeams(_teams, ServerCom.user.teamSize, result => {
            if (result != null)
                BackPressed();
