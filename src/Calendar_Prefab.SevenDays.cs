@@ -14,13 +14,13 @@ public partial class Calendar_Prefab
 	/// </summary>
 	public static void Show()
 	{
-		GameObject calendar_GO = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/Calendar_Prefab"));
+		GameObject calendar_GO = Instantiate(Resources.Load<GameObject>("Prefabs/Calendar_Prefab"));
 		Calendar_Prefab calendar = calendar_GO.GetComponent<Calendar_Prefab>();
 		// The prefab's item templates carry a CalendarItem.
-		calendar.itemTemplate = (GameObject)Instantiate(Resources.Load<GameObject>("CalendarItem"));
-		calendar.superiorTemplate = (GameObject)Instantiate(Resources.Load<GameObject>("CalendarItem"));
+		calendar.itemTemplate = Instantiate(Resources.Load<GameObject>("CalendarItem"));
+		calendar.superiorTemplate = Instantiate(Resources.Load<GameObject>("CalendarItem"));
 		calendar.superiorTemplate.name = "superiorItem";
-		calendar.showDetailDialog.itemTemplate = (GameObject)Instantiate(Resources.Load<GameObject>("CalendarItem"));
+		calendar.showDetailDialog.itemTemplate = Instantiate(Resources.Load<GameObject>("CalendarItem"));
 		calendar.showDetailDialog.itemTemplate.transform.parent = calendar.showDetailDialog.transform;
 
 		DialogBuilder db = new DialogBuilder("", "");

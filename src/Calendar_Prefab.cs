@@ -157,7 +157,7 @@ public partial class Calendar_Prefab : MonoBehaviour
                     itemTemplate.transform.parent = gameObject.transform;
                     itemTemplate.SetActive(false);
                 }
-                GameObject newItem = (GameObject)Instantiate(itemTemplate);
+                GameObject newItem = Instantiate(itemTemplate);
                 newItem.name = "CalendarItemPrefabInstane";
                 newItem.transform.parent = gameObject.transform;
                 newItem.transform.localPosition = itemTemplate.transform.localPosition;

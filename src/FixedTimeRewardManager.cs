@@ -85,7 +85,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 				System.Diagnostics.Debug.Assert(_view.fixedTimeRewardTemplate != null);
 
 				// generate the chest prefab once
-				UnityEngine.GameObject chestObject 		= MonoBehaviour.Instantiate(_view.fixedTimeRewardTemplate) as GameObject;
+				UnityEngine.GameObject chestObject 		= MonoBehaviour.Instantiate(_view.fixedTimeRewardTemplate);
 				chestObject.transform.position			= _view.fixedTimeRewardTemplate.transform.position;
 				chestObject.transform.localEulerAngles	= _view.fixedTimeRewardTemplate.transform.localEulerAngles;
 				chestObject.transform.localScale		= _view.fixedTimeRewardTemplate.transform.localScale;

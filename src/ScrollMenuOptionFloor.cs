@@ -25,7 +25,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
 
 		// merge is in hundredths. Example: 250 gives 2.5, and any value under 100 means no item
 		// text.
-		double itemBonus = (double)floor.bonus.merge / 100.0;
+		double itemBonus = floor.bonus.merge / 100.0;
         _textAnimation(Language.Get("BONUS_WAVES", floor.bonus.wave), itemBonus < 1.0f ? null : (Language.Get("GIVE_ITEMS", itemBonus)));
 		concaveBox_GO.SetActive(itemBonus >= 1.0f);
 

@@ -187,7 +187,7 @@ public partial class ScrollMenuOptionStage : ScrollMenuOption
 	{
 		// Names of one character or fewer are skipped.
 		if (spriteName.Length > 1) {
-			GameObject stone = (GameObject)Instantiate (stoneLessSpritePrefab);
+			GameObject stone = Instantiate (stoneLessSpritePrefab);
 			stone.transform.parent = stoneLessContainer_T;
             stone.transform.localPosition = new Vector3(stoneLessX, 7.85f, -2f);
 

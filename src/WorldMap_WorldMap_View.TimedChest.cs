@@ -13,7 +13,7 @@ public partial class WorldMap_WorldMap_View
 	void Awake()
 	{
 		// The chest's template lies hidden in the view and carries its WorldMap_FixedTime_Reward.
-		fixedTimeRewardTemplate = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/WorldMap_FixedTime_Reward"));
+		fixedTimeRewardTemplate = Instantiate(Resources.Load<GameObject>("Prefabs/WorldMap_FixedTime_Reward"));
 		fixedTimeRewardTemplate.name = "chest";
 		fixedTimeRewardTemplate.transform.parent = transform;
 		fixedTimeRewardTemplate.SetActive(false);

@@ -38,7 +38,7 @@ public partial class WorldMap_WorldMap_View : View
 		{
 			if (zone == null)
 				continue;
-			WorldMapZoneButton zoneButton = ((GameObject)Instantiate(WorldMapZoneButton)).GetComponent<WorldMapZoneButton>();
+			WorldMapZoneButton zoneButton = Instantiate(WorldMapZoneButton).GetComponent<WorldMapZoneButton>();
 			zoneButton.identifier = (Zone.Type)zone.zoneId;
 			zoneButton.name = zoneButton.identifier.ToString();
 			zoneButton.transform.parent = zoneButton.identifier == Zone.Type.SPECIAL ? specialIsland.transform : transform;
