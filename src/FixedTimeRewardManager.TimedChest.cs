@@ -47,7 +47,7 @@ public partial class FixedTimeRewardManager
 	}
 
 	/// <summary>
-	/// The chest's label: its name and the time its window closes.
+	/// The chest's label: the times its window opens and closes.
 	/// </summary>
 	string TimeTitleText(int startTime)
 	{

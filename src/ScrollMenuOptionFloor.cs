@@ -150,7 +150,7 @@ public class ScrollMenuOptionFloor : ScrollMenuOption
                                    "looptype",  iTween.LoopType.pingPong,
                                    "onupdate",  "textureScrollingLeft_onUpdate",
                                    "onupdatetarget", this.gameObject));
-        // This text overwrites the waves line that _Init sets.
+        // _Init sets the waves line after this call, so that line replaces this text.
         wavesAndSuggest_TC.text = scrollText;
     }
     #endregion
