@@ -55,10 +55,10 @@ public partial class Calendar_Prefab : MonoBehaviour
 
 	#region PUBLIC METHOD
 	/// <summary>
-	/// The json argument is ignored; setup runs in the Do coroutine.
+	/// The json argument is ignored; setup runs in the SetupFromServer coroutine.
 	/// </summary>
 	public void SetupCalendar(SevenDaysListData json = null) {
-        StartCoroutine(Do());
+        StartCoroutine(SetupFromServer());
 	}
 
 	public void OnBannerReady(Action onBannerReady) {
@@ -157,21 +157,21 @@ public partial class Calendar_Prefab : MonoBehaviour
                     itemTemplate.transform.parent = gameObject.transform;
                     itemTemplate.SetActive(false);
                 }
-                GameObject newItem = (GameObject)Instantiate(itemTemplate);
+                GameObject newItem = Instantiate(itemTemplate);
                 newItem.name = "CalendarItemPrefabInstane";
                 newItem.transform.parent = gameObject.transform;
                 newItem.transform.localPosition = itemTemplate.transform.localPosition;
                 newItem.SetActive(true);
 
                 // Each item is an instance of the template, set up with its own day.
-                CalendarItem _itemPrefab = newItem.GetOrAddComponent<CalendarItem>();
-                if (_itemPrefab != null)
+                CalendarItem calendarItem = newItem.GetOrAddComponent<CalendarItem>();
+                if (calendarItem != null)
                 {
                     if (item.rewardType == Reward.Type.CAPSULE_MONSTER)
-                        _itemPrefab.Setup(item, _itemOffset);
-                    else _itemPrefab.SetupWithOutUrl(item, _itemOffset);
+                        calendarItem.Setup(item, _itemOffset);
+                    else calendarItem.SetupWithOutUrl(item, _itemOffset);
 
-                    _itemList.Add(_itemPrefab);
+                    _itemList.Add(calendarItem);
                     itemTemplate.transform.parent.gameObject.SetActive(true);
                 }
             }

@@ -85,7 +85,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 				System.Diagnostics.Debug.Assert(_view.fixedTimeRewardTemplate != null);
 
 				// generate the chest prefab once
-				UnityEngine.GameObject chestObject 		= MonoBehaviour.Instantiate(_view.fixedTimeRewardTemplate) as GameObject;
+				UnityEngine.GameObject chestObject 		= MonoBehaviour.Instantiate(_view.fixedTimeRewardTemplate);
 				chestObject.transform.position			= _view.fixedTimeRewardTemplate.transform.position;
 				chestObject.transform.localEulerAngles	= _view.fixedTimeRewardTemplate.transform.localEulerAngles;
 				chestObject.transform.localScale		= _view.fixedTimeRewardTemplate.transform.localScale;
@@ -104,7 +104,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 		MH.NotificationService.ReceiveNotification(this, MH.MNotificationIndex.MainControllerUpdate);
 	}
 
-	void _ClaimedReward()
+	void _ClaimReward()
 	{
 		// show the chest on delay
 		if(_view != null && this.gameObject.activeSelf)
@@ -129,7 +129,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 
 	public void ClaimReward()
 	{
-		_ClaimedReward();
+		_ClaimReward();
 	}
 	
 	public void UpdateDisplay()
@@ -171,7 +171,7 @@ public partial class FixedTimeRewardManager : MonoBehaviour, IManager, MH.IMNoti
 				if(_isReady && !_isClaimed && (UserDataManager.instance.playerData.cloudData.serverTime > _claimEndTime))
 				{
 					// auto claim when claim end date
-					_ClaimedReward();
+					_ClaimReward();
 				}
 				else
 				{
